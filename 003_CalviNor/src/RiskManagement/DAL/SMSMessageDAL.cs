@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using CalviNor.Comunication.DAL;
+using CalviNor.Comunication.Domain;
+using NHibernate.Criterion;
+using PT.FrameworkIntegration.DAL;
+
+namespace CalviNor.RiskManagement.DAL
+{
+    public class SMSMessageDAL : DALBase<SMSMessage>, ISMSMessageDAL
+    {
+        public SMSMessageDAL(ISessionScope sc) : base(sc)
+        {
+        }
+
+        public IList<SMSMessage> GetOutboxMessages(int maxResults)
+        {
+            // Priority descending comes first, so date only orders messages of equal priority. The
+            // oldest of the highest priority is returned first, and at most maxResults rows come
+            // back.
+            return Scope.Session.CreateCriteria(typeof(SMSMessage))
+                .Add(Restrictions.Eq("SMSMessageType", SMSMessage.SMSMessageTypes.Outbox))
+                .AddOrder(Order.Desc("SMSPriorityType"))
+                .AddOrder(Order.Asc("SMSDateTime"))
+                .SetMaxResults(maxResults)
+                .List<SMSMessage>();
+        }
+
+        public SMSMessage GetMessagesNotSendFromOutbox(string phoneNumber)
+        {
+            // Like without wildcards matches the whole text exactly. UniqueResult returns null
+            // when nothing matches and throws when more than one outbox row matches.
+            return Scope.Session.CreateCriteria(typeof(SMSMessage))
+                .Add(Restrictions.Eq("SMSMessageType", SMSMessage.SMSMessageTypes.Outbox))
+                .Add(Restrictions.Eq("PhoneNumber", phoneNumber))
+                .Add(Restrictions.Like("Message", "PNT"))
+                .UniqueResult<SMSMessage>();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace CalviNor.Generic.UI.Controls
+{
+    /// <summary>
+    /// Members take implicit values from zero in declaration order; reordering renumbers them.
+    /// </summary>
+    public enum CalviNorApplications
+    {
+        ActionFlood,
+        ActionBeach,
+        ActionEnvironment,
+        MohidStudio,
+        ActionServer
+    };
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+using PT.FrameworkIntegration.DAL;
+using PT.FrameworkIntegration.Domain;
+
+using CalviNor.RiskManagement.Domain;
+namespace CalviNor.RiskManagement.DAL
+{
+    public interface IMaintenanceDAL : IDALBase<Maintenance>
+    {
+        /// <summary>
+        /// Gives the maintenance records kept for one outdoor.
+        /// </summary>
+        IList<Maintenance> GetMaintenanceHistoryByOutdoor(Outdoor Od);
+    }
+}

@@ -1,0 +1,84 @@
+using Common.Logging;
+using Quartz;
+using System;
+using CalviNor.Utils;
+
+namespace CalviNor.VehicleTracking.Business
+{
+    /// <summary>
+    /// Scheduled job that downloads the vessel file, then updates positions and after that
+    /// properties.
+    /// </summary>
+    public class DownloadVesselJob :IJob
+    {
+        /// <summary>
+        /// Static guard so an overlapping trigger returns immediately instead of running a second
+        /// download; it is reset on every exit path shown.
+        /// </summary>
+        private static bool jobInExecution = false;
+
+        public void Execute(IJobExecutionContext context)
+        {
+            ILog logger = LogManager.GetLogger(typeof(DownloadVesselJob));
+            
+            if (!jobInExecution)
+            {
+                jobInExecution = true;
+                logger.Debug("## DOWNLOAD VESSEL JOB: Start.\n\n");
+                DateTime dateDownload = DateTime.Now;
+
+                // Download
+                string linkToDownload = Configuration.CurrentConfiguration.LinkToDownloadKmzFileFromWeb;
+
+                // This assignment replaces the configured link, so the value from the
+                // configuration file has no effect here.
+                linkToDownload = "http://www.marinetraffic.com/ais/getkml.aspx?minlat=34.0&maxlat=45.0&minlon=-13.0&maxlon=-5.5";
+                string tempFileToRead = DownloadVehicleInfo.DownloadAndExtractVesselFileFromMarineTraffic(linkToDownload);
+
+                // An empty path means no file was obtained; positions are skipped but properties
+                // are still updated.
+                if (tempFileToRead != String.Empty)
+                {
+                    try
+                    {
+                        logger.Debug(":: Updating Vessels Positions: Start! ");
+
+                        DownloadVehicleInfo.UpdateVesselsPositionFromMarineTraffic(tempFileToRead, dateDownload);
+
+                        logger.Debug(":: Updating Vessels Positions: Finish! ");
+
+                        FileHandler.DeleteFileSafe(tempFileToRead);
+                    }
+                    catch (Exception e)
+                    {
+                        logger.Error(":: Updating Vessels Positions: Failed! \n", e);
+                        // Clears the guard before returning so later triggers can run.
+                        jobInExecution = false;
+                        return;
+                    }
+                }
+
+                // Runs after positions because it uses the same download timestamp, e.g. both
+                // steps stamped with one DateTime.Now.
+                try
+                {
+                    logger.Debug(":: Updating Vessels Properties: Start! ");
+
+                    DownloadVehicleInfo.UpdateVesselsPropertiesFromMarineTraffic(dateDownload);
+
+                    logger.Debug(":: Updating Vessels Properties: Finish! ");
+                }
+                catch (Exception e)
+                {
+                    logger.Error(":: Updating Vessels Positions: Failed! \n", e);
+                    jobInExecution = false;
+                    return;
+                }
+
+                GC.Collect();
+                logger.Debug("## DOWNLOAD VESSEL JOB: Finish.\n\n");
+                jobInExecution = false;
+            }
+        }
+    }
+}
