@@ -1,0 +1,46 @@
+using System;
+using CalviNor.Utils;
+using Xunit;
+
+namespace CalviNor.Tests
+{
+    // The rules of the display clock that UCCurrentDateTimeController steps through.
+    public class DateTimeManagerTests
+    {
+        [Fact]
+        public void DisplayStepDropsMillisecondsAndNeverGoesBelowOneSecond()
+        {
+            var dtm = DateTimeManager.Instance;
+            dtm.DisplayStep = TimeSpan.FromMilliseconds(2750);
+            Assert.Equal(TimeSpan.FromSeconds(2), dtm.DisplayStep);
+            dtm.DisplayStep = TimeSpan.FromMilliseconds(400);
+            Assert.Equal(TimeSpan.FromSeconds(1), dtm.DisplayStep);
+        }
+
+        [Fact]
+        public void StepsMoveTheOffsetAndResetReturnsToTheVirtualTime()
+        {
+            var dtm = DateTimeManager.Instance;
+            var start = new DateTime(2020, 1, 1, 10, 0, 0);
+            dtm.VirtualTime = start;
+            dtm.ResetOffSet();
+            dtm.DisplayStep = TimeSpan.FromHours(1);
+            int changes = 0;
+            EventHandler<EventArgs> count = (s, e) => changes++;
+            dtm.DisplayTimeChanged += count;
+            try
+            {
+                dtm.StepForward();
+                dtm.StepForward();
+                Assert.Equal(start.AddHours(2), dtm.DisplayTime);
+                dtm.StepBackward();
+                Assert.Equal(start.AddHours(1), dtm.DisplayTime);
+                Assert.Equal(3, changes);
+                dtm.ResetOffSet();
+                Assert.Equal(start, dtm.DisplayTime);
+                Assert.Equal(TimeSpan.Zero, dtm.DisplayTimeOffSet);
+            }
+            finally { dtm.DisplayTimeChanged -= count; }
+        }
+    }
+}
