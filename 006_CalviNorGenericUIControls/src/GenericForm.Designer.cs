@@ -133,6 +133,7 @@ namespace CalviNor.Generic.UI.Controls
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GenericForm_FormClosing);
             this.Load += new System.EventHandler(this.GenericForm_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.GenericForm_KeyDown);
+            this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.GenericForm_HelpRequested);
             ((System.ComponentModel.ISupportInitialize)(this.kryptonPanel1)).EndInit();
             this.kryptonPanel1.ResumeLayout(false);
             this.kryptonPanel1.PerformLayout();

@@ -354,6 +354,12 @@ namespace CalviNor.Generic.UI.Controls
        if (e.KeyCode == Keys.Escape)
          Close();
     }
+
+    void GenericForm_HelpRequested(object sender, HelpEventArgs hlpevent)
+    {
+      // Help is looked up by the form's Name, so renaming a form changes its help page.
+      Utils.WikiHelpRequestManager.Instance.RequestHelp(Name);
+    }
     
     /// <summary>
     /// Clean up any resources being used.

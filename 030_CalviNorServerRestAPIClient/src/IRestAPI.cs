@@ -106,6 +106,9 @@ namespace CalviNor.Server.RestAPIClient
 
         string GetParticleLocationInWKT(int simulationId, DateTime simulationInstant);
 
+        /// <summary>
+        /// Machine identifiers are sent as plain strings along with the products argument.
+        /// </summary>
         IList<LicenseEmission> GetLicenseEmissionForMachine(string macaddress, string bios, string processorId, string globalCalviNorLicenseManagerLicenseHelperCalviNorProducts);
     }
 }

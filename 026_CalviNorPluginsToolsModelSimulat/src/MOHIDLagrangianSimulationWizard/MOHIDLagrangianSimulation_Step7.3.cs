@@ -535,14 +535,5 @@ namespace  CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizar
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            // This disposes the designer components before the base class disposes the control.
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }
