@@ -18,6 +18,7 @@ using System.Reflection;
 using System.Security.Principal;
 using System.Text;
 using Configuration = NHibernate.Cfg.Configuration;
+using Environment = System.Environment;
 
 
 namespace CalviNor.BDManager
@@ -301,7 +302,8 @@ namespace CalviNor.BDManager
 
         private string GenerateResetInitPgSQL(Configuration nHibernateConfiguration, string p)
         {
-            return GenerateResetInitSQLLite(nHibernateConfiguration);
+            // PostgreSQLDialect drops without "if exists", which stops the script on a new database.
+            return GenerateResetInitSQLLite(nHibernateConfiguration).Replace("drop table ", "drop table if exists ").Replace("drop sequence ", "drop sequence if exists ");
         }
 
         private static void LoadAssembly(Configuration config, String filePath)
@@ -438,9 +440,9 @@ namespace CalviNor.BDManager
             return NewISessionScope(false);
         }
 
-        public ISessionScope NewISessionScope(bool useTransaction)
+        public ISessionScope NewISessionScope(bool useTransaction = false, bool readOnly = false, bool closeSessionAtEnd = false)
         {
-            var newScope = new SessionScope(useTransaction, DEFAULT_FACTORY_NAME);
+            var newScope = new SessionScope(useTransaction || readOnly || closeSessionAtEnd, DEFAULT_FACTORY_NAME);
             return newScope;
         }
 
@@ -1050,6 +1052,35 @@ namespace CalviNor.BDManager
             }
         }
 
+        /// <summary>
+        /// PostgreSQL, as the SQLite branch: the database and its role exist already (README "Database"); a
+        /// database without tables, or forceNewDataBase, gets init.sql (written by the instance), an existing one
+        /// gets the tables and columns it lacks.
+        /// </summary>
+        public static string SetupDataBasePgSQLServer(bool forceNewDataBase, out bool dataBaseCreated)
+        {
+            dataBaseCreated = false;
+            string result = CreateInitSQL();
+            if (!string.IsNullOrEmpty(result))
+                return result;
+            try
+            {
+                if (forceNewDataBase || !ValidateDatabaseExistence())
+                {
+                    ResetDataBase(Path.Combine(ConfigurationBase.ApplicationConfigurationFolder, "init.sql"));
+                    dataBaseCreated = true;
+                }
+                else
+                    new SchemaUpdate(((BDManagerBaseClassNH)PT.FrameworkIntegration.DAL.BDManagerBaseClass.GetInstance()).nHibernateConfiguration).Execute(false, true);
+                return string.Empty;
+            }
+            catch (Exception ex)
+            {
+                logger.Error("SetupDataBasePgSQLServer", ex);
+                return ex.ToString();
+            }
+        }
+
         public static string SetupDataBaseSQLite(bool forceNewDataBase, out bool dataBaseCreated)
         {
             string result;
@@ -1201,8 +1232,22 @@ namespace CalviNor.BDManager
             }
             if (_IsPgSqlServer)
             {
-                // PostgreSQL is always reported as existing, with no check against the server.
-                return true;
+                // PostgreSQL: the database (made with its role by the administrator) counts as existing once it
+                // has tables; SetupDataBasePgSQLServer makes them.
+                try
+                {
+                    using (var scope = PT.FrameworkIntegration.DAL.BDManagerBaseClass.GetInstance().NewISessionScope(false))
+                    {
+                        var command = scope.Session.Connection.CreateCommand();
+                        command.CommandText = "select count(*) from information_schema.tables where table_schema = current_schema()";
+                        return Convert.ToInt64(command.ExecuteScalar()) > 0;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    logger.Error("ValidateDatabaseExistence", ex);
+                    return false;
+                }
             }
             else
             {

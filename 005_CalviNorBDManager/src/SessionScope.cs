@@ -294,7 +294,7 @@ namespace CalviNor.BDManager
             {
                 // The returned object is the persistent one. The object passed in stays detached,
                 // so callers must keep using the return value.
-                object newObj = Session.SaveOrUpdateCopy(obj);
+                object newObj = Session.Merge(obj);
                 return newObj;
             }
             catch (Exception ex)

@@ -1,0 +1,22 @@
+// CalviNor.DALManager.BDManagerException: the exception SessionScope wraps NHibernate errors in (missing from the
+// first commit; only its use in 005 shows its shape).
+using System;
+
+namespace CalviNor.DALManager
+{
+    public class BDManagerException : Exception
+    {
+        public enum ExceptionTypes
+        {
+            UNKOWN_ERROR
+        }
+
+        public BDManagerException(ExceptionTypes type, string message, Exception innerException)
+            : base(message, innerException)
+        {
+            ExceptionType = type;
+        }
+
+        public ExceptionTypes ExceptionType { get; private set; }
+    }
+}
