@@ -4,7 +4,7 @@ using NHibernate.Mapping.Attributes;
 
 namespace CalviNor.LicenseGenerator.Domain
 {
-    [Class(DynamicUpdate = true), DataContract]
+    [Class(DynamicUpdate = true, EntityName = "LicenseUsageReport"), DataContract]
     public class UsageReport
     {
         /// <summary>

@@ -31,6 +31,7 @@ namespace NHibernate.Mapping.Attributes
         public ClassAttribute() { }
         public ClassAttribute(int position) : base(position) { }
         public string Name { get; set; }
+        public string EntityName { get; set; }
         public string Table { get; set; }
         public bool Lazy { get { return lazy ?? true; } set { lazy = value; } }
         public bool DynamicUpdate { get { return dynamicUpdate ?? false; } set { dynamicUpdate = value; } }

@@ -48,7 +48,7 @@ namespace NHibernate.Mapping.Attributes
         {
             var a = Attr<ClassAttribute>(type);
             var element = new XElement(Hbm + "class",
-                new XAttribute("name", a.Name ?? TypeName(type)),
+                new XAttribute("name", a.Name ?? TypeName(type)), Opt("entity-name", a.EntityName),
                 Opt("table", a.Table), Opt("lazy", a.lazy), Opt("dynamic-update", a.dynamicUpdate));
             AddMembers(element, type);
             return element;

@@ -10,6 +10,12 @@ namespace CalviNor.Tests
     // The BDManager (005) on PostgreSQL (App.config; .ci/run makes the role and the database): it maps every
     // *Domain.dll of the test folder (here MOHID.Studio.Domain) from its mapping attributes, makes the schema,
     // and hands out session scopes that commit on dispose, or roll back after AbortTransaction.
+    // Every test class that touches the database joins this collection: one schema set-up, no two at once.
+    [CollectionDefinition("Database")]
+    public class DatabaseCollection : ICollectionFixture<DatabaseFixture>
+    {
+    }
+
     public class DatabaseFixture
     {
         public readonly string SetupError;
@@ -21,7 +27,8 @@ namespace CalviNor.Tests
         }
     }
 
-    public class DatabaseTests : IClassFixture<DatabaseFixture>
+    [Collection("Database")]
+    public class DatabaseTests
     {
         private readonly DatabaseFixture db;
 
