@@ -384,6 +384,7 @@ namespace Garsaza.Forms
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
             this.dockPanel1.Skin = dockPanelSkin1;
             this.dockPanel1.TabIndex = 13;
+            this.dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.VS2005Theme();
             // 
             // MainForm
             // 
