@@ -37,6 +37,10 @@ namespace CalviNor.Utils
         /// Event raised when the timer is stopped
         /// </summary>
         public event EventHandler<EventArgs> TimerStopped;
+        /// <summary>
+        /// Event raised on every tick of the timer, after the display time has been stepped
+        /// </summary>
+        public event EventHandler<EventArgs> TimeChanged;
 
         static DateTimeManager instance = null;
         static object lockObject = new object();
@@ -437,6 +441,8 @@ namespace CalviNor.Utils
             {
                 Instance.ResetOffSet();
             }
+            if (TimeChanged != null)
+                TimeChanged(this, new EventArgs());
         }
 
         void OnDisplayTimeChanged()
@@ -492,6 +498,16 @@ namespace CalviNor.Utils
                 if (!old.Equals(displayTime))
                     OnDisplayTimeChanged();
             }
+        }
+
+        /// <summary>
+        /// Switches to the system time, for applications that follow the real time: the display
+        /// time is reset to the current minute, and with the timer running it follows the clock.
+        /// </summary>
+        public void InitializeRealTimeSystem()
+        {
+            IsVirtual = false;
+            ResetOffSet();
         }
 
         /// <summary>
@@ -661,6 +677,18 @@ namespace CalviNor.Utils
                     return date.ToString("HH:mm");
                 case DateTimeFormats.HoursMinutesSeconds:
                     return date.ToString("HH:mm:ss");
+                case DateTimeFormats.DateWithTimeWithoutSeconds:
+                    return date.ToString(dateFormat + " HH:mm");
+                case DateTimeFormats.DateHourSeconds:
+                case DateTimeFormats.DateTimeWithSeconds:
+                case DateTimeFormats.Complete:
+                    return date.ToString(dateFormat + " HH:mm:ss");
+                case DateTimeFormats.Format1:
+                    return date.ToString("yyyy-MM-dd HH:mm:ss");
+                case DateTimeFormats.SLASH_DATE:
+                    return date.ToString("dd'/'MM'/'yyyy");
+                case DateTimeFormats.Full:
+                    return date.ToString("F");
                 default:
                     return date.ToString();
             }
@@ -697,7 +725,29 @@ namespace CalviNor.Utils
             /// <summary>
             /// Hours, minutes and seconds : HH:mm:ss
             /// </summary>
-            HoursMinutesSeconds
+            HoursMinutesSeconds,
+            /// <summary>
+            /// Date with hours and minutes: DD-MM-YYYY HH:mm
+            /// </summary>
+            DateWithTimeWithoutSeconds,
+            /// <summary>
+            /// Date with hours, minutes and seconds: DD-MM-YYYY HH:mm:ss (also DateTimeWithSeconds and Complete)
+            /// </summary>
+            DateHourSeconds,
+            DateTimeWithSeconds,
+            Complete,
+            /// <summary>
+            /// Year first: YYYY-MM-DD HH:mm:ss
+            /// </summary>
+            Format1,
+            /// <summary>
+            /// Date with slashes: DD/MM/YYYY
+            /// </summary>
+            SLASH_DATE,
+            /// <summary>
+            /// Long date and time of the current culture, e.g. "Monday, 06 January 2020 10:30:00"
+            /// </summary>
+            Full
         }
     }
 }

@@ -42,5 +42,28 @@ namespace CalviNor.Tests
             }
             finally { dtm.DisplayTimeChanged -= count; }
         }
+
+        [Fact]
+        public void EveryTickRaisesTimeChanged()
+        {
+            var dtm = DateTimeManager.Instance;
+            int interval = dtm.DisplayStepInMs;
+            var ticked = new System.Threading.ManualResetEventSlim();
+            EventHandler<EventArgs> tick = (s, e) => ticked.Set();
+            dtm.TimeChanged += tick;
+            dtm.DisplayStepInMs = 20;
+            try
+            {
+                dtm.Start();
+                Assert.True(ticked.Wait(5000));
+            }
+            finally
+            {
+                dtm.Stop();
+                System.Threading.Thread.Sleep(100); // a tick already under way ends before the next test
+                dtm.TimeChanged -= tick;
+                dtm.DisplayStepInMs = interval;
+            }
+        }
     }
 }
