@@ -1,35 +1,23 @@
-// Stand-in for BruTile (not served): the few tile names 007/008 use. There are no tile servers
-// here, so nothing fetches tiles; the names only let the map code name the tile kinds it offers.
+// Stand-in for BruTile (tile servers): only the names the parts use. There is no tile server
+// here; TileInfo is the description of one tile, and the Web enums name the tile sets that the
+// map window offers.
 namespace BruTile
 {
-    /// <summary>One tile (007 names the type only).</summary>
+    /// <summary>Description of one tile (named in type aliases only).</summary>
     public class TileInfo
     {
     }
 }
 
-namespace BruTile.Web
-{
-    public enum BingMapType
-    {
-        Roads,
-        Aerial,
-        Hybrid
-    }
-
-    public enum GoogleMapType
-    {
-        GoogleMap,
-        GoogleLabels,
-        GoogleTerrain,
-        GoogleHybrid
-    }
-}
-
 namespace BruTile.Predefined
 {
-    /// <summary>The predefined tile schemas (the namespace 007 imports); none are served here.</summary>
-    public static class KnownTileSchemas
-    {
-    }
+    /// <summary>Holds the namespace BruTile.Predefined, which a part imports without using.</summary>
+    internal static class NamespaceHolder { }
+}
+
+namespace BruTile.Web
+{
+    public enum BingMapType { Roads, Aerial, Hybrid }
+
+    public enum GoogleMapType { GoogleMap, GoogleSatellite, GoogleLabels, GoogleTerrain, GoogleHybrid }
 }
