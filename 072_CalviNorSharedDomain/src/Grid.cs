@@ -4,7 +4,6 @@ using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 using DotSpatial.Projections;
 using CalviNor.Utils;
-using CalviNor.Utils.HDF;
 using HDF5DotNet;
 using System.IO;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
-using CalviNor.Shared.Domain.Annotations;
 using CalviNor.Utils;
 using HDF5DotNet;
 

@@ -9,7 +9,6 @@ using System.IO.Compression;
 using System.Runtime.Serialization;
 
 using GeoAPI.Geometries;
-using CalviNor.Shared.Domain.Annotations;
 
 using CalviNor.Utils;
 using NetTopologySuite.Geometries;

@@ -5,7 +5,6 @@ namespace CalviNor.Shared.Domain
   using System;
   using System.Collections.Generic;
   using CalviNor.Generic.Interfaces;
-  using CalviNor.EnvironmentalMonitoring.Domain.Threshold;
   using System.Runtime.Serialization;
   using CalviNor.Utils;
   using CalviNor.EnvironmentalMonitoring.Domain;

@@ -4,7 +4,6 @@ namespace CalviNor.Shared.Domain
   using System.ComponentModel;
   using CalviNor.Generic;
   using System.Drawing.Design;
-  using CalviNor.Generic.Interfaces.ParameterPersistence;
   using CalviNor.Utils;
 
   /// <summary>

@@ -5,7 +5,6 @@ namespace CalviNor.EnvironmentalMonitoring.Domain
   using CalviNor.Generic.Interfaces;
   using NetTopologySuite.Geometries;
   using GeoAPI.Geometries;
-  using CalviNor.EnvironmentalMonitoring.Domain.Threshold;
   using CalviNor.Utils;
   using System.Drawing;
   using System.Runtime.Serialization;
