@@ -2,7 +2,6 @@ using Common.Logging;
 using System;
 using System.Net.Http;
 using System.Web.Http.Filters;
-using System.Windows;
 namespace CalviNor.Server
 {
     public class GenericExceptionHandler : ExceptionFilterAttribute

@@ -54,12 +54,13 @@ namespace CalviNor.Plugins.Server.Base
                         // is routed back to ReportProgressUpdate.
                         JobDetail.JobDataMap.Add("Progress", progress);
 
-                        // construct a scheduler factory
-                        ISchedulerFactory schedulerFactory = new StdSchedulerFactory();
+                        // construct a scheduler factory: a scheduler of its own (named after the
+                        // plugin), so that stopping this plugin leaves the others running
+                        ISchedulerFactory schedulerFactory = new StdSchedulerFactory(new System.Collections.Specialized.NameValueCollection { { "quartz.scheduler.instanceName", this.Name } });
                         // get a scheduler
-                        this.scheduler = schedulerFactory.GetScheduler();
+                        this.scheduler = schedulerFactory.GetScheduler().Result;
 
-                        this.scheduler.Start();
+                        this.scheduler.Start().Wait();
 
                         // The trigger identity is built from Name, so each plugin needs a distinct
                         // name within the scheduler.
@@ -68,11 +69,11 @@ namespace CalviNor.Plugins.Server.Base
                             .WithCronSchedule(this.CronExpression)
                             .Build();
 
-                        this.scheduler.ScheduleJob(JobDetail, trigger);
+                        this.scheduler.ScheduleJob(JobDetail, trigger).Wait();
                     }
-                    else if (!this.scheduler.IsStarted)
+                    else if (this.scheduler.InStandbyMode)
                     {
-                        this.scheduler.Start();
+                        this.scheduler.Start().Wait();
                     }
                     // The status changes only after the scheduler calls succeed. A failure leaves
                     // it unchanged and returns false.
@@ -102,11 +103,10 @@ namespace CalviNor.Plugins.Server.Base
             {
                 try
                 {
-                    // Standby pauses the trigger firing before the scheduler is shut down.
-                    this.scheduler.Standby();
+                    // Standby pauses the trigger firing; Start resumes it.
+                    this.scheduler.Standby().Wait();
                     this.status = ServerPluginStatus.Stop;
                     this.logger.Info(this.Name + " stopped successuflly");
-                    this.scheduler.Shutdown();
                     return true;
                 }
                 catch (Exception ex)

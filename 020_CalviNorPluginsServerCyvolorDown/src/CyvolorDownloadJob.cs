@@ -21,7 +21,7 @@ namespace CalviNor.Plugins.Server.CyvolorDownloader
         private static bool active = false;
         private ILog logger = LogManager.GetLogger(typeof(CyvolorDownloadPlugin));
 
-        public void Execute(IJobExecutionContext context)
+        public async System.Threading.Tasks.Task Execute(IJobExecutionContext context)
         {
             // The static flag makes a run that starts while another is still in progress in this
             // process return without doing anything.

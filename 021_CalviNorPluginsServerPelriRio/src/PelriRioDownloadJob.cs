@@ -19,7 +19,7 @@ namespace CalviNor.Plugins.Server.PelriRio {
         /// </summary>
         static bool jobInExecution = false;
 
-        public void Execute(IJobExecutionContext context) {
+        public async System.Threading.Tasks.Task Execute(IJobExecutionContext context) {
             // A firing that arrives while a previous run is still going is dropped, not queued.
             if (jobInExecution)
                 return;

@@ -35,7 +35,7 @@ namespace CalviNor.Plugins.Server.MeteoGaliciaDownloader
 
         private string destinationName;
 
-        public void Execute(IJobExecutionContext context)
+        public async System.Threading.Tasks.Task Execute(IJobExecutionContext context)
         {
             if (jobInExecution)
             {

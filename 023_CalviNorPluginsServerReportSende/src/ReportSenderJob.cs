@@ -18,7 +18,7 @@ namespace CalviNor.Plugins.Server.ReportSender
 
         ILog logger = LogManager.GetLogger(typeof(ReportSenderPlugin));
 
-        public void Execute(IJobExecutionContext context)
+        public async System.Threading.Tasks.Task Execute(IJobExecutionContext context)
         {
             if (!active)
             {

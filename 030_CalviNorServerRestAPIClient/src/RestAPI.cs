@@ -101,7 +101,7 @@ namespace CalviNor.Server.RestAPIClient
         public IList<ModelDomain> GetAllModelDomain()
         {
             var request = new RestSharp.RestRequest(RestSharp.Method.GET);
-            request.Resource = "api/ModelDomain/list";
+            request.Resource = "api/ModelDomain";
 
             return Execute(request).FromJSON<List<ModelDomain>>();
         }
@@ -117,7 +117,7 @@ namespace CalviNor.Server.RestAPIClient
         public IList<Parameter> GetAllParametersByModelDomain(long id)
         {
             var request = new RestSharp.RestRequest(RestSharp.Method.GET);
-            request.Resource = "api/Parameter/bymodeldomain/";
+            request.Resource = "api/Parameters/ByModelDomain/" + id;
             request.AddParameter("modelDomainId", id, RestSharp.ParameterType.GetOrPost);
 
             return Execute(request).FromJSON<List<Parameter>>();
@@ -148,7 +148,7 @@ namespace CalviNor.Server.RestAPIClient
         public IList<GridData> GetGridDataInHDFDataSets([FromBody] IList<long> dataSetsId)
         {
             var request = new RestSharp.RestRequest(RestSharp.Method.GET);
-            request.Resource = "api/griddata/GetByDataSets/";
+            request.Resource = "api/griddata/ByDataSets/";
             foreach (var id in dataSetsId)
             {
                 request.AddParameter("ids", id);
@@ -177,7 +177,7 @@ namespace CalviNor.Server.RestAPIClient
         public IList<MonitoringStation> GetAllMonitoringStation()
         {
             var request = new RestSharp.RestRequest(RestSharp.Method.GET);
-            request.Resource = "api/MonitoringStation/list";
+            request.Resource = "api/MonitoringStation";
 
             return Execute<List<MonitoringStation>>(request);
         }
@@ -185,7 +185,7 @@ namespace CalviNor.Server.RestAPIClient
         public IList<TimeSeries> GetAllTimeSeriesByMonitoringStation(int id)
         {
             var request = new RestSharp.RestRequest(RestSharp.Method.GET);
-            request.Resource = "api/TimeSeries/getbymonitoringstation/";
+            request.Resource = "api/TimeSeries/ByMonitoringStation/" + id;
             request.AddParameter("monitoringStationId", id);
 
             return Execute(request).FromJSON<List<TimeSeries>>();

@@ -1,6 +1,5 @@
 using CalviNor.Server;
 using PT.FrameworkIntegration.DAL;
-using PT.FrameworkIntegration.DAL.NHibernate;
 using System.Net.Http;
 using System.Web;
 using System.Web.Http;

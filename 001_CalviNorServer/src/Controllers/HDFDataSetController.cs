@@ -52,13 +52,14 @@ namespace CalviNor.Server.Controllers
         }
 
         [AcceptVerbs("GET")]
-        public IQueryable<HDFDataSet> ByDomainAndParameter(long domainId, int parameterId)
+        [Queryable]
+        public IQueryable<HDFDataSet> GetByModelDomainAndParameter(long modelDomainId, int parameterId)
         {
             
             IOperationalDAL operationalDAL = new OperationalDAL(scope);
            
 
-            ModelDomain modelDomain = operationalDAL.ModelDomain.GetByID(domainId);
+            ModelDomain modelDomain = operationalDAL.ModelDomain.GetByID(modelDomainId);
             return operationalDAL.HDFDataset.GetByModelDomain(modelDomain).Where(ds => ds.Parameter.ID == parameterId).Distinct(new TimeComparer()).AsQueryable();
         
 
@@ -71,13 +72,13 @@ namespace CalviNor.Server.Controllers
         /// <param name="parameterId"></param>
         /// <returns></returns>
         [AcceptVerbs("GET")]
-        public DateTime[] TimeWindowByDomainAndParameter(long domainId, int parameterId)
+        public DateTime[] GetTimeWindowByDomainAndParameter(long modelDomainId, int parameterId)
         {
             DateTime[] timeWindow = new DateTime[2];
             IOperationalDAL operationalDAL = new OperationalDAL(scope);
 
 
-            ModelDomain modelDomain = operationalDAL.ModelDomain.GetByID(domainId);
+            ModelDomain modelDomain = operationalDAL.ModelDomain.GetByID(modelDomainId);
             HDFDataSet initialDataSet = operationalDAL.HDFDataset.GetByModelDomain(modelDomain).Where(ds => ds.Parameter.ID == parameterId).OrderBy(x => x.DataSetInstant).FirstOrDefault();
             if (initialDataSet != null)
             {

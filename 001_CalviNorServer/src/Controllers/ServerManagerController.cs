@@ -31,7 +31,7 @@ namespace CalviNor.Server.Controllers
                 }
                 else
                 {
-                    throw new HttpResponseException(HttpStatusCode.InternalServerError);
+                    throw new HttpResponseException(new HttpResponseMessage(HttpStatusCode.InternalServerError));
                 }
             }
 
@@ -94,7 +94,7 @@ namespace CalviNor.Server.Controllers
                 }
                 else
                 {
-                    throw new HttpResponseException(HttpStatusCode.InternalServerError);
+                    throw new HttpResponseException(new HttpResponseMessage(HttpStatusCode.InternalServerError));
                 }
             }
 

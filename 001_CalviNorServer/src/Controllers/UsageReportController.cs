@@ -47,7 +47,7 @@ namespace CalviNor.Server.Controllers
         [AcceptVerbs("GET")]
         public string LatestVersion([FromUri]string applicationSerial)
         {
-            string version = File.ReadAllText(@"c:\Version.txt");
+            string version = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["Version File"]));
             return version;
         }
 

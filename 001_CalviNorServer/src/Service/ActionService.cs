@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.ServiceProcess;
-using CalviNor.Plug.Sample;
 using System.Web.Http;
 using System.Web.Http.SelfHost;
 using Common.Logging;
@@ -23,6 +22,10 @@ namespace CalviNor.Server.Service
             
         }
 
+        public void StartServer(string[] args) { OnStart(args); }
+
+        public void StopServer() { OnStop(); }
+
         protected override void OnStart(string[] args)
         {
             logger.Info("Action Server is starting...");
@@ -43,7 +46,9 @@ namespace CalviNor.Server.Service
             Program.CheckDb();
 
             logger.Info("Action Server: Initializing Parameter Manager...");
+#if !NO_PARAMETER_MANAGER
             CalviNor.Shared.Business.ParameterManager.Instance.InitDefault();
+#endif
 
             if (_startRestServer)
             {
@@ -53,11 +58,12 @@ namespace CalviNor.Server.Service
                 config.Filters.Add(new GenericExceptionHandler());
                 config.Filters.Add(new EncodingFilter());
                 // Routes are tried in the order they are added, so a two-segment path such as
-                // api/x/y matches this route first, with y as id.
+                // api/x/5 matches this route first, with 5 as id; api/x/y (y not a number) goes on to the action route.
                 config.Routes.MapHttpRoute(
                             name: "DefaultApi",
                             routeTemplate: "api/{controller}/{id}",
-                            defaults: new { id = RouteParameter.Optional }
+                            defaults: new { id = RouteParameter.Optional },
+                            constraints: new { id = @"\d*" }
                         );
 
                 config.Routes.MapHttpRoute(
@@ -73,6 +79,9 @@ namespace CalviNor.Server.Service
 
                 // With no XML media types left, JSON is the only formatter that can answer.
                 config.Formatters.XmlFormatter.SupportedMediaTypes.Clear();
+                // Under Mono each request the self-host waits for holds a pool thread (100 per processor by
+                // default), which starves the plugins' jobs; a few are enough here.
+                config.MaxConcurrentRequests = 4;
 
                 server = new HttpSelfHostServer(config);
                 // Waiting keeps OnStart from finishing until the listener is open, so a failure to
