@@ -141,13 +141,13 @@ namespace CalviNor.Plugins.Tools.FileConversion
                         switch (ImportType)
                         {
                             case ImportTypes.NamedPoints:
-                                GeometryConverter.ConvertNamedGeometryToPoints(kryptonTextBox1.Text, kryptonTextBox2.Text);
+                                GeometryHandler.ConvertNamedGeometryToPoints(kryptonTextBox1.Text, kryptonTextBox2.Text);
                                 break;
                             case ImportTypes.Lines:
-                                GeometryConverter.ConvertNamedGeometryToLines(kryptonTextBox1.Text, kryptonTextBox2.Text);
+                                GeometryHandler.ConvertNamedGeometryToLines(kryptonTextBox1.Text, kryptonTextBox2.Text);
                                 break;
                             case ImportTypes.Polygons:
-                                GeometryConverter.ConvertNamedGeometryToPolygons(kryptonTextBox1.Text, kryptonTextBox2.Text);
+                                GeometryHandler.ConvertNamedGeometryToPolygons(kryptonTextBox1.Text, kryptonTextBox2.Text);
                                 break;
                         }
 
@@ -157,15 +157,15 @@ namespace CalviNor.Plugins.Tools.FileConversion
                         switch (ImportType)
                         {
                             case ImportTypes.NamedPoints:
-                                GeometryConverter.ConvertPointsToNamedGeometry(kryptonTextBox1.Text, kryptonTextBox2.Text);
+                                GeometryHandler.ConvertPointsToNamedGeometry(kryptonTextBox1.Text, kryptonTextBox2.Text);
                                 break;
 
                             case ImportTypes.Lines:
-                                GeometryConverter.ConvertLinesToNamedGeometry(kryptonTextBox1.Text, kryptonTextBox2.Text);
+                                GeometryHandler.ConvertLinesToNamedGeometry(kryptonTextBox1.Text, kryptonTextBox2.Text);
                                 break;
 
                             case ImportTypes.Polygons:
-                                GeometryConverter.ConvertPolyonToNamedGeometry(kryptonTextBox1.Text, kryptonTextBox2.Text);
+                                GeometryHandler.ConvertPolyonToNamedGeometry(kryptonTextBox1.Text, kryptonTextBox2.Text);
                                 break;
                         }
 

@@ -12,7 +12,7 @@ namespace CalviNor.Shared.Business
     /// <summary>
     /// Static class to manipulate different kind of geometries (Convert between them)
     /// </summary>
-    public static class GeometryHandler
+    public static partial class GeometryHandler
     {
         #region Methods
         #region Public

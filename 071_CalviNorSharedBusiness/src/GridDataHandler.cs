@@ -21,7 +21,7 @@ using CalviNor.Utils;
 
 namespace CalviNor.Shared.Business
 {
-    public static class GridDataHandler
+    public static partial class GridDataHandler
     {
         private class DepressionLink
         {
@@ -1376,7 +1376,7 @@ namespace CalviNor.Shared.Business
 
                 // The vertices are reversed if needed so the burn runs from the higher end to the
                 // lower one.
-                if (startHeight < endHeight) coordinates = coordinates.Reverse().ToArray();
+                if (startHeight < endHeight) coordinates = Enumerable.Reverse(coordinates).ToArray();
 
                 foreach (var c in coordinates)
                 {

@@ -3,7 +3,6 @@ using PT.FrameworkIntegration.DAL;
 using CalviNor.Shared.DAL;
 using CalviNor.Shared.Domain;
 using System.Linq;
-using CalviNor.Utils.Extensions;
 
 namespace CalviNor.Shared.Business
 {

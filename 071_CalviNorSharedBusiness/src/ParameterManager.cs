@@ -76,6 +76,18 @@ namespace CalviNor.Shared.Business
       return param;
     }
 
+    /// <summary>The stored parameter of this name, saved (display name = name) first if the database lacks it.</summary>
+    public Parameter CheckParameterExistenceInDb( ISessionScope scope, string parameterName )
+    {
+      return CheckParameterExistence( scope, parameterName );
+    }
+
+    /// <summary>The stored parameter of the given one's name, saved first if the database lacks it.</summary>
+    public Parameter CheckParameterExistenceInDb( ISessionScope scope, Parameter parameter )
+    {
+      return CheckParameterExistence( scope, parameter );
+    }
+
     public void AddParameterToDatabase(ISessionScope scope, Parameter parameter)
     {
         // Only unsaved parameters (ID 0) may be added; a saved one would be inserted into the

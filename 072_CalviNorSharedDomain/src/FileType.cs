@@ -15,7 +15,22 @@ namespace CalviNor.Shared.Domain
         DataFile,
         ShapeFile,
         TimeSeries,
-        ZippedSolution
+        ZippedSolution,
+        // The names the GIS and Studio parts use.
+        HDF,
+        GISLayer,
+        Grid,
+        GridData,
+        Grid_Data,
+        XYZ,
+        XML,
+        Shape,
+        Network,
+        NetworkSolved_DNT,
+        GeometryFile,
+        Dataitem,
+        Dataitem_file,
+        MOHIDStudio
     }
     
     /// <summary>
@@ -32,6 +47,18 @@ namespace CalviNor.Shared.Domain
         HDFPolygons,
         NamedPoints,
         NamedLines,
-        NamedPolygons
+        NamedPolygons,
+        // The names the GIS and Studio parts use.
+        SubNone,
+        Grid,
+        Vector,
+        Particle,
+        Network,
+        NetworkVector,
+        HDFPropertyLayer,
+        HDFVectorLayer,
+        HDFParticles,
+        HDFNetwork,
+        HDFNetworkVectors
     }
 }

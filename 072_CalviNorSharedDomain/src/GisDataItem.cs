@@ -16,7 +16,15 @@ namespace CalviNor.Shared.Domain
         ASCIIPolygons,
         HDFGridData,
         ShapeFile,
-        NamedGeometryLayer
+        NamedGeometryLayer,
+        // The names the GIS and Studio parts use.
+        Grid_Data,
+        XYZ,
+        Raw,
+        Geometry,
+        XML,
+        Shape,
+        NetworkLayer
     }
 
     public interface IGisDataItem

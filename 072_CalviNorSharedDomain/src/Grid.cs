@@ -797,6 +797,15 @@ namespace CalviNor.Shared.Domain
             return geoFactory.CreatePolygon(lr, null);
         }
 
+        /// <summary>The cell (i, j) as a polygon through its four corners.</summary>
+        public IPolygon GetPolygon(int i, int j)
+        {
+            return getPolygon(i, j);
+        }
+
+        /// <summary>The instant the grid stands for (a grid read from a time step of a result file); null for a plain grid.</summary>
+        public DateTime? Instant { get; set; }
+
         public IPoint CenterPoint(int i, int j)
         {
             return new Point(CenterX[i, j],CenterY[i,j]);

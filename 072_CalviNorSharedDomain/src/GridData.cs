@@ -195,6 +195,22 @@ namespace CalviNor.Shared.Domain
             get { return fillValue; }
             set { fillValue = value; }
         }
+
+        /// <summary>
+        /// Clears what is derived from Values and Mapping (minimum, maximum, the point lists, the
+        /// geometry of the cells with values); to be called after they are changed in place.
+        /// </summary>
+        public void ResetDerivateProperties()
+        {
+            minValue = double.NaN;
+            maxValue = double.NaN;
+            pointsWithValues = null;
+            gridDataPoints = null;
+            mappedGridDataPoints = null;
+            unmappedGridDataPoints = null;
+            undefinedGridDataPoints = null;
+            definedGridDataPoints = null;
+        }
         #endregion
 
         #region ListHandling

@@ -134,6 +134,36 @@ namespace CalviNor.Shared.Domain
             return rotation;
         }
 
+        /// <summary>The modulus of every cell (0 where unmapped), computed on each call.</summary>
+        public double[,] Modulus
+        {
+            get { return GetModulusArray(); }
+        }
+
+        /// <summary>The rotation of every cell in degrees (as GetRotation), computed on each call.</summary>
+        public double[,] Rotation
+        {
+            get { return GetRotationArray(); }
+        }
+
+        /// <summary>
+        /// The rotation in degrees of the vector of cell (i, j), the same figure GetRotationArray
+        /// gives: the direction counterclockwise from east in 0 to 360, negated; 0 for a (near) zero
+        /// vector.
+        /// </summary>
+        public double GetRotation(int i, int j)
+        {
+            double modulus = this.GetModulus(i, j);
+            if (modulus <= 1e-15)
+                return 0.0;
+            double value = Math.Asin(this.Y[i, j] / modulus) * 180.0 / Math.PI;
+            if (this.X[i, j] < 0.0)
+                value = 180.0 - value;
+            if (value < 0)
+                value = value + 360.0;
+            return -value;
+        }
+
         private double GetModulus(int i, int j)
         {
             return Math.Sqrt(this.X[i, j] * this.X[i, j] + this.Y[i, j] * this.Y[i, j]);

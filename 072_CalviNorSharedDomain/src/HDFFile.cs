@@ -150,6 +150,17 @@ namespace CalviNor.Shared.Domain
        }
 
        /// <summary>
+       /// The distinct instants of the file's data sets, in time order.
+       /// </summary>
+       public virtual IList<DateTime> Instants
+       {
+           get
+           {
+               return this.hDFDataSets.Select(obj => obj.DataSetInstant).Distinct().OrderBy(obj => obj).ToList();
+           }
+       }
+
+       /// <summary>
        /// Retrieves the starting instant.
        /// </summary>
        public virtual DateTime StartInstant

@@ -34,7 +34,13 @@ namespace CalviNor.Shared.Domain
       [EnumMember]
       Waves,
       [EnumMember]
-      Other
+      Other,
+      // The values the other parts of the product use (appended, so stored numbers keep their meaning).
+      [EnumMember] Meteo, [EnumMember] Hidro, [EnumMember] Station, [EnumMember] Virtual,
+      [EnumMember] WaterQualityMonitoringPoint, [EnumMember] Fixed, [EnumMember] HDF, [EnumMember] Meteorologic,
+      [EnumMember] None, [EnumMember] Climatic, [EnumMember] Soil, [EnumMember] Erosion,
+      [EnumMember] AdjacentStations, [EnumMember] RiverStations, [EnumMember] WaterLevel, [EnumMember] Rain,
+      [EnumMember] WaterProperties
     };
 
     /// <summary>
@@ -57,8 +63,10 @@ namespace CalviNor.Shared.Domain
           return Properties.Resources.StrMonitoringStationTypesWaterQuality;
         case MonitoringStationTypes.Waves:
           return Properties.Resources.StrMonitoringStationTypesWaves;
-        default:
+        case MonitoringStationTypes.Other:
           return Properties.Resources.MonitoringStationTypesOther;
+        default:
+          return type.ToString();
       }
     }
 
@@ -77,7 +85,7 @@ namespace CalviNor.Shared.Domain
         case "Water Quality": return MonitoringStationTypes.WaterQuality;
         case "Waves": return MonitoringStationTypes.Waves;
         case "Other": return MonitoringStationTypes.Other;
-        default: return MonitoringStationTypes.Other;
+        default: return Enum.TryParse(type, out MonitoringStationTypes named) ? named : MonitoringStationTypes.Other;
       }
     }
 
@@ -225,6 +233,17 @@ namespace CalviNor.Shared.Domain
     [NHibernate.Mapping.Attributes.Key(1, Column = "MONITORINGSTATION_MTS_ID")]
     [NHibernate.Mapping.Attributes.OneToMany(2, ClassType = typeof(MovingTimeSeries))]
     public virtual IList<MovingTimeSeries> MovingTimeSeries
+    {
+      get;
+      set;
+    }
+
+    /// <summary>
+    /// Whether the map shows the station (the Shared UI's station layer loads only these).
+    /// </summary>
+    [DataMember]
+    [NHibernate.Mapping.Attributes.Property]
+    public virtual bool ShowOnMap
     {
       get;
       set;

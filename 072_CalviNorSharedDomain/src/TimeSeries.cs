@@ -75,7 +75,12 @@ namespace CalviNor.Shared.Domain
 			[EnumMember]
 			NotDefine, // Não definido
 			[EnumMember]
-			Unknown // Desconhecido
+			Unknown, // Desconhecido
+			// The values the other parts of the product use (appended, so stored numbers keep their meaning).
+			[EnumMember] SEA, [EnumMember] MIDDLE, [EnumMember] BOTTOM, [EnumMember] COASTER, [EnumMember] UNKNOWN,
+			[EnumMember] WaterBalance, [EnumMember] Profile, [EnumMember] Spot, [EnumMember] Monthly, [EnumMember] Fixed,
+			[EnumMember] Cumulative, [EnumMember] Serie, [EnumMember] StationaryProfile, [EnumMember] MovingProfile,
+			[EnumMember] Composition, [EnumMember] Original, [EnumMember] StationTimeSeries, [EnumMember] N_A
 		}
 
         #endregion
@@ -100,7 +105,7 @@ namespace CalviNor.Shared.Domain
                 case TimeSeriesTypes.Unknown:
                     return Resources.StrTimeSeriesTypeUnknown;
                 default:
-                    return Resources.StrTimeSeriesTypeUnknown;
+                    return type.ToString();
             }
         }
 

@@ -20,7 +20,14 @@ namespace CalviNor.Shared.Domain
     {
       STARTUP,
       SHUTDOWN,
-      CRASH
+      CRASH,
+      // The spellings the licence manager (INITIALIZE, FINALIZE) and the usage reporter use.
+      INITIALIZE,
+      FINALIZE,
+      Startup,
+      ShutDown,
+      Periodic,
+      Crash
     }
 
     #region Privates

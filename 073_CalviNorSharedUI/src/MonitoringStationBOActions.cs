@@ -8,8 +8,6 @@ using CalviNor.Shared.Domain;
 using CalviNor.Shared.UI.Properties;
 using PT.FrameworkIntegration.DAL;
 using SharpMap.Layers;
-using SharpMap.Plugins;
-using SharpMap.Plugins.Geoprocessing.GeoprocessingActions;
 using SharpMap.Styles;
 using System.Drawing;
 using System.Collections.Generic;

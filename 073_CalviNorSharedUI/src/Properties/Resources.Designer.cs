@@ -829,5 +829,33 @@ namespace CalviNor.Shared.UI.Properties
                 return ResourceManager.GetString("UCMonthlyCiclicTimeSeries_UCMonthlyCiclicTimeSeries_Monthly", resourceCulture);
             }
         }
+        
+        internal static System.Drawing.Bitmap BlueMarker {
+            get {
+                object obj = ResourceManager.GetObject("BlueMarker", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap GreenMarker {
+            get {
+                object obj = ResourceManager.GetObject("GreenMarker", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap RedMarker {
+            get {
+                object obj = ResourceManager.GetObject("RedMarker", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap YellowMarker {
+            get {
+                object obj = ResourceManager.GetObject("YellowMarker", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

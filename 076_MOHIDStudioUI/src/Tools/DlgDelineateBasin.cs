@@ -323,7 +323,7 @@ namespace MOHID.Studio.UI.Tools
                         {
                             //it is a vector file, convert it first to a namedgeometry file
                             string tempFile = Path.GetTempFileName();
-                            GeometryConverter.ConvertPolyonToNamedGeometry(fileNameTextBox.Text, tempFile);
+                            GeometryHandler.ConvertPolyonToNamedGeometry(fileNameTextBox.Text, tempFile);
                             var feat = new List<FeatureColumn>();
                             var n = NamedGeometryCollection.Load(tempFile);
                             // IDs run from 1 to the number of geometries, paired with each

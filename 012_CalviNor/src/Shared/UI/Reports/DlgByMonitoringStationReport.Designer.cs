@@ -73,7 +73,7 @@ namespace CalviNor.Shared.UI.Reports
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = global::CalviNor.Plugins.Modules.EnvironmentalMonitoring.Properties.Resources.ReportHistory;
+            this.pictureBox1.Image = global::CalviNor.Shared.UI.Properties.Resources.ReportHistory;
             // 
             // panel1
             // 
