@@ -44,5 +44,18 @@ namespace CalviNor.Tests
             Assert.Equal(50, grid.Polygons[0, 0].Area, 9);
             Assert.True(grid.Polygons[0, 0].Contains(new Point(-2.5, 5)));
         }
+
+        [Fact]
+        public void AStationLocationCrossesAServiceBoundaryAsGeoJSONAndComesBackTheSame()
+        {
+            var station = new MonitoringStation("Cascais", MonitoringStation.MonitoringStationTypes.Tide, new Point(-9.4166, 38.6929));
+            string json = station.LocationGeoJSON;
+            Assert.Contains("\"Point\"", json);
+
+            var received = new MonitoringStation { LocationGeoJSON = json };
+            Assert.Equal(-9.4166, received.Longitude, 9);
+            Assert.Equal(38.6929, received.Latitude, 9);
+            Assert.True(received.Location.EqualsExact(station.Location));
+        }
     }
 }

@@ -6,7 +6,7 @@ using GeoAPI.Geometries;
 using Newtonsoft.Json.Linq;
 using Coordinate = GeoAPI.Geometries.Coordinate;
 
-namespace CalviNor.Utils
+namespace CalviNor.Shared.Domain
 {
     /// <summary>
     /// GeoAPI geometries to GeoJSON geometry objects (RFC 7946: Point, LineString, Polygon, the Multi*
