@@ -7,11 +7,11 @@ namespace CalviNor.LicenseManager
     using System.Reflection;
     using System.Threading.Tasks;
     using CalviNor.Server.RestAPIClient;
-    using CalviNor.Shared.DAL;
     using CalviNor.Utils;
     using Common.Logging;
     using PT.FrameworkIntegration.DAL;
     using CalviNor.Shared.Domain;
+    using UsageReport = CalviNor.LicenseGenerator.Domain.UsageReport;
 
 
     /// <summary>
@@ -27,6 +27,7 @@ namespace CalviNor.LicenseManager
         private const int MAX_NUMBER_MONITORING_STATIONS = 3;
         private const int MAX_NUMBER_LAYERS = 5;
         private const int MAX_NUMBER_GRAPHWINDOWS = 1;
+        private const int MAX_NUMBER_GRID_POINTS = 10000;
 
         /// <summary>
         /// static variable for storing the singlevalue object unique instance
@@ -82,6 +83,14 @@ namespace CalviNor.LicenseManager
         }
 
         /// <summary>
+        /// Gets whether the unlicensed limits apply
+        /// </summary>
+        public bool UsageIsRestricted
+        {
+            get { return !isLicensed; }
+        }
+
+        /// <summary>
         /// Gets/sets the complete path of the file that contains the license serial number
         /// </summary>
         private static string licenseFile;
@@ -121,7 +130,7 @@ namespace CalviNor.LicenseManager
         /// <summary>
         /// Gets the Serial Number from license file
         /// </summary>
-        public string GetLicenseSerialNumber
+        public string LicenseSerialNumber
         {
             get
             {
@@ -146,6 +155,14 @@ namespace CalviNor.LicenseManager
                 }
             }
         }
+        /// <summary>
+        /// Gets the default path of the license file of a product
+        /// </summary>
+        public static string GetDefaultLicenseFilePath(LicenseHelper.CalviNorProducts product)
+        {
+            return Path.Combine(ConfigurationBase.ApplicationConfigurationFolder, product + "License.dat");
+        }
+
         /// <summary>
         /// Gets DateTime that contains the last used day
         /// </summary>
@@ -329,6 +346,16 @@ namespace CalviNor.LicenseManager
         }
 
         /// <summary>
+        /// Checks if number of grid points exceeds the license limits and return the error message on failure
+        /// </summary>
+        /// <param name="numberOfGridPoints">Number of grid points</param>
+        /// <returns>Message Error or Empty String</returns>
+        public string CheckNumberOfGridPoints(int numberOfGridPoints)
+        {
+            return (!isLicensed && numberOfGridPoints > MAX_NUMBER_GRID_POINTS) ? "Maximum Number of Grid Points is limited to: " + MAX_NUMBER_GRID_POINTS.ToString() : string.Empty;
+        }
+
+        /// <summary>
         /// Gets the list of the Models licensed by the license file
         /// </summary>
         /// <returns>A Collection of Licensed Models</returns>
@@ -365,6 +392,21 @@ namespace CalviNor.LicenseManager
         }
 
         /// <summary>
+        /// Gets the names of the Plugins licensed by the license file
+        /// </summary>
+        /// <returns>A Collection of Licensed Plugin names</returns>
+        public IList<string> GetLicensedPluginsNames()
+        {
+            IList<string> names = new List<string>();
+            foreach (string pluginId in GetLicensedPlugins())
+            {
+                int key;
+                names.Add(int.TryParse(pluginId, out key) && Enum.IsDefined(typeof(LicenseHelper.PluginsLicenseKeys), key) ? EnumHelper.GetEnumDescription((LicenseHelper.PluginsLicenseKeys)key) : pluginId);
+            }
+            return names;
+        }
+
+        /// <summary>
         /// Function to check if the numerical model is licensed
         /// </summary>
         /// <param name="numericalModelName">By Typing NumericalModel.TypeName you don't need to import Hidro2DClassLibrary</param>
@@ -392,7 +434,7 @@ namespace CalviNor.LicenseManager
         /// <param name="optional"></param>
         public void ReportUsageStartup(string optional)
         {
-            ReportUsage(UsageReport.ReportType.INITIALIZE, optional, 0);
+            ReportUsage(UsageReport.ReportType.STARTUP, optional, 0);
         }
 
 
@@ -402,7 +444,7 @@ namespace CalviNor.LicenseManager
         /// <param name="optional"></param>
         public void ReportUsageShutDown(string optional, long totalUsageTime)
         {
-            ReportUsage(UsageReport.ReportType.FINALIZE, optional, totalUsageTime);
+            ReportUsage(UsageReport.ReportType.SHUTDOWN, optional, totalUsageTime);
         }
 
         /// <summary>
@@ -417,10 +459,9 @@ namespace CalviNor.LicenseManager
             using (var session = BDManagerBaseClass.Instance.NewISessionScope())
             {
                 // try to get the server from db
-                var sharedDAL = new SharedDAL(session);
                 // The first stored ActionServer is used. With none stored, the report goes to the
                 // built-in address below.
-                ActionServer server = sharedDAL.ActionServer.GetAllQueryable().FirstOrDefault();
+                ActionServer server = new DALBase<ActionServer>(session).GetAllQueryable().FirstOrDefault();
                 if (server != null)
                 {
                     restAPI = new RestAPI(server.RemoteHostURL);
@@ -431,7 +472,7 @@ namespace CalviNor.LicenseManager
                 }
             }
             var rep = new UsageReport();
-            rep.LicenseSerialNumber = GetLicenseSerialNumber;
+            rep.LicenseSerialNumber = LicenseSerialNumber;
             rep.Timestamp = DateTime.Now;
             rep.TotalUsageTime = totalUsageTime;
             rep.Type = type;
@@ -478,7 +519,7 @@ namespace CalviNor.LicenseManager
             {
                 // Any failure, including network errors, returns an empty string. Callers must
                 // treat an empty string as "unknown".
-                return restAPI.GetLatestApplicationVersion(GetLicenseSerialNumber);
+                return restAPI.GetLatestApplicationVersion(LicenseSerialNumber);
             }
             catch (Exception)
             {

@@ -14,7 +14,7 @@ namespace CalviNor.LicenseManager
     public sealed class StudioPluginManager
     {
         private static StudioPluginManager _instance = null;
-        private IList<PT.FrameworkIntegration.UI.Forms.StudioPlugin> _studioPlugins;
+        private IList<StudioPlugin> _studioPlugins;
         private readonly string _pluginsFile = Path.Combine(ConfigurationBase.ApplicationConfigurationFolder, "StudioPlugins.cfg");
         public string PluginsFile { get { return _pluginsFile; } }
         private IList<string> _pluginsNotInstalled = new List<string>();
@@ -31,7 +31,7 @@ namespace CalviNor.LicenseManager
             else
             {
                 _instance = this;
-                _studioPlugins = new List<PT.FrameworkIntegration.UI.Forms.StudioPlugin>();
+                _studioPlugins = new List<StudioPlugin>();
             }
         }
 
@@ -52,7 +52,7 @@ namespace CalviNor.LicenseManager
             }
         }
 
-        public IList<PT.FrameworkIntegration.UI.Forms.StudioPlugin> GetStudioPluginsWithLicense()
+        public IList<StudioPlugin> GetStudioPlugins()
         {
             // Loading happens only while the list is empty, so later calls return the same cached
             // list, including any changes callers made to its items.
@@ -75,7 +75,7 @@ namespace CalviNor.LicenseManager
                 {
                     // This list is not saved, so the next call finds an empty list again and
                     // repeats the check.
-                    _studioPlugins = GetAllPluginsWithLicense();
+                    _studioPlugins = GetAllStudioPlugins();
                     return;
                 }
             }
@@ -87,7 +87,7 @@ namespace CalviNor.LicenseManager
                     // Add-ons named in the not-installed list are left out entirely and never
                     // written to the file.
                     if (_pluginsNotInstalled.Contains(EnumHelper.GetEnumDescription(pluginsLicenseKey))) continue;
-                    var plugin = new PT.FrameworkIntegration.UI.Forms.StudioPlugin
+                    var plugin = new StudioPlugin
                     {
                         PluginName = EnumHelper.GetEnumDescription(pluginsLicenseKey),
                         PluginId = Convert.ToString(Convert.ToInt32(pluginsLicenseKey)),
@@ -119,11 +119,11 @@ namespace CalviNor.LicenseManager
             // up-to-date file is left untouched.
             if (!dataFileExists || changes)
             {
-                WriteStudioPluginsWithLicense(_studioPlugins);
+                WriteStudioPlugins(_studioPlugins);
             }
         }
 
-        public void WriteStudioPluginsWithLicense(IList<PT.FrameworkIntegration.UI.Forms.StudioPlugin> plugins)
+        public void WriteStudioPlugins(IList<StudioPlugin> plugins)
         {
             var dataFileExists = File.Exists(_pluginsFile);
             // The file is created first so the write below has something to open; without write
@@ -145,13 +145,13 @@ namespace CalviNor.LicenseManager
             }
         }
 
-        public IList<PT.FrameworkIntegration.UI.Forms.StudioPlugin> GetAllPluginsWithLicense()
+        public IList<StudioPlugin> GetAllStudioPlugins()
         {
-            IList<PT.FrameworkIntegration.UI.Forms.StudioPlugin> allPlugins = new List<PT.FrameworkIntegration.UI.Forms.StudioPlugin>();
+            IList<StudioPlugin> allPlugins = new List<StudioPlugin>();
             foreach (var pluginsLicenseKey in Enum.GetValues(typeof(LicenseHelper.PluginsLicenseKeys)))
             {
                 if (_pluginsNotInstalled.Contains(EnumHelper.GetEnumDescription(pluginsLicenseKey))) continue;
-                var plugin = new PT.FrameworkIntegration.UI.Forms.StudioPlugin
+                var plugin = new StudioPlugin
                                  {
                                      PluginName = EnumHelper.GetEnumDescription(pluginsLicenseKey),
                                      InstalledPlugin = false,

@@ -50,22 +50,22 @@ namespace CalviNor.Server.RestAPIClient
 
         public static void ReportUsageStartup(string optional)
         {
-            Task.Factory.StartNew(() => ReportUsage(UsageReport.ReportType.Startup, optional, 0));
+            Task.Factory.StartNew(() => ReportUsage(UsageReport.ReportType.STARTUP, optional, 0));
         }
 
         public static void ReportUsageShutDown(string optional, long totalUsageTime)
         {
-            ReportUsage(UsageReport.ReportType.ShutDown, optional, totalUsageTime);
+            ReportUsage(UsageReport.ReportType.SHUTDOWN, optional, totalUsageTime);
         }
 
         public static void ReportUsagePeriodic(string optional, long totalUsageTime)
         {
-            Task.Factory.StartNew(() =>  ReportUsage(UsageReport.ReportType.Periodic, optional, totalUsageTime));
+            Task.Factory.StartNew(() =>  ReportUsage(UsageReport.ReportType.PERIODIC, optional, totalUsageTime));
         }
 
         public static void ReportCrash(string optional)
         {
-            ReportUsage(UsageReport.ReportType.Crash, optional, 0);
+            ReportUsage(UsageReport.ReportType.CRASH, optional, 0);
         }
 
         private static void ReportUsage(UsageReport.ReportType type, string optional, long totalUsageTime)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using CalviNor.LicenseGenerator.Domain;
 using CalviNor.Shared.Domain;
+using UsageReport = CalviNor.LicenseGenerator.Domain.UsageReport;
 using CalviNor.Utils;
 using MOHID.Operational.Business.Views;
 using MOHID.Operational.Domain;

@@ -2,6 +2,7 @@ using CalviNor.Generic;
 using CalviNor.LicenseGenerator.Domain;
 using CalviNor.LicenseManager;
 using CalviNor.Shared.Domain;
+using UsageReport = CalviNor.LicenseGenerator.Domain.UsageReport;
 using CalviNor.Utils;
 using MOHID.Operational.Business.Views;
 using MOHID.Operational.Domain;
@@ -313,7 +314,7 @@ namespace CalviNor.Server.RestAPIClient
         public void PostCrashReport(UsageReport report, string crashDescription)
         {
             report.Optional = Environment.MachineName + " - " + crashDescription;
-            report.Type = UsageReport.ReportType.Crash;
+            report.Type = UsageReport.ReportType.CRASH;
             var request = new RestSharp.RestRequest(RestSharp.Method.POST);
             request.Resource = "api/usagereport/post";
             request.AddObject(report);

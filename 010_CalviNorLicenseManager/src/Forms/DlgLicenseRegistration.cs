@@ -128,7 +128,7 @@ namespace CalviNor.LicenseManager.Forms
             // This must be set before DialogResult, because the caller reads it once the form
             // closes.
             this.LicenseRequestCode = "Please copy this information and send by e-mail to:\r\n\r\n" + "\t\t\t\t" + "sales@licensing.example" + "\r\n\r\n * * * * * * * * * * * * *\r\n\r\n" + info + "\r\nMy License request code:\r\n\r\n" 
-                + LicenseHelper.GetLicenseRequestKey(LicenseHelper.CalviNorProducts.MOHIDStudio, licType, ApplicationDetails.ProductVersionAux) + "\r\n";
+                + LicenseHelper.GetLicenseRequestKey(LicenseHelper.CalviNorProducts.MohidStudio, licType, ApplicationDetails.ProductVersionAux) + "\r\n";
             //set the dialogue result, this will close the form
             this.DialogResult = DialogResult.OK;
         }
@@ -143,7 +143,7 @@ namespace CalviNor.LicenseManager.Forms
               // clipboard path instead.
               Process.Start("mailto:" + Configuration.CurrentConfiguration.MailSales + "?subject=License%20Request&body=" +
                          info.Replace("\r\n", "%0A") +
-                         "My%20License%20request%20code:%0A%0A" + LicenseHelper.GetLicenseRequestKey(LicenseHelper.CalviNorProducts.MOHIDStudio, licType, ApplicationDetails.ProductVersionAux) + "%0A");
+                         "My%20License%20request%20code:%0A%0A" + LicenseHelper.GetLicenseRequestKey(LicenseHelper.CalviNorProducts.MohidStudio, licType, ApplicationDetails.ProductVersionAux) + "%0A");
          }
          catch(Exception)
          {

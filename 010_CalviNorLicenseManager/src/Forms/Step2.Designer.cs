@@ -21,7 +21,7 @@ namespace CalviNor.LicenseManager.Forms
 		{
 			if( e.Direction == TSWizards.BaseWizard.StepDirection.Backwards )
 			{
-				Step1 step1 = this.Wizard.GetStep( "Step1" ) as Step1;
+				dynamic step1 = this.Wizard.GetStep( "Step1" );
 				this.kryptonRichTextBox1.Text = step1.CodeInfo;
 			}
 		}

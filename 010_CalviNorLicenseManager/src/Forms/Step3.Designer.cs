@@ -46,7 +46,7 @@ namespace CalviNor.LicenseManager.Forms
 		{
 			if (e.Direction == TSWizards.BaseWizard.StepDirection.Backwards)
 			{
-				Step1 step1 = this.Wizard.GetStep("Step1") as Step1;
+				dynamic step1 = this.Wizard.GetStep("Step1");
 				this.kryptonTextBoxEmail1.Text = step1.RequestEmail;
 			}
 
@@ -55,7 +55,7 @@ namespace CalviNor.LicenseManager.Forms
 
 		protected override void OnNext()
 		{
-			Step1 step1 = this.Wizard.GetStep("Step1") as Step1;
+			dynamic step1 = this.Wizard.GetStep("Step1");
 
 
             if (kryptonRadioButtonOutlook.Checked ==true)
@@ -122,7 +122,7 @@ namespace CalviNor.LicenseManager.Forms
 
 		private void kryptonButtonCopy_Click(object sender, System.EventArgs e)
 		{
-			Step1 step1 = this.Wizard.GetStep("Step1") as Step1;
+			dynamic step1 = this.Wizard.GetStep("Step1");
             System.Windows.Forms.Clipboard.SetText(step1.CodeInfo + "\n" + " License request code:" + "\n\n" + step1.LicenseRequestCode);
 		}
 

@@ -9,6 +9,7 @@ using ComponentFactory.Krypton.Toolkit;
 using CalviNor.LicenseManager;
 using CalviNor.LicenseManager.UI;
 using CalviNor.Utils;
+using CalviNor.License;
 
 namespace CalviNor.LicenseManager.UI.Forms.Wizzard
 {
