@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Reflection;
-using System.Web.Http;
 
 
 namespace CalviNor.Server.RestAPIClient
@@ -54,7 +53,7 @@ namespace CalviNor.Server.RestAPIClient
             request.AddHeader("AM-Application-Version", assemName.Version.ToString());
 
             var client = new RestSharp.RestClient();
-            client.BaseUrl = BaseUrl;
+            client.BaseUrl = new Uri(BaseUrl);
             request.DateFormat = "s";
             request.RequestFormat = RestSharp.DataFormat.Json;
 
@@ -76,7 +75,7 @@ namespace CalviNor.Server.RestAPIClient
                     request.AddHeader("AM-Application-Version", assemName.Version.ToString());
                 }
                 var client = new RestSharp.RestClient();
-                client.BaseUrl = BaseUrl;
+                client.BaseUrl = new Uri(BaseUrl);
                 request.DateFormat = "s";
                 request.RequestFormat = RestSharp.DataFormat.Json;
 
@@ -146,7 +145,7 @@ namespace CalviNor.Server.RestAPIClient
             return Execute(request).FromJSON<List<HDFDataSet>>();
         }
 
-        public IList<GridData> GetGridDataInHDFDataSets([FromBody] IList<long> dataSetsId)
+        public IList<GridData> GetGridDataInHDFDataSets(IList<long> dataSetsId)
         {
             var request = new RestSharp.RestRequest(RestSharp.Method.GET);
             request.Resource = "api/griddata/GetByDataSets/";

@@ -61,7 +61,7 @@ namespace TSWizards
 
             panelStep = new Panel { Name = "panelStep", Location = new Point(0, 64), Size = new Size(500, 260), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
 
-            panelButtons = new Panel { Name = "panelButtons", Dock = DockStyle.Bottom, Height = 44 };
+            panelButtons = new Panel { Name = "panelButtons", Dock = DockStyle.Bottom, Size = new Size(500, 44) };
             back = new WizardButton { Name = "back", Text = "Back", Size = new Size(90, 25), Location = new Point(210, 8), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             next = new WizardButton { Name = "next", Text = "Next", Size = new Size(90, 25), Location = new Point(306, 8), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             cancel = new WizardButton { Name = "cancel", Text = "Cancel", Size = new Size(90, 25), Location = new Point(402, 8), Anchor = AnchorStyles.Top | AnchorStyles.Right };
