@@ -2,6 +2,7 @@ using CalviNor.Generic;
 using CalviNor.LicenseGenerator.Domain;
 using CalviNor.LicenseManager;
 using CalviNor.Shared.Domain;
+using UsageReport = CalviNor.LicenseGenerator.Domain.UsageReport;
 using CalviNor.Utils;
 using MOHID.Operational.Business.Views;
 using MOHID.Operational.Domain;
@@ -12,7 +13,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.Reflection;
-using System.Web.Http;
 
 
 namespace CalviNor.Server.RestAPIClient
@@ -53,7 +53,7 @@ namespace CalviNor.Server.RestAPIClient
             request.AddHeader("AM-Application-Version", assemName.Version.ToString());
 
             var client = new RestSharp.RestClient();
-            client.BaseUrl = BaseUrl;
+            client.BaseUrl = new Uri(BaseUrl);
             request.DateFormat = "s";
             request.RequestFormat = RestSharp.DataFormat.Json;
 
@@ -75,7 +75,7 @@ namespace CalviNor.Server.RestAPIClient
                     request.AddHeader("AM-Application-Version", assemName.Version.ToString());
                 }
                 var client = new RestSharp.RestClient();
-                client.BaseUrl = BaseUrl;
+                client.BaseUrl = new Uri(BaseUrl);
                 request.DateFormat = "s";
                 request.RequestFormat = RestSharp.DataFormat.Json;
 
@@ -145,7 +145,7 @@ namespace CalviNor.Server.RestAPIClient
             return Execute(request).FromJSON<List<HDFDataSet>>();
         }
 
-        public IList<GridData> GetGridDataInHDFDataSets([FromBody] IList<long> dataSetsId)
+        public IList<GridData> GetGridDataInHDFDataSets(IList<long> dataSetsId)
         {
             var request = new RestSharp.RestRequest(RestSharp.Method.GET);
             request.Resource = "api/griddata/ByDataSets/";
@@ -313,7 +313,7 @@ namespace CalviNor.Server.RestAPIClient
         public void PostCrashReport(UsageReport report, string crashDescription)
         {
             report.Optional = Environment.MachineName + " - " + crashDescription;
-            report.Type = UsageReport.ReportType.Crash;
+            report.Type = UsageReport.ReportType.CRASH;
             var request = new RestSharp.RestRequest(RestSharp.Method.POST);
             request.Resource = "api/usagereport/post";
             request.AddObject(report);
