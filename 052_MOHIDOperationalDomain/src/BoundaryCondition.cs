@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
 using CalviNor.Shared.Domain;
-using CalviNor.Shared.Data;
 using CalviNor.Utils;
 using System.Linq;
 
@@ -19,7 +18,7 @@ namespace MOHID.Operational.Domain
         /// NHibernate stores this enum as its underlying integer, so reordering or inserting
         /// members changes the meaning of rows already saved.
         /// </summary>
-        public enum BoundaryConditionTypes { TimeSeries, SinglePropertyField, ImposedSolutionFile, InterpolatedPropertyFile2D }
+        public enum BoundaryConditionTypes { TimeSeries, SinglePropertyField, ImposedSolutionFile, InterpolatedPropertyFile2D, FieldArea, SingleHDFFile, SingleHDFFileWithInterpolation, LAND }
 
         #region BD mapping
         private long id;

@@ -1,5 +1,4 @@
 using CalviNor.Shared.Domain;
-using CalviNor.Shared.Data;
 
 namespace MOHID.Operational.Domain
 {

@@ -1,4 +1,3 @@
-using CalviNor.Shared.Data;
 using CalviNor.Shared.Domain;
 
 namespace MOHID.Operational.Domain

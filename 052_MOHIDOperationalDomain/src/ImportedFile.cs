@@ -1,5 +1,4 @@
 using System;
-using CalviNor.Shared.Data;
 using CalviNor.Shared.Domain;
 
 namespace MOHID.Operational.Domain

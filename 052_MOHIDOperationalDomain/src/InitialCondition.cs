@@ -1,6 +1,5 @@
 using System;
 using CalviNor.Shared.Domain;
-using CalviNor.Shared.Data;
 using System.IO;
 using CalviNor.Utils;
 

@@ -42,6 +42,12 @@ namespace MOHID.Operational.Domain
             WRF,
             /// NCEP meteorological forcing
             NCEP,
+            /// Names the other callers use (model runs, server plugins, simulation tools), each a value of its own
+            MOHIDWaterModel, MOHIDLandModel, MARETEC_WWM, CE_QUAL_W2, SWAN, GOTM, MOHID2000Water,
+            MOHID_Water, MOHID_Land, MOHID_2D_Water, MOHID_2D_Land, Drifter, FARFIELD, LagrangianOilSpill, HFRadar,
+            MohidLand1D, MohidLand2D, MohidLand3D, MohidWater1D, MohidWater2D, MohidWater3D, MohidLandSWAT,
+            MohidWaterWaveModel, Mohid3DGeneric, MohidLandfillsModel, HDFStructured, MOHID, CalmetSimarsul,
+            ATM, ATM2D, SEA, ERA, WindCalc, SimpleAtmosphere, AtmosphereRun,
             /// Any other model.
             Other = 99
         }

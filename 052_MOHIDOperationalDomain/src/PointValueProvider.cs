@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CalviNor.Shared.Domain;
-using CalviNor.Shared.Data;
 
 namespace MOHID.Operational.Domain
 {

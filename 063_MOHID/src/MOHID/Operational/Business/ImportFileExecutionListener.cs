@@ -1,8 +1,10 @@
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 
 using MOHID.Operational.Domain;
 using Quartz;
-using CalviNor.Utils;
+using CalviNor.Utils.Progress;
 
 namespace MOHID.Operational.Business
 {
@@ -29,7 +31,7 @@ namespace MOHID.Operational.Business
 
         #region IJobListner Members
 
-        public void JobExecutionVetoed(JobExecutionContext context)
+        public Task JobExecutionVetoed(IJobExecutionContext context, CancellationToken cancellationToken = default)
         {
             // The as casts give null when the stored value is of another type, so handlers may get
             // a null status or importer.
@@ -46,10 +48,10 @@ namespace MOHID.Operational.Business
                         processStatus, 
                         importer,
                         ImportFileExecutionListenerEventArgs.ListerernStatuses.Vetoed));
-
+            return Task.CompletedTask;
         }
 
-        public void JobToBeExecuted(JobExecutionContext context)
+        public Task JobToBeExecuted(IJobExecutionContext context, CancellationToken cancellationToken = default)
         {
             ProgressStatus processStatus =
                 context.JobDetail.JobDataMap["ProgressStatus"] as ProgressStatus;
@@ -62,13 +64,14 @@ namespace MOHID.Operational.Business
                         processStatus, 
                         importer,
                         ImportFileExecutionListenerEventArgs.ListerernStatuses.ToBeExecuted));
+            return Task.CompletedTask;
         }
 
         /// <summary>
         /// Raised whether or not the job threw; jobException is not passed to handlers, so they
         /// cannot tell a failed run from a successful one.
         /// </summary>
-        public void JobWasExecuted(JobExecutionContext context, JobExecutionException jobException)
+        public Task JobWasExecuted(IJobExecutionContext context, JobExecutionException jobException, CancellationToken cancellationToken = default)
         {
             ProgressStatus processStatus =
                 context.JobDetail.JobDataMap["ProgressStatus"] as ProgressStatus;
@@ -81,6 +84,7 @@ namespace MOHID.Operational.Business
                         processStatus,
                         importer,
                         ImportFileExecutionListenerEventArgs.ListerernStatuses.WasExecuted));
+            return Task.CompletedTask;
         }
 
         /// <summary>

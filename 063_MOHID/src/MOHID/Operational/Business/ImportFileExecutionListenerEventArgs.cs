@@ -1,6 +1,6 @@
 namespace MOHID.Operational.Business
 {
-    using CalviNor.Utils;
+    using CalviNor.Utils.Progress;
     using MOHID.Operational.Domain;
     using System;
 
@@ -48,7 +48,7 @@ namespace MOHID.Operational.Business
             }
         }
 
-        public CalviNor.Utils.ProgressStatus ProgressStatus
+        public CalviNor.Utils.Progress.ProgressStatus ProgressStatus
         {
             get
             {

@@ -4,11 +4,11 @@ namespace MOHID.Operational.Business
 	using System.Collections.Generic;
 	using System.IO;
 	using System.Linq;
+	using System.Threading.Tasks;
 	using CalviNor.Shared.Business;
 	using CalviNor.Shared.DAL;
 	using CalviNor.Shared.Domain;
 	using CalviNor.Utils;
-	using CalviNor.Utils.HDF;
 	using CalviNor.Utils.Progress;
 	using Common.Logging;
 	using DAL;
@@ -35,7 +35,7 @@ namespace MOHID.Operational.Business
 
 		#region IJob Members
 
-		public void Execute(IJobExecutionContext context)
+		public Task Execute(IJobExecutionContext context)
 		{
 			if (!jobInAction)
 			{
@@ -99,6 +99,7 @@ namespace MOHID.Operational.Business
 
 				}
 			}
+			return Task.CompletedTask;
 		}
 
 		/// <summary>

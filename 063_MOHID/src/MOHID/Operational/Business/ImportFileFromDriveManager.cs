@@ -3,6 +3,7 @@ namespace MOHID.Operational.Business
     using MOHID.Operational.Configuration;
     using Quartz;
     using Quartz.Impl;
+    using Quartz.Impl.Matchers;
 
     /// <summary>
     /// Owns the one scheduler that runs the file import job, and the listener that reports on its
@@ -45,11 +46,11 @@ namespace MOHID.Operational.Business
                 {
                     instance = new ImportFileFromDriveManager();
                     ISchedulerFactory factory = new StdSchedulerFactory();
-                    instance.importScheduler = factory.GetScheduler();
+                    instance.importScheduler = factory.GetScheduler().Result;
                     // The listener must be registered by name before
                     // StartCheckAndImportFileFromDrive attaches it to the job by that name.
-                    instance.importScheduler.AddJobListener(ImportFileFromDriveManager.Instance.importFileExecutionListener);
-                    instance.importScheduler.Start();
+                    instance.importScheduler.ListenerManager.AddJobListener(ImportFileFromDriveManager.Instance.importFileExecutionListener, GroupMatcher<JobKey>.GroupEquals("ImportFileFromDisk"));
+                    instance.importScheduler.Start().Wait();
                 }
                 return instance;
             }
@@ -57,23 +58,22 @@ namespace MOHID.Operational.Business
 
         public void StartCheckAndImportFileFromDrive()
         {
-            JobDetail jobDetail = new JobDetail("Check for files to import Job", "ImportFileFromDisk", typeof(ImportFileFromDriveJob));
-            CalviNor.Generic.Interfaces.IProgressStatus status = new CalviNor.Utils.ProgressStatus("Importing Files");
+            IJobDetail jobDetail = JobBuilder.Create<ImportFileFromDriveJob>().WithIdentity("Check for files to import Job", "ImportFileFromDisk").Build();
+            CalviNor.Utils.Progress.IProgressStatus status = new CalviNor.Utils.Progress.ProgressStatus("Importing Files");
             // One status object is shared by every run of this job.
             jobDetail.JobDataMap["ProgressStatus"] = status;
-            jobDetail.AddJobListener(this.importFileExecutionListener.Name);
             // Job and trigger names are fixed, so only one such schedule can exist at a time.
-            Trigger trigger = new CronTrigger("trigger", "Import File Trigger", MOHID.Operational.Configuration.Configuration.CurrentConfiguration.CheckAndImportFilesCronExpression);
-            this.importScheduler.ScheduleJob(jobDetail, trigger);
+            ITrigger trigger = TriggerBuilder.Create().WithIdentity("trigger", "Import File Trigger").WithCronSchedule(MOHID.Operational.Configuration.Configuration.CurrentConfiguration.CheckAndImportFilesCronExpression).Build();
+            this.importScheduler.ScheduleJob(jobDetail, trigger).Wait();
         }
 
         public void StopCheckAndImportFileFromDrive()
         {
             // Deletes every job in the group along with its triggers; the scheduler itself keeps
             // running.
-            foreach (string str in this.importScheduler.GetJobNames("ImportFileFromDisk"))
+            foreach (JobKey str in this.importScheduler.GetJobKeys(GroupMatcher<JobKey>.GroupEquals("ImportFileFromDisk")).Result)
             {
-                this.importScheduler.DeleteJob(str, "ImportFileFromDisk");
+                this.importScheduler.DeleteJob(str).Wait();
             }
         }
     }

@@ -1,6 +1,8 @@
 namespace MOHID.Operational.Business
 {
 	using System;
+	using System.Threading;
+	using System.Threading.Tasks;
 	using CalviNor.Utils.Progress;
 	using Domain;
 	using Quartz;
@@ -20,7 +22,7 @@ namespace MOHID.Operational.Business
 			this.name = name;
 		}
 
-		public void JobExecutionVetoed(IJobExecutionContext context)
+		public Task JobExecutionVetoed(IJobExecutionContext context, CancellationToken cancellationToken = default)
 		{
 			// The keys are read with 'as', so a missing or wrongly typed entry gives null fields
 			// rather than an exception.
@@ -30,9 +32,10 @@ namespace MOHID.Operational.Business
 			// against.
 			if (this.JobExecutionStatusChanged != null)
 				this.JobExecutionStatusChanged(this, new ModelExecutionListenerEventArgs(status, domain, ModelExecutionListenerEventArgs.ListerernStatuses.Vetoed));
+			return Task.CompletedTask;
 		}
 
-		public void JobToBeExecuted(IJobExecutionContext context)
+		public Task JobToBeExecuted(IJobExecutionContext context, CancellationToken cancellationToken = default)
 		{
 
 			ProgressStatus status = context.JobDetail.JobDataMap["ProgressStatus"] as ProgressStatus;
@@ -40,19 +43,21 @@ namespace MOHID.Operational.Business
 			if (this.JobExecutionStatusChanged != null)
 				this.JobExecutionStatusChanged(this,
 					new ModelExecutionListenerEventArgs(status, domain, ModelExecutionListenerEventArgs.ListerernStatuses.ToBeExecuted));
+			return Task.CompletedTask;
 		}
 
 		/// <summary>
 		/// jobException is not passed on, so subscribers see WasExecuted whether the job succeeded
 		/// or failed.
 		/// </summary>
-		public void JobWasExecuted(IJobExecutionContext context, JobExecutionException jobException)
+		public Task JobWasExecuted(IJobExecutionContext context, JobExecutionException jobException, CancellationToken cancellationToken = default)
 		{
 			ProgressStatus status = context.JobDetail.JobDataMap["ProgressStatus"] as ProgressStatus;
 			ModelDomain domain = context.JobDetail.JobDataMap["ModelDomain"] as ModelDomain;
 
 			if (this.JobExecutionStatusChanged != null)
 				this.JobExecutionStatusChanged(this, new ModelExecutionListenerEventArgs(status, domain, ModelExecutionListenerEventArgs.ListerernStatuses.WasExecuted));
+			return Task.CompletedTask;
 		}
 
 		/// <summary>

@@ -395,9 +395,9 @@ namespace MOHID.Operational.Business
 
         /// <summary>
         /// Writes the stored datasets of a domain and interval into one new file, each parameter's
-        /// datasets numbered from 1 in time order.
+        /// datasets numbered from 1 in time order. parameterNames, when given, keeps only those parameters.
         /// </summary>
-        public static void ExtractHdfFileFromDataBase(ModelDomain domain, DateTime startInstant, DateTime endInstant, string newFileName, IProgress<Tuple<int, string>> progress, CancellationToken cts)
+        public static void ExtractHdfFileFromDataBase(ModelDomain domain, DateTime startInstant, DateTime endInstant, string newFileName, IProgress<Tuple<int, string>> progress, CancellationToken cts, IList<string> parameterNames = null)
         {
             HDFWriter hdfWriter = null;
 
@@ -406,6 +406,7 @@ namespace MOHID.Operational.Business
                 var operationalDAL = new OperationalDAL(scope);
 
                 var dataSetsInInterval = operationalDAL.HDFDataset.GetByModelDomainAndTime(domain, startInstant, endInstant);
+                if (parameterNames != null) dataSetsInInterval = dataSetsInInterval.Where(x => parameterNames.Contains(x.Parameter.Name)).ToList();
 
                 double report = 0;
                 double filesCount = dataSetsInInterval.Count;
@@ -474,6 +475,11 @@ namespace MOHID.Operational.Business
                 HDFFileHandler.CloseWriter(hdfWriter);
                 hdfWriter = null;
             }
+        }
+
+        public static void ExtractHdfFileFromDataBase(ModelDomain domain, DateTime startInstant, DateTime endInstant, string newFileName, IProgress<Tuple<int, string>> progress, CancellationToken cts, IList<Parameter> parameters)
+        {
+            ExtractHdfFileFromDataBase(domain, startInstant, endInstant, newFileName, progress, cts, parameters.Where(x => x != null).Select(x => x.Name).ToList());
         }
 
         public static void ExtractHdfFileFromDataBase(string modelDomainName, DateTime startInstant, DateTime endInstant, string newFileName, IProgress<Tuple<int, string>> progress, CancellationToken cts)
@@ -589,6 +595,39 @@ namespace MOHID.Operational.Business
             foreach (var element in list)
                 scope.Delete(element.HDFFile);
             scope.Delete(modelDomain);
+        }
+
+        /// <summary>
+        /// The stored datasets of the domain of this name, in time order; empty if there is no such domain.
+        /// </summary>
+        public static IList<HDFDataSet> GetDataSetsByModelDomain(string modelDomainName)
+        {
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var operationalDAL = new OperationalDAL(scope);
+                var domain = operationalDAL.ModelDomain.GetByName(modelDomainName);
+                return domain == null ? new List<HDFDataSet>() : operationalDAL.HDFDataset.GetByModelDomain(domain);
+            }
+        }
+
+        /// <summary>
+        /// The stored datasets of the domain and the parameter of these names, in time order.
+        /// </summary>
+        public static IList<HDFDataSet> GetDataSetsByModelDomainAndParameter(string modelDomainName, string parameterName)
+        {
+            return GetDataSetsByModelDomain(modelDomainName).Where(x => x.Parameter.Name == parameterName).ToList();
+        }
+
+        /// <summary>
+        /// The path of the indexed file that holds the dataset, read in a session of its own; null if the dataset is gone.
+        /// </summary>
+        public static string GetFileNameOfFromDataSet(HDFDataSet dataSet)
+        {
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var stored = new OperationalDAL(scope).HDFDataset.GetByID(dataSet.ID);
+                return stored == null ? null : stored.HDFFile.Path;
+            }
         }
     }
 }
