@@ -47,8 +47,8 @@ namespace MOHID.Operational.Business
                     instance = new ImportFileFromDriveManager();
                     ISchedulerFactory factory = new StdSchedulerFactory();
                     instance.importScheduler = factory.GetScheduler().Result;
-                    // The listener must be registered by name before
-                    // StartCheckAndImportFileFromDrive attaches it to the job by that name.
+                    // The listener hears the jobs of the group StartCheckAndImportFileFromDrive
+                    // schedules its job in.
                     instance.importScheduler.ListenerManager.AddJobListener(ImportFileFromDriveManager.Instance.importFileExecutionListener, GroupMatcher<JobKey>.GroupEquals("ImportFileFromDisk"));
                     instance.importScheduler.Start().Wait();
                 }
