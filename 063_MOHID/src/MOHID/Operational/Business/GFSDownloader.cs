@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using CalviNor.Shared.Business;
 using CalviNor.Shared.Domain;
 using CalviNor.Utils;
+using CalviNor.Utils.HDF;
 using CalviNor.Utils.Progress;
 using Common.Logging;
 using FTP;
@@ -49,13 +51,13 @@ namespace MOHID.Operational.Business
 
         #region IJob Members
 
-        public void Execute(IJobExecutionContext context)
+        public Task Execute(IJobExecutionContext context)
         {
             ILog logger = LogManager.GetLogger(typeof (GFSDownloader));
             if (running)
             {
                 logger.Info("GFS Downloader already running");
-                return;
+                return Task.CompletedTask;
             }
             logger.Info("Starting GFS Downloader");
             // Set only after the already-running check; if anything below throws before the reset
@@ -75,7 +77,7 @@ namespace MOHID.Operational.Business
             }
 
             var ps = (ProgressStatus) data["ProgressStatus"];
-            ps.StatusDescription = string.Format("Last run at:{0}\n", context.FireTimeUtc.GetValueOrDefault(DateTime.MinValue));
+            ps.StatusDescription = string.Format("Last run at:{0}\n", context.FireTimeUtc);
             ps.StatusDescription += string.Format("Next run at:{0}\n", context.NextFireTimeUtc.GetValueOrDefault(DateTime.MinValue));
 
 
@@ -115,6 +117,7 @@ namespace MOHID.Operational.Business
             }
             logger.Info("Finishing GFS Downloader");
             running = false;
+            return Task.CompletedTask;
         }
 
         #endregion IJob Members

@@ -9,6 +9,7 @@ namespace MOHID.Operational.Business
 	using CalviNor.Shared.DAL;
 	using CalviNor.Shared.Domain;
 	using CalviNor.Utils;
+	using CalviNor.Utils.HDF;
 	using CalviNor.Utils.Progress;
 	using Common.Logging;
 	using DAL;

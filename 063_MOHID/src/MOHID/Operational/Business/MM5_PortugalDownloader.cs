@@ -13,6 +13,7 @@ namespace MOHID.Operational.Business
     using System;
     using System.IO;
     using System.Linq;
+    using System.Threading.Tasks;
     using System.Xml.Serialization;
     using System.Collections.Generic;
 
@@ -33,13 +34,13 @@ namespace MOHID.Operational.Business
 
         }
 
-        public void Execute (IJobExecutionContext context)
+        public Task Execute (IJobExecutionContext context)
         {
             ILog logger = LogManager.GetLogger(typeof(MM5_PortugalDownloader));
             if (running)
             {
                 logger.Info("MM5 Downloader already running");
-                return;
+                return Task.CompletedTask;
             }
             running = true;
             logger.Info("Starting MM5 Downloader");
@@ -56,7 +57,7 @@ namespace MOHID.Operational.Business
             ProgressStatus pStatus = (ProgressStatus)jData["ProgressStatus"];
 
 
-            pStatus.StatusDescription = String.Format("Last run at:{0}\n", context.FireTimeUtc??DateTime.MinValue);
+            pStatus.StatusDescription = String.Format("Last run at:{0}\n", context.FireTimeUtc);
             pStatus.StatusDescription+= String.Format("Next run at:{0}\n", context.NextFireTimeUtc??DateTime.MinValue);
 
             //Download Files
@@ -104,6 +105,7 @@ namespace MOHID.Operational.Business
             }
             logger.Info("Finishing MM5 Downloader");
             running = false;
+            return Task.CompletedTask;
         }
         
         private bool downloadFiles(ProgressStatus status, ModelDomain md, out string targetFile)

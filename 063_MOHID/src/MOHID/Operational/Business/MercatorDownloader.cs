@@ -14,6 +14,7 @@ namespace MOHID.Operational.Business
     using System;
     using System.IO;
     using System.Linq;
+    using System.Threading.Tasks;
     using System.Xml.Serialization;
     using MOHID.Operational.Configuration;
     using System.Collections.Generic;
@@ -38,12 +39,12 @@ namespace MOHID.Operational.Business
         {
         }
         
-        public void Execute (IJobExecutionContext context)
+        public Task Execute (IJobExecutionContext context)
         {
             // This check and the set below are two separate steps with no lock, so two runs
             // starting at the same moment can both pass.
             if (running)
-                return;
+                return Task.CompletedTask;
             running = true;
 
             ILog logger = LogManager.GetLogger(typeof(MercatorDownloader));
@@ -63,7 +64,7 @@ namespace MOHID.Operational.Business
             ProgressStatus pStatus = (ProgressStatus)jData["ProgressStatus"];
 
 
-            pStatus.StatusDescription = String.Format("Last run at:{0}\n", context.FireTimeUtc??DateTime.MinValue);
+            pStatus.StatusDescription = String.Format("Last run at:{0}\n", context.FireTimeUtc);
             pStatus.StatusDescription+= String.Format("Next run at:{0}\n", context.NextFireTimeUtc??DateTime.MinValue);
             
             //Download Files
@@ -77,7 +78,7 @@ namespace MOHID.Operational.Business
                 // Every early return has to reset the flag, or later scheduled runs would return
                 // immediately forever.
                 running = false;
-                return;
+                return Task.CompletedTask;
             }
             
             //If all went well continue to running convert and then insert/add to DB
@@ -143,6 +144,7 @@ namespace MOHID.Operational.Business
 
             // Reached on both success and failure paths, so the job can be scheduled again.
             running = false;
+            return Task.CompletedTask;
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using CalviNor.Shared.DAL;
 using CalviNor.Shared.Domain;
 using MonitoringStationTypes = CalviNor.Shared.Domain.MonitoringStation.MonitoringStationTypes;
 using CalviNor.Utils;
+using CalviNor.Utils.HDF;
 using Common.Logging;
 using GeoAPI.Geometries;
 using MOHID.Operational.DAL;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using CalviNor.Shared.Business;
 using CalviNor.Utils;
 using CalviNor.Utils.Progress;
@@ -50,13 +51,13 @@ namespace MOHID.Operational.Business
 
         #region IJob Members
 
-        public void Execute(IJobExecutionContext context)
+        public Task Execute(IJobExecutionContext context)
         {
             ILog logger = LogManager.GetLogger(typeof(WRF_LisboaDownloader));
             if (running)
             {
                 logger.Info("WRF Downloader already running");
-                return;
+                return Task.CompletedTask;
             }
             logger.Info("Starting WRF Downloader");
 
@@ -75,7 +76,7 @@ namespace MOHID.Operational.Business
 
             var ps = (ProgressStatus) data["ProgressStatus"];
 
-            ps.StatusDescription = string.Format("Last run at:{0}\n", context.FireTimeUtc.GetValueOrDefault(DateTime.MinValue));
+            ps.StatusDescription = string.Format("Last run at:{0}\n", context.FireTimeUtc);
             ps.StatusDescription += string.Format("Next run at:{0}\n", context.NextFireTimeUtc.GetValueOrDefault(DateTime.MinValue));
 
             string wrfFile;
@@ -113,6 +114,7 @@ namespace MOHID.Operational.Business
             }
             logger.Info("Finishing WRF Downloader");
             running = false;
+            return Task.CompletedTask;
         }
 
         #endregion IJob Members
