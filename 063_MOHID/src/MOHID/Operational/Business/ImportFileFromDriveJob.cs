@@ -4,6 +4,7 @@ namespace MOHID.Operational.Business
 	using System.Collections.Generic;
 	using System.IO;
 	using System.Linq;
+	using System.Threading.Tasks;
 	using CalviNor.Shared.Business;
 	using CalviNor.Shared.DAL;
 	using CalviNor.Shared.Domain;
@@ -35,7 +36,7 @@ namespace MOHID.Operational.Business
 
 		#region IJob Members
 
-		public void Execute(IJobExecutionContext context)
+		public Task Execute(IJobExecutionContext context)
 		{
 			if (!jobInAction)
 			{
@@ -99,6 +100,7 @@ namespace MOHID.Operational.Business
 
 				}
 			}
+			return Task.CompletedTask;
 		}
 
 		/// <summary>
