@@ -46,9 +46,7 @@ namespace CalviNor.Server.Service
             Program.CheckDb();
 
             logger.Info("Action Server: Initializing Parameter Manager...");
-#if !NO_PARAMETER_MANAGER
             CalviNor.Shared.Business.ParameterManager.Instance.InitDefault();
-#endif
 
             if (_startRestServer)
             {
