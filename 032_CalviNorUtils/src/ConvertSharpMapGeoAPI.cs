@@ -50,6 +50,35 @@ namespace CalviNor.Utils
 
 
 
+        /// <summary>
+        /// The SharpMap 0.9 form of a point, line (or ring) or polygon, coordinate by coordinate;
+        /// null for a null geometry or one of the other kinds, which those geometries cannot hold.
+        /// </summary>
+        public static SharpMap.Geometries.Geometry GeoAPIToSharpMap(GeoAPI.Geometries.IGeometry GeoAPIGeo)
+        {
+            if (GeoAPIGeo is GeoAPI.Geometries.IPoint)
+                return new SharpMap.Geometries.Point(((GeoAPI.Geometries.IPoint)GeoAPIGeo).X, ((GeoAPI.Geometries.IPoint)GeoAPIGeo).Y);
+            if (GeoAPIGeo is GeoAPI.Geometries.ILinearRing)
+                return new SharpMap.Geometries.LinearRing(ToSharpMapPoints(GeoAPIGeo));
+            if (GeoAPIGeo is GeoAPI.Geometries.ILineString)
+                return new SharpMap.Geometries.LineString(ToSharpMapPoints(GeoAPIGeo));
+            if (GeoAPIGeo is GeoAPI.Geometries.IPolygon)
+            {
+                GeoAPI.Geometries.IPolygon polygon = (GeoAPI.Geometries.IPolygon)GeoAPIGeo;
+                System.Collections.Generic.List<SharpMap.Geometries.LinearRing> holes = new System.Collections.Generic.List<SharpMap.Geometries.LinearRing>();
+                foreach (GeoAPI.Geometries.ILineString hole in polygon.InteriorRings)
+                    holes.Add(new SharpMap.Geometries.LinearRing(ToSharpMapPoints(hole)));
+                return new SharpMap.Geometries.Polygon(new SharpMap.Geometries.LinearRing(ToSharpMapPoints(polygon.ExteriorRing)), holes);
+            }
+            return null;
+        }
+
+        private static System.Collections.Generic.IEnumerable<SharpMap.Geometries.Point> ToSharpMapPoints(GeoAPI.Geometries.IGeometry GeoAPIGeo)
+        {
+            foreach (GeoAPI.Geometries.ICoordinate point in GeoAPIGeo.Coordinates)
+                yield return new SharpMap.Geometries.Point(point.X, point.Y);
+        }
+
         public static GeoAPI.Geometries.IPolygon BoundingBoxToPolygon(SharpMap.Geometries.BoundingBox bbox)
         {
             // Five coordinates with the last repeating the first, because a linear ring must be

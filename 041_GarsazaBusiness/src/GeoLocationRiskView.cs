@@ -58,6 +58,8 @@ namespace Garsaza.Business
             }
         }
 
+        public bool IsSelected { get; set; }
+
         public virtual SharpMap.Geometries.Geometry SharpGeometry
         {
             get 

@@ -52,6 +52,8 @@ namespace Garsaza.Business
             set;
         }
 
+        public bool IsSelected { get; set; }
+
         /// <summary>
         /// ID
         /// </summary>

@@ -41,9 +41,10 @@ namespace Garsaza.Business
 
 
                     string pattern_name_carta = "<name>Carta";
-                    // The \r\n here are regex escapes. A block is found only if these closing tags
-                    // are separated by CR LF with exactly this indentation.
-                    string pattern_endHeader = "</Placemark>\\r\\n      </Folder>\\r\\n    </Folder>\\r\\n";
+                    // The \r?\n here are regex escapes. A block is found only if these closing tags
+                    // are separated by line ends (CR LF, or LF as the XML writer gives under Mono)
+                    // with exactly this indentation.
+                    string pattern_endHeader = "</Placemark>\\r?\\n      </Folder>\\r?\\n    </Folder>\\r?\\n";
 
                     //Seleciona as cartas
                     Regex myRegex = new Regex(pattern_name_carta + "((.|\n)*?)" + pattern_endHeader, RegexOptions.IgnoreCase);

@@ -1,4 +1,6 @@
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 using Quartz;
 using PT.FrameworkIntegration.DAL;
 using CalviNor.VehicleTracking.DAL;
@@ -101,14 +103,14 @@ namespace Garsaza.Business
         /// Called when the execution of the job is vetoed
         /// </summary>
         /// <param name="context">Job execution context</param>
-        public void JobExecutionVetoed(JobExecutionContext context)
+        public async Task JobExecutionVetoed(IJobExecutionContext context, CancellationToken cancellationToken = default(CancellationToken))
         {
         }
         /// <summary>
         /// Called before the job is executed
         /// </summary>
         /// <param name="context">Job execution context</param>
-        public void JobToBeExecuted(JobExecutionContext context)
+        public async Task JobToBeExecuted(IJobExecutionContext context, CancellationToken cancellationToken = default(CancellationToken))
         {
         }
         /// <summary>
@@ -116,7 +118,7 @@ namespace Garsaza.Business
         /// </summary>
         /// <param name="context">Job execution context</param>
         /// <param name="jobException">Exception that occur during the job execution</param>
-        public void JobWasExecuted(JobExecutionContext context, JobExecutionException jobException)
+        public async Task JobWasExecuted(IJobExecutionContext context, JobExecutionException jobException, CancellationToken cancellationToken = default(CancellationToken))
         {
         }
 

@@ -1,4 +1,5 @@
 using Quartz;
+using System.Threading.Tasks;
 using CalviNor.VehicleTracking.Domain;
 using CalviNor.VehicleTracking.Business;
 using PT.FrameworkIntegration.DAL;
@@ -31,7 +32,7 @@ namespace Garsaza.Business
         /// Executes the Marine Traffic updates and the risk calculations
         /// </summary>
         /// <param name="context">Context of the job</param>
-        public void Execute(JobExecutionContext context)
+        public async Task Execute(IJobExecutionContext context)
         {
             // A firing that comes while an earlier run is still in progress returns at once and
             // does nothing.

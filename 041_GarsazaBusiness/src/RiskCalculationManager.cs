@@ -2,6 +2,7 @@ using Quartz;
 using CalviNor.VehicleTracking.Domain;
 using PT.FrameworkIntegration.DAL;
 using Quartz.Impl;
+using Quartz.Impl.Matchers;
 using Garsaza.DAL;
 
 
@@ -36,11 +37,11 @@ namespace Garsaza.Business
                     // AddJobListener below returns this object instead of creating another.
                     instance = new RiskCalculationManager();
                     ISchedulerFactory schedulerFactory = new StdSchedulerFactory();
-                    instance.riskCalculationScheduler = schedulerFactory.GetScheduler();
-                    instance.riskCalculationScheduler.AddJobListener(Instance.riskCalculationExecutionListener);
+                    instance.riskCalculationScheduler = schedulerFactory.GetScheduler().Result;
+                    instance.riskCalculationScheduler.ListenerManager.AddJobListener(Instance.riskCalculationExecutionListener, GroupMatcher<JobKey>.GroupEquals("Risk Calculation"));
                     // The scheduler is running before any job exists. Jobs scheduled later by
                     // StartRiskCalculationJob fire as their triggers allow.
-                    instance.riskCalculationScheduler.Start();
+                    instance.riskCalculationScheduler.Start().Wait();
                 }
 
                 return instance;
@@ -77,11 +78,10 @@ namespace Garsaza.Business
             // The job and trigger names are fixed. Calling this twice without
             // StopRiskCalculationJob in between tries to schedule the same names again, and Quartz
             // rejects that.
-            JobDetail riskCalculationJob = new JobDetail("Geo Location Risk Calculation", "Risk Calculation", typeof(RiskCalculationJob));
+            IJobDetail riskCalculationJob = JobBuilder.Create<RiskCalculationJob>().WithIdentity("Geo Location Risk Calculation", "Risk Calculation").Build();
 
-            riskCalculationJob.AddJobListener(riskCalculationExecutionListener.Name);
-            Trigger dailyTrigger = new CronTrigger("triggerRC", "Risk Calculation Trigger", Configuration.CurrentConfiguration.RiskCalculationCronExpression);
-            riskCalculationScheduler.ScheduleJob(riskCalculationJob, dailyTrigger);
+            ITrigger dailyTrigger = TriggerBuilder.Create().WithIdentity("triggerRC", "Risk Calculation Trigger").WithCronSchedule(Configuration.CurrentConfiguration.RiskCalculationCronExpression).Build();
+            riskCalculationScheduler.ScheduleJob(riskCalculationJob, dailyTrigger).Wait();
         }
 
         /// <summary>
@@ -91,10 +91,10 @@ namespace Garsaza.Business
         {
             // Deletes every job in the "Risk Calculation" group together with its triggers. The
             // scheduler keeps running, and a run already in progress is not interrupted.
-            string[] names = riskCalculationScheduler.GetJobNames("Risk Calculation");
-            foreach (string name in names)
+            var names = riskCalculationScheduler.GetJobKeys(GroupMatcher<JobKey>.GroupEquals("Risk Calculation")).Result;
+            foreach (JobKey name in names)
             {
-                riskCalculationScheduler.DeleteJob(name, "Risk Calculation");
+                riskCalculationScheduler.DeleteJob(name).Wait();
             }
         }
     }

@@ -10,7 +10,6 @@ using CalviNor.Shared.Domain;
 using CalviNor.Shared.Business;
 using CalviNor.Utils;
 using System.Diagnostics;
-using CalviNor.VehicleTracking.Business.Views;
 using Garsaza.DAL;
 using MOHID.Operational.DAL;
 using MOHID.Operational.Domain;
@@ -88,7 +87,7 @@ namespace Garsaza.Business
 
                     // With no recent positions nothing is computed or saved. This guard also keeps
                     // Min() and Max() below from running on an empty sequence.
-                    if ((vehiclesAtInstantView.VehiclesPostions != null) && (vehiclesAtInstantView.VehiclesPostions.Count > 0))
+                    if ((vehiclesAtInstantView.VehiclesPositions != null) && (vehiclesAtInstantView.VehiclesPositions.Count > 0))
                     {
                         IGarsazaDAL garsazaDAL = new GarsazaDAL(session);
 
@@ -99,23 +98,23 @@ namespace Garsaza.Business
                         GeometryCollection polygonCoast = new GeometryCollection((from g in garsazaDAL.GeoLocation.GetAllActiveGeoLocation() select g.Geometry).ToArray());
 
                         // check if there was already a calculation for the vessels instant
-                        IList<VesselRisk> vesselsRisksExists = garsazaDAL.VesselRisk.GetByTimeWindow(vehiclesAtInstantView.VehiclesPostions.Select(v => v.UpdateDateTime).Min(), vehiclesAtInstantView.VehiclesPostions.Select(v => v.UpdateDateTime).Max());
+                        IList<VesselRisk> vesselsRisksExists = garsazaDAL.VesselRisk.GetByTimeWindow(vehiclesAtInstantView.VehiclesPositions.Select(v => v.UpdateDateTime).Min(), vehiclesAtInstantView.VehiclesPositions.Select(v => v.UpdateDateTime).Max());
 
                         step = 2;
 
                         // The result is materialised with ToList before anything is removed, so
                         // the view's list is never changed while the join is still reading it.
                         IList<VehiclePosition> vehiclesToRemove = (from vr in vesselsRisksExists
-                                                                   join vp in vehiclesAtInstantView.VehiclesPostions on vr.VehiclePosition.ID equals vp.ID
+                                                                   join vp in vehiclesAtInstantView.VehiclesPositions on vr.VehiclePosition.ID equals vp.ID
                                                                    select vp).ToList();
                         step = 3;
                         foreach (VehiclePosition vehicleToRemove in vehiclesToRemove)
                         {
-                            vehiclesAtInstantView.VehiclesPostions.Remove(vehicleToRemove);
+                            vehiclesAtInstantView.VehiclesPositions.Remove(vehicleToRemove);
                         }
                         step = 4;
                         // foreach vessel position calculate all indexes for geometry datum
-                        foreach (VehiclePosition position in vehiclesAtInstantView.VehiclesPostions)
+                        foreach (VehiclePosition position in vehiclesAtInstantView.VehiclesPositions)
                         {
                             step = 5;
 
@@ -422,7 +421,7 @@ namespace Garsaza.Business
                 // "/Results" group. The file is disposed as soon as the grid is copied out.
                 HDFDataSet hdfDataSet = operationalDAL.HDFDataset.GetHDFDataSet(modelDomain, parameter, DateTime.Now, true);
 
-                using (GridBasedHDFFile gridBasedHDFFile = HDFFileHandler.LoadGridBasedHDFFile(hdfDataSet.HDFFile.Path, true, "/Results"))
+                using (GridBasedHDFFile gridBasedHDFFile = HDFFileHandler.LoadGridBasedHDFFile(hdfDataSet.HDFFile.Path, "/Results", true))
                 {
                     gridData = gridBasedHDFFile.GetGridData(hdfDataSet.FullDataSetPath, gridBasedHDFFile.MappingElements[0], gridBasedHDFFile.NumberOfLayers);
                 }
@@ -505,7 +504,7 @@ namespace Garsaza.Business
                     vehiclesAtInstantView = new VehiclesAtInstantView(DateTime.Now, new TimeSpan(0, Convert.ToInt32(Configuration.CurrentConfiguration.VesselBackWindowMinutes), 0));
                     // Min() and Max() throw when the view has no positions. That exception is
                     // caught below, logged, and nothing is saved.
-                    vesselRisks = garsazaDAL.VesselRisk.GetByTimeWindow(vehiclesAtInstantView.VehiclesPostions.Select(v => v.UpdateDateTime).Min(), vehiclesAtInstantView.VehiclesPostions.Select(v => v.UpdateDateTime).Max());
+                    vesselRisks = garsazaDAL.VesselRisk.GetByTimeWindow(vehiclesAtInstantView.VehiclesPositions.Select(v => v.UpdateDateTime).Min(), vehiclesAtInstantView.VehiclesPositions.Select(v => v.UpdateDateTime).Max());
                     geoLocations = garsazaDAL.GeoLocation.GetAllActiveGeoLocation();
                     geoLocationsIndexes = garsazaDAL.GeoLocationIndexes.GetAllActiveGeoLocation();
                 }

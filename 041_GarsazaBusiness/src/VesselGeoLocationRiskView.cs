@@ -140,6 +140,8 @@ namespace Garsaza.Business
             get { return this.GeoLocation.Name; }
         }
 
+        public bool IsSelected { get; set; }
+
         public SharpGeometry.Geometry SharpGeometry
         {
             // Converts the geometry again on every access, with no caching.

@@ -121,6 +121,8 @@ namespace Garsaza.Business
 
         public string LabelProperty { get; set; }
 
+        public bool IsSelected { get; set; }
+
         public IGeometry Geometry
         {
             get { return new Point(this.Longitude, this.Latitude); }

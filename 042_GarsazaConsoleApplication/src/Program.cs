@@ -83,6 +83,8 @@ namespace Garsaza.ConsoleApplication
             // Main returns after starting the jobs; whether the process keeps running depends on
             // those jobs.
             Console.WriteLine("Garsaza App: Running....");
+            // Quartz 3 runs the jobs on background threads: Main waits while the scheduler runs.
+            while (!RiskCalculationManager.Instance.RiskCalculationScheduler.IsShutdown) System.Threading.Thread.Sleep(1000);
         }
 
         private static void setupDatabase()
@@ -95,13 +97,15 @@ namespace Garsaza.ConsoleApplication
                 // missing database.
                 using (ISessionScope session = BDManagerBaseClass.GetInstance().NewISessionScope(false))
                 {
+                    // PostgreSQL opens the connection on the first query: read a Garsaza table.
+                    new Garsaza.DAL.GarsazaDAL(session).GeoLocation.GetAllActiveGeoLocation();
                     log.Debug("Database: Ok");
                 }
             }
             catch (Exception ex)
             {
                 Console.WriteLine("DB does not exists!" + ex);
-                string msgErro = BDManagerBaseClassNH.SetupDataBaseSQLServer(false, ref setupFlag);
+                string msgErro = BDManagerBaseClassNH.SetupDataBasePgSQLServer(false, out setupFlag);
                 // An empty message means the database was created; anything else ends the process
                 // with code -2, distinct from the -1 used for missing dependency files.
                 if (msgErro != "")

@@ -166,6 +166,8 @@ namespace Garsaza.Domain
             get { throw new NotImplementedException(); }
         }
 
+        public virtual bool IsSelected { get; set; }
+
         public virtual SharpMap.Geometries.Geometry SharpGeometry
         {
             // Converts the GeoAPI geometry to a SharpMap geometry on every call, with no caching.

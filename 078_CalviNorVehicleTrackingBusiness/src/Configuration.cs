@@ -26,6 +26,8 @@ namespace CalviNor.VehicleTracking.Business
         private double downloadRegionLatitudeNorth;
         private double downloadRegionLatitudeSouth;
         private bool filterVesselTypebyCargoFishingTanker;
+        private string shallowWaterLayerFilename;
+        private string marineTrafficKey;
 
         /// <summary>
         /// XmlSerializer skips static members, so this path is never part of the saved XML.
@@ -119,6 +121,25 @@ namespace CalviNor.VehicleTracking.Business
         }
 
         /// <summary>
+        /// The shapefile of the three-mile coastal zone (shallow waters), a file name in the shapes
+        /// folder (Garsaza's ShapesDirectory, this StorageDirectory) or a full path.
+        /// </summary>
+        public string ShallowWaterLayerFilename
+        {
+            get { return shallowWaterLayerFilename; }
+            set { shallowWaterLayerFilename = value; }
+        }
+
+        /// <summary>
+        /// The key of the vessel-export service (MarineTrafficDownloader); none by default.
+        /// </summary>
+        public string MarineTrafficKey
+        {
+            get { return marineTrafficKey; }
+            set { marineTrafficKey = value; }
+        }
+
+        /// <summary>
         /// The parameterless constructor is required by XmlSerializer; it leaves all fields at type
         /// defaults, and defaults are applied only on the fallback path.
         /// </summary>
@@ -137,7 +158,7 @@ namespace CalviNor.VehicleTracking.Business
             VesselPositionUpdateInterval = 15;
             ThreadSleepTimeAfterDownloadRequest = 498;
             VesselPropertiesUpdateInterval = 60000;
-            LinkToDownloadKmzFileFromWeb = "http://www.marinetraffic.com/ais/getkml.aspx?minlat=34.0&&maxlat=45.0&&minlon=-13.0&&maxlon=-5.5";
+            LinkToDownloadKmzFileFromWeb = "http://127.0.0.1:8090/ais/getkml.aspx?minlat=34.0&maxlat=45.0&minlon=-13.0&maxlon=-5.5";
             CopyErrorFilesToTempDirectory = true;
             SaveCopyOfDownloadedKmzFile = false;
             StorageDirectory = Path.Combine(ApplicationFolders.ApplicationDataFolder, "Storage");
@@ -146,6 +167,8 @@ namespace CalviNor.VehicleTracking.Business
             DownloadRegionLatitudeNorth = 45;
             DownloadRegionLatitudeSouth = 34.38;
             FilterVesselTypebyCargoFishingTanker = true;
+            ShallowWaterLayerFilename = "Portugal3MilesZone.shp";
+            MarineTrafficKey = string.Empty;
         }
 
         private static void Serialize(string file, Configuration configuration)

@@ -2,6 +2,8 @@ namespace CalviNor.VehicleTracking.Business
 {
     using Quartz;
     using System;
+    using System.Threading;
+    using System.Threading.Tasks;
 
     /// <summary>
     /// Quartz.NET listener whose Name is fixed at construction; the job callbacks below do nothing
@@ -51,15 +53,15 @@ namespace CalviNor.VehicleTracking.Business
             this.name = name;
         }
 
-        public void JobExecutionVetoed(JobExecutionContext context)
+        public async Task JobExecutionVetoed(IJobExecutionContext context, CancellationToken cancellationToken = default(CancellationToken))
         {
         }
 
-        public void JobToBeExecuted(JobExecutionContext context)
+        public async Task JobToBeExecuted(IJobExecutionContext context, CancellationToken cancellationToken = default(CancellationToken))
         {
         }
 
-        public void JobWasExecuted(JobExecutionContext context, JobExecutionException jobException)
+        public async Task JobWasExecuted(IJobExecutionContext context, JobExecutionException jobException, CancellationToken cancellationToken = default(CancellationToken))
         {
         }
 

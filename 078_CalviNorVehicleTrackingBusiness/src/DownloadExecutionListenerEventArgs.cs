@@ -1,7 +1,7 @@
 using System;
 using Quartz;
 using CalviNor.VehicleTracking.Domain;
-using CalviNor.Utils;
+using CalviNor.Utils.Progress;
 using log4net;
 
 namespace CalviNor.VehicleTracking.Business

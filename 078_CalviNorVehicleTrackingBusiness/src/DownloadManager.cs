@@ -1,6 +1,6 @@
 using Quartz;
 using Quartz.Impl;
-using Quartz.Job;
+using Quartz.Impl.Matchers;
 
 using log4net;
 using CalviNor.VehicleTracking.Domain;
@@ -21,13 +21,13 @@ namespace CalviNor.VehicleTracking.Business
                 {
                     instance = new DownloadManager();
                     ISchedulerFactory fact = new StdSchedulerFactory();
-                    instance.downloadScheduler = fact.GetScheduler();
+                    instance.downloadScheduler = fact.GetScheduler().Result;
                     // Re-entering Instance here is safe only because instance is already assigned
                     // above, so the null check fails and no recursion occurs.
-                    instance.downloadScheduler.AddJobListener(DownloadManager.Instance.downloadExecutionListener);
+                    instance.downloadScheduler.ListenerManager.AddJobListener(DownloadManager.Instance.downloadExecutionListener, GroupMatcher<JobKey>.GroupEquals("Vessel from Marine Traffic"));
                     // The scheduler is started before any job is added; jobs scheduled later fire
                     // as soon as their trigger allows.
-                    instance.downloadScheduler.Start();
+                    instance.downloadScheduler.Start().Wait();
                 }
 
                 return instance;
@@ -56,23 +56,21 @@ namespace CalviNor.VehicleTracking.Business
         {
             // The job group name must match the one used in StopVesselDownloadPosition, or
             // stopping finds no jobs.
-            JobDetail jobDefinition = new JobDetail("Vehicle status download", "Vessel from Marine Traffic", typeof(DownloadVesselJob));
-            // Links the job to the listener by name, so the listener must already be registered on
-            // the scheduler, which Instance does.
-            jobDefinition.AddJobListener(downloadExecutionListener.Name);
-            CronTrigger trigger = new CronTrigger("triggerD", "Vessel Download Trigger", Configuration.CurrentConfiguration.VesselDownloadCronExpression);
+            IJobDetail jobDefinition = JobBuilder.Create<DownloadVesselJob>().WithIdentity("Vehicle status download", "Vessel from Marine Traffic").Build();
+            // The listener is linked to the jobs of this group where Instance registers it.
+            ITrigger trigger = TriggerBuilder.Create().WithIdentity("triggerD", "Vessel Download Trigger").WithCronSchedule(Configuration.CurrentConfiguration.VesselDownloadCronExpression).Build();
 
             // Calling this twice reuses the same job and trigger names, which the scheduler will
             // reject as duplicates.
-            downloadScheduler.ScheduleJob(jobDefinition, trigger);
+            downloadScheduler.ScheduleJob(jobDefinition, trigger).Wait();
         }
 
         public void StopVesselDownloadPosition()
         {
             // Deleting each job also removes its triggers, ending the recurring downloads.
-            string[] jobs = downloadScheduler.GetJobNames("Vessel from Marine Traffic");
-            foreach (string jobName in jobs)
-                downloadScheduler.DeleteJob(jobName, "Vessel from Marine Traffic");
+            var jobs = downloadScheduler.GetJobKeys(GroupMatcher<JobKey>.GroupEquals("Vessel from Marine Traffic")).Result;
+            foreach (JobKey jobName in jobs)
+                downloadScheduler.DeleteJob(jobName).Wait();
         }
     }
 }

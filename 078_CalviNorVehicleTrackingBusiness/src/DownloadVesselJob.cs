@@ -1,6 +1,7 @@
 using Common.Logging;
 using Quartz;
 using System;
+using System.Threading.Tasks;
 using CalviNor.Utils;
 
 namespace CalviNor.VehicleTracking.Business
@@ -17,7 +18,7 @@ namespace CalviNor.VehicleTracking.Business
         /// </summary>
         private static bool jobInExecution = false;
 
-        public void Execute(IJobExecutionContext context)
+        public async Task Execute(IJobExecutionContext context)
         {
             ILog logger = LogManager.GetLogger(typeof(DownloadVesselJob));
             
@@ -30,9 +31,6 @@ namespace CalviNor.VehicleTracking.Business
                 // Download
                 string linkToDownload = Configuration.CurrentConfiguration.LinkToDownloadKmzFileFromWeb;
 
-                // This assignment replaces the configured link, so the value from the
-                // configuration file has no effect here.
-                linkToDownload = "http://www.marinetraffic.com/ais/getkml.aspx?minlat=34.0&maxlat=45.0&minlon=-13.0&maxlon=-5.5";
                 string tempFileToRead = DownloadVehicleInfo.DownloadAndExtractVesselFileFromMarineTraffic(linkToDownload);
 
                 // An empty path means no file was obtained; positions are skipped but properties

@@ -1,0 +1,11 @@
+namespace CalviNor.Generic.Interfaces
+{
+    /// <summary>
+    /// A business object of type T wrapped for display. The Garsaza and coastal-risk views declare
+    /// lists of them (GeoLocations, VesselGeoLocationRisk); nothing in the first commit fills them.
+    /// </summary>
+    public class DynamicBusinessObject<T>
+    {
+        public T BusinessObject { get; set; }
+    }
+}

@@ -1,0 +1,32 @@
+using PT.FrameworkIntegration.DAL;
+
+namespace CalviNor.VehicleTracking.DAL
+{
+    /// <summary>
+    /// The vehicle-tracking DALs sharing one scope (missing from the first commit; written from its
+    /// callers in 041, 047 and 078).
+    /// </summary>
+    public interface IVehicleTrackingDAL
+    {
+        IVehicleDAL Vehicle { get; set; }
+        IVesselDAL Vessel { get; set; }
+        IVehiclePositionDAL VehiclePosition { get; set; }
+        IVehicleVoyageDAL VehicleVoyage { get; set; }
+    }
+
+    public class VehicleTrackingDAL : IVehicleTrackingDAL
+    {
+        public IVehicleDAL Vehicle { get; set; }
+        public IVesselDAL Vessel { get; set; }
+        public IVehiclePositionDAL VehiclePosition { get; set; }
+        public IVehicleVoyageDAL VehicleVoyage { get; set; }
+
+        public VehicleTrackingDAL(ISessionScope scope)
+        {
+            Vehicle = new VehicleDAL(scope);
+            Vessel = new VesselDAL(scope);
+            VehiclePosition = new VehiclePositionDAL(scope);
+            VehicleVoyage = new VehicleVoyageDAL(scope);
+        }
+    }
+}
