@@ -7,6 +7,7 @@ using CalviNor.Shared.Business;
 using CalviNor.Shared.DAL;
 using CalviNor.Shared.Domain;
 using MOHID.Operational.Business;
+using Logger = Garsaza.Business.Logger;
 
 namespace Garsaza.ConsoleApplication
 {

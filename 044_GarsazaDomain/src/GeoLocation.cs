@@ -103,8 +103,9 @@ namespace Garsaza.Domain
         public virtual GeoLocationIndexes CurrentGeoLocationIndex
         {
             get { return currentGeoLocationIndex; }
-            // The setter is private, so in this class only AddIndex changes the current index.
-            private set { currentGeoLocationIndex = value; }
+            // The setter is protected (NHibernate proxies need no less), so in this class only
+            // AddIndex changes the current index.
+            protected set { currentGeoLocationIndex = value; }
         }
 
         [OneToMany(2, ClassType = typeof(GeoLocationRisk))]
@@ -119,7 +120,7 @@ namespace Garsaza.Domain
         public virtual GeoLocationRisk CurrentGeoLocationRisk
         {
             get { return currentGeoLocationRisk; }
-            private set { currentGeoLocationRisk = value; }
+            protected set { currentGeoLocationRisk = value; }
         }
         #endregion
 
