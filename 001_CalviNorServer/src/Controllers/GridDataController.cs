@@ -1,8 +1,6 @@
 using CalviNor.Server.Controllers;using CalviNor.Shared.Business;
 using CalviNor.Shared.DAL;
 using CalviNor.Shared.Domain;
-using Generic.DataTypes.Math;
-using Generic.Extensions;
 using MOHID.Operational.DAL;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using CalviNor.Shared.Domain;
 using CalviNor.Shared.DAL;
 using PT.FrameworkIntegration.DAL;
 using MOHID.Operational.DAL;
-using PT.FrameworkIntegration.DAL.NHibernate;
 namespace CalviNor.Server.Controllers
 {
     public class HDFFileController : BaseApiController

@@ -5,7 +5,6 @@ using System.Web.Http;
 using MOHID.Operational.DAL;
 using MOHID.Operational.Domain;
 using CalviNor.Server.Controllers;using PT.FrameworkIntegration.DAL;
-using PT.FrameworkIntegration.DAL.NHibernate;
 namespace CalviNor.Server.Controllers
 {
     public class ModelDomaincontroller : BaseApiController

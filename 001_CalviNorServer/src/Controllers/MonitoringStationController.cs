@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Web;
 using System.Web.Http;
 using PT.FrameworkIntegration.DAL;
-using PT.FrameworkIntegration.DAL.NHibernate;
 namespace CalviNor.Server.Controllers
 {
     public class MonitoringStationController : BaseApiController

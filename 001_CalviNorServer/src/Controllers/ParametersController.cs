@@ -4,10 +4,8 @@ using System.Web;
 using System.Web.Http;
 using CalviNor.Shared.DAL;
 using CalviNor.Shared.Domain;
-using MOHID.Operational.DAL.NHibernate;
 using MOHID.Operational.DAL;
 using CalviNor.Server.Controllers;using PT.FrameworkIntegration.DAL;
-using PT.FrameworkIntegration.DAL.NHibernate;
 namespace CalviNor.Server.Controllers
 {
     public class ParametersController : BaseApiController

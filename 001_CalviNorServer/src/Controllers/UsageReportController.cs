@@ -6,8 +6,6 @@ using System.Web.Http;
 using CalviNor.Shared.Domain;
 using CalviNor.Shared.DAL;
 using CalviNor.Server.Controllers;using PT.FrameworkIntegration.DAL;
-using PT.FrameworkIntegration.DAL.NHibernate;
-using CalviNor.Shared.DAL.NHibernate;
 using System.IO;
 using Common.Logging;
 namespace CalviNor.Server.Controllers
