@@ -169,6 +169,9 @@ namespace MOHID.Studio.Configuration
             set { sendBugReportAfterCrash = value; }
         }
 
+        /// <summary>Whether the map draws its fast layers through OpenGL (off by default).</summary>
+        public bool UseOpenGL { get; set; }
+
         #endregion
 
         #region fields

@@ -1,7 +1,6 @@
 using System;
 using CalviNor.Models.Base;
 using MOHID.Studio.Domain;
-using Shared.Domain;
 
 namespace MOHID.Studio.Business
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using MOHID.Studio.Domain;
 using MOHID.Studio.Business;
 using MOHID.Studio.Business.Views;
-using MOHID.UI.Studio;
 using Common.Logging;
 using ComponentFactory.Krypton.Toolkit;
 using WeifenLuo.WinFormsUI.Docking;

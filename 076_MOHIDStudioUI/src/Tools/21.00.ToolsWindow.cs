@@ -97,6 +97,16 @@ namespace MOHID.Studio.UI.Tools
         }
         
         /// <summary>
+        /// Set by the host from the licence of the tool's plugin; these tools belong to none (key 0).
+        /// </summary>
+        public bool ToolLicensed { get; set; }
+
+        public long PluginLicenseKey
+        {
+            get { return 0; }
+        }
+
+        /// <summary>
         /// The host passes layerManager, mapControl and explorerWindow as object, and they are cast
         /// here. A wrong runtime type throws InvalidCastException. If _baseTool is not a
         /// GenericMapToolWindow, the "as" cast yields null and that null is passed to

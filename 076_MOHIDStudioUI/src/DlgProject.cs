@@ -1,0 +1,100 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MOHID.Studio.Domain;
+
+namespace MOHID.Studio.UI
+{
+    /// <summary>
+    /// Asks for a new project: its name, its numerical model and its folder (by default a folder of that
+    /// name in the MOHID Studio projects folder).
+    /// </summary>
+    public class DlgProject : Form
+    {
+        private readonly TextBox textBoxName = new TextBox();
+        private readonly ComboBox comboBoxModel = new ComboBox();
+        private readonly TextBox textBoxFolder = new TextBox();
+        private readonly Label labelError = new Label();
+        private bool folderEdited;
+
+        public DlgProject()
+        {
+            Text = "New Project";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            ClientSize = new Size(440, 190);
+
+            Controls.Add(new Label { Text = "Name:", AutoSize = true, Location = new Point(12, 15) });
+            textBoxName.SetBounds(110, 12, 318, 22);
+            Controls.Add(new Label { Text = "Model:", AutoSize = true, Location = new Point(12, 47) });
+            comboBoxModel.SetBounds(110, 44, 318, 22);
+            comboBoxModel.DropDownStyle = ComboBoxStyle.DropDownList;
+            comboBoxModel.Items.AddRange(Enum.GetValues(typeof(NumericalModel.ModelTypes)).Cast<object>().Select(t => new NumericalModel((NumericalModel.ModelTypes)t)).Cast<object>().ToArray());
+            comboBoxModel.SelectedIndex = 0;
+            Controls.Add(new Label { Text = "Folder:", AutoSize = true, Location = new Point(12, 79) });
+            textBoxFolder.SetBounds(110, 76, 236, 22);
+            var buttonBrowse = new Button { Text = "Browse...", Bounds = new Rectangle(352, 75, 76, 24) };
+            labelError.SetBounds(12, 112, 416, 36);
+            labelError.ForeColor = Color.DarkRed;
+            var buttonOK = new Button { Text = "OK", Bounds = new Rectangle(272, 154, 75, 26) };
+            var buttonCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(353, 154, 75, 26) };
+
+            textBoxName.TextChanged += (sender, e) =>
+            {
+                if (!folderEdited)
+                    textBoxFolder.Text = Path.Combine(global::MOHID.Studio.Configuration.Configuration.CurrentConfiguration.StudioProjectsFolder ?? string.Empty, textBoxName.Text.Trim());
+            };
+            textBoxFolder.KeyPress += (sender, e) => folderEdited = true;
+            buttonBrowse.Click += (sender, e) =>
+            {
+                using (var dialog = new FolderBrowserDialog { SelectedPath = textBoxFolder.Text })
+                {
+                    if (dialog.ShowDialog(this) == DialogResult.OK)
+                    {
+                        textBoxFolder.Text = dialog.SelectedPath;
+                        folderEdited = true;
+                    }
+                }
+            };
+            buttonOK.Click += buttonOK_Click;
+            AcceptButton = buttonOK;
+            CancelButton = buttonCancel;
+            Controls.AddRange(new Control[] { textBoxName, comboBoxModel, textBoxFolder, buttonBrowse, labelError, buttonOK, buttonCancel });
+        }
+
+        public string ProjectName
+        {
+            get { return textBoxName.Text.Trim(); }
+        }
+
+        public NumericalModel.ModelTypes ModelType
+        {
+            get { return ((NumericalModel)comboBoxModel.SelectedItem).ModelType; }
+        }
+
+        public string RootDirectory
+        {
+            get { return textBoxFolder.Text.Trim(); }
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            if (ProjectName.Length == 0)
+                labelError.Text = "Project Name not specified";
+            else if (RootDirectory.Length == 0 || !Path.IsPathRooted(RootDirectory))
+                labelError.Text = "Choose the project folder (a full path)";
+            else if (Directory.Exists(RootDirectory) && Directory.EnumerateFileSystemEntries(RootDirectory).Any())
+                labelError.Text = "The folder is not empty";
+            else
+            {
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+        }
+    }
+}
