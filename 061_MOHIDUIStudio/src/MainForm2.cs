@@ -99,20 +99,23 @@ namespace MOHID.UI.Studio
                 splashScreen.SetNewMessage(message, image);
         }
 
-        /// <summary>Everything the window loads: database, models, plugins, explorer, map, ribbon.</summary>
+        /// <summary>
+        /// Everything the window loads: database, models, plugins, explorer, map, ribbon. A step that fails
+        /// is logged and the window opens without what it would have added.
+        /// </summary>
         public void LoadApplication()
         {
             ShowProgress("Checking the database...", null);
             EnsureDatabase();
 
             ShowProgress("Loading numerical models...", null);
-            SolutionHandler.LoadInstalledModels(PlugInFolders, message => ShowProgress(message, null));
+            LoadStep("numerical models", () => SolutionHandler.LoadInstalledModels(PlugInFolders, message => ShowProgress(message, null)));
 
             ShowProgress("Loading plugins...", null);
-            LoadPlugIns(PlugInFolders);
+            LoadStep("plugins", () => LoadPlugIns(PlugInFolders));
 
             ShowProgress("Loading explorer...", null);
-            CreateExplorerWindow();
+            LoadStep("explorer", () => CreateExplorerWindow());
 
             // ---- MAP (GIS, parts 007/008) ------------------------------------------------------------
             // Here the map window (CalviNor.GIS.UI.MapWindow3) is created and docked as a document of
@@ -126,28 +129,37 @@ namespace MOHID.UI.Studio
             {
                 bool load = true;
                 bool licensed = false;
-                FilterModule(module, ref load, ref licensed);
+                LoadStep("licence of module " + module.PluginName, () => FilterModule(module, ref load, ref licensed));
                 if (!load)
                 {
                     logger.Info("Module " + module.PluginName + " is switched off");
                     continue;
                 }
                 ShowProgress("Loading " + module.PluginName + "...", module.PluginLogoImage);
-                try
-                {
-                    module.InitializeModule(this, pageOrder++, ApplicationName, layerManager, mapControl, explorerWindow, licensed);
-                }
-                catch (Exception ex)
-                {
-                    logger.Error("Skipping module " + module.PluginName + ": it does not initialise", ex);
-                }
+                int order = pageOrder++;
+                LoadStep("module " + module.PluginName, () => module.InitializeModule(this, order, ApplicationName, layerManager, mapControl, explorerWindow, licensed));
             }
 
-            foreach (var tool in PlugInTools)
-                ApplyToolLicence(tool);
-            AddToolsToRibbon(pageOrder + 100);
-            CreateApplicationMenu();
+            LoadStep("tools", () =>
+            {
+                foreach (var tool in PlugInTools)
+                    ApplyToolLicence(tool);
+                AddToolsToRibbon(pageOrder + 100);
+            });
+            LoadStep("application menu", () => CreateApplicationMenu());
             qRibbonMain.ActiveTabPage = qRibbonPageHome;
+        }
+
+        private static void LoadStep(string what, Action step)
+        {
+            try
+            {
+                step();
+            }
+            catch (Exception ex)
+            {
+                logger.Error("Error loading the " + what, ex);
+            }
         }
 
         /// <summary>A database without the tables of the program gets them (and an older one the columns it lacks).</summary>

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using CalviNor.LicenseManager;
 using CalviNor.Models.Base;
 using ICSharpCode.TextEditor;
 using MOHID.Studio.Business;
@@ -272,8 +271,8 @@ namespace MOHID.Studio.UI
                     WorkSpaceManager.Instance.LoadSolutionIntoScope(scope);
                     var current = WorkSpaceManager.Instance.CurrentSolution;
                     string limit = father == null
-                        ? LicenseManager.Instance.CheckNumberOfProjects(current.Projects.Count(p => p.IsRootProject) + 1)
-                        : LicenseManager.Instance.CheckNumberOfNestedProjects(father.Project.NestedLevel + 1);
+                        ? CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfProjects(current.Projects.Count(p => p.IsRootProject) + 1)
+                        : CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfNestedProjects(father.Project.NestedLevel + 1);
                     if (!string.IsNullOrEmpty(limit))
                     {
                         MessageBox.Show(this, limit, "Insert Project", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -318,7 +317,7 @@ namespace MOHID.Studio.UI
             using (ISessionScope scope = BDManagerBaseClass.GetInstance().NewISessionScope(true))
             {
                 var project = new StudioDAL(scope).Project.GetByID(projectNode.Project.ID);
-                string limit = LicenseManager.Instance.CheckNumberOfSimulations(project.Simulations.Count + 1);
+                string limit = CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfSimulations(project.Simulations.Count + 1);
                 if (!string.IsNullOrEmpty(limit))
                 {
                     MessageBox.Show(this, limit, "Insert Simulation", MessageBoxButtons.OK, MessageBoxIcon.Information);
