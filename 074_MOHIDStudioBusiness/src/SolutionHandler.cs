@@ -264,7 +264,6 @@ namespace MOHID.Studio.Business
                             simulation.ID = 0;
                         }
                         project.ID = 0;
-                        project.Solutions.Add(solution);
                         solution.Projects.Add(project);
                     }
                     scope.Save(solution);

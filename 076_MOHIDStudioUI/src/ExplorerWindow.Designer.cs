@@ -582,10 +582,15 @@ namespace MOHID.Studio.UI
             this.CloseButtonVisible = false;
             this.Load += new System.EventHandler(this.ExplorerWindow_Load);
             this.SizeChanged += new System.EventHandler(this.ExplorerWindow_SizeChanged);
+            // The split containers get their sizes first, so each splitter keeps its share as the window resizes.
+            this.kryptonSplitContainer1.Size = new System.Drawing.Size(1000, 640);
             this.kryptonSplitContainer1.SplitterDistance = 280;
+            this.kryptonSplitContainer2.Size = new System.Drawing.Size(716, 640);
             this.kryptonSplitContainer2.SplitterDistance = 380;
-            this.kryptonSplitContainer3.SplitterDistance = 320;
-            this.kryptonSplitContainer4.SplitterDistance = 320;
+            this.kryptonSplitContainer3.Size = new System.Drawing.Size(714, 254);
+            this.kryptonSplitContainer3.SplitterDistance = 240;
+            this.kryptonSplitContainer4.Size = new System.Drawing.Size(470, 254);
+            this.kryptonSplitContainer4.SplitterDistance = 232;
             this.ResumeLayout(false);
         }
 

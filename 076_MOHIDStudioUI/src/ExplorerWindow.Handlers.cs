@@ -228,6 +228,10 @@ namespace MOHID.Studio.UI
 
         private void contextMenuStripTreeView_Opening(object sender, CancelEventArgs e)
         {
+            // The menu is for the node under the mouse (it may open before the click selects it).
+            var hit = treeView1.GetNodeAt(treeView1.PointToClient(Control.MousePosition));
+            if (hit != null)
+                treeView1.SelectedNode = hit;
             var node = treeView1.SelectedNode;
             bool isProject = node is ProjectTreeNode;
             bool isFolder = node is GeneralDataFolderTreeNode;
@@ -299,7 +303,6 @@ namespace MOHID.Studio.UI
                     }
                     foreach (var directory in new[] { project.DataDirectory, project.ExeDirectory, project.GeneralDataDirectory, project.DigitalTerrainDirectory, project.InitialConditionsDirectory, project.BoundaryConditionsConditionsDirectory })
                         Directory.CreateDirectory(directory);
-                    project.Solutions.Add(current);
                     current.Projects.Add(project);
                     scope.Save(project);
                 }
