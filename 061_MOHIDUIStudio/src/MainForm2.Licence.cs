@@ -14,7 +14,7 @@ namespace MOHID.UI.Studio
     {
         partial void FilterModule(IPlugInModule module, ref bool load, ref bool licensed)
         {
-            var plugin = StudioPluginManager.Instance.GetStudioPluginsWithLicense().FirstOrDefault(p => p.PluginId == module.PluginLicenseKey.ToString());
+            var plugin = StudioPluginManager.Instance.GetStudioPlugins().FirstOrDefault(p => p.PluginId == module.PluginLicenseKey.ToString());
             if (plugin == null)
                 return;
             load = plugin.LoadPlugin;
@@ -25,7 +25,7 @@ namespace MOHID.UI.Studio
         {
             if (tool.PluginLicenseKey == 0)
                 return;
-            var plugin = StudioPluginManager.Instance.GetStudioPluginsWithLicense().FirstOrDefault(p => p.PluginId == tool.PluginLicenseKey.ToString());
+            var plugin = StudioPluginManager.Instance.GetStudioPlugins().FirstOrDefault(p => p.PluginId == tool.PluginLicenseKey.ToString());
             tool.ToolLicensed = plugin != null && plugin.LicensedPlugin;
         }
 
