@@ -8,7 +8,7 @@ namespace CalviNor.Generic.UI.Controls
     {
         public event EventHandler CollapsingChanged;
         public const int CollapsedHeight = 22;
-        public enum CollapseDirections { Down, Up }
+        public enum CollapseDirections { Down, Up, None, Off, Right, TopToBottom }
 
         private CollapseDirections collapseDirection;
         /// <summary>

@@ -14,6 +14,7 @@ using MOHID.Studio.Business;
 using MOHID.Studio.UI;
 using PT.FrameworkIntegration.UI.Forms;
 using PT.FrameworkIntegration.UI.Interfaces;
+using IPlugInModule = PT.FrameworkIntegration.UI.Interfaces.IPlugInModule;
 using Qios.DevSuite.Components;
 using Qios.DevSuite.Components.Ribbon;
 using WeifenLuo.WinFormsUI.Docking;
