@@ -19,7 +19,7 @@ namespace SharpMap.Layers
     /// <summary>
     /// Layer class for handling <see cref="GridData"/> layers
     /// </summary>
-    public class FastGridDataLayer : OpenGLLayer, ITimeBasedLayer, IStyledLayer, ICanQueryLayer, ILayer, IPresistableLayer
+    public partial class FastGridDataLayer : OpenGLLayer, ITimeBasedLayer, IStyledLayer, ICanQueryLayer, ILayer, IPresistableLayer
     {
         /// <summary>
         /// Gets or sets the GridData of the layer.

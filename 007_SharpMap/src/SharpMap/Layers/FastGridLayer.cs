@@ -12,7 +12,6 @@ using OpenTK;
 using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
 using DotSpatial.Projections;
-using CalviNor.Utils.HDF;
 
 namespace SharpMap.Layers
 {
@@ -235,7 +234,7 @@ namespace SharpMap.Layers
             int bufferSize;
             // The buffer size is read back and compared so a failed upload stops here instead of
             // drawing from a short buffer.
-            GL.GetBufferParameter(BufferTarget.ArrayBuffer, BufferParameterName.BufferSizeArb, out bufferSize);
+            GL.GetBufferParameter(BufferTarget.ArrayBuffer, BufferParameterName.BufferSize, out bufferSize);
             if (vertex.Length * Vector2.SizeInBytes != bufferSize)
                 throw new ApplicationException("Vertex array not uploaded correctly");
             GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
@@ -277,7 +276,7 @@ namespace SharpMap.Layers
             // UnsignedInt. Both are four bytes and every index is non-negative, so the bytes
             // match.
             GL.BufferData(BufferTarget.ElementArrayBuffer, (IntPtr)(indexLine.Length * sizeof(uint)), indexLine, BufferUsageHint.StaticDraw);
-            GL.GetBufferParameter(BufferTarget.ElementArrayBuffer, BufferParameterName.BufferSizeArb, out bufferSize);
+            GL.GetBufferParameter(BufferTarget.ElementArrayBuffer, BufferParameterName.BufferSize, out bufferSize);
             if (indexLine.Length * sizeof(uint) != bufferSize)
                 throw new ApplicationException("Element array not uploaded correctly");
             GL.BindBuffer(BufferTarget.ElementArrayBuffer, 0);
@@ -309,7 +308,7 @@ namespace SharpMap.Layers
             GL.GenBuffers(1, out vbo.QuadElementBufferID);
             GL.BindBuffer(BufferTarget.ElementArrayBuffer, vbo.QuadElementBufferID);
             GL.BufferData(BufferTarget.ElementArrayBuffer,(IntPtr)(indexQuad.Length * sizeof(uint)), indexQuad, BufferUsageHint.StaticDraw);
-            GL.GetBufferParameter(BufferTarget.ElementArrayBuffer, BufferParameterName.BufferSizeArb, out bufferSize);
+            GL.GetBufferParameter(BufferTarget.ElementArrayBuffer, BufferParameterName.BufferSize, out bufferSize);
             if (indexQuad.Length * sizeof(uint) != bufferSize)
                 throw new ApplicationException("Element array not uploaded correctly");
             GL.BindBuffer(BufferTarget.ElementArrayBuffer, 0);

@@ -24,7 +24,6 @@ using DotSpatial.Projections;
 using SharpMap;
 using SharpMap.Data;
 using CalviNor.Shared.Domain;
-using CalviNor.Configuration;
 
 using CalviNor.GIS.LayerManager;
 using CalviNor.GIS.LayerManager.Style;

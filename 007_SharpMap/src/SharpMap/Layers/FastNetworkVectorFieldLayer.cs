@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Common.Logging;
 using GeoAPI.Geometries;
-using GeographicFeatures.Domain;
 using BruTile.Predefined;
 using SharpMap;
 using SharpMap.Data.Providers;

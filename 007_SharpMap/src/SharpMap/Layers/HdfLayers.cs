@@ -5,12 +5,11 @@ using System.Linq;
 using CalviNor.Shared.Domain;
 using CalviNor.GIS.LayerManager.Style;
 using CalviNor.Shared.Business;
-using CalviNor.GIS.LayerManager.Extensions;
 using CalviNor.GIS.LayerManager;
 
 namespace SharpMap.Layers
 {
-    public class HDFGridDataAnimation:LayerGroup, IDisposable, ITimeBasedAnimation, IStyledLayer, IPresistableLayer
+    public partial class HDFGridDataAnimation:LayerGroup, IDisposable, ITimeBasedAnimation, IStyledLayer, IPresistableLayer
     {
         private string connectionInfo;
         public double MinValue { get; set; }

@@ -232,7 +232,7 @@ namespace CalviNor.GIS.UI
 
             // Web Mercator gets SRID 900913, and mouse coordinates are converted to WGS84 for
             // display. Any other system, or none, gets SRID -1 with no conversion.
-            if (LayerManager.ProjectionInfo != null && LayerManager.CoordinateSystemsAreEqual(LayerManager.ProjectionInfo, DotSpatial.Projections.KnownCoordinateSystems.Projected.World.WebMercator))
+            if (LayerManager.ProjectionInfo != null && CalviNor.GIS.LayerManager.LayerManager.CoordinateSystemsAreEqual(LayerManager.ProjectionInfo, DotSpatial.Projections.KnownCoordinateSystems.Projected.World.WebMercator))
             {
                 this.MapBox.Map.SRID = 900913;
                 this.LayerManager.TransformMouseCoordinatesToWGS84 = true;
@@ -249,7 +249,7 @@ namespace CalviNor.GIS.UI
             {
                 try
                 {
-                    if (!LayerManager.CoordinateSystemsAreEqual(this.LayerManager.ProjectionInfo, oldProjection))
+                    if (!CalviNor.GIS.LayerManager.LayerManager.CoordinateSystemsAreEqual(this.LayerManager.ProjectionInfo, oldProjection))
                     {
                         wgsBox = DotSpatial.Projections.GeometryTransform.TransformBox(wgsBox, oldProjection, this.LayerManager.ProjectionInfo);
                         this.LayerManager.Map.ZoomToBox(wgsBox);

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using CalviNor.GIS.LayerManager;
-using SharpMap.Forms.MapBox;
+using Tools = SharpMap.Forms.MapBox.Tools;
 using CalviNor.Utils;
 using DotSpatial.Projections;
 

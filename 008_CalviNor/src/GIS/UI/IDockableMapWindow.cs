@@ -1,6 +1,6 @@
 using CalviNor.GIS.LayerManager;
 using System;
-using SharpMap.Forms.MapBox;
+using Tools = SharpMap.Forms.MapBox.Tools;
 
 namespace CalviNor.GIS.UI
 {

@@ -1,6 +1,5 @@
 using CalviNor.Generic.UI.Controls;
 using Common.Logging;
-using Framework_Integration.UI;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -16,8 +15,8 @@ namespace CalviNor.GIS.UI
             InitializeComponent();
         }
 
-        private MapWindow2 mapWindow;
-        public MapWindow2 MapWindow
+        private MapWindow3 mapWindow;
+        public MapWindow3 MapWindow
         {
             get { return mapWindow; }
             set { mapWindow = value; }

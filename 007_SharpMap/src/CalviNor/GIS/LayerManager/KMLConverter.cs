@@ -5,7 +5,6 @@ using System.Linq;
 using CalviNor.GIS.LayerManager.Style;
 using CalviNor.Shared.Domain;
 using CalviNor.Utils;
-using CalviNor.Utils.Math;
 using GeoAPI.Geometries;
 using Google.KML;
 using System.Drawing.Imaging;

@@ -26,7 +26,7 @@ namespace CalviNor.GIS.LayerManager
 	/// <summary>
 	/// Simple shape file handler. Can import shape file and export to dbf
 	/// </summary>
-	public static class ShapefileHandler
+	public static partial class ShapefileHandler
 	{
 
 		public static IGeometry ExtractGeometry(string ShapeFile)

@@ -25,7 +25,8 @@ namespace CalviNor.GIS.LayerManager
 
         public enum LayerStyleTypes
         {
-            StylesForShapes, StylesForGridData, StylesForVectorField
+            StylesForShapes, StylesForGridData, StylesForVectorField,
+            Mesh, Lines, GridData, RasterLayerStyle, VectorGradedLayerStyle, GradientLayerStyle, ArrowLayerStyle
         }
 
         private List<LayerStyle> layerStyles;
@@ -122,10 +123,13 @@ namespace CalviNor.GIS.LayerManager
             switch (type)
             {
                 case LayerStyleTypes.StylesForShapes:
+                case LayerStyleTypes.RasterLayerStyle:
                     return this.stylesForVectorLayer;
                 case LayerStyleTypes.StylesForGridData:
+                case LayerStyleTypes.Mesh: case LayerStyleTypes.GridData: case LayerStyleTypes.VectorGradedLayerStyle: case LayerStyleTypes.GradientLayerStyle:
                     return this.themeVectorLayerStyles;
                 case LayerStyleTypes.StylesForVectorField:
+                case LayerStyleTypes.Lines: case LayerStyleTypes.ArrowLayerStyle:
                     return this.arrowStyles;
                 default:
                     return null;

@@ -42,11 +42,11 @@ namespace CalviNor.GIS.UI.AddLayers
                 layerLoader.Add(new LayerLoaderHelper(CalviNor.GIS.UI.Properties.Resources.AddXYZLayer, "XYZ Points", FileTypes.Dataitem, FileSubTypes.None, typeof(DlgAddGisDataItem),
                    new Dictionary<string, object> { { "LayerManager", layerManager }, { "StyleManager", styleManager }, { "GisDataItemType", GisDataItemTypes.XYZ } }));
                 layerLoader.Add(new LayerLoaderHelper(Resources.AddGridDataLayer, "Grid Data", FileTypes.Dataitem_file, FileSubTypes.None, typeof(DlgAddGisDataItem),
-                   new Dictionary<string,object>{{"LayerManager",layerManager},{"StyleManager",styleManager},{ "GisDataItemType",GisDataItemTypes.Grid_Data}}));
+                   new Dictionary<string,object>{{"LayerManager",layerManager},{"StyleManager",styleManager},{ "GisDataItemType",GisDataItemTypes.GridData}}));
                 layerLoader.Add(new LayerLoaderHelper(Resources.AddGridLayer, "Grid", FileTypes.Grid, FileSubTypes.None, typeof(DlgAddGisDataItem),
-                new Dictionary<string, object> { { "LayerManager", layerManager }, { "StyleManager", styleManager }, { "GisDataItemType", GisDataItemTypes.Grid } }));
+                new Dictionary<string, object> { { "LayerManager", layerManager }, { "StyleManager", styleManager }, { "GisDataItemType", GisDataItemTypes.Raw } }));
                 layerLoader.Add(new LayerLoaderHelper(Resources.AddGridLayer, "Network", FileTypes.Network, FileSubTypes.None, typeof(DlgAddGisDataItem),
-                   new Dictionary<string,object>{{"LayerManager",layerManager},{"StyleManager",styleManager},{ "GisDataItemType",GisDataItemTypes.NetworkLayer}}));
+                   new Dictionary<string,object>{{"LayerManager",layerManager},{"StyleManager",styleManager},{ "GisDataItemType",GisDataItemTypes.DrainageNetwork}}));
                 // All HDF entries share FileTypes.HDF and the same dialog; only FileSubType and
                 // the "LayerType" value tell them apart, so the two must be changed together.
                 layerLoader.Add(new LayerLoaderHelper(Resources.AddHDFLayer, "HDF (Grid Data)", FileTypes.HDF,FileSubTypes.Grid,typeof(DlgAddHDFPolygonLayer),
@@ -60,9 +60,9 @@ namespace CalviNor.GIS.UI.AddLayers
                 layerLoader.Add(new LayerLoaderHelper(CalviNor.GIS.UI.Properties.Resources.ParticleFieldLayer, "HDF (Particle Data)", FileTypes.HDF, FileSubTypes.Particle, typeof(DlgAddHDFPolygonLayer),
                    new Dictionary<string, object> { { "LayerManager", layerManager }, { "StyleManager", styleManager }, { "LayerType", DlgAddHDFPolygonLayer.LayerTypes.Particles } }));
                 layerLoader.Add(new LayerLoaderHelper(Resources.AddShapeFileLayer, "ESRI Shapefile", FileTypes.Shape, FileSubTypes.None, typeof(DlgAddGisDataItem),
-                   new Dictionary<string,object>{{"LayerManager",layerManager},{"StyleManager",styleManager},{ "GisDataItemType",GisDataItemTypes.Shape}}));
+                   new Dictionary<string,object>{{"LayerManager",layerManager},{"StyleManager",styleManager},{ "GisDataItemType",GisDataItemTypes.ShapeFile}}));
                 layerLoader.Add(new LayerLoaderHelper(Resources.AddXMLFileLayer, "XML Layer", FileTypes.XML, FileSubTypes.None, typeof(DlgAddGisDataItem),
-                   new Dictionary<string,object>{{"LayerManager",layerManager},{"StyleManager",styleManager},{ "GisDataItemType",GisDataItemTypes.XML}}));
+                   new Dictionary<string,object>{{"LayerManager",layerManager},{"StyleManager",styleManager},{ "GisDataItemType",GisDataItemTypes.Geometry}}));
                 layerLoader.Add(new LayerLoaderHelper(Resources.AddHGTLayer, "Nasa HGT Layer", FileTypes.GISLayer, FileSubTypes.None, typeof(DlgAddHGTLayer),
                     new Dictionary<string,object>{{"LayerManager",layerManager},{"StyleManager",styleManager}} ));
             }

@@ -15,7 +15,7 @@ namespace CalviNor.GIS.LayerManager.Style
 	/// Represents the layer style for a <see cref="LabelLayerStyle" />
 	/// </summary>
 	[Serializable]
-	public class LabelLayerStyle : LayerStyle
+	public partial class LabelLayerStyle : LayerStyle
 	{
 		#region Fields
 
