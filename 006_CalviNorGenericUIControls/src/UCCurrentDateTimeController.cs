@@ -47,7 +47,7 @@ namespace CalviNor.Generic.UI.Controls
     
     private void buttonSpecHeaderGroup1_Click(object sender, EventArgs e)
     {
-      new DlgCurrentTime().ShowDialog();
+      new DlgCurrentDisplayTime().ShowDialog();
     }
 
     private void kryptonButtonForward_Click(object sender, EventArgs e)
@@ -72,7 +72,7 @@ namespace CalviNor.Generic.UI.Controls
     /// </summary>
     private void kryptonButton1_Click(object sender, EventArgs e)
     {
-      new DlgCurrentTime().ShowDialog();
+      new DlgCurrentDisplayTime().ShowDialog();
     }
 
     protected override void Dispose(bool disposing)

@@ -9,16 +9,19 @@ namespace CalviNor.GIS.LayerManager
     public static partial class LayerFactory
     {
         /// <summary>
-        /// The add-HDF dialog offers a fresh gradient named after its layer group ("HDF ... Layer",
-        /// range 0 to 1); that one takes the range of the loaded values.
+        /// The add-HDF dialog offers a fresh gradient (range 0 to 1) named after its layer group
+        /// ("file [parameter]", or "HDF ... Layer" before a parameter is chosen); that one takes the
+        /// range of the loaded values.
         /// </summary>
-        static LayerStyle ValueStyle(LayerStyle layerStyle, double min, double max)
+        static LayerStyle ValueStyle(LayerStyle layerStyle, double min, double max, string fileName, string parameter)
         {
             if (layerStyle == null)
                 return StyleFactory.GetDefaultGradientStyle(min, max);
             var gradient = layerStyle as GradientLayerStyle;
-            if (gradient != null && gradient.MinValue == 0 && gradient.MaxValue == 1 && gradient.Name != null
-                && gradient.Name.StartsWith("HDF ") && gradient.Name.EndsWith(" Layer") && max > min)
+            bool dialogDefault = gradient != null && gradient.Name != null
+                && (gradient.Name == System.IO.Path.GetFileNameWithoutExtension(fileName) + " [" + parameter + "]"
+                    || (gradient.Name.StartsWith("HDF ") && gradient.Name.EndsWith(" Layer")));
+            if (dialogDefault && gradient.MinValue == 0 && gradient.MaxValue == 1 && max > min)
             {
                 gradient.MinValue = min;
                 gradient.MaxValue = max;
@@ -38,7 +41,7 @@ namespace CalviNor.GIS.LayerManager
             var layer = new HDFGridDataAnimation(NameOf(fileName, parameter), fileName, parameter, mapping, slice, useLatLon, rootGroup,
                 false, startDate, endDate, Math.Max(1, skipInstantsStep), clipGrid);
             return new PresistableLayer(PresistableLayer.LayerTypes.HDFGridDataAnimation, layer,
-                ValueStyle(layerStyle, layer.MinValue, layer.MaxValue)) { FileName = fileName };
+                ValueStyle(layerStyle, layer.MinValue, layer.MaxValue, fileName, parameter)) { FileName = fileName };
         }
 
         /// <summary>A vector (arrow) animation of a vector parameter of a grid based HDF5 file.</summary>
@@ -57,7 +60,7 @@ namespace CalviNor.GIS.LayerManager
         {
             var layer = new HDFParticleAnimation(NameOf(fileName, parameter), fileName, parameter, useLatLon, rootGroup, proj4String);
             return new PresistableLayer(PresistableLayer.LayerTypes.HDFParticleAnimation, layer,
-                ValueStyle(layerStyle, layer.MinValue, layer.MaxValue)) { FileName = fileName };
+                ValueStyle(layerStyle, layer.MinValue, layer.MaxValue, fileName, parameter)) { FileName = fileName };
         }
 
         /// <summary>A drainage network animation of a network based HDF5 file.</summary>
@@ -66,7 +69,7 @@ namespace CalviNor.GIS.LayerManager
         {
             var layer = new HDFNetworkAnimation(NameOf(fileName, parameter), fileName, parameter, mapping, useLatLon, rootGroup);
             return new PresistableLayer(PresistableLayer.LayerTypes.HDFNetworkCollection, layer,
-                ValueStyle(layerStyle, layer.MinValue, layer.MaxValue)) { FileName = fileName };
+                ValueStyle(layerStyle, layer.MinValue, layer.MaxValue, fileName, parameter)) { FileName = fileName };
         }
 
         /// <summary>A node vector animation of a network based HDF5 file.</summary>
@@ -83,7 +86,7 @@ namespace CalviNor.GIS.LayerManager
         {
             var layer = new HDFPolygonAnimation(NameOf(fileName, parameter), fileName, parameter, rootGroup);
             return new PresistableLayer(PresistableLayer.LayerTypes.HDFPolygonCollection, layer,
-                ValueStyle(layerStyle, layer.MinValue, layer.MaxValue)) { FileName = fileName };
+                ValueStyle(layerStyle, layer.MinValue, layer.MaxValue, fileName, parameter)) { FileName = fileName };
         }
     }
 }

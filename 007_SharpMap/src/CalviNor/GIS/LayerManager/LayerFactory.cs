@@ -209,6 +209,23 @@ namespace CalviNor.GIS.LayerManager
 
         #endregion
 
+        #region business objects
+
+        /// <summary>
+        /// The objects the data actions give (IDrawableBusinessObject of type T) as a layer that
+        /// fetches them again on each display time change.
+        /// </summary>
+        public static PresistableLayer CreateBusinessObjectLayer<T>(string layerName, IBusinessObjectLayerDataActions layerDataActions, LayerStyle layerStyle, string proj4String)
+        {
+            var layer = new BusinessObjectLayer<T>(layerName, layerDataActions) { Proj4Projection = proj4String };
+            return new PresistableLayer(PresistableLayer.LayerTypes.BusinessObjectLayer, layer, layerStyle ?? layerDataActions.LayerStyle)
+            {
+                ShowInLegend = false
+            };
+        }
+
+        #endregion
+
         #region web maps
 
         public static PresistableLayer InitializeMapOsm()
