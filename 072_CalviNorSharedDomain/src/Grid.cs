@@ -803,6 +803,39 @@ namespace CalviNor.Shared.Domain
             return new Point(CenterX[i, j],CenterY[i,j]);
         }
 
+        /// <summary>Centre of cell (i, j) as a coordinate (as CenterPoint).</summary>
+        public Coordinate GetCenter(int i, int j)
+        {
+            return new Coordinate(CenterX[i, j], CenterY[i, j]);
+        }
+
+        /// <summary>
+        /// The grid of the cells iMin..iMax, jMin..jMax (zero-based, inclusive): the corners of that block, with this
+        /// grid's coordinate system and angle. GridDataHandler.ClipGridData/ClipGridVector cut the values to it.
+        /// </summary>
+        public Grid ClipGrid(int iMin, int iMax, int jMin, int jMax)
+        {
+            iMin = Math.Max(iMin, 0); jMin = Math.Max(jMin, 0);
+            iMax = Math.Min(iMax, IUB - 1); jMax = Math.Min(jMax, JUB - 1);
+            if (iMax < iMin || jMax < jMin)
+                throw new ArgumentException("The clip window holds no cell of the grid.");
+            var cx = new double[iMax - iMin + 2, jMax - jMin + 2];
+            var cy = new double[iMax - iMin + 2, jMax - jMin + 2];
+            for (int i = 0; i <= iMax - iMin + 1; i++)
+                for (int j = 0; j <= jMax - jMin + 1; j++)
+                {
+                    cx[i, j] = connectionX[iMin + i, jMin + j];
+                    cy[i, j] = connectionY[iMin + i, jMin + j];
+                }
+            var grid = new Grid { ConnectionX = cx, ConnectionY = cy, GridAngle = GridAngle, GridType = GridType, UtmZone = UtmZone };
+            grid.Coord_tip = Coord_tip;
+            grid.ProjProjectionString = ProjProjectionString;
+            grid.OriginX = cx[0, 0];
+            grid.OriginY = cy[0, 0];
+            grid.FileName = FileName;
+            return grid;
+        }
+
         public GridPoint GetGridPoint(Coordinate c)
         {
             return GetGridPoint(new Point(c)); 

@@ -134,7 +134,7 @@ namespace CalviNor.Shared.Domain
             return rotation;
         }
 
-        private double GetModulus(int i, int j)
+        public double GetModulus(int i, int j)
         {
             return Math.Sqrt(this.X[i, j] * this.X[i, j] + this.Y[i, j] * this.Y[i, j]);
         }

@@ -181,6 +181,12 @@ namespace CalviNor.Shared.Domain
         /// Variavel auxiliar de renderização que permite definir larguras diferentes para os trecho de rios não diretamente ligados ao modelo hidrodinâmico
         /// </summary>
         public Double RenderWidth { get => renderWidth; set => renderWidth = value; }
+        /// <summary>Surface (top) width of the upstream node's cross-section, 0 without one: a width option of the network layers.</summary>
+        public Double RenderSurfaceWidth { get { var cs = UpStreamNode?.CrossSection; return cs == null ? 0 : cs.TopWidth; } }
+        /// <summary>Bottom width of the upstream node's cross-section, 0 without one.</summary>
+        public Double RenderBottomWidth { get { var cs = UpStreamNode?.CrossSection; return cs == null ? 0 : cs.BottomWidth; } }
+        /// <summary>Height of the upstream node's cross-section, 0 without one.</summary>
+        public Double RenderHeight { get { var cs = UpStreamNode?.CrossSection; return cs == null ? 0 : cs.Height; } }
         /// <summary>
         /// Inclinação da calha
         /// </summary>
