@@ -134,7 +134,7 @@ namespace CalviNor.Shared.Domain
             return rotation;
         }
 
-        public double GetModulus(int i, int j)
+        private double GetModulus(int i, int j)
         {
             return Math.Sqrt(this.X[i, j] * this.X[i, j] + this.Y[i, j] * this.Y[i, j]);
         }
