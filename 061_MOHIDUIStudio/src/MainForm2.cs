@@ -118,12 +118,19 @@ namespace MOHID.UI.Studio
             ShowProgress("Loading explorer...", null);
             LoadStep("explorer", () => CreateExplorerWindow());
 
-            // ---- MAP (GIS, parts 007/008) ------------------------------------------------------------
-            // Here the map window (CalviNor.GIS.UI.MapWindow3) is created and docked as a document of
-            // dockPanelMain, beside the explorer, and layerManager and mapControl are taken from it
-            // (its LayerManager and its MapControl). Until the GIS parts are in the build both stay
-            // null, and the tools and modules are given null for them.
-            // -------------------------------------------------------------------------------------------
+            // The map window is docked as a document beside the explorer; the tools and modules get
+            // its LayerManager and MapControl.
+            LoadStep("map", () =>
+            {
+                var mapWindow = new CalviNor.GIS.UI.MapWindow3
+                {
+                    LayerManager = new CalviNor.GIS.LayerManager.LayerManager(true) { Map = new SharpMap.Map(new Size(1024, 1024)) },
+                    StyleManager = CalviNor.GIS.LayerManager.StyleManager.Load(Path.Combine(CalviNor.Utils.ConfigurationBase.ApplicationConfigurationFolder, "StyleManager.xml"))
+                };
+                mapWindow.Show(dockPanelMain, DockState.Document);
+                layerManager = mapWindow.LayerManager;
+                mapControl = mapWindow.MapControl;
+            });
 
             int pageOrder = 1;
             foreach (var module in PlugInModules.OrderBy(m => m.PluginName))
