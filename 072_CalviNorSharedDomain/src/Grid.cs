@@ -521,7 +521,15 @@ namespace CalviNor.Shared.Domain
             [DataMember]
             FromVector,
             [DataMember]
-            Generic
+            Generic,
+            /// <summary>Evenly spaced cells, written as structured points like ConstantSpacing (040 VTKWriter).</summary>
+            [DataMember]
+            Fixed,
+            /// <summary>Cells given line by line; no structured VTK form (040 VtkObjectConverter).</summary>
+            [DataMember]
+            Scanline,
+            /// <summary>The constant-spacing grid under the name SWAN gives it (CGRID REG, 077 SWANUtils).</summary>
+            Regular = ConstantSpacing
         }
 
         #region constructors
@@ -1151,6 +1159,14 @@ namespace CalviNor.Shared.Domain
                 grid.latitude = centralPoint.Centre.Y;
             }
 
+            return grid;
+        }
+
+        /// <summary>As BuildVariableGrid(centerX, centerY), with the coordinate type coordTip (Coord_tip codes; 077 SWANUtils).</summary>
+        public static Grid BuildVariableGrid(double[,] centerX, double[,] centerY, int coordTip)
+        {
+            var grid = BuildVariableGrid(centerX, centerY);
+            grid.Coord_tip = coordTip;
             return grid;
         }
 

@@ -331,6 +331,14 @@ namespace CalviNor.Shared.Domain
                 }
             }
         }
+        /// <summary>A grid data on the grid with every cell mapped and set to value (077 SWANUtils).</summary>
+        public GridData(Grid grid, double value)
+            : this(grid)
+        {
+            for (int i = 0; i < this.grid.IUB; i++)
+                for (int j = 0; j < this.grid.JUB; j++)
+                    values[i, j] = value;
+        }
         #endregion
 
         #region Gets and Sets
