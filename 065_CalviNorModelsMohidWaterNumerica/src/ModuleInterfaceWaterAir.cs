@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using CalviNor.Models.MohidWater.NumericalModel.Base;
-using CalviNor.Models.MohidWater.NumericalModel.Common;
 using CalviNor.Utils;
 
 namespace CalviNor.Models.MohidWater.NumericalModel.Modules

@@ -84,5 +84,19 @@ namespace CalviNor.Models.NearShoreSimulator.NumericalModel
             // parameter order.
             NearShoreModel.CreateDefaultModuleDataFile(path, moduleName);
         }
+
+        /// <summary>
+        /// A near shore module has no property view: both calls throw NotSupportedException, so the
+        /// file is edited as text.
+        /// </summary>
+        public object GetObjectFromFile(String fullPath, object modelObjectDefinition)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void WriteObjectToFile(object obj, String fullPath)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
