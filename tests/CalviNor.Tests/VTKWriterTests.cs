@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using CalviNor.Shared.Domain;
+using CalviNor.VTK.Business;
+using Xunit;
+
+namespace CalviNor.Tests
+{
+    // 040's VTK export (025's export dialog): a constant-spacing grid data becomes a legacy ASCII VTK file
+    // of structured points, one point per cell, with the cell values (scaled by the invert factor, -99 on
+    // land) as point data; a grid of another type is not written.
+    public class VTKWriterTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "calvinor-vtk-" + Guid.NewGuid().ToString("N"));
+
+        public VTKWriterTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void AConstantSpacingGridIsWrittenAsStructuredPoints()
+        {
+            var gridData = new GridData(Grid.BuildConstantGrid(100, 200, 0, 50, 25, 3, 2, 5));
+            for (int i = 0; i < 2; i++)
+                for (int j = 0; j < 3; j++)
+                    gridData.Values[i, j] = 10 * i + j;
+            gridData.Mapping[1, 2] = false;
+            string file = Path.Combine(folder, "depth.vtk");
+
+            VTKWriter.WriteGridDataToVTK(gridData, file, -1);
+
+            var lines = File.ReadAllLines(file);
+            Assert.Equal("# vtk DataFile Version 3.0", lines[0]);
+            Assert.Equal("ASCII", lines[2]);
+            Assert.Contains("DATASET STRUCTURED_POINTS", lines);
+            Assert.Contains("DIMENSIONS 3 2 1", lines);
+            Assert.Contains("SPACING 50 25 0", lines);
+            Assert.Contains("ORIGIN 100 200 0", lines);
+            Assert.Contains("POINT_DATA 6", lines);
+            var values = lines.SkipWhile(l => !l.StartsWith("LOOKUP_TABLE")).Skip(1)
+                .SelectMany(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).Select(double.Parse).ToList();
+            Assert.Equal(new double[] { 0, -10, -1, -11, -2, 99 }, values);
+        }
+
+        [Fact]
+        public void AGridOfAnotherTypeIsNotWritten()
+        {
+            var grid = Grid.BuildConstantGrid(0, 0, 0, 1, 1, 2, 2, 5);
+            grid.GridType = Grid.GridTypes.Generic;
+            string file = Path.Combine(folder, "generic.vtk");
+            VTKWriter.WriteGridDataToVTK(new GridData(grid), file);
+            Assert.False(File.Exists(file));
+        }
+    }
+}
