@@ -10,13 +10,11 @@ namespace CalviNor.XYGraph.UI
 {
     /// <summary>
     /// An XY graph document: a chart with one line series per time series added (named as the series,
-    /// made unique) and, beside it, the axis control that edits the chart's axes.
+    /// made unique).
     /// </summary>
     public class GraphWindow : DockContent
     {
         public Chart Chart { get; private set; }
-
-        public UCAxisControl AxisControl { get; private set; }
 
         public GraphWindow()
         {
@@ -26,10 +24,7 @@ namespace CalviNor.XYGraph.UI
             area.AxisX.LabelStyle.Format = "dd/MM/yyyy HH:mm";
             Chart.ChartAreas.Add(area);
             Chart.Legends.Add(new Legend("Default"));
-            AxisControl = new UCAxisControl { Dock = DockStyle.Right, GraphWindow = this };
             Controls.Add(Chart);
-            Controls.Add(AxisControl);
-            AxisControl.Axises = area.Axes.ToList();
         }
 
         /// <summary>Adds the series as a new line series of the chart and returns it.</summary>

@@ -1,21 +1,105 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using CalviNor.Utils;
+using CalviNor.XYGraph.Manager;
 using CalviNor.XYGraph.UI;
 using Xunit;
 
 namespace CalviNor.Tests
 {
-    // 079's XY graph module, as the tools (024, 031) reach it: while loaded it is XYGraphModuleStudio.Instance,
-    // and a time series file that is not there opens no graph.
-    public class XYGraphTests
+    // 079's XY graph module: the tools (024, 031) hand it a MOHID time series file and each column becomes
+    // a line series of its graph window (a missing file opens none); the real-time graph window moves each
+    // small graph's display-time marker and X range with the display time.
+    public class XYGraphTests : IDisposable
     {
+        private readonly string file = Path.Combine(Path.GetTempPath(), "calvinor-buoy-" + Guid.NewGuid().ToString("N") + ".srm");
+
+        public XYGraphTests()
+        {
+            File.WriteAllLines(file, new[]
+            {
+                "Time Serie Results File",
+                "NAME                    : Buoy 1",
+                "SERIE_INITIAL_DATA      : 2020. 1. 1. 0. 0. 0.",
+                "TIME_UNITS              : SECONDS",
+                "COORD_X                 : -9.5",
+                "COORD_Y                 : 38.5",
+                "       Seconds   YY   MM   DD   hh   mm   ss   water_level   velocity_U",
+                "<BeginTimeSerie>",
+                "0.      2020 1 1 0 0 0   1.50   0.10",
+                "3600.   2020 1 1 1 0 0   1.75   0.20",
+                "7200.   2020 1 1 2 0 0   1.25  -0.05",
+                "<EndTimeSerie>"
+            });
+        }
+
+        public void Dispose()
+        {
+            File.Delete(file);
+        }
+
         [Fact]
-        public void TheLoadedModuleTakesOnlyExistingTimeSeriesFiles()
+        public void ATimeSeriesFileBecomesOneLineSeriesPerColumn()
         {
             var module = new XYGraphModuleStudio();
             Assert.Same(module, XYGraphModuleStudio.Instance);
-            string file = Path.Combine(Path.GetTempPath(), "calvinor-none-" + Guid.NewGuid().ToString("N") + ".srm");
-            Assert.Throws<FileNotFoundException>(() => module.AddTimeSeriesFromFile(file));
+            var window = module.AddTimeSeriesFromFile(file);
+            try
+            {
+                Assert.Equal(2, window.Chart.Series.Count);
+                var level = window.Chart.Series[0];
+                Assert.Contains("water level", level.Name);
+                Assert.Equal(SeriesChartType.Line, level.ChartType);
+                Assert.Equal(new[] { new DateTime(2020, 1, 1, 0, 0, 0), new DateTime(2020, 1, 1, 1, 0, 0), new DateTime(2020, 1, 1, 2, 0, 0) },
+                    level.Points.Select(p => DateTime.FromOADate(p.XValue)));
+                Assert.Equal(new[] { 1.5, 1.75, 1.25 }, level.Points.Select(p => p.YValues[0]));
+                Assert.Equal(new[] { 0.1, 0.2, -0.05 }, window.Chart.Series[1].Points.Select(p => p.YValues[0]));
+
+                // The same file again goes to the same window, under names made unique.
+                Assert.Same(window, module.AddTimeSeriesFromFile(file));
+                Assert.Equal(4, window.Chart.Series.Count);
+                Assert.Equal(4, window.Chart.Series.Select(s => s.Name).Distinct().Count());
+
+                Assert.Throws<FileNotFoundException>(() => module.AddTimeSeriesFromFile(file + ".none"));
+            }
+            finally
+            {
+                window.Close();
+                window.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TheRealTimeWindowFollowsTheDisplayTime()
+        {
+            var dtm = DateTimeManager.Instance;
+            var manager = new UCRealTimeGraphManager();
+            int changes = 0;
+            manager.SmallGraphListChanged += (s, e) => changes++;
+            var graph = new CollapsableRealTimeGraph(new SmallGraph { Name = "Tide", BackHours = 6, ForwardHours = 2 });
+            manager.ucRealTimeGraphs.Add(graph);
+            Assert.Equal(1, changes);
+
+            using (var window = new DlgRealTimeGraphWindow { RealTimeGraphManager = manager })
+            {
+                window.Show();
+                Application.DoEvents();
+                window.RefreshAllPainels();
+                Assert.Same(window, graph.FindForm());
+
+                var display = new DateTime(2021, 5, 1, 12, 0, 0);
+                dtm.DisplayTime = display;
+                Application.DoEvents();
+
+                var area = graph.Chart.ChartAreas[0];
+                Assert.Equal(display.AddHours(-6).ToOADate(), area.AxisX.Minimum);
+                Assert.Equal(display.AddHours(2).ToOADate(), area.AxisX.Maximum);
+                Assert.All(graph.Chart.Series.FindByName("Display Time").Points, p => Assert.Equal(display.ToOADate(), p.XValue));
+                window.Close();
+            }
         }
     }
 }
