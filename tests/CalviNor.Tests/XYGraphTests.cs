@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using CalviNor.Utils;
@@ -76,6 +77,8 @@ namespace CalviNor.Tests
         public void TheRealTimeWindowFollowsTheDisplayTime()
         {
             var dtm = DateTimeManager.Instance;
+            dtm.Stop();
+            dtm.ResetOffSet();
             var manager = new UCRealTimeGraphManager();
             int changes = 0;
             manager.SmallGraphListChanged += (s, e) => changes++;
@@ -83,7 +86,8 @@ namespace CalviNor.Tests
             manager.ucRealTimeGraphs.Add(graph);
             Assert.Equal(1, changes);
 
-            using (var window = new DlgRealTimeGraphWindow { RealTimeGraphManager = manager })
+            var window = new DlgRealTimeGraphWindow { RealTimeGraphManager = manager };
+            try
             {
                 window.Show();
                 Application.DoEvents();
@@ -98,7 +102,17 @@ namespace CalviNor.Tests
                 Assert.Equal(display.AddHours(-6).ToOADate(), area.AxisX.Minimum);
                 Assert.Equal(display.AddHours(2).ToOADate(), area.AxisX.Maximum);
                 Assert.All(graph.Chart.Series.FindByName("Display Time").Points, p => Assert.Equal(display.ToOADate(), p.XValue));
+            }
+            finally
+            {
+                // The window never leaves the display clock (it hides, HideOnClose); the test takes it off
+                // so that the clock's later ticks do not reach a disposed window.
+                var field = typeof(DateTimeManager).GetField("DisplayTimeChanged", BindingFlags.Instance | BindingFlags.NonPublic);
+                var handlers = (EventHandler<EventArgs>)field.GetValue(dtm);
+                foreach (var handler in handlers == null ? new Delegate[0] : handlers.GetInvocationList().Where(h => h.Target == window).ToArray())
+                    dtm.DisplayTimeChanged -= (EventHandler<EventArgs>)handler;
                 window.Close();
+                window.Dispose();
             }
         }
     }
