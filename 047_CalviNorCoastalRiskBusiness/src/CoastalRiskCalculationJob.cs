@@ -17,7 +17,7 @@ namespace CalviNor.CoastalRisk.Business
         /// </summary>
         private static bool jobInExecution = false;
 
-        public void Execute(IJobExecutionContext context) {
+        public async System.Threading.Tasks.Task Execute(IJobExecutionContext context) {
             if (!jobInExecution) {
                 jobInExecution = true;
 

@@ -465,7 +465,8 @@ namespace CalviNor.CoastalRisk.Business
             // is stored here; no check is made that the file is present.
             PathToShapeFileShallowWaterFile = Path.Combine(ConfigurationBase.ApplicationDataFolder, "Storage", "Portugal3MilesZone.shp");
             
-            DetermineRiskUsingLagrangian = true;
+            // Off: the Lagrangian run needs the MOHID Water engine, an outside program not here (no stand-in).
+            DetermineRiskUsingLagrangian = false;
             ModelDomainNameForMeteorological = "MM5";
             ModelDomainNameForHydrodynamic = "MOHID";
             ModelDomainNameForWaves = "WW3";

@@ -4,7 +4,6 @@ using CalviNor.Generic.Interfaces;
 using CalviNor.VehicleTracking.Domain;
 using GeoAPI.Geometries;
 using PT.FrameworkIntegration.DAL;
-using PT.FrameworkIntegration.DAL.exception;
 using System;
 using System.Collections.Generic;
 using System.Linq;

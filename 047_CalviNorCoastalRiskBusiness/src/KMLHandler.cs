@@ -40,9 +40,9 @@ namespace CalviNor.CoastalRisk.Business
 
                 //Filter to make the parse easier
                 string fstartTag = "<name>Carta";
-                // The end tag relies on literal CRLF line breaks and fixed indentation, so a file
-                // saved with other whitespace yields no matches.
-                string fendTag = "</Placemark>\\r\\n      </Folder>\\r\\n    </Folder>\\r\\n"; 
+                // The end tag relies on line breaks (CR LF, or LF as the XML writer gives under Mono)
+                // and fixed indentation, so a file saved with other whitespace yields no matches.
+                string fendTag = "</Placemark>\\r?\\n      </Folder>\\r?\\n    </Folder>\\r?\\n"; 
                 Regex filterKML = new Regex(fstartTag + "((.|\n)*?)" + fendTag, RegexOptions.IgnoreCase);
 
                 foreach (Match itemKmlF in filterKML.Matches(navigatorDoc.InnerXml))

@@ -4,7 +4,6 @@ using CalviNor.Generic.Interfaces;
 using CalviNor.VehicleTracking.Domain;
 using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
-using Quartz.Job;
 using PT.FrameworkIntegration.DAL;
 using System;
 using System.Collections.Generic;

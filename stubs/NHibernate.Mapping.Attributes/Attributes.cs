@@ -93,6 +93,7 @@ namespace NHibernate.Mapping.Attributes
         public ManyToOneAttribute(int position) : base(position) { }
         public string Name { get; set; }
         public Type ClassType { get; set; }
+        public string EntityName { get; set; }
         public string Column { get; set; }
         public string Cascade { get; set; }
         public bool NotNull { get { return notNull ?? false; } set { notNull = value; } }
@@ -128,6 +129,7 @@ namespace NHibernate.Mapping.Attributes
         public OneToManyAttribute() { }
         public OneToManyAttribute(int position) : base(position) { }
         public Type ClassType { get; set; }
+        public string EntityName { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = true)]

@@ -106,7 +106,7 @@ namespace NHibernate.Mapping.Attributes
                         Opt("unique", p.unique), Opt("unique-key", p.UniqueKey));
                 if (attribute is ManyToOneAttribute m)
                     return new XElement(Hbm + "many-to-one", new XAttribute("name", m.Name ?? member.Name), access,
-                        Opt("class", m.ClassType == null ? null : TypeName(m.ClassType)), Opt("column", m.Column),
+                        Opt("class", m.ClassType == null ? null : TypeName(m.ClassType)), Opt("entity-name", m.EntityName), Opt("column", m.Column),
                         Opt("not-null", m.notNull), Opt("cascade", m.Cascade),
                         Opt("fetch", m.fetch?.ToString().ToLowerInvariant()),
                         Opt("lazy", m.lazy == null ? null : m.lazy == Laziness.NoProxy ? "no-proxy" : m.lazy.ToString().ToLowerInvariant()));
@@ -120,7 +120,7 @@ namespace NHibernate.Mapping.Attributes
                         if (child is KeyAttribute k)
                             bag.Add(new XElement(Hbm + "key", Opt("column", k.Column)));
                         else if (child is OneToManyAttribute o)
-                            bag.Add(new XElement(Hbm + "one-to-many", new XAttribute("class", TypeName(o.ClassType))));
+                            bag.Add(new XElement(Hbm + "one-to-many", new XAttribute("class", TypeName(o.ClassType)), Opt("entity-name", o.EntityName)));
                         else if (child is ManyToManyAttribute mm)
                             bag.Add(new XElement(Hbm + "many-to-many", new XAttribute("class", TypeName(mm.ClassType)), Opt("column", mm.Column)));
                     }
