@@ -40,8 +40,9 @@ namespace CalviNor.Tests
         {
             Assert.Equal(string.Empty, db.SetupError);
             Directory.CreateDirectory(folder);
-            // The calculator's configuration as installed, with its files in this test's folder (none there yet)
-            // and the three operational models (without results: wind, current and waves count as 1).
+            // The calculator's configuration as installed (no Lagrangian run), with its files in this test's folder
+            // (none there yet) and the three operational models (without results: wind, current and waves count as 1).
+            config.DetermineRiskUsingLagrangian = false;
             config.PathToFileKml = Path.Combine(folder, "atlascosteiro.kml");
             config.PathToShapeFileShallowWaterFile = Path.Combine(folder, "Portugal3MilesZone.shp");
             using (ISessionScope scope = BDManagerBaseClass.Instance.NewISessionScope(true))
