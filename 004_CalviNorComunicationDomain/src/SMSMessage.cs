@@ -7,7 +7,7 @@ namespace CalviNor.Comunication.Domain
     /// DynamicUpdate makes NHibernate write only the changed columns on update. Members stay
     /// virtual so NHibernate can proxy them.
     /// </summary>
-    [Class(DynamicUpdate = true)]
+    [Class(DynamicUpdate = true, EntityName = "ComunicationSMSMessage")]
     public class SMSMessage
     {
         [Generator(1, Class = "native")]

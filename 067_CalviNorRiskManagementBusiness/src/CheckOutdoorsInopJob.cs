@@ -5,12 +5,13 @@ using PT.FrameworkIntegration.DAL;
 using CalviNor.RiskManagement.DAL;
 using CalviNor.RiskManagement.Domain;
 using CalviNor.Utils;
+using Configuration = CalviNor.RiskManagement.Domain.Configuration;
 
 namespace CalviNor.RiskManagement.Business
 {
     public class CheckOutdoorsInopJob : IJob
     {
-        public void Execute(IJobExecutionContext context)
+        public System.Threading.Tasks.Task Execute(IJobExecutionContext context)
         {
             using (ISessionScope scope = BDManagerBaseClass.GetInstance().NewISessionScope(false))
             {
@@ -112,6 +113,7 @@ namespace CalviNor.RiskManagement.Business
 
                 scope.CommitAndClose();
             }
+            return System.Threading.Tasks.Task.CompletedTask;
         }
     }
 }

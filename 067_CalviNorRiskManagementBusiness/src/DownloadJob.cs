@@ -10,13 +10,14 @@ namespace CalviNor.RiskManagement.Business
         {
         }
 
-        public void Execute(IJobExecutionContext context)
+        public System.Threading.Tasks.Task Execute(IJobExecutionContext context)
         {
             ILog log = LogManager.GetLogger(typeof(DownloadJob));
             log.Info("* JOB STARTED: Download from FTP");
 
             // Vai buscar os ficheiros que estão a ser gerados pelas IDLs e guarda-os na BD
             FTPHandler.FetchFTPFiles(-7);
+            return System.Threading.Tasks.Task.CompletedTask;
         }
     }
 }

@@ -7,6 +7,7 @@ using PT.FrameworkIntegration.DAL;
 using System.Globalization;
 using CalviNor.RiskManagement.DAL;
 using CalviNor.GeographicFeatures.DAL;
+using CalviNor.GeographicFeatures.Domain;
 
 namespace CalviNor.RiskManagement.Business
 {

@@ -10,7 +10,7 @@ namespace CalviNor.RiskManagement.Business
 {
     public class ReceiveSMSJob : IJob
     {
-        public void Execute(IJobExecutionContext context)
+        public System.Threading.Tasks.Task Execute(IJobExecutionContext context)
         {
             lock (CalviNor.RiskManagement.Business.ModemHandler.ModemLocker)
             {
@@ -80,6 +80,7 @@ namespace CalviNor.RiskManagement.Business
                     scope.CommitAndClose();
                 }
             }
+            return System.Threading.Tasks.Task.CompletedTask;
         }
     }
 }

@@ -41,7 +41,7 @@ namespace CalviNor.RiskManagement.Business
             /// Called when a trigger listener vetoes the run; JobWasExecuted does not follow for
             /// that run.
             /// </summary>
-            public void JobExecutionVetoed(IJobExecutionContext context)
+            public System.Threading.Tasks.Task JobExecutionVetoed(IJobExecutionContext context, System.Threading.CancellationToken cancellationToken = default)
             {
                 // The "as" casts give null when the entry holds another type, so handlers can
                 // receive null status or risk data instead of an exception here.
@@ -50,14 +50,16 @@ namespace CalviNor.RiskManagement.Business
                 // The event is null when nothing has subscribed.
                 if (JobExecutionStatusChanged != null)
                     JobExecutionStatusChanged(this, new RiskDisseminationExecutionListenerEventArgs(aProgressStatus, aRiskInformation, RiskDisseminationExecutionListenerEventArgs.ListerernStatuses.Vetoed));
+                return System.Threading.Tasks.Task.CompletedTask;
             }
 
-            public void JobToBeExecuted(IJobExecutionContext context)
+            public System.Threading.Tasks.Task JobToBeExecuted(IJobExecutionContext context, System.Threading.CancellationToken cancellationToken = default)
             {
                 ProgressStatus aProgressStatus = context.JobDetail.JobDataMap["ProgressStatus"] as ProgressStatus;
                 RiskInformation aRiskInformation = context.JobDetail.JobDataMap["RiskDissemination"] as RiskInformation;
                 if (JobExecutionStatusChanged != null)
                     JobExecutionStatusChanged(this, new RiskDisseminationExecutionListenerEventArgs(aProgressStatus, aRiskInformation, RiskDisseminationExecutionListenerEventArgs.ListerernStatuses.ToBeExecuted));
+                return System.Threading.Tasks.Task.CompletedTask;
                
             }
 
@@ -65,12 +67,13 @@ namespace CalviNor.RiskManagement.Business
             /// jobException is not passed on, so a failed run is reported as WasExecuted just like
             /// a successful one.
             /// </summary>
-            public void JobWasExecuted(IJobExecutionContext context, JobExecutionException jobException)
+            public System.Threading.Tasks.Task JobWasExecuted(IJobExecutionContext context, JobExecutionException jobException, System.Threading.CancellationToken cancellationToken = default)
             {
                 ProgressStatus aProgressStatus = context.JobDetail.JobDataMap["ProgressStatus"] as ProgressStatus;
                 RiskInformation aRiskInformation = context.JobDetail.JobDataMap["RiskDissemination"] as RiskInformation;
                 if (JobExecutionStatusChanged != null)
                     JobExecutionStatusChanged(this, new RiskDisseminationExecutionListenerEventArgs(aProgressStatus, aRiskInformation, RiskDisseminationExecutionListenerEventArgs.ListerernStatuses.WasExecuted));
+                return System.Threading.Tasks.Task.CompletedTask;
                 
             }
 

@@ -1,5 +1,4 @@
 using System;
-using CalviNor.RiskManagement.Exception;
 using CalviNor.Utils.Progress;
 
 namespace CalviNor.RiskManagement.Business

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CalviNor.GoogleEarth.Business;
 using CalviNor.RiskManagement.Domain;
 using CalviNor.GeographicFeatures.Domain;
 using CalviNor.Utils;
-using CalviNor.RiskManagement.Exception;
 using CalviNor.LogicalTests.Domain;
 using CalviNor.RiskManagement.DAL;
 using CalviNor.RiskManagement;

@@ -13,7 +13,7 @@ namespace CalviNor.RiskManagement.Business
 {
     public class SendOutboxSMSJob : IJob
     {
-        public void Execute(IJobExecutionContext context)
+        public System.Threading.Tasks.Task Execute(IJobExecutionContext context)
         {
             lock (CalviNor.RiskManagement.Business.ModemHandler.ModemLocker)
             {
@@ -45,6 +45,7 @@ namespace CalviNor.RiskManagement.Business
                     scope.CommitAndClose();
                 }
             }
+            return System.Threading.Tasks.Task.CompletedTask;
         }
     }
 }

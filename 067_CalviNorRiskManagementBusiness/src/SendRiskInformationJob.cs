@@ -10,7 +10,7 @@ namespace CalviNor.RiskManagement.Business
 {
     public class SendRiskInformationJob : IJob
     {
-        public void Execute(IJobExecutionContext context)
+        public System.Threading.Tasks.Task Execute(IJobExecutionContext context)
         {
             ILog log = LogManager.GetLogger(typeof(SendRiskInformationJob));
             log.Info("* Job Started: Send Risk Information Job.");
@@ -86,6 +86,7 @@ namespace CalviNor.RiskManagement.Business
                     }
                 }
             }
+            return System.Threading.Tasks.Task.CompletedTask;
         }
 
         private void GenerateAndSendEmail(ISessionScope scope, string emailAddress, string areaName, string riskLevelName, int riskLevelLevel)

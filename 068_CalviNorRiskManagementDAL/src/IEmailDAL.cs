@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using PT.FrameworkIntegration.DAL;
-using PT.FrameworkIntegration.Domain;
 
 using CalviNor.RiskManagement.Domain;
 namespace CalviNor.RiskManagement.DAL

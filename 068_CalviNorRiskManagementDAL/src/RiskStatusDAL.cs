@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PT.FrameworkIntegration.DAL;
-using PT.FrameworkIntegration.Domain;
 using NHibernate;
 using NHibernate.Criterion;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using PT.FrameworkIntegration.DAL;
-using PT.FrameworkIntegration.Domain;
 using NHibernate;
 using NHibernate.Criterion;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PT.FrameworkIntegration.DAL;
-using PT.FrameworkIntegration.Domain;
 using NHibernate;
 using NHibernate.Criterion;
 

@@ -303,7 +303,7 @@ namespace CalviNor.RiskManagement.Domain
             this.TimeToCheckOutdoors = "0 10 7 * * ?";
             this.TimeToSendRiskInformation = "0 0/10 5-6 * * ?";
             this.TimeToSendLogByEmail = "0 0 1 * * ?";
-            this.FTPHost = "ftpserver.meteo.pt";
+            this.FTPHost = "127.0.0.1";
             this.FTPUsername = "<ftp-username>";
             // Goes through the setter, so FTPPasswordEncoded is set as well. Leaving it unset
             // would make later reads of FTPPassword throw.

@@ -74,11 +74,11 @@ namespace CalviNor.RiskManagement.UI
         /// <summary>
         /// Returns a new list on each call, in display order.
         /// </summary>
-        public IList<CalviNor.Utils.Presenter.UI.DashBoard> Dashboards
+        public IList<CalviNor.Generic.UI.Controls.DashBoard> Dashboards
         {
             get
             {
-                IList<CalviNor.Utils.Presenter.UI.DashBoard> lst = new List<CalviNor.Utils.Presenter.UI.DashBoard>();
+                IList<CalviNor.Generic.UI.Controls.DashBoard> lst = new List<CalviNor.Generic.UI.Controls.DashBoard>();
                 foreach (UCDashBoard db in this.ucDashBoards)
                     lst.Add(db.DashBoard);
                 return lst;
@@ -143,7 +143,7 @@ namespace CalviNor.RiskManagement.UI
             }
         }
 
-        public UCDashBoard GetDashboardControlByDashboard(CalviNor.Utils.Presenter.UI.DashBoard r)
+        public UCDashBoard GetDashboardControlByDashboard(CalviNor.Generic.UI.Controls.DashBoard r)
         {
             // Matches by reference and returns null when no gauge holds that dashboard.
             foreach (UCDashBoard db in this.ucDashBoards)
@@ -171,7 +171,7 @@ namespace CalviNor.RiskManagement.UI
             this.ShowHistoricalRiskResults = showHistoricalRiskResults;
         }
 
-        public void MoveUCDashboardDown(CalviNor.Utils.Presenter.UI.DashBoard r)
+        public void MoveUCDashboardDown(CalviNor.Generic.UI.Controls.DashBoard r)
         {
             UCDashBoard ucdashboard = this.GetDashboardControlByDashboard(r);
             // IndexOf(null) is -1, so an unknown dashboard fails the guard, as does the last
@@ -185,7 +185,7 @@ namespace CalviNor.RiskManagement.UI
             }
         }
 
-        public void MoveUCDashboardUp(CalviNor.Utils.Presenter.UI.DashBoard r)
+        public void MoveUCDashboardUp(CalviNor.Generic.UI.Controls.DashBoard r)
         {
             UCDashBoard ucdashboard = this.GetDashboardControlByDashboard(r);
             int ind = ucDashBoards.IndexOf(ucdashboard);
@@ -223,7 +223,7 @@ namespace CalviNor.RiskManagement.UI
             OnUCDashboardListChanged();
         }
 
-        public void RemoveDashboardControlByDashboard(CalviNor.Utils.Presenter.UI.DashBoard DashBoard)
+        public void RemoveDashboardControlByDashboard(CalviNor.Generic.UI.Controls.DashBoard DashBoard)
         {
             UCDashBoard db = this.GetDashboardControlByDashboard(DashBoard);
             if (db != null)

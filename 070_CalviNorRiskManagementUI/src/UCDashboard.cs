@@ -17,11 +17,11 @@ namespace CalviNor.RiskManagement.UI
     public class UCDashBoard : CalviNor.Generic.UI.Controls.UCCollapsingPanel
     {
         private AreaAtRisk areaAtRisk;
-        private CalviNor.Utils.Presenter.UI.DashBoard dashBoard1;
+        private CalviNor.Generic.UI.Controls.DashBoard dashBoard1;
         private ButtonSpecHeaderGroup buttonSpecHeaderGroup1;
         private UCDashBoardManager ucManager;
 
-        public CalviNor.Utils.Presenter.UI.DashBoard DashBoard
+        public CalviNor.Generic.UI.Controls.DashBoard DashBoard
         {
             get { return dashBoard1; }
         }
@@ -117,7 +117,7 @@ namespace CalviNor.RiskManagement.UI
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UCDashBoard));
-            this.dashBoard1 = new CalviNor.Utils.Presenter.UI.DashBoard();
+            this.dashBoard1 = new CalviNor.Generic.UI.Controls.DashBoard();
             this.buttonSpecHeaderGroup1 = new ComponentFactory.Krypton.Toolkit.ButtonSpecHeaderGroup();
             ((System.ComponentModel.ISupportInitialize)(this.kryptonHeaderGroup1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.kryptonHeaderGroup1.Panel)).BeginInit();
