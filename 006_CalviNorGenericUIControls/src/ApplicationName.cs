@@ -20,6 +20,10 @@ namespace CalviNor.Generic.UI.Controls
                     return "Action Environment";
                 case CalviNorApplications.MohidStudio:
                     return "MOHID Studio"; 
+                case CalviNorApplications.MOHID: return "MOHID";
+                case CalviNorApplications.Action4MOHID: return "Action 4 MOHID";
+                case CalviNorApplications.Environmental: return "Environmental";
+                case CalviNorApplications.ActionLand: return "Action Land";
                 default:
                     throw new ArgumentOutOfRangeException("application");
             }

@@ -9,6 +9,7 @@ namespace CalviNor.Generic.UI.Controls
         ActionBeach,
         ActionEnvironment,
         MohidStudio,
-        ActionServer
+        ActionServer,
+        MOHID, Action4MOHID, EnvironmentalMonitoring, Environmental, AMA, AB, ActionLand
     };
 }

@@ -115,6 +115,21 @@ namespace CalviNor.Plugins.Modules.EnvironmentalMonitoring.SNIRH
         }
 
         /// <summary>
+        /// The host's (newer) form of InitializeModule: this module predates licensing (its key is 0, no plugin), so the
+        /// licence flag changes nothing.
+        /// </summary>
+        public void InitializeModule(PT.FrameworkIntegration.UI.Forms.GenericMainForm mainWindow, int index, string applicationName,
+            object _layerManager, object _mapControl, object explorerWindow, bool isLicensed)
+        {
+            InitializeModule(mainWindow, index, applicationName, _layerManager, _mapControl, explorerWindow);
+        }
+
+        public long PluginLicenseKey
+        {
+            get { return 0; }
+        }
+
+        /// <summary>
         /// No module state is kept, so there is nothing to save or load.
         /// </summary>
         public void SaveModuleState()

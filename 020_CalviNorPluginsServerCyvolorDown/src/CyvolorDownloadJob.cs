@@ -56,7 +56,7 @@ namespace CalviNor.Plugins.Server.CyvolorDownloader
                         TimeSeries tsCyvolor = CYVOLORDownloader.DownloadTimeSeries(cyvolorParameter.CyvolorMonitoringStation,
                             cyvolorParameter.CyvolorParameter, DateTime.Now.AddHours(-cyvolorParameter.BackWardHour),
                             DateTime.Now, cyvolorParameter.MultiplicationFactor, cyvolorParameter.ValueToAdd);
-                        if (tsCyvolor.Values.Count > 0)
+                        if (tsCyvolor != null && tsCyvolor.Values.Count > 0)
                         {
                             // A failure on one entry is logged, and the loop continues with the
                             // next entry.

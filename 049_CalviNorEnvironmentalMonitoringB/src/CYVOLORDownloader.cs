@@ -25,7 +25,9 @@ namespace CalviNor.EnvironmentalMonitoring.Business
             {
                 // Dates are written day first. The Replace below turns any '-' separator that the
                 // culture produced into '/'.
-                string urlString = @"http://snirh.pt/snirh/_dadosbase/site/janela_verdados.php?sites=" + station.CyvolorID.ToString() + 
+                // The SNIRH site's address is the appSetting "SNIRH URL" (a local stand-in here), by default http://snirh.pt/.
+                string host = System.Configuration.ConfigurationManager.AppSettings["SNIRH URL"] ?? "http://snirh.pt/";
+                string urlString = host + @"snirh/_dadosbase/site/janela_verdados.php?sites=" + station.CyvolorID.ToString() + 
                     @"&pars=" + parameter.CyvolorID.ToString() + @"&tmin=" + start.ToString("dd/MM/yyyy") + @"&tmax=" + end.ToString("dd/MM/yyyy");
 
                 urlString = urlString.Replace('-', '/');
@@ -33,9 +35,9 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                
                 // The home page is requested first to get the session cookies, which are then sent
                 // with the data request.
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri("http://snirh.pt/"));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(host));
                 httpWebRequest.CookieContainer = new CookieContainer(); // Enable cookies
-                string xxx = new StreamReader(httpWebRequest.GetResponse().GetResponseStream()).ReadToEnd();
+                using (WebResponse homePage = httpWebRequest.GetResponse()) { string xxx = new StreamReader(homePage.GetResponseStream()).ReadToEnd(); }
                 CookieContainer cookies = httpWebRequest.CookieContainer;
  
                 httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
@@ -46,6 +48,8 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                 StreamReader r = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.UTF7 );
    
                 string content = r.ReadToEnd();
+                // Each response is closed, or its connection stays taken (two per host) and later requests time out.
+                httpWebResponse.Close();
 
                 string start_Tag = "<td nowrap=\"nowrap\" align=\"center\" class=\"tbl_val\">";
                 string end_Tag = "</td>";

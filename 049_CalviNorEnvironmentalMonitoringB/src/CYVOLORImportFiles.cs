@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using CalviNor.EnvironmentalMonitoring.Domain;
-using CalviNor.EnvironmentalMonitoring.Domain.BaseElements;
+using CalviNor.Shared.Domain;
 using System.Collections.Generic;
 using CalviNor.EnvironmentalMonitoring.Business.Views;
 using CalviNor.Utils;

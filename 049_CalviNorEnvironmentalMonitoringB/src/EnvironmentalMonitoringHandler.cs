@@ -19,7 +19,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business
     /// Stateless helpers for checking spreadsheet imports and saving them. Each call builds its own
     /// DAL objects on the given scope, and lookups run over in-memory lists loaded with GetAll.
     /// </summary>
-    public static class EnvironmentalMonitoringHandler
+    public static partial class EnvironmentalMonitoringHandler
     {
         public static IList<CyvolorMonitoringStation> RemoveExistingMonitoringStations(IList<CyvolorMonitoringStation> fromFile, IList<CyvolorMonitoringStation> fromDataBase)
         {

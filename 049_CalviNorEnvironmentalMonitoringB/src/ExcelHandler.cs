@@ -129,7 +129,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business
 
                             // Each Range is released inside the loop, otherwise every row read
                             // would hold a COM reference and keep Excel running after Quit.
-                            Marshal.ReleaseComObject(range);
+                            if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
                             range = null;
 
                             row = row + 1;
@@ -231,7 +231,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                         {
                         }
 
-                        Marshal.ReleaseComObject(range);
+                        if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
                         range = null;
 
                         row = row + 1;
@@ -335,7 +335,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                         {
                         }
 
-                        Marshal.ReleaseComObject(range);
+                        if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
                         range = null;
 
                         row = row + 1;
@@ -388,12 +388,12 @@ namespace CalviNor.EnvironmentalMonitoring.Business
         {
             try
             {
-                Marshal.ReleaseComObject(WorkSheet);
+                if (Marshal.IsComObject(WorkSheet)) Marshal.ReleaseComObject(WorkSheet);
                 WorkSheet = null;
-                Marshal.ReleaseComObject(Workbook);
+                if (Marshal.IsComObject(Workbook)) Marshal.ReleaseComObject(Workbook);
                 Workbook = null;
                 ExcelApp.Quit();
-                Marshal.ReleaseComObject(ExcelApp);
+                if (Marshal.IsComObject(ExcelApp)) Marshal.ReleaseComObject(ExcelApp);
                 ExcelApp = null;
 
                 GC.Collect();

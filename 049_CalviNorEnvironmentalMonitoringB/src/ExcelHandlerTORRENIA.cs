@@ -513,7 +513,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                         // The row range is released and the collector forced on every row so that
                         // COM references to Excel do not pile up while the loop runs. Without
                         // this, the Excel process can stay alive after closeExcel.
-                        Marshal.ReleaseComObject(range);
+                        if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
                         range = null;
                         // The culture saved in oldCI is set back at the end of every row, so rows
                         // after the first are converted under that restored culture.
@@ -660,7 +660,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                                                             parameter.NumericDisplayFormat));
                         }
 
-                        Marshal.ReleaseComObject(range); 
+                        if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range); 
                         range = null;
                         log.Debug("XLS Parse: Step 5 (Finish line)");
                         System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
@@ -797,7 +797,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                             }
                         }
 
-                        Marshal.ReleaseComObject(range);
+                        if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
                         range = null;
                         System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
                         GC.Collect();
@@ -897,7 +897,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                             }
                         }
 
-                        Marshal.ReleaseComObject(range);
+                        if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
                         range = null;
                         GC.Collect();
                         GC.WaitForPendingFinalizers();
@@ -1009,7 +1009,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                             {
                             } 
                         }
-                        Marshal.ReleaseComObject(range);
+                        if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
                         range = null;
                         System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
                         GC.Collect();
@@ -1066,12 +1066,12 @@ namespace CalviNor.EnvironmentalMonitoring.Business
             // is only logged, and the culture is not restored.
             try
             {
-                Marshal.ReleaseComObject(WorkSheet);
+                if (Marshal.IsComObject(WorkSheet)) Marshal.ReleaseComObject(WorkSheet);
                 WorkSheet = null;
-                Marshal.ReleaseComObject(Workbook);
+                if (Marshal.IsComObject(Workbook)) Marshal.ReleaseComObject(Workbook);
                 Workbook = null;
                 ExcelApp.Quit();
-                Marshal.ReleaseComObject(ExcelApp);
+                if (Marshal.IsComObject(ExcelApp)) Marshal.ReleaseComObject(ExcelApp);
                 ExcelApp = null;
                 GC.Collect();
                 GC.WaitForPendingFinalizers();

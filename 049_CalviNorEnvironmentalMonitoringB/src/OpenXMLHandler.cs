@@ -14,6 +14,7 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.ExtendedProperties;
 using DocumentFormat.OpenXml;
+using Parameter = CalviNor.Shared.Domain.Parameter;
 
 
 

@@ -135,6 +135,10 @@ namespace CalviNor.Shared.Domain {
         set { timeSeries = value; }
     }
 
+    /// <summary>A note on the value (the bulk field-data import keeps each reading's depth here).</summary>
+    [Property(Length = 3999)]
+    public virtual string Description { get; set; }
+
 
     #endregion
 

@@ -6,8 +6,6 @@ using System.Collections;
 using System.Windows.Forms;
 using CalviNor.Generic.UI.Controls;
 using CalviNor.Plugins.Modules.EnvironmentalMonitoring;
-using CalviNor.Plugins.Modules.EnvironmentalMonitoring.Controls;
-using CalviNor.Plugins.Modules.EnvironmentalMonitoring.DAL;
 using CalviNor.Shared.DAL;
 using CalviNor.Shared.Domain;
 using CalviNor.Shared.Business.Views;

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using CalviNor.EnvironmentalMonitoring.Business;
+using CalviNor.EnvironmentalMonitoring.DAL;
+using CalviNor.EnvironmentalMonitoring.Domain;
+using CalviNor.EnvironmentalMonitoring.UI.Properties;
+using CalviNor.Shared.Domain;
+
+namespace CalviNor.EnvironmentalMonitoring.UI
+{
+    /// <summary>The CYVOLOR (SNIRH) monitoring stations: name, code, CYVOLOR id, kind (meteorological or hydrological), position and state.</summary>
+    public class DlgCyvolorMonitoringStation : DlgCyvolorListBase<CyvolorMonitoringStation>
+    {
+        public DlgCyvolorMonitoringStation() : base("CYVOLOR Monitoring Stations") { }
+
+        protected override IList<CyvolorMonitoringStation> LoadItems(IEnvironmentalMonitoringDAL dal)
+        {
+            TextColumn("Name", "Name", 200).AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            TextColumn("Code", "Code", 80);
+            TextColumn("CYVOLOR ID", "CyvolorID", 80);
+            ChoiceColumn("Type", "StationType", 90, new[] { MonitoringStation.MonitoringStationTypes.Meteo, MonitoringStation.MonitoringStationTypes.Hidro }, null);
+            TextColumn("Latitude", "Latitude", 80);
+            TextColumn("Longitude", "Longitude", 80);
+            CheckColumn("Active", "Active");
+            CheckColumn("Telemetric", "Telemetric");
+            return dal.CyvolorMonitoringStation.GetAll();
+        }
+
+        protected override CyvolorMonitoringStation NewItem()
+        {
+            return new CyvolorMonitoringStation(string.Empty) { StationType = MonitoringStation.MonitoringStationTypes.Hidro, Active = true };
+        }
+
+        /// <summary>A station a periodic download uses cannot be removed.</summary>
+        protected override bool CanRemove(CyvolorMonitoringStation item)
+        {
+            if (scope.Contains(item) && !EnvironmentalMonitoringHandler.VerifyCyvolorMonitoringStationDependencies(scope, item))
+            {
+                MessageBox.Show("The station '" + item.Name + "' is used by a periodic download.", Resources.DlgCyvolorMonitoringStation_btn_Remove_Click_1, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            return MessageBox.Show(string.Format(Resources.DlgCyvolorMonitoringStation_btn_Remove_Click_Remove_Cyvolor_Monitoring_Station, item.Name),
+                Resources.DlgCyvolorMonitoringStation_btn_Remove_Click_, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        protected override bool IsValid(CyvolorMonitoringStation item)
+        {
+            return !string.IsNullOrWhiteSpace(item.Name) && item.CyvolorID > 0;
+        }
+
+        protected override string InvalidMessage
+        {
+            get { return Resources.DlgCyvolorMonitoringStationAddOrEdit_btnOK_Click_Invalid_CYVOLOR_Monitoring_Station; }
+        }
+    }
+}

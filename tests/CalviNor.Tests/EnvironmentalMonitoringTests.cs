@@ -1,0 +1,233 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using CalviNor.EnvironmentalMonitoring.Business;
+using CalviNor.EnvironmentalMonitoring.Business.Views;
+using CalviNor.EnvironmentalMonitoring.Domain;
+using CalviNor.Shared.DAL;
+using CalviNor.Shared.Domain;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using PT.FrameworkIntegration.DAL;
+using Xunit;
+using MonitoringStationTypes = CalviNor.Shared.Domain.MonitoringStation.MonitoringStationTypes;
+
+namespace CalviNor.Tests
+{
+    // Environmental monitoring (049, as 050's dialogs use it): a laboratory workbook read through the Excel automation
+    // the first commit wrote it for (here over the Excel stand-in), and the parsed values saved under their station and
+    // field campaign.
+    [Collection("Database")]
+    public class EnvironmentalMonitoringTests : IDisposable
+    {
+        private static readonly DateTime Sampled = new DateTime(2021, 3, 10, 9, 30, 0);
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "calvinor-em-" + Guid.NewGuid().ToString("N"));
+
+        public EnvironmentalMonitoringTests(DatabaseFixture db)
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// A TORRENIA chemistry workbook: a sampling row (a number in A, the date in B, "frequency - x - number" in F),
+        /// a heading row under it, then one row per parameter (name in B, result in F), until B is empty.
+        /// </summary>
+        private string ChemistryWorkbook()
+        {
+            string path = Path.Combine(folder, "chemistry.xlsx");
+            var workbook = new XSSFWorkbook();
+            ISheet sheet = workbook.CreateSheet("Química");
+            ICellStyle dateStyle = workbook.CreateCellStyle();
+            dateStyle.DataFormat = workbook.CreateDataFormat().GetFormat("dd/mm/yyyy hh:mm");
+            Action<int, object[]> row = (index, cells) =>
+            {
+                IRow r = sheet.CreateRow(index - 1);
+                for (int c = 0; c < cells.Length; c++)
+                {
+                    if (cells[c] is double)
+                        r.CreateCell(c).SetCellValue((double)cells[c]);
+                    else if (cells[c] is DateTime)
+                    {
+                        ICell cell = r.CreateCell(c);
+                        cell.SetCellValue((DateTime)cells[c]);
+                        cell.CellStyle = dateStyle;
+                    }
+                    else if (cells[c] != null)
+                        r.CreateCell(c).SetCellValue((string)cells[c]);
+                }
+            };
+            row(1, new object[] { "Nº", "Data / Parâmetro", null, null, null, "Resultado" });
+            row(2, new object[] { 1.0, Sampled, null, null, null, "Mensal - A - 3" });
+            row(3, new object[] { null, "Parâmetro", null, null, "Unidade", "Resultado" });
+            row(4, new object[] { null, "ph", null, null, "-", 7.2 });
+            row(5, new object[] { null, "conductivity", null, null, "uS/cm", 412.5 });
+            row(6, new object[] { null, "nitrate", null, null, "mg/l", "<LQ" });
+            row(7, new object[] { 2.0, Sampled.AddDays(1), null, null, null, "Trimestral - B" });
+            row(8, new object[] { null, "Parâmetro", null, null, "Unidade", "Resultado" });
+            row(9, new object[] { null, "ph", null, null, "-", 6.9 });
+            using (var stream = File.Create(path))
+                workbook.Write(stream);
+            return path;
+        }
+
+        [Fact]
+        public void TheTorreniaChemistryWorkbookIsReadThroughExcelIntoOneValuePerParameterAndSampling()
+        {
+            var campaign = new FieldCampaign("Spring", Sampled.Date, Sampled.Date.AddDays(5));
+
+            // As DlgTorreniaImportXlsChemestry reads the file it is given.
+            var values = new ExcelHandlerTORRENIA().LoadChemistryFromXLS(ChemistryWorkbook(), campaign);
+
+            Assert.NotNull(values);
+            // The row under each sampling row is its heading; a result that is no number ("<LQ") is left out.
+            Assert.Equal(new[] { "ph", "conductivity", "ph" }, values.Select(v => v.ParameterName));
+            Assert.Equal(new[] { 7.2, 412.5, 6.9 }, values.Select(v => v.Value));
+            Assert.Equal(new[] { Sampled, Sampled, Sampled.AddDays(1) }, values.Select(v => v.Date));
+            // "Mensal - A - 3": the station is the frequency's first two parts, the series type its last one.
+            Assert.Equal(new[] { "Mensal-A", "Mensal-A", "Trimestral-B" }, values.Select(v => v.MonitoringStationName));
+            Assert.Equal(new[] { "3", "3", "B" }, values.Select(v => v.TimeSeriesTypeName));
+            Assert.All(values, v => Assert.Same(campaign, v.FieldCampaign));
+            Assert.Equal("412.500", values[1].ValueFiltered);
+
+            // A file that is no workbook cannot be read: the dialog is told so by a null.
+            string notAWorkbook = Path.Combine(folder, "notes.xlsx");
+            File.WriteAllText(notAWorkbook, "not a workbook");
+            Assert.Null(new ExcelHandlerTORRENIA().LoadChemistryFromXLS(notAWorkbook, campaign));
+        }
+
+        [Fact]
+        public void ParsedValuesAreSavedUnderTheirStationAndCampaignAndASecondImportReplacesTheValueOfTheSameInstant()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string stationName = "Ponto " + tag + " Norte";
+            string parameterName = "ph " + tag;
+            long stationId, campaignId;
+            FieldCampaign campaign;
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                scope.Save(new Parameter(parameterName, parameterName, "-", true, "N2"));
+                var station = new MonitoringStation(stationName, MonitoringStationTypes.WaterQualityMonitoringPoint,
+                    new NetTopologySuite.Geometries.Point(-8.6, 41.1));
+                scope.Save(station);
+                campaign = new FieldCampaign("Campaign " + tag, Sampled.Date, Sampled.Date.AddDays(5));
+                scope.Save(campaign);
+                stationId = station.ID;
+                campaignId = campaign.ID;
+            }
+
+            // The spreadsheet writes the station without its spaces; stations are matched on that form.
+            Func<double, TimeSeriesValuesParseFromExcelView> parsed = value =>
+                new TimeSeriesValuesParseFromExcelView(campaign, parameterName, "Ponto" + tag + "Norte", "Superfície", Sampled, value, "N2");
+            var unknownStation = new TimeSeriesValuesParseFromExcelView(campaign, parameterName, "Nowhere " + tag, "Superfície", Sampled, 1, "N2");
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                Assert.Contains("Nowhere" + tag, EnvironmentalMonitoringHandler.CheckAllDataFromMatrixXLSParse(scope, new[] { parsed(7.2), unknownStation }));
+                Assert.Null(EnvironmentalMonitoringHandler.CheckAllDataFromMatrixXLSParse(scope, new[] { parsed(7.2) }));
+                Assert.False(EnvironmentalMonitoringHandler.CheckParsedValuesFromExcel(scope, new List<TimeSeriesValuesParseFromExcelView> { parsed(7.2) }));
+                EnvironmentalMonitoringHandler.SaveInsertedParsedValues(scope, new List<TimeSeriesValuesParseFromExcelView> { parsed(7.2) });
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var second = new List<TimeSeriesValuesParseFromExcelView> { parsed(7.5) };
+                Assert.True(EnvironmentalMonitoringHandler.CheckParsedValuesFromExcel(scope, second));
+                EnvironmentalMonitoringHandler.SaveInsertedParsedValues(scope, second);
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var station = new SharedDAL(scope).MonitoringStation.GetByID(stationId);
+                TimeSeries series = Assert.Single(station.TimeSeries);
+                Assert.Equal(parameterName, series.Parameter.Name);
+                Assert.Equal(TimeSeries.TimeSeriesTypes.Surface, series.TimeSeriesType);
+                TimeSeriesValue value = Assert.Single(series.Values);
+                Assert.Equal(Sampled, value.Instant);
+                Assert.Equal(7.5, value.Value);
+                // One visited point per station and campaign, dated by the first import.
+                var visited = Assert.Single(new CalviNor.EnvironmentalMonitoring.DAL.EnvironmentalMonitoringDAL(scope).FieldCampaign.GetByID(campaignId).VisitedPoints);
+                Assert.Equal(stationId, visited.MonitoringPoint.ID);
+                Assert.Equal(Sampled, visited.Date);
+            }
+        }
+        [Fact]
+        public void ABulkWorkbookSplitsReadingsAtSeveralDepthsIntoAProfileAndIsSavedUnderItsStations()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string stationName = "Albufeira " + tag, temperature = "temperature " + tag, oxygen = "oxygen " + tag;
+            // One reading a row: station, depth, day (as Excel counts days), -, value, units, parameter.
+            string path = Path.Combine(folder, "bulk.xlsx");
+            var workbook = new XSSFWorkbook();
+            ISheet sheet = workbook.CreateSheet("Dados");
+            var rows = new[]
+            {
+                new object[] { "Estação", "Profundidade", "Data", "-", "Valor", "Unidade", "Parâmetro" },
+                new object[] { stationName, 0.0, 44256.0, "-", 18.0, "ºC", temperature },
+                new object[] { stationName, 5.0, 44256.0, "-", 16.0, "ºC", temperature },
+                new object[] { stationName, 10.0, 44256.0, "-", 15.0, "ºC", temperature },
+                new object[] { stationName, 0.0, 44257.0, "-", 17.0, "ºC", temperature },
+                new object[] { stationName, 0.0, 44256.0, "-", 8.0, "mg/l", oxygen },
+            };
+            for (int r = 0; r < rows.Length; r++)
+            {
+                IRow row = sheet.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    if (rows[r][c] is double)
+                        row.CreateCell(c).SetCellValue((double)rows[r][c]);
+                    else
+                        row.CreateCell(c).SetCellValue((string)rows[r][c]);
+                }
+            }
+            using (var stream = File.Create(path))
+                workbook.Write(stream);
+            DateTime day = new DateTime(2021, 3, 1);
+
+            // As DlgImportXlsValuesBulk reads the file it is given.
+            FieldDataInBulkView view = new OpenXMLHandler().LoadFromXLSBulkValues(path);
+
+            MonitoringStation parsed = Assert.Single(view.MonitoringSations);
+            Assert.Equal(MonitoringStationTypes.Fixed, parsed.StationType);
+            // The readings of one day at several depths make a profile; the series keeps the shallowest of them.
+            MovingTimeSeries profile = Assert.Single(parsed.MovingTimeSeries);
+            Assert.Equal(temperature, profile.Parameter.Name);
+            Assert.Equal(day, profile.Date);
+            Assert.Equal(new[] { 0.0, 5, 10 }, profile.Values.Select(v => v.Depth));
+            Assert.Equal(new[] { 18.0, 16, 15 }, profile.Values.Select(v => v.Value));
+            TimeSeries series = parsed.TimeSeries.Single(ts => ts.Parameter.Name == temperature);
+            Assert.Equal(new[] { day, day.AddDays(1) }, series.Values.Select(v => v.Instant));
+            Assert.Equal(new[] { 18.0, 17 }, series.Values.Select(v => v.Value));
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                Assert.False(EnvironmentalMonitoringHandler.CheckParsedValuesFromImportedBulkData(scope, view));
+                EnvironmentalMonitoringHandler.SaveImportedValuesFromXLS(scope, view);
+            }
+            // The same file again: the stored values and profile are replaced, not repeated.
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var again = new OpenXMLHandler().LoadFromXLSBulkValues(path);
+                Assert.True(EnvironmentalMonitoringHandler.CheckParsedValuesFromImportedBulkData(scope, again));
+                EnvironmentalMonitoringHandler.SaveImportedValuesFromXLS(scope, again);
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var dal = new SharedDAL(scope);
+                MonitoringStation station = dal.MonitoringStation.GetByNameAndType(stationName, MonitoringStationTypes.Fixed);
+                Assert.Equal(new[] { 18.0, 17 }, station.TimeSeries.Single(ts => ts.Parameter.Name == temperature).Values.OrderBy(v => v.Instant).Select(v => v.Value));
+                Assert.Equal(8.0, Assert.Single(station.TimeSeries.Single(ts => ts.Parameter.Name == oxygen).Values).Value);
+                Assert.Equal("mg/l", dal.Parameter.GetByName(oxygen).Units);
+                MovingTimeSeries stored = Assert.Single(station.MovingTimeSeries);
+                Assert.Equal(new[] { 18.0, 16, 15 }, stored.Values.OrderBy(v => v.Depth).Select(v => v.Value));
+            }
+        }
+    }
+}
