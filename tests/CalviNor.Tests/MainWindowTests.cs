@@ -46,6 +46,10 @@ namespace CalviNor.Tests
                 item.PerformClick();
                 Assert.Same(window, FixtureTool.OpenedBy);
             }
+            // The closed window's map and clock controls stay subscribed to the process-wide display clock;
+            // drop them so that later tests' ticks do not reach disposed controls.
+            typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(CalviNor.Utils.DateTimeManager.Instance, null);
         }
     }
 
