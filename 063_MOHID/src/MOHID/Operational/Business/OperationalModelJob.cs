@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using CalviNor.Shared.Business;
 using CalviNor.Shared.DAL;
 using CalviNor.Utils;
@@ -34,7 +35,7 @@ namespace MOHID.Operational.Business
 		#endregion
 
 		#region IJob members
-		public void  Execute(IJobExecutionContext context)
+		public Task Execute(IJobExecutionContext context)
 		{
 			ModelDomain Domain;
 			try
@@ -48,7 +49,7 @@ namespace MOHID.Operational.Business
 				// prepared, run or saved for it.
 				if (currentActiveModels.TryGetValue(Domain.ID, out active))
 				{
-					if (active) return;
+					if (active) return Task.CompletedTask;
 					currentActiveModels[Domain.ID] = true;
 				}
 				else
@@ -61,7 +62,7 @@ namespace MOHID.Operational.Business
 				// FireTimeUtc and NextFireTimeUtc are nullable. DateTime.MinValue is written when
 				// Quartz has no value. The description is appended on every firing, so it grows
 				// for as long as the job lives.
-				progressStatus.StatusDescription += string.Format("Last run at:{0}\n", context.FireTimeUtc ?? DateTime.MinValue);
+				progressStatus.StatusDescription += string.Format("Last run at:{0}\n", context.FireTimeUtc);
 				progressStatus.StatusDescription += string.Format("Next run at:{0}\n", context.NextFireTimeUtc ?? DateTime.MinValue);
 				
 				// A null fatherRun marks this as the root call. prepareModelRun recurses into
@@ -119,6 +120,7 @@ namespace MOHID.Operational.Business
 				if(currentActiveModels.TryGetValue(Domain.ID, out active))
 					currentActiveModels[Domain.ID] = false;
 			}
+			return Task.CompletedTask;
 		}
 		
 		
@@ -297,7 +299,7 @@ namespace MOHID.Operational.Business
 			// network. Any other count falls back to a cold start.
 			if (restartFiles.Count == 3)
 			{
-				EnterData nomfich = new EnterData (Path.Combine (domain.WorkingDirectory, "nomfich.dat"), FileAccess.ReadWrite, true);
+				EnterData nomfich = new EnterData (Path.Combine (domain.WorkingDirectory, "Nomfich.dat"), FileAccess.ReadWrite, true);
 			    foreach (RestartFile rf in restartFiles)
 			    {
 			        if (rf.Module == "PorousMedia") nomfich.SetData ("POROUS_INI", rf.Path);
@@ -315,7 +317,7 @@ namespace MOHID.Operational.Business
 
 			// CONTINUOUS is set in each module file on every run, both hot and cold, so a previous
 			// run's setting never carries over.
-			EnterData nomfichPrepare = new EnterData (Path.Combine(domain.WorkingDirectory, "nomfich.dat"), FileAccess.ReadWrite, true);
+			EnterData nomfichPrepare = new EnterData (Path.Combine(domain.WorkingDirectory, "Nomfich.dat"), FileAccess.ReadWrite, true);
 			string pathModule = "";
 			nomfichPrepare.GetData ("POROUS_DATA", ref pathModule);
 			EnterData modulePrepare = new EnterData (Path.Combine(domain.WorkingDirectory, pathModule), FileAccess.ReadWrite, true);
@@ -354,7 +356,7 @@ namespace MOHID.Operational.Business
 				restartFiles = restartFiles.Where(file => file.Instant == restartTime).ToList();
 			    if (restartFiles.Count > 0)
 			    {
-			        EnterData nomfich = new EnterData (Path.Combine (domain.WorkingDirectory, "nomfich.dat"), FileAccess.ReadWrite, true);
+			        EnterData nomfich = new EnterData (Path.Combine (domain.WorkingDirectory, "Nomfich.dat"), FileAccess.ReadWrite, true);
 			        foreach (RestartFile rf in restartFiles)
 			        {
 			            if (rf.Module == "Hydrodynamic")
@@ -387,7 +389,7 @@ namespace MOHID.Operational.Business
 		        continuous = true;
 		    }
 
-		    EnterData nomfichPrepare = new EnterData (Path.Combine(domain.WorkingDirectory, "nomfich.dat"), FileAccess.ReadWrite, true);
+		    EnterData nomfichPrepare = new EnterData (Path.Combine(domain.WorkingDirectory, "Nomfich.dat"), FileAccess.ReadWrite, true);
 
 			// verificar se usa novas chaves  ACTION_BEACH_SLOWSTART, ACTION_BEACH_RAMP, e copiar para velhas  SLOWSTART, RAMP
 			string pathModule = "";

@@ -10,6 +10,7 @@ using System.Diagnostics;
 using CalviNor.Shared.Domain;
 using CalviNor.Shared.Business;
 using CalviNor.Utils;
+using CalviNor.Utils.HDF;
 
 namespace MOHID.Operational.Business.GFS
 {

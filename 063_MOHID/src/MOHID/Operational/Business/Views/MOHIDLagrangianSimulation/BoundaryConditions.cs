@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using MOHID.Operational.Domain;
 using GeoAPI.Geometries;
-using MOHID.Operational.Domain.MOHIDLagrangianSimulation;
 using MOHID.Studio.Business.Views;
 
 namespace MOHID.Operational.Business.Views.MOHIDLagrangianSimulation
