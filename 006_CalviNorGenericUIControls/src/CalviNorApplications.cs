@@ -10,6 +10,8 @@ namespace CalviNor.Generic.UI.Controls
         ActionEnvironment,
         MohidStudio,
         ActionServer,
-        MOHID, Action4MOHID, EnvironmentalMonitoring, Environmental, AMA, AB, ActionLand
+        MOHID, Action4MOHID, EnvironmentalMonitoring, Environmental, AMA, AB, ActionLand,
+        /// Hosts of the operational models module (064 OperationalModule)
+        HydroDynamic, HydroLogic, MeteoDynamic, MeteoStatistical
     };
 }

@@ -19,7 +19,7 @@ namespace MOHID.Operational.UI
         private void DlgImportHDFFile_Load(object sender, System.EventArgs e)
         {
             MOHID.Operational.DAL.IOperationalDAL operationalDAL = new MOHID.Operational.DAL.OperationalDAL(this.scope);
-            modelDomainBindingSource.DataSource = operationalDAL.ModelDomain.GetAll().OrderBy(d => d.Name);
+            modelDomainBindingSource.DataSource = operationalDAL.ModelDomain.GetAll().OrderBy(d => d.Name).ToList();
         }
         private void kryptonButton7_Click(object sender, System.EventArgs e)
         {

@@ -53,7 +53,7 @@ namespace MOHID.Operational.UI
 
             // The model run is wrapped in an object view tied to the session scope; the load
             // handler reads it through BusinessObject rather than the constructor argument.
-            domainObjectOV = new GenericObjectView<ModelRun>(scope, modelRun);
+            domainObjectOV = new GenericObjectView<ModelRun>(scope, modelRun, null, null);
 
             // Don't show the default Ok and Cancel buttons
             this.ShowBtnOkCancel = false;

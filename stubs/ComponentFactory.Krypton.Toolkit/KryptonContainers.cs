@@ -33,6 +33,18 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public void EndInit() { }
 
+        /// <summary>
+        /// A control whose data bindings were added before it was put in the panel gets the panel's binding
+        /// context now: .NET attaches such bindings on parenting, Mono only when a binding context is created
+        /// later, which does not happen once the form has one.
+        /// </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control.DataBindings.Count > 0 && BindingContext != null)
+                e.Control.BindingContext = BindingContext;
+        }
+
         protected override void OnEnabledChanged(EventArgs e)
         {
             base.OnEnabledChanged(e);

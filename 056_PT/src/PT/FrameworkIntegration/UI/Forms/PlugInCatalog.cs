@@ -30,18 +30,17 @@ namespace PT.FrameworkIntegration.UI.Forms
             }
 
             var parts = new List<T>();
-            using (var container = new CompositionContainer(catalog))
+            // The container is not disposed: it would dispose the parts it made (a module form and its ribbon page).
+            var container = new CompositionContainer(catalog);
+            foreach (var export in container.GetExports<T>())
             {
-                foreach (var export in container.GetExports<T>())
+                try
                 {
-                    try
-                    {
-                        parts.Add(export.Value);
-                    }
-                    catch (Exception ex)
-                    {
-                        logger.Warn("Skipping a " + typeof(T).Name + " that does not construct", ex);
-                    }
+                    parts.Add(export.Value);
+                }
+                catch (Exception ex)
+                {
+                    logger.Warn("Skipping a " + typeof(T).Name + " that does not construct", ex);
                 }
             }
             return parts;
