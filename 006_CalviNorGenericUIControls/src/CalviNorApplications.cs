@@ -12,6 +12,8 @@ namespace CalviNor.Generic.UI.Controls
         ActionServer,
         MOHID, Action4MOHID, EnvironmentalMonitoring, Environmental, AMA, AB, ActionLand,
         /// Hosts of the operational models module (064 OperationalModule)
-        HydroDynamic, HydroLogic, MeteoDynamic, MeteoStatistical
+        HydroDynamic, HydroLogic, MeteoDynamic, MeteoStatistical,
+        /// The Garsaza desktop (045 MainForm)
+        Garsaza
     };
 }

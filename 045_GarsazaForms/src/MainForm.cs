@@ -13,7 +13,6 @@ using Garsaza.UI;
 using CalviNor.GIS.LayerManager;
 using CalviNor.GIS.LayerManager.Style;
 using CalviNor.GIS.UI;
-using CalviNor.VehicleTracking.Business.Views;
 using CalviNor.VehicleTracking.Domain;
 using CalviNor.VehicleTracking.UI;
 using ComponentFactory.Krypton.Toolkit;
@@ -198,7 +197,7 @@ namespace Garsaza.Forms
                 if (this.gisModule.LayerManager.Layers.Count > 0)
                 {
                     //Refresh the layers to download necessary data
-                    this.gisModule.LayerManager.ForceRefresh(concurrent: true);
+                    this.gisModule.LayerManager.ForceRefresh();
                 }
                 
                 this.gisModule.MapWindow.Show(this.dockPanel1);
@@ -519,7 +518,7 @@ namespace Garsaza.Forms
                 // covers the window from DisplayTime back by VesselBackWindowMinutes, which is
                 // converted to an int first, so any fraction of a minute is dropped.
                 VehiclesAtInstantView vesselViews = new VehiclesAtInstantView(DateTimeManager.Instance.DisplayTime, TimeSpan.FromMinutes(Convert.ToInt32(Garsaza.Business.Configuration.CurrentConfiguration.VesselBackWindowMinutes)));
-                this.vesselPositionProvider.BusinessObjects = new BindingList<VehiclePosition>(vesselViews.VehiclesPostions);
+                this.vesselPositionProvider.BusinessObjects = new BindingList<VehiclePosition>(vesselViews.VehiclesPositions);
             }
 
             if (backgroundWorker.CancellationPending) return;

@@ -29,13 +29,13 @@ namespace Garsaza.UI
        /// A list passed here is shown as given and the flags only choose the title and icon, so the
        /// list should already hold the matching index.
        /// </summary>
-       public DlgGeoLocationRiskView(IList<GeoLocationView> geos, bool showAmbientalRisk, bool showSocioEconomicRisk, bool showGeoRisk)
+       public DlgGeoLocationRiskView(IList<GeoLocationView> geos = null, bool isAmbiental = false, bool isSocialEconomic = false, bool isNonModelling = false)
         {
             InitializeComponent();
             this.geoLocations = geos;
-            this.showRiskAmbiental = showAmbientalRisk;
-            this.showRiskSocioEconomic = showSocioEconomicRisk;
-            this.showGeoRisk = showGeoRisk;
+            this.showRiskAmbiental = isAmbiental;
+            this.showRiskSocioEconomic = isSocialEconomic;
+            this.showGeoRisk = isNonModelling;
         }       
 
         #endregion

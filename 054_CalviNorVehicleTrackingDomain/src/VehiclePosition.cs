@@ -1,4 +1,5 @@
 using System;
+using CalviNor.Generic.Interfaces;
 using GeoAPI.Geometries;
 using NHibernate.Mapping.Attributes;
 
@@ -9,7 +10,7 @@ namespace CalviNor.VehicleTracking.Domain
     /// heading, status and when.
     /// </summary>
     [Class(DynamicUpdate = true)]
-    public class VehiclePosition
+    public class VehiclePosition : IDrawableBusinessObject
     {
         /// <summary>Status values of both generations of the callers (UnderWay and Underway both occur).</summary>
         public enum VehicleStatusTypes
@@ -63,6 +64,15 @@ namespace CalviNor.VehicleTracking.Domain
                 Latitude = value.Y;
             }
         }
+
+        /// <summary>The vessel's name on the map (the vehicle's identification for other vehicles).</summary>
+        public virtual string LabelProperty
+        {
+            get { return Vehicle is Vessel ? ((Vessel)Vehicle).Name : Vehicle == null ? null : Vehicle.UniqueIdentification; }
+        }
+
+        /// <summary>Drawn as selected on the map (not persisted).</summary>
+        public virtual bool IsSelected { get; set; }
 
         public VehiclePosition()
         {

@@ -51,6 +51,11 @@ namespace FC.GEPluginCtrls
         {
         }
 
+        /// <summary>Accepted; without the plugin nothing is fetched and KmlLoaded is not raised.</summary>
+        public void FetchKml(string url)
+        {
+        }
+
         /// <summary>An image of the control as it is shown.</summary>
         public Bitmap ScreenGrab()
         {

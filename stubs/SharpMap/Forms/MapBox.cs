@@ -2,7 +2,8 @@
 // the map into an image on Refresh, pans, zooms (wheel, zoom tools, zoom window), queries the
 // query layer, lets the user draw points, lines and polygons per ActiveTool, and raises the events
 // of SharpMap's MapBox (MapRefreshed, MapZoomChanged, MapCenterChanged, MapQueried,
-// GeometryDefined, ActiveToolChanged, and MouseMove with the world position).
+// GeometryDefined, ActiveToolChanged, and MouseMove with the world position); it draws again when
+// VariableLayerCollection.TouchTimer is called.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -79,6 +80,12 @@ namespace SharpMap.Forms
                 | ControlStyles.ResizeRedraw, true);
             BackColor = Color.White;
             map = new Map(new Size(Math.Max(1, Width), Math.Max(1, Height)));
+            VariableLayerCollection.VariableLayerCollectionRequery += VariableLayersRequery;
+        }
+
+        void VariableLayersRequery(object sender, EventArgs e)
+        {
+            if (IsHandleCreated) Refresh();
         }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -342,6 +349,7 @@ namespace SharpMap.Forms
 
         protected override void Dispose(bool disposing)
         {
+            VariableLayerCollection.VariableLayerCollectionRequery -= VariableLayersRequery;
             if (disposing && image != null)
             {
                 image.Dispose();

@@ -88,8 +88,8 @@ namespace CalviNor.GoogleEarth.UI
                 }
 
                 // Tell the control that the view has been set.
-                if (this.am != null)
-                    this.am(this, new EventArgs());
+                if (this.RecordingStarted != null)
+                    this.RecordingStarted(this, new EventArgs());
 
                 // Play the first tour.
                 this.playTour();

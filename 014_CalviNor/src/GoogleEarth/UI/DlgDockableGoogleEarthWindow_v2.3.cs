@@ -53,7 +53,7 @@ namespace CalviNor.GoogleEarth.UI
             }
 
             // Raise event to notify any registered functions that recording has stopped
-            if (null != an) an(this, new EventArgs());
+            if (null != RecordingFinished) RecordingFinished(this, new EventArgs());
         }
 
         /// <summary>

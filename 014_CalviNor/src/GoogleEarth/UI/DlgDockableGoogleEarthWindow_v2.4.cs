@@ -10,7 +10,6 @@ using ComponentFactory.Krypton.Toolkit;
 
 
 
-using CalviNor.GoogleEarth.Business;
 
 using FC.GEPluginCtrls;
 using CalviNor.Plugins.Modules.GoogleEarth.Properties;

@@ -1,9 +1,7 @@
 namespace CalviNor.GoogleEarth.UI
 {
     using CalviNor.GIS.UI;
-    using CalviNor.GoogleEarth.Business;
     using CalviNor.Utils;
-    using CalviNor.Utils.Presenter.API;
     using ComponentFactory.Krypton.Toolkit;
     using FC.GEPluginCtrls;
     using GeoAPI.Geometries;

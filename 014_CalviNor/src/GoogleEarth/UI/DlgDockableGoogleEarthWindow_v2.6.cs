@@ -1,5 +1,4 @@
 using CalviNor.GIS.UI;
-using CalviNor.Utils.Presenter.API;
 using System;
 using System.Collections;
 using System.Collections.Generic;

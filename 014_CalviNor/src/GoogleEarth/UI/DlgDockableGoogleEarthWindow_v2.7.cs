@@ -3,7 +3,6 @@ using System;
 
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using CalviNor.GoogleEarth.Business;
 using FC.GEPluginCtrls;
 
 

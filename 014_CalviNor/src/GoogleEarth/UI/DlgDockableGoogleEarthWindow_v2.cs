@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using ComponentFactory.Krypton.Toolkit;
 
-using CalviNor.Utils.Presenter.API;
 using CalviNor.Utils;
 using FC.GEPluginCtrls;
 using System.Diagnostics;

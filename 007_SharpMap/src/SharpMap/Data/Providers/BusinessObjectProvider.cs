@@ -27,12 +27,12 @@ namespace SharpMap.Data.Providers
         BindingList<T> ib;
 
         /// <summary>
-        /// Setting a new list does not rebuild the index, so tree IDs keep pointing at positions in
-        /// the list that was used to build it.
+        /// Setting a new list rebuilds the index from it (045 MainForm replaces its layers' lists at
+        /// each display time); the new index is built first and then swapped in with the list.
         /// </summary>
         public BindingList<T> BusinessObjects
         {
-            set { ib = value; }
+            set { var tree = _tree == null ? null : new BusinessObjectProvider<T>(value)._tree; ib = value; if (tree != null) _tree = tree; }
             get { return ib; }
         }
        

@@ -68,6 +68,9 @@ namespace CalviNor.GIS.LayerManager.Style
         public Color AboveMaxColor { get; set; }
         [Browsable(false)]
         public int AboveMaxColorArgb { get { return AboveMaxColor.ToArgb(); } set { AboveMaxColor = Color.FromArgb(value); } }
+        /// <summary>AboveMaxColor as an HTML colour (a name such as "Red" or #RRGGBB).</summary>
+        [XmlIgnore, Browsable(false)]
+        public string HTMLAboveMaxColor { get { return ColorTranslator.ToHtml(AboveMaxColor); } set { AboveMaxColor = ColorTranslator.FromHtml(value); } }
 
         [XmlIgnore]
         public Color BelowMinColor { get; set; }
