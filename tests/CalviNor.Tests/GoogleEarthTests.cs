@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using CalviNor.GIS.LayerManager;
+using CalviNor.GoogleEarth.UI;
+using CalviNor.Plugins.Modules.GoogleEarth;
+using ComponentFactory.Krypton.Toolkit;
+using FC.GEPluginCtrls;
+using MOHID.UI.Studio;
+using Qios.DevSuite.Components.Ribbon;
+using Xunit;
+
+namespace CalviNor.Tests
+{
+    // 014's Google Earth module joins MOHID Studio as its exported module: its ribbon page opens the camera tours
+    // (DlgCreatePoints) beside the Google Earth window. Camera positions saved earlier are loaded (the plugin
+    // that gave them is gone), a tour between them is written as a KML tour and handed to the window, which takes
+    // it from the module's web root.
+    [Collection("Database")]
+    public class GoogleEarthTests
+    {
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>Answers the file dialog when it next shows, as a user typing the path and pressing Open (Mono's dialog).</summary>
+        static void AnswerFileDialog(FileDialog dialog, string path)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var form = (Form)typeof(FileDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                if (form == null || !form.Visible)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+            };
+            timer.Start();
+        }
+
+        static double Number(XElement parent, string name)
+        {
+            return double.Parse(parent.Elements().Single(e => e.Name.LocalName == name).Value, CultureInfo.InvariantCulture);
+        }
+
+        [Fact]
+        public void ATourOfTheStudiosGoogleEarthPageIsWrittenAsKmlAndHandedToTheGoogleEarthWindow()
+        {
+            string positionsFile = Path.Combine(Path.GetTempPath(), "positions-" + Guid.NewGuid().ToString("N") + ".xml");
+            var saved = new List<KMLCameraPositionView>
+            {
+                new KMLCameraPositionView("P01", 42.20, -8.80, 1500, AltitudeMode.RelativeToGround, 45, 0, 10),
+                new KMLCameraPositionView("P02", 42.25, -8.70, 800, AltitudeMode.RelativeToGround, 60, 5, 200)
+            };
+            new KMLCameraPositionXml(saved, new List<KMLCameraTour>()).Save(positionsFile);
+            var before = new HashSet<string>(Directory.GetFiles(ModuleForm.ServerRootFolder));
+            try
+            {
+                using (var window = new MainForm2())
+                {
+                    window.WindowState = FormWindowState.Normal;
+                    window.Show();
+                    Application.DoEvents();
+
+                    var page = Assert.Single(window.qRibbonMain.Controls.OfType<QRibbonPage>(), p => p.Text == "Google Earth");
+                    page.Items.OfType<QRibbonPanel>().SelectMany(p => p.Items.OfType<QRibbonItem>()).Single(i => i.Title == "Camera Tours").PerformClick();
+                    Application.DoEvents();
+                    Assert.Single(window.dockPanelMain.Contents.OfType<DlgDockableGoogleEarthWindow_v2>());
+                    var dialog = Assert.Single(window.dockPanelMain.Contents.OfType<DlgCreatePoints>());
+
+                    AnswerFileDialog(Field<OpenFileDialog>(dialog, "loadFileDialogXml"), positionsFile);
+                    dialog.GetType().GetMethod("buttonSpecHeaderGroupLoadCameraPositions_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+
+                    // A 7 s flight from P01 to P02 over 10:00-10:30 on 1 May 2024.
+                    Field<ComboBox>(dialog, "kryptonComboBoxCameraPositionFrom").SelectedIndex = 0;
+                    Field<ComboBox>(dialog, "kryptonComboBoxCameraPositionTo").SelectedIndex = 1;
+                    Field<NumericUpDown>(dialog, "kryptonNumericUpDownDuration").Value = 7;
+                    Field<DateTimePicker>(dialog, "kryptonDateTimePickerBeginDate").Value = new DateTime(2024, 5, 1, 10, 0, 0);
+                    Field<DateTimePicker>(dialog, "kryptonDateTimePickerEndDate").Value = new DateTime(2024, 5, 1, 10, 30, 0);
+                    Field<KryptonButton>(dialog, "kryptonButtonTourAdd").PerformClick();
+                    Field<KryptonButton>(dialog, "kryptonButtonPreviewTour").PerformClick();
+                }
+                // The closed windows stay subscribed to the process-wide display clock: drop them (as MainWindowTests).
+                typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .SetValue(CalviNor.Utils.DateTimeManager.Instance, null);
+
+                string handedOn = Assert.Single(Directory.GetFiles(ModuleForm.ServerRootFolder).Where(f => !before.Contains(f)));
+                XElement tour = XDocument.Load(handedOn).Descendants().Single(e => e.Name.LocalName == "Tour");
+                Assert.StartsWith("Tour preview @", tour.Elements().Single(e => e.Name.LocalName == "name").Value);
+                XElement last = tour.Descendants().Last(e => e.Name.LocalName == "FlyTo");
+                Assert.Equal(7.0, Number(last, "duration"));
+                XElement camera = last.Elements().Single(e => e.Name.LocalName == "Camera");
+                Assert.Equal(42.25, Number(camera, "latitude"), 9);
+                Assert.Equal(-8.70, Number(camera, "longitude"), 9);
+            }
+            finally
+            {
+                File.Delete(positionsFile);
+                foreach (var file in Directory.GetFiles(ModuleForm.ServerRootFolder).Where(f => !before.Contains(f)))
+                    File.Delete(file);
+            }
+        }
+    }
+}
