@@ -119,6 +119,17 @@ namespace CalviNor.Generic.UI.Controls
                 String dataBaseName = "";
                 Boolean dbCreated = false;
 
+                // PostgreSQL is set up as 005 does it (DlgSetupDatabase_v2 too): the SQL Server steps below do not apply.
+                if (PT.FrameworkIntegration.DAL.BDManagerBaseClass.Instance.IsPgSqlServer)
+                {
+                    String pgErrorCode = BDManagerBaseClassNH.SetupDataBasePgSQLServer(kryptonCheckBoxDeleteDB.Checked, out dbCreated);
+                    if (!processCommand(pgErrorCode, kryptonLabelStepState3))
+                        return pgErrorCode;
+                    if (dbCreated && DeployMethod != null)
+                        DeployMethod();
+                    return String.Empty;
+                }
+
                 // Get the database name from the hibernate configuration
                 ConnectionStringSettingsCollection connections = ConfigurationManager.ConnectionStrings;
                 // If the section is missing, the "as" cast yields null and the next line throws,
@@ -167,7 +178,7 @@ namespace CalviNor.Generic.UI.Controls
                 kryptonLabelStepState1.Text = "Checking...";
                 Microsoft.SqlServer.Management.Smo.Server serverToApplyDB = null;
                 // serverToApplyDB is filled by reference and used by every later server-side step.
-                String errorCode = BDManagerBaseClassNH.CheckForServer(serverName, ref serverToApplyDB);
+                String errorCode = BDManagerBaseClassNH.CheckForServer(serverName, null, null, out serverToApplyDB);
                 if (!processCommand(errorCode, kryptonLabelStepState1))
                     return errorCode;
 
@@ -177,7 +188,7 @@ namespace CalviNor.Generic.UI.Controls
                 Microsoft.SqlServer.Management.Smo.Database dataBaseToApplySetup = null;
                 // A null dataBaseToApplySetup afterwards means the database does not exist. Both
                 // the delete and create steps rely on that.
-                errorCode = BDManagerBaseClassNH.CheckForDataBase(serverToApplyDB, dataBaseName, ref dataBaseToApplySetup);
+                errorCode = BDManagerBaseClassNH.CheckForDataBase(serverToApplyDB, dataBaseName, out dataBaseToApplySetup);
                 if (!processCommand(errorCode, kryptonLabelStepState2))
                     return errorCode;
 
@@ -200,7 +211,7 @@ namespace CalviNor.Generic.UI.Controls
                 if (dataBaseToApplySetup == null)
                 {
                     kryptonRichTextBox1.Text = "Creating database.";
-                    errorCode = BDManagerBaseClassNH.CreateNewDataBase(serverToApplyDB, dataBaseName, ref dataBaseToApplySetup);
+                    errorCode = BDManagerBaseClassNH.CreateNewDataBase(serverToApplyDB, dataBaseName, out dataBaseToApplySetup);
                     if (!processCommand(errorCode, kryptonLabelStepState3))
                         return errorCode;
 
