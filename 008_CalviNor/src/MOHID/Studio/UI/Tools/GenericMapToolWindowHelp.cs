@@ -5,7 +5,7 @@ namespace MOHID.Studio.UI.Tools
     using System.Drawing;
     using System.Windows.Forms;
 
-    public partial class GenericMapToolWindowHelp : GenericToolWindow
+    public partial class GenericMapToolWindowHelp : PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow
     {
         private string helpText;
         private string helpTitle;
