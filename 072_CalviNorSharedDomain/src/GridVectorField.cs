@@ -69,6 +69,19 @@ namespace CalviNor.Shared.Domain
         }
 
         /// <summary>
+        /// The field whose components are the values of two grid data on the grid (063 GfsDownloadHandler: wind U
+        /// and V); a cell is mapped where both are.
+        /// </summary>
+        public GridVectorField(Grid grid, GridData x, GridData y) : this(grid)
+        {
+            X = x.Values;
+            Y = y.Values;
+            for (int i = 0; i < Grid.IUB; i++)
+                for (int j = 0; j < Grid.JUB; j++)
+                    Mapping[i, j] = x.Mapping[i, j] && y.Mapping[i, j];
+        }
+
+        /// <summary>
         /// Magnitude per cell, e.g. X=3, Y=4 gives 5; unmapped cells report 0.
         /// </summary>
         public double[,] GetModulusArray()

@@ -55,7 +55,8 @@ namespace MOHID.Operational.Business.GFS
                     Directory.CreateDirectory(baseDir);
                 }
 
-                string downloadPath = "http://nomads.ncep.noaa.gov/pub/data/nccf/com/gfs/prod/gfs." + resultCycleTime.ToString("yyyyMMddHH");
+                // The GFS server's address is the appSetting "GFS URL" (a local server here), by default the NCEP one.
+                string downloadPath = (System.Configuration.ConfigurationManager.AppSettings["GFS URL"] ?? "http://nomads.ncep.noaa.gov/pub/data/nccf/com/gfs/prod/") + "gfs." + resultCycleTime.ToString("yyyyMMddHH");
                 downloadHelpers = new List<GfsDownloadHelper>();
                 //Build URLs to download
                 
