@@ -8,6 +8,8 @@ using System.Threading;
 using System.Windows.Forms;
 using CalviNor.BDManager;
 using CalviNor.Generic.UI.Controls;
+using CalviNor.Shared.Business;
+using CalviNor.Shared.Domain;
 using MOHID.Operational.Business.GFS;
 using Xunit;
 
@@ -49,7 +51,7 @@ namespace CalviNor.Tests
 
     /// <summary>
     /// A GFS forecast server: a folder served by python3 -m http.server on the port of App.config's "GFS URL", holding
-    /// the 0.5 degree files of the current 6-hourly cycle for one forecast day (f000 to f024).
+    /// the 0.5 degree analysis file (f000) of the current 6-hourly cycle, in GRIB2 with the fields the conversion reads.
     /// </summary>
     public class GfsServer : IDisposable
     {
@@ -61,9 +63,7 @@ namespace CalviNor.Tests
             DateTime cycle = GfsDownloadHandler.GetResultCyleTime(0, "0,6,12,18");
             string folder = Path.Combine(Root, "gfs." + cycle.ToString("yyyyMMddHH"));
             Directory.CreateDirectory(folder);
-            for (int h = 0; h <= 24; h += 3)
-                File.WriteAllBytes(Path.Combine(folder, "gfs.t" + cycle.ToString("HH") + "z.pgrb2.0p50.f" + h.ToString("D3")),
-                    Enumerable.Range(0, 1000 + h).Select(i => (byte)(i * 7 + h)).ToArray());
+            File.WriteAllBytes(Path.Combine(folder, "gfs.t" + cycle.ToString("HH") + "z.pgrb2.0p50.f000"), Grib2(cycle));
             var site = new Uri(System.Configuration.ConfigurationManager.AppSettings["GFS URL"]);
             server = Process.Start(new ProcessStartInfo("python3", "-m http.server " + site.Port + " --bind 127.0.0.1 --directory \"" + Root + "\"")
                 { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
@@ -84,6 +84,56 @@ namespace CalviNor.Tests
             throw new InvalidOperationException("the GFS server did not start");
         }
 
+        public const int Cells = 720, Lines = 361;
+
+        /// <summary>The air temperature (K) of GRIB point p (row by row from the first line): 273.15 + p % 200.</summary>
+        public static double Kelvin(int p)
+        {
+            return 273.15f + p % 200;
+        }
+
+        // The fields as GRIB2 messages in simple packing: air temperature 8 bits a point, the others constant (0 bits):
+        // wind 3 and 4 m/s, humidity 85 %, soil water 0.25, convective cloud 50 %, radiation 300 and 350 W/m2.
+        private static byte[] Grib2(DateTime cycle)
+        {
+            var file = new MemoryStream();
+            Message(file, cycle, 0, 0, 0, 103, 0, 2, 255, 0, 0, 273.15f, 8);
+            Message(file, cycle, 0, 2, 2, 103, 0, 10, 255, 0, 0, 3, 0);
+            Message(file, cycle, 0, 2, 3, 103, 0, 10, 255, 0, 0, 4, 0);
+            Message(file, cycle, 0, 1, 1, 103, 0, 2, 255, 0, 0, 85, 0);
+            Message(file, cycle, 2, 0, 192, 106, 0, 0, 106, 1, 1, 0.25f, 0);
+            Message(file, cycle, 0, 6, 1, 244, 0, 0, 255, 0, 0, 50, 0);
+            Message(file, cycle, 0, 4, 192, 1, 0, 0, 255, 0, 0, 300, 0);
+            Message(file, cycle, 0, 5, 192, 1, 0, 0, 255, 0, 0, 350, 0);
+            return file.ToArray();
+        }
+
+        private static void Message(Stream file, DateTime cycle, int discipline, int category, int number, int surface1, int scale1, int value1,
+            int surface2, int scale2, int value2, float reference, int bits)
+        {
+            int points = Cells * Lines;
+            var body = new MemoryStream();
+            Action<long, int> put = (v, n) => { for (int k = n - 1; k >= 0; k--) body.WriteByte((byte)(v >> (8 * k))); };
+            put(21, 4); put(1, 1); put(7, 2); put(0, 2); put(2, 1); put(1, 1); put(1, 1);
+            put(cycle.Year, 2); put(cycle.Month, 1); put(cycle.Day, 1); put(cycle.Hour, 1); put(0, 2); put(0, 1); put(1, 1);
+            put(72, 4); put(3, 1); put(0, 1); put(points, 4); put(0, 2); put(0, 2); body.Write(new byte[58], 0, 58);
+            put(34, 4); put(4, 1); put(0, 2); put(0, 2); put(category, 1); put(number, 1); put(2, 1); put(0, 1); put(96, 1); put(0, 2); put(0, 1);
+            put(1, 1); put(0, 4); put(surface1, 1); put(scale1, 1); put(value1, 4); put(surface2, 1); put(scale2, 1); put(value2, 4);
+            byte[] r = BitConverter.GetBytes(reference);
+            if (BitConverter.IsLittleEndian) Array.Reverse(r);
+            put(21, 4); put(5, 1); put(points, 4); put(0, 2); body.Write(r, 0, 4); put(0, 2); put(0, 2); put(bits, 1); put(0, 1);
+            put(6, 4); put(6, 1); put(255, 1);
+            put(5 + points * bits / 8, 4); put(7, 1);
+            for (int p = 0; bits == 8 && p < points; p++)
+                put(p % 200, 1);
+            byte[] head = { (byte)'G', (byte)'R', (byte)'I', (byte)'B', 0, 0, (byte)discipline, 2 };
+            file.Write(head, 0, 8);
+            long length = 16 + body.Length + 4;
+            for (int k = 7; k >= 0; k--) file.WriteByte((byte)(length >> (8 * k)));
+            body.WriteTo(file);
+            file.Write(new[] { (byte)'7', (byte)'7', (byte)'7', (byte)'7' }, 0, 4);
+        }
+
         public void Dispose()
         {
             server.Kill();
@@ -93,8 +143,10 @@ namespace CalviNor.Tests
         }
     }
 
-    // 063's GFS download: every 3-hourly file of the cycle fetched in parallel from the server of "GFS URL", each kept
-    // only when its size matches the server's.
+    // 063's GFS job: the files of the current cycle fetched in parallel from the server of "GFS URL" (each kept only when
+    // its size matches the server's), then converted through wgrib2 (the program of the operational Configuration) into
+    // one HDF5 file of the meteorological fields.
+    [Collection("HDF5")]
     public class GfsDownloadTests : IClassFixture<GfsServer>, IDisposable
     {
         private readonly GfsServer gfs;
@@ -112,25 +164,40 @@ namespace CalviNor.Tests
         }
 
         [Fact]
-        public void TheCurrentCycleIsDownloadedIntoItsOwnFolder()
+        public void TheCurrentCycleIsDownloadedAndConvertedToOneHdfFileOfTheMeteorologicalFields()
         {
-            string result = GfsDownloadHandler.DownloadGfsFiles(storage, 1, 2, false, 1, 0, "0,6,12,18");
+            string result = GfsDownloadHandler.DownloadGfsFiles(storage, 0, 2, false, 1, 0, "0,6,12,18");
 
-            string cycle = GfsDownloadHandler.GetResultCyleTime(0, "0,6,12,18").ToString("yyyyMMddHH");
-            Assert.Equal(Path.Combine(storage, cycle), result);
-            string[] served = Directory.GetFiles(Path.Combine(gfs.Root, "gfs." + cycle)).OrderBy(f => f).ToArray();
-            string[] downloaded = Directory.GetFiles(result).OrderBy(f => f).ToArray();
-            Assert.Equal(9, downloaded.Length);
-            Assert.Equal(served.Select(Path.GetFileName), downloaded.Select(Path.GetFileName));
-            for (int i = 0; i < served.Length; i++)
-                Assert.Equal(File.ReadAllBytes(served[i]), File.ReadAllBytes(downloaded[i]));
+            DateTime cycle = GfsDownloadHandler.GetResultCyleTime(0, "0,6,12,18");
+            Assert.Equal(Path.Combine(storage, cycle.ToString("yyyyMMddHH")), result);
+            string served = Directory.GetFiles(Path.Combine(gfs.Root, "gfs." + cycle.ToString("yyyyMMddHH"))).Single();
+            Assert.Equal(File.ReadAllBytes(served), File.ReadAllBytes(Directory.GetFiles(result).Single()));
+
+            string hdf = Path.Combine(storage, "hdf", "GFS.hdf5");
+            Assert.Equal(string.Empty, GfsDownloadHandler.ConvertGfsFileToHDF(result, hdf, new MOHID.Operational.Configuration.Configuration().WGIRB2, false));
+
+            using (var file = HDFFileHandler.LoadGridBasedHDFFile(hdf, "/Results", true))
+            {
+                Assert.Equal(new[] { cycle }, file.Instants);
+                Assert.Equal(new[] { "air temperature", "cloud cover", "downward long wave radiation", "relative humidity", "relative water content",
+                    "solar radiation", "wind modulus", "wind velocity X", "wind velocity Y" }, file.ParameterInFile.Select(p => p.Name).OrderBy(n => n));
+                Func<string, GridData> field = name => file.GetGridData("/Results/" + name + "/" + name + "_00001", file.MappingElements[0]);
+                // The GRIB rows run from 0 degrees east: the converted grid starts at 180 degrees west.
+                GridData temperature = field("air temperature");
+                Assert.Equal(GfsServer.Kelvin(GfsServer.Cells + 0) - 273.15, temperature.Values[1, 360], 3);
+                Assert.Equal(GfsServer.Kelvin(GfsServer.Cells + 360) - 273.15, temperature.Values[1, 0], 3);
+                Assert.Equal(5, field("wind modulus").Values[200, 100], 6);
+                Assert.Equal(0.85, field("relative humidity").Values[10, 10], 6);
+                Assert.Equal(0.5, field("cloud cover").Values[10, 10], 6);
+                Assert.Equal(0.25, field("relative water content").Values[10, 10], 6);
+            }
         }
 
         [Fact]
         public void ACycleTheServerLacksFailsAfterTheRetriesAndLeavesNoFolder()
         {
-            // Two days back the server has no cycle: every file fails on each of the five passes.
-            string result = GfsDownloadHandler.DownloadGfsFiles(storage, 1, 2, false, 1, 48, "0,6,12,18");
+            // Two days back the server has no cycle: the file fails on each of the five passes.
+            string result = GfsDownloadHandler.DownloadGfsFiles(storage, 0, 2, false, 1, 48, "0,6,12,18");
 
             Assert.Equal("Maximum of retry exceeded", result);
             Assert.Empty(Directory.GetDirectories(storage));
