@@ -8,7 +8,7 @@ using System.ComponentModel.Composition;
 using CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard;
 using CalviNor.GIS.LayerManager;
 using MOHID.Studio.Domain;
-using MOHID.UI.Studio;
+using MOHID.Studio.UI;
 using CalviNor.Studio.API;
 using System.Windows.Forms;
 

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using DataManager = CalviNor.Studio;
 using System.Drawing;
 using PT.FrameworkIntegration.UI.Forms;
-using PT.FrameworkIntegration.UI.Entities;
-using PT.FrameworkIntegration.UI.Base;
 using CalviNor.GIS.LayerManager;
 using CalviNor.GIS.UI;
 using MOHID.Studio.UI.Tools;

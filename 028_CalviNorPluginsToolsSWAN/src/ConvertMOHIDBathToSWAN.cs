@@ -9,7 +9,6 @@ using CalviNor.GIS.LayerManager;
 using CalviNor.GIS.UI;
 using PT.FrameworkIntegration.UI.Interfaces;
 using System.ComponentModel.Composition;
-using PT.FrameworkIntegration.UI.Base;
 using PT.FrameworkIntegration.UI.Forms;
 using PT.FrameworkIntegration.UI;
 

@@ -10,7 +10,6 @@ using CalviNor.GIS.UI;
 using PT.FrameworkIntegration.UI.Interfaces;
 using System.ComponentModel.Composition;
 using PT.FrameworkIntegration.UI.Forms;
-using PT.FrameworkIntegration.UI.Base;
 
 namespace CalviNor.Plugins.Tools.SWAN
 {

@@ -1,7 +1,6 @@
 using DataManager = CalviNor.Studio;
 
 using System.Windows.Forms;
-using PT.FrameworkIntegration.UI.Base;
 using PT.FrameworkIntegration.UI.Forms;
 using PT.FrameworkIntegration.UI.Interfaces;
 using System.ComponentModel.Composition;

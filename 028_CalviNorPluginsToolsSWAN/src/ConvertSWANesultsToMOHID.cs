@@ -2,7 +2,6 @@ using CalviNor.GIS.LayerManager;
 using CalviNor.GIS.UI;
 using CalviNor.Studio.API;
 using MOHID.Studio.UI.Tools;
-using PT.FrameworkIntegration.UI.Base;
 using PT.FrameworkIntegration.UI.Forms;
 using PT.FrameworkIntegration.UI.Interfaces;
 using System.ComponentModel.Composition;

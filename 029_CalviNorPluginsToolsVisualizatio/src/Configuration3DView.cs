@@ -1,4 +1,3 @@
-using Studio.Domain;
 using System.ComponentModel.Composition;
 
 namespace CalviNor.Plugins.Tools.Visualization

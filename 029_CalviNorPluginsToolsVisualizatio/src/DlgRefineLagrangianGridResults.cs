@@ -566,7 +566,7 @@ namespace CalviNor.Plugins.Tools.Visualization
                 StyleManager sm = StyleManager.Load(Path.Combine(ConfigurationBase.ApplicationConfigurationFolder, "StyleManager.xml"));
                 // The result is opened through the standard HDF polygon layer dialog so it appears
                 // on the map like any other HDF result.
-                using (var dlg = new DlgAddHDFPolygonLayer(LayerManager, sm, DlgAddHDFPolygonLayer.LayerTypes.HDF))
+                using (var dlg = new DlgAddHDFPolygonLayer(LayerManager, sm, DlgAddHDFPolygonLayer.LayerTypes.GridBased))
                 {
                     dlg.FileName = outputHDFFile;
                     dlg.ShowDialog();
@@ -1031,7 +1031,7 @@ namespace CalviNor.Plugins.Tools.Visualization
 
                 switch (originalGridLayer.Grid.GridType)
                 {
-                    case Grid.GridTypes.Regular:  //Regular
+                    case Grid.GridTypes.ConstantSpacing:  //Regular
                         //Calculate resolution
                         double dx = ((refGrid.ConnectionX[0, 1]) - (refGrid.ConnectionX[0, 0])) / Convert.ToDouble(dxSplit.Value);
                         double dy = ((refGrid.ConnectionY[2, 0]) - (refGrid.ConnectionY[1, 0])) / Convert.ToDouble(dySplit.Value);
@@ -1057,13 +1057,13 @@ namespace CalviNor.Plugins.Tools.Visualization
                                                                 ((xMaxAux - xMinAux) + 1) * Convert.ToInt32(dxSplit.Value),
                                                                 ((yMaxAux - yMinAux) + 1) * Convert.ToInt32(dySplit.Value),
                                                                 refGrid.Coord_tip,
-                                                                refGrid.ProjProjectionString,
                                                                 -999);
+                        RefinedGrid.ProjProjectionString = refGrid.ProjProjectionString;
 
                         break;
 
-                    case Grid.GridTypes.Curvilinear:   //Curvilinear
-                    case Grid.GridTypes.Spherical:   //Spherical
+                    case Grid.GridTypes.FromVector:   //Curvilinear
+                    case Grid.GridTypes.Generic:   //Spherical
                         IList<double> CoordinatesX = new List<double>();
                         IList<double> CoordinatesY = new List<double>();
 
@@ -1125,8 +1125,8 @@ namespace CalviNor.Plugins.Tools.Visualization
                                                                 CoordinatesX,
                                                                 CoordinatesY,
                                                                 refGrid.Coord_tip,
-                                                                refGrid.ProjProjectionString,
                                                                 -999);
+                        RefinedGrid.ProjProjectionString = refGrid.ProjProjectionString;
 
                         break;
                 }

@@ -202,7 +202,7 @@ namespace CalviNor.Plugins.Tools.Visualization
             }
             else
             {
-                MapWindow2 mapWindow = new MapWindow2();
+                MapWindow3 mapWindow = new MapWindow3();
 
 
                 string tempFileName = Path.GetTempFileName();
@@ -346,7 +346,7 @@ namespace CalviNor.Plugins.Tools.Visualization
 
         void mapWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
-            MapWindow2 win = sender as MapWindow2;
+            MapWindow3 win = sender as MapWindow3;
             // Layers are removed before the LayerManager reference is dropped, and the map control
             // is disposed last.
             win.LayerManager.RemoveAllLayers();

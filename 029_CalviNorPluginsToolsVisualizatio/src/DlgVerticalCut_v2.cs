@@ -13,12 +13,8 @@ using ComponentFactory.Krypton.Navigator;
 using DotSpatial.Projections.Forms;
 using GeoAPI.Geometries;
 using MOHID.Studio.UI.Tools;
-using MOHID.Studio.UIShared;
-using PT.FrameworkIntegration.UI.Controls.CollapsingGroupHeader;
 using SharpMap.Data.Providers;
 using SharpMap.Layers;
-using StudioDAL;
-using StudioDomain;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace CalviNor.Plugins.Tools.Visualization
@@ -492,7 +488,7 @@ namespace CalviNor.Plugins.Tools.Visualization
             }
             else
             {
-                MapWindow2 mapWindow = new MapWindow2();
+                MapWindow3 mapWindow = new MapWindow3();
                 try
                 {
                     // _currentGrid is null when no grid was loaded; the resulting exception is
@@ -573,7 +569,7 @@ namespace CalviNor.Plugins.Tools.Visualization
                     kryptonButtonDoCut.Values.Image = CalviNor.Plugins.Tools.Visualization.Properties.Resources.Cancel3;
                     StartProgress(100); ;
                     progressIndicator.ProgressChanged += new EventHandler<Tuple<int, string>>(progressIndicator_ProgressChanged);
-                    mapWindow.ShowMouseCoordinates = false;
+                    mapWindow.MapControl.ShowMouseCoordinates = false;
                     mapWindow.CloseButton = true;
                     mapWindow.CloseButtonVisible = true;
                     mapWindow.HideOnClose = false;
@@ -712,7 +708,7 @@ namespace CalviNor.Plugins.Tools.Visualization
         /// </summary>
         void mapWindow_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            MapWindow2 mapWindow = sender as MapWindow2;
+            MapWindow3 mapWindow = sender as MapWindow3;
             mapWindow.LayerManager.RemoveAllLayers();
             mapWindow.LayerManager = null;
             mapWindow.MapControl.Dispose();

@@ -159,6 +159,10 @@ namespace MOHID.Operational.Domain
         /// </summary>
         [ManyToOne(Column = "FTPCONNECTIONINFO_ID", Lazy = Laziness.Proxy, Cascade = "all-delete-orphan")]
         public virtual FTPConnectionInfo FTPConnectionInfo { get { return _fTPConnectionInfo; } set { _fTPConnectionInfo = value; } }
+        /// <summary>The grid data (bathymetry) of GridFile, or null when the domain has no readable grid file.</summary>
+        public virtual GridData ModelGridData { get { try { return System.IO.File.Exists(GridFile) ? new GridData(GridFile) : null; } catch (Exception) { return null; } } }
+        /// <summary>The grid of GridFile, or null when the domain has no readable grid file.</summary>
+        public virtual Grid ModelGrid { get { try { return System.IO.File.Exists(GridFile) ? new Grid(GridFile) : null; } catch (Exception) { return null; } } }
 
         /// <summary>
         /// Every collection starts empty rather than null, so the Add and Remove methods work on a

@@ -46,6 +46,12 @@ namespace CalviNor.Shared.Domain
             set { latLonValid = value; }
         }
 
+        /// <summary>The number of distinct instants of the file's data sets.</summary>
+        public virtual int NumberOfInstants
+        {
+            get { return Instants.Count; }
+        }
+
         #endregion
 
         #region Constructor

@@ -72,6 +72,14 @@ namespace MOHID.Studio.Domain
           get { return _SpecificDtmFile; }
           set { _SpecificDtmFile = value; }
         }
+        [Property(Column = "IsTemplateSimulation")]
+        private bool? _IsTemplateSimulation;
+        /// <summary>Marks the project's template simulation, which the simulation wizards start from (a row without the flag is no template).</summary>
+        public virtual bool IsTemplateSimulation
+        {
+          get { return _IsTemplateSimulation ?? false; }
+          set { _IsTemplateSimulation = value; }
+        }
 
         [ManyToOne (Column = "PROJECT_ID", Fetch=NHibernate.Mapping.Attributes.FetchMode.Join)]
         public virtual Project Project

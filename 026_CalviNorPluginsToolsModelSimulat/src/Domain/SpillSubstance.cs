@@ -20,7 +20,13 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.Domain
             LargeFloatingObject,
             HumanBody,
             PassiveTracer,
-            AirborneEmission
+            AirborneEmission,
+            /// <summary>No substance chosen yet.</summary>
+            None,
+            /// <summary>The name some callers give OilSpill.</summary>
+            Oil = OilSpill,
+            /// <summary>The name some callers give ChemicalSpill (the HNS class).</summary>
+            HNS = ChemicalSpill
         }
 
 
@@ -36,7 +42,8 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.Domain
             { SubstanceType.LargeFloatingObject, "Large floating object (floating container, vessel, etc.)" },
             { SubstanceType.HumanBody, "Human Body (Search & Rescue)" },
             { SubstanceType.PassiveTracer, "Passive tracer" },
-            { SubstanceType.AirborneEmission, "Airborne Emmision" }
+            { SubstanceType.AirborneEmission, "Airborne Emmision" },
+            { SubstanceType.None, "" }
         };
 
         /// <summary>

@@ -302,7 +302,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 minLat = SimulationSpillSettings.SpillCenter.Y - ((numCellsY / 2) * (double)latStepInDegrees);
                 // The grid is always in geographic WGS84. The coastline is transformed to this
                 // system further down so that clipping and masking match.
-                CalviNor.Shared.Domain.Grid gridData = Grid.BuildConstantGrid(minLon, minLat, 0, lonStepInDegrees, latStepInDegrees, numCellsX, numCellsY, 4, KnownCoordinateSystems.Geographic.World.WGS1984.ToProj4String(), -999);
+                CalviNor.Shared.Domain.Grid gridData = Grid.BuildConstantGrid(minLon, minLat, 0, lonStepInDegrees, latStepInDegrees, numCellsX, numCellsY, 4, -999);
 
                 progress.Report(new Tuple<int, string>(30, "\nDone! \n \nCreating Bathymetry..."));
                 // Bathymetry to Used in Lagrangian Simulation

@@ -220,7 +220,7 @@ namespace  CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizar
             // after the binding sources are filled.
             kryptonRadioButtonOilOilClass.Checked = true;
 
-            ResetCheckedSubstance(SubstanceType.HNS, 0);
+            ResetCheckedSubstance((int)SpillSubstance.SubstanceType.HNS, 0);
 
             kryptonRadioButtonChemicalHNSClass.Checked = true;
 

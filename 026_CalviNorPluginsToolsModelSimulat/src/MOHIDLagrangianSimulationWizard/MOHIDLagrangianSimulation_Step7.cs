@@ -8,7 +8,6 @@ using CalviNor.Utils;
 using CalviNor.Plugins.Tools.ModelSimulation.Domain;
 using CalviNor.Plugins.Tools.ModelSimulation.Views.MOHIDLagrangianSimulation;
 using CalviNor.Generic.UI.Controls;
-using Shared.Domain;
 
 namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
 {
@@ -228,7 +227,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 if (this.SimulationGeneralSettings.Backtracking)
                 {
                     //Backtracking limited Types Availability
-                    foreach (SpillSubstance.SubstanceType type in Enum.GetValues(typeof(SpillSubstance.SubstanceType)))
+                    foreach (SpillSubstance.SubstanceType type in Enum.GetValues(typeof(SpillSubstance.SubstanceType)).Cast<SpillSubstance.SubstanceType>().Distinct())
                     {
                         // When tracing backwards in time, oil, chemical and airborne emission
                         // types are left out of the list.
@@ -252,7 +251,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 }
                 else
                 {
-                    foreach (SpillSubstance.SubstanceType type in Enum.GetValues(typeof(SpillSubstance.SubstanceType)))
+                    foreach (SpillSubstance.SubstanceType type in Enum.GetValues(typeof(SpillSubstance.SubstanceType)).Cast<SpillSubstance.SubstanceType>().Distinct())
                     {
                         string spillDescription = SpillSubstance.GetSpillDescription(type);
                         if (spillDescription != string.Empty)

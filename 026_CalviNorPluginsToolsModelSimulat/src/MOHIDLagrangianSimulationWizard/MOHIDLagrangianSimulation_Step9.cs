@@ -3,12 +3,9 @@ using System.Linq;
 using System.Windows.Forms;
 using TSWizards;
 using ComponentFactory.Krypton.Toolkit;
-using CalviNor.Plugins.Tools.ModelSimulation.MOHID.Model;
 using PT.FrameworkIntegration.DAL;
-using PT.FrameworkIntegration.DAL.Data;
 using CalviNor.GIS.LayerManager;
 using SharpMap.Layers;
-using CalviNor.GIS.LayerManager.layerTraits;
 
 
 namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard

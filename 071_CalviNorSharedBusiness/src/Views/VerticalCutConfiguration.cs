@@ -7,6 +7,9 @@ namespace CalviNor.Shared.Business.Views
       AxisX = 0,
       AxisY = 1,
       Generic = 2,
+      /// <summary>The names the axis cut tool gives AxisX (a cut along a row of cells) and AxisY (along a column).</summary>
+      Horizontal = AxisX,
+      Vertical = AxisY,
     }
 
     public double DensifyFactor

@@ -1,0 +1,174 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CalviNor.GIS.LayerManager;
+using CalviNor.GIS.UI;
+using CalviNor.Plugins.Tools.Visualization;
+using CalviNor.Shared.Domain;
+using CalviNor.Utils.HDF;
+using ComponentFactory.Krypton.Toolkit;
+using MOHID.Studio.UI.Tools;
+using SharpMap.Layers;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace CalviNor.Tests
+{
+    // 029's axis vertical cut (HDFFilesVerticalCutToolAxis opens DlgVerticalCut_v2): a row of cells of a 3-D MOHID
+    // result file, cut through all its layers, opens a "Vertical Cut" map window whose colour layer holds, for every
+    // instant, the values of the row's cells layer by layer, with the layer faces at their depths times the
+    // vertical distortion and the land cell left out.
+    [Collection("HDF5")]
+    public class VerticalCutTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "calvinor-vcut-" + Guid.NewGuid().ToString("N"));
+        private readonly string path3D, path2D;
+
+        // 4 rows x 5 columns of 1000 m cells, 3 layers, two instants; cell (1, 2) has land in its bottom layer.
+        private const int I = 4, J = 5, K = 3;
+
+        private static double Temperature(int instant, int i, int j, int k)
+        {
+            return 100 * instant + 10 * i + j + 0.25 * k;
+        }
+
+        // Face depths (face 0 the bottom): the bottom deepens one metre a column, faces every third of it.
+        private static double Depth(int j, int face)
+        {
+            return (30 + j) * (K - face) / (double)K;
+        }
+
+        public VerticalCutTests()
+        {
+            Directory.CreateDirectory(dir);
+            path3D = Path.Combine(dir, "hydro3d.hdf5");
+            path2D = Path.Combine(dir, "surface.hdf5");
+            var x = new double[I + 1, J + 1];
+            var y = new double[I + 1, J + 1];
+            for (int i = 0; i <= I; i++)
+                for (int j = 0; j <= J; j++)
+                {
+                    x[i, j] = 1000 * j;
+                    y[i, j] = 1000 * i;
+                }
+            var grid = new Grid { ConnectionX = x, ConnectionY = y, GridType = Grid.GridTypes.Generic, Coord_tip = 5 };
+            var water = new int[I, J, K];
+            var faces = new double[I, J, K + 1];
+            for (int i = 0; i < I; i++)
+                for (int j = 0; j < J; j++)
+                {
+                    for (int k = 0; k < K; k++)
+                        water[i, j, k] = i == 1 && j == 2 && k == 0 ? 0 : 1;
+                    for (int f = 0; f <= K; f++)
+                        faces[i, j, f] = Depth(j, f);
+                }
+            using (var writer = new HDFWriter(path3D))
+            {
+                writer.WriteGrid(grid, null, null);
+                writer.WriteDataSet3D("/Grid", "WaterPoints3D", water);
+                for (int n = 1; n <= 2; n++)
+                {
+                    writer.WriteInstant(n, new DateTime(2023, 3, 1, n, 0, 0));
+                    writer.WriteDataSet3D("/Grid/VerticalZ", "Vertical_" + n.ToString("00000"), faces);
+                    var values = new double[I, J, K];
+                    for (int i = 0; i < I; i++)
+                        for (int j = 0; j < J; j++)
+                            for (int k = 0; k < K; k++)
+                                values[i, j, k] = Temperature(n, i, j, k);
+                    writer.WriteDataSet3D("/Results/temperature", "temperature_" + n.ToString("00000"), values);
+                }
+            }
+            using (var writer = new HDFWriter(path2D))
+            {
+                writer.WriteGrid(grid, null, null);
+                writer.WriteInstant(1, new DateTime(2023, 3, 1, 1, 0, 0));
+                writer.WriteDataSet2D("/Results/temperature", "temperature_00001", new double[I, J]);
+            }
+        }
+
+        public void Dispose()
+        {
+            if (GenericMapToolWindow.CurrentToolWindow != null)
+                GenericMapToolWindow.CurrentToolWindow.Close();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Fact]
+        public void ARowCutThroughAllLayersShowsTheRowsValuesLayerByLayerInANewMapWindow()
+        {
+            var layerManager = new LayerManager(800, 600);
+            layerManager.AddLayer(LayerFactory.HDFCollection(path3D, "temperature", "WaterPoints3D", K, false, null, "/Results"));
+            using (var form = new Form { Width = 1000, Height = 700 })
+            {
+                var dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2005Theme(), DocumentStyle = DocumentStyle.DockingWindow };
+                form.Controls.Add(dockPanel);
+                form.Show();
+                var mapControl = new MapControl { LayerManager = layerManager };
+                var dialog = new DlgVerticalCut_v2();
+                GenericMapToolWindow.ShowToolWindow(dialog, layerManager, mapControl, dockPanel, null);
+                Application.DoEvents();
+                Assert.Same(dialog, GenericMapToolWindow.CurrentToolWindow);
+
+                // Along a row (the default): row Y = 2, columns 1 to 5, layers 1 to 3.
+                Field<KryptonNumericUpDown>(dialog, "kryptonNumericUpDownStartY").Value = 2;
+                Field<KryptonNumericUpDown>(dialog, "kryptonNumericUpDownStartX").Value = 1;
+                Field<KryptonNumericUpDown>(dialog, "kryptonNumericUpDownEndX").Value = J;
+                Field<KryptonNumericUpDown>(dialog, "kryptonNumericUpDownStartZ").Value = 1;
+                Field<KryptonNumericUpDown>(dialog, "kryptonNumericUpDownEndZ").Value = K;
+                Field<KryptonButton>(dialog, "kryptonButtonDoCut").PerformClick();
+
+                MapWindow3 cut = null;
+                for (var start = DateTime.Now; cut == null && DateTime.Now - start < TimeSpan.FromSeconds(60);)
+                {
+                    Application.DoEvents();
+                    cut = dockPanel.Contents.OfType<MapWindow3>().FirstOrDefault(w => w.TabText == "Vertical Cut");
+                }
+                Assert.NotNull(cut);
+
+                var layer = Assert.Single(cut.LayerManager.Layers);
+                var animation = Assert.IsType<HDFGridDataAnimation>(layer.Layer);
+                Assert.Equal(new[] { new DateTime(2023, 3, 1, 1, 0, 0), new DateTime(2023, 3, 1, 2, 0, 0) }, animation.Instants);
+                for (int n = 1; n <= 2; n++)
+                {
+                    var section = ((FastGridDataLayer)animation.Layers[n - 1]).GridData;
+                    Assert.Equal(K, section.Grid.IUB);
+                    Assert.Equal(J, section.Grid.JUB);
+                    for (int k = 0; k < K; k++)
+                        for (int j = 0; j < J; j++)
+                        {
+                            Assert.Equal(!(j == 2 && k == 0), section.Mapping[k, j]);
+                            if (section.Mapping[k, j])
+                                Assert.Equal(Temperature(n, 1, j, k), section.Values[k, j], 3);
+                        }
+                    // Columns as wide as the cells (metres along the cut); faces at minus the depth times the distortion
+                    // of 10, a face between two columns at their mean depth.
+                    for (int j = 0; j <= J; j++)
+                        Assert.Equal(1000 * j, section.Grid.ConnectionX[0, j], 3);
+                    Assert.Equal(-10 * Depth(0, 0), section.Grid.ConnectionY[0, 0], 3);
+                    Assert.Equal(-10 * (Depth(1, 1) + Depth(2, 1)) / 2, section.Grid.ConnectionY[1, 2], 3);
+                    Assert.Equal(0, section.Grid.ConnectionY[K, J], 3);
+                }
+                cut.Close();
+            }
+        }
+
+        [Fact]
+        public void TheCutRefusesAMapWithoutHdfLayersAndHdfLayersWithoutLayers()
+        {
+            var layerManager = new LayerManager(800, 600);
+            using (var dialog = new DlgVerticalCut_v2 { LayerManager = layerManager })
+                Assert.Equal("Need to have at least one hdf layer in map (polygon, vector or particle)", dialog.ValidateWindow());
+
+            layerManager.AddLayer(LayerFactory.HDFCollection(path2D, "temperature", "WaterPoints2D", 0, false, null, "/Results"));
+            using (var dialog = new DlgVerticalCut_v2 { LayerManager = layerManager })
+                Assert.Equal("HDF contains no 3D data", dialog.ValidateWindow());
+        }
+    }
+}
