@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CalviNor.GIS.LayerManager;
 using CalviNor.GIS.UI;
@@ -13,6 +12,7 @@ using MOHID.Studio.UI.Tools;
 using SharpMap.Layers;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
+using static CalviNor.Tests.ToolWindowHelper;
 
 namespace CalviNor.Tests
 {
@@ -90,14 +90,11 @@ namespace CalviNor.Tests
 
         public void Dispose()
         {
-            if (GenericMapToolWindow.CurrentToolWindow != null)
-                GenericMapToolWindow.CurrentToolWindow.Close();
+            var open = GenericMapToolWindow.CurrentToolWindow;
+            if (open != null && !open.IsDisposed)
+                open.Close();
+            GenericMapToolWindow.CurrentToolWindow = null;
             try { Directory.Delete(dir, true); } catch (IOException) { }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         [Fact]
@@ -124,13 +121,8 @@ namespace CalviNor.Tests
                 Field<KryptonNumericUpDown>(dialog, "kryptonNumericUpDownEndZ").Value = K;
                 Field<KryptonButton>(dialog, "kryptonButtonDoCut").PerformClick();
 
-                MapWindow3 cut = null;
-                for (var start = DateTime.Now; cut == null && DateTime.Now - start < TimeSpan.FromSeconds(60);)
-                {
-                    Application.DoEvents();
-                    cut = dockPanel.Contents.OfType<MapWindow3>().FirstOrDefault(w => w.TabText == "Vertical Cut");
-                }
-                Assert.NotNull(cut);
+                Assert.True(PumpUntil(() => dockPanel.Contents.OfType<MapWindow3>().Any(w => w.TabText == "Vertical Cut")));
+                var cut = dockPanel.Contents.OfType<MapWindow3>().Single(w => w.TabText == "Vertical Cut");
 
                 var layer = Assert.Single(cut.LayerManager.Layers);
                 var animation = Assert.IsType<HDFGridDataAnimation>(layer.Layer);

@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CalviNor.GIS.LayerManager;
+using CalviNor.GIS.UI;
+using CalviNor.Plugins.Tools.SWAN;
+using CalviNor.Shared.Domain;
+using ComponentFactory.Krypton.Toolkit;
+using MOHID.Studio.UI.Tools;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+using static CalviNor.Tests.ToolWindowHelper;
+
+namespace CalviNor.Tests
+{
+    // 028's bathymetry tools: "MOHID Bathymetry to SWAN" (DlgConvertMohidBathymetryToSWAN) writes the SWAN
+    // bottom file of a MOHID bathymetry layer of the map, headed by the SWAN grid commands; "SWAN Bathymetry
+    // to MOHID" (DlgConvertSWANBathymetryToMohid) reads a bottom file as a SWAN command file describes it back
+    // into a MOHID bathymetry with the same values.
+    [Collection("HDF5")]
+    public class SWANToolsTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "calvinor-swantools-" + Guid.NewGuid().ToString("N"));
+        private readonly string bathymetry;
+
+        // 3 rows x 4 columns of 100 m cells from (1000, 2000).
+        private static double Depth(int i, int j)
+        {
+            return 10 + 2.5 * i + 0.25 * j;
+        }
+
+        public SWANToolsTests()
+        {
+            Directory.CreateDirectory(folder);
+            bathymetry = Path.Combine(folder, "bay.dat");
+            var grid = Grid.BuildConstantGrid(1000, 2000, 0, 100, 100, 4, 3, 5);
+            var data = new GridData(grid);
+            for (int i = 0; i < 3; i++)
+                for (int j = 0; j < 4; j++)
+                    data.Values[i, j] = Depth(i, j);
+            data.SaveAs(bathymetry);
+        }
+
+        public void Dispose()
+        {
+            var open = GenericMapToolWindow.CurrentToolWindow;
+            if (open != null && !open.IsDisposed)
+                open.Close();
+            GenericMapToolWindow.CurrentToolWindow = null;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+
+        /// <summary>The MOHID to SWAN window of the tool on a map with the bathymetry layer, in file mode.</summary>
+        private static DlgConvertMohidBathymetryToSWAN OpenMohidToSwan(Form host, string bathymetryFile)
+        {
+            var layerManager = new LayerManager(800, 600);
+            layerManager.AddLayer(LayerFactory.GridDataLayer(bathymetryFile));
+            var dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2005Theme(), DocumentStyle = DocumentStyle.DockingWindow };
+            host.Controls.Add(dockPanel);
+            host.Show();
+            var window = new DlgConvertMohidBathymetryToSWAN();
+            GenericMapToolWindow.ShowToolWindow(window, layerManager, new MapControl { LayerManager = layerManager }, dockPanel, new ExplorerFake());
+            Application.DoEvents();
+            Field<KryptonRadioButton>(window, "kryptonRadioButton2").Checked = true;
+            return window;
+        }
+
+        [Fact]
+        public void AMohidBathymetryGoesToSwanAndBackWithItsValues()
+        {
+            string bottom = Path.Combine(folder, "bay.bty");
+            using (var host = new Form())
+            {
+                var toSwan = OpenMohidToSwan(host, bathymetry);
+                Field<KryptonTextBox>(toSwan, "kryptonTextBox3").Text = bottom;
+                var messages = ClosingMessageBoxes(() => Field<KryptonButton>(toSwan, "kryptonButton4").PerformClick());
+                Assert.Equal(new[] { "File successfully converted." }, messages);
+                toSwan.Close();
+            }
+
+            // The bottom file: the SWAN commands of its grid, then the depths top row first.
+            var lines = File.ReadAllLines(bottom);
+            Assert.Equal("COORD CART", lines[1]);
+            Assert.StartsWith("INPGRID BOTTOM REG ", lines[3]);
+            Assert.StartsWith("READ BOT 1 ", lines[4]);
+            Assert.Equal(Enumerable.Range(0, 4).Select(j => Depth(2, j)), lines[5].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(double.Parse));
+
+            // A SWAN command file with those commands, reading the bottom file where it is.
+            string swan = Path.Combine(folder, "SWAN_1.dat");
+            File.WriteAllLines(swan, new[] { lines[1], lines[2].Replace(" [Use your custom commands hereafter]", ""), lines[3],
+                "READ BOT 1 '" + bottom + "' 1 5 FREE", "COMPUTE", "STOP" });
+            string back = Path.Combine(folder, "bay_back.dat");
+            using (var toMohid = new DlgConvertSWANBathymetryToMohid())
+            {
+                toMohid.Show();
+                Field<KryptonTextBox>(toMohid, "kryptonTextBox1").Text = bottom;
+                Field<KryptonTextBox>(toMohid, "kryptonTextBox3").Text = swan;
+                Field<KryptonTextBox>(toMohid, "kryptonTextBox2").Text = back;
+                var messages = ClosingMessageBoxes(() => Field<KryptonButton>(toMohid, "kryptonButtonConvert").PerformClick());
+                Assert.Equal(new[] { "File successfully converted." }, messages);
+            }
+
+            var result = new GridData(back);
+            Assert.Equal(3, result.Grid.IUB);
+            Assert.Equal(4, result.Grid.JUB);
+            for (int i = 0; i < 3; i++)
+                for (int j = 0; j < 4; j++)
+                    Assert.Equal(Depth(i, j), result.Values[i, j], 6);
+        }
+
+        [Fact]
+        public void TheToolsRefuseAMissingDestinationAndABottomFileTheSwanFileDoesNotRead()
+        {
+            using (var host = new Form())
+            {
+                var toSwan = OpenMohidToSwan(host, bathymetry);
+                Field<KryptonTextBox>(toSwan, "kryptonTextBox3").Text = "";
+                Assert.Equal(new[] { "No destination file name given" },
+                    ClosingMessageBoxes(() => Field<KryptonButton>(toSwan, "kryptonButton4").PerformClick()));
+                toSwan.Close();
+            }
+
+            string bottom = Path.Combine(folder, "other.bot");
+            File.WriteAllLines(bottom, new[] { "1 2", "3 4" });
+            string swan = Path.Combine(folder, "SWAN_2.dat");
+            File.WriteAllLines(swan, new[] { "COORD CART", "CGRID REG 0 0 0 100 100 1 1", "INPGRID BOTTOM REG 0 0 0 1 1 100 100 EXCEPTION -99.",
+                "READ BOT 1 '" + Path.Combine(folder, "bay.bot") + "' 1 0 FREE", "COMPUTE", "STOP" });
+            using (var toMohid = new DlgConvertSWANBathymetryToMohid())
+            {
+                toMohid.Show();
+                Field<KryptonTextBox>(toMohid, "kryptonTextBox1").Text = bottom;
+                Field<KryptonTextBox>(toMohid, "kryptonTextBox3").Text = swan;
+                Field<KryptonTextBox>(toMohid, "kryptonTextBox2").Text = Path.Combine(folder, "other.dat");
+                Assert.Equal(new[] { "File conversion failed \nBathymetry file to convert and the file in SWAN data file do not match" },
+                    ClosingMessageBoxes(() => Field<KryptonButton>(toMohid, "kryptonButtonConvert").PerformClick()));
+            }
+            Assert.False(File.Exists(Path.Combine(folder, "other.dat")));
+        }
+    }
+}
