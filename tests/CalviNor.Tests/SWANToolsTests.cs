@@ -4,10 +4,13 @@ using System.Linq;
 using System.Windows.Forms;
 using CalviNor.GIS.LayerManager;
 using CalviNor.GIS.UI;
+using CalviNor.Shared.Business;
 using CalviNor.Plugins.Tools.SWAN;
 using CalviNor.Shared.Domain;
 using ComponentFactory.Krypton.Toolkit;
+using MOHID.Studio.Domain;
 using MOHID.Studio.UI.Tools;
+using PT.FrameworkIntegration.DAL;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 using static CalviNor.Tests.ToolWindowHelper;
@@ -136,6 +139,77 @@ namespace CalviNor.Tests
                     ClosingMessageBoxes(() => Field<KryptonButton>(toMohid, "kryptonButtonConvert").PerformClick()));
             }
             Assert.False(File.Exists(Path.Combine(folder, "other.dat")));
+        }
+    }
+
+    // 028's "SWAN Table and TimeSeries to MOHID" (DlgConvertSWANResultsToMohid): the point tables a SWAN simulation
+    // of the explorer writes (its SWAN data file names them) become MOHID time series files, one per column.
+    [Collection("Database")]
+    public class SWANResultsToolTests : IDisposable
+    {
+        private readonly DatabaseFixture db;
+        private readonly string root = Path.Combine(Path.GetTempPath(), "calvinor-swanres-" + Guid.NewGuid().ToString("N"));
+
+        public SWANResultsToolTests(DatabaseFixture db)
+        {
+            this.db = db;
+        }
+
+        public void Dispose()
+        {
+            var open = GenericMapToolWindow.CurrentToolWindow;
+            if (open != null && !open.IsDisposed)
+                open.Close();
+            GenericMapToolWindow.CurrentToolWindow = null;
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void TheSwanPointTablesOfTheSimulationBecomeMohidTimeSeries()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            var project = new Project(new NumericalModel(NumericalModel.ModelTypes.Other) { ModelName = "SWAN" }) { Name = "SWAN project " + Guid.NewGuid().ToString("N"), RootDirectory = root };
+            var simulation = new Simulation(1);
+            project.AddSimulation(simulation);
+            simulation.Modules.Add(new ModuleInSimulation { ModuleName = "SWAN", Simulation = simulation });
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                scope.Save(project.Model);
+                scope.Save(project);
+            }
+            Directory.CreateDirectory(project.DataDirectory);
+            Directory.CreateDirectory(project.ExeDirectory);
+            File.WriteAllLines(Path.Combine(project.DataDirectory, "SWAN_1.dat"), new[] { "POINTS 'P1' 1000 2000",
+                "TABLE 'P1' HEAD 'p1.tab' TIME HSIGN OUTPUT 20230301.000000 1 HR", "COMPUTE NONSTAT 20230301.000000 1 HR 20230301.020000", "STOP" });
+            File.WriteAllLines(Path.Combine(project.ExeDirectory, "p1.tab"), new[] { "%", "%", "% Run:1  Table:P1", "%",
+                "%       Time            Hsig", "%       [ ]             [m]", "%",
+                "20230301.000000      1.25", "20230301.010000      1.50", "20230301.020000      1.75" });
+            string ts = Path.Combine(root, "ts");
+            Directory.CreateDirectory(ts);
+
+            using (var host = new Form())
+            {
+                var dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2005Theme(), DocumentStyle = DocumentStyle.DockingWindow };
+                host.Controls.Add(dockPanel);
+                host.Show();
+                var layerManager = new LayerManager(800, 600);
+                var window = new DlgConvertSWANResultsToMohid();
+                var explorer = new ExplorerFake { CurrentProject = project, CurrentSimulation = simulation };
+                GenericMapToolWindow.ShowToolWindow(window, layerManager, new MapControl { LayerManager = layerManager }, dockPanel, explorer);
+                Application.DoEvents();
+                Field<KryptonTextBox>(window, "kryptonTextBoxFolderSaveTS").Text = ts;
+                var messages = ClosingMessageBoxes(() =>
+                {
+                    Field<KryptonButton>(window, "kryptonButton4").PerformClick();
+                    Assert.True(PumpUntil(() => Field<KryptonHeaderGroup>(window, "kryptonHeaderGroup1").Enabled));
+                });
+                Assert.Equal(new[] { "Convert finished successfully!" }, messages);
+                window.Close();
+            }
+
+            var series = Assert.Single(TimeSeriesHandler.GetFromASCIIFile(Path.Combine(ts, "p1_Hsig.srsw")));
+            Assert.Equal(new[] { 1.25, 1.5, 1.75 }, series.Values.OrderBy(v => v.Instant).Select(v => v.Value));
+            Assert.Equal(new DateTime(2023, 3, 1, 2, 0, 0), series.Values.Max(v => v.Instant));
         }
     }
 }
