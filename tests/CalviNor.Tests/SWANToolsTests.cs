@@ -7,6 +7,7 @@ using CalviNor.GIS.UI;
 using CalviNor.Shared.Business;
 using CalviNor.Plugins.Tools.SWAN;
 using CalviNor.Shared.Domain;
+using CalviNor.Utils.HDF;
 using ComponentFactory.Krypton.Toolkit;
 using MOHID.Studio.Domain;
 using MOHID.Studio.UI.Tools;
@@ -210,6 +211,70 @@ namespace CalviNor.Tests
             var series = Assert.Single(TimeSeriesHandler.GetFromASCIIFile(Path.Combine(ts, "p1_Hsig.srsw")));
             Assert.Equal(new[] { 1.25, 1.5, 1.75 }, series.Values.OrderBy(v => v.Instant).Select(v => v.Value));
             Assert.Equal(new DateTime(2023, 3, 1, 2, 0, 0), series.Values.Max(v => v.Instant));
+        }
+
+        [Fact]
+        public void TheWaterLevelOfAMohidWaterSimulationBecomesSwanInputFilesListedForTheSwanProject()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            var project = new Project(new NumericalModel(NumericalModel.ModelTypes.MohidWater)) { Name = "Water project " + Guid.NewGuid().ToString("N"), RootDirectory = root };
+            var simulation = new Simulation(1);
+            project.AddSimulation(simulation);
+            foreach (var module in new[] { "Model", "Hydrodynamic" })
+                simulation.Modules.Add(new ModuleInSimulation { ModuleName = module, Simulation = simulation });
+            Directory.CreateDirectory(project.DataDirectory);
+            Directory.CreateDirectory(project.ExeDirectory);
+            // 2 rows x 3 columns of geographic cells; the water level of instant n at (i, j) is n + i / 10 + j / 100.
+            var grid = Grid.BuildConstantGrid(-9, 38, 0, 0.01, 0.01, 3, 2, 4);
+            project.DTMFile = Path.Combine(project.DataDirectory, "bathymetry.dat");
+            new GridData(grid).SaveAs(project.DTMFile);
+            File.WriteAllLines(Path.Combine(project.DataDirectory, "Model_1.dat"), new[] { "START : 2023 3 1 0 0 0", "END : 2023 3 1 2 0 0" });
+            File.WriteAllLines(Path.Combine(project.DataDirectory, "Hydrodynamic_1.dat"), new[] { "OUTPUT_TIME : 0 3600" });
+            using (var writer = new HDFWriter(Path.Combine(project.ResDirectory, "Hydrodynamic_1.hdf5")))
+            {
+                writer.WriteGrid(grid, null, null);
+                for (int n = 1; n <= 3; n++)
+                {
+                    writer.WriteInstant(n, new DateTime(2023, 3, 1, n - 1, 0, 0));
+                    var level = new double[2, 3];
+                    for (int i = 0; i < 2; i++)
+                        for (int j = 0; j < 3; j++)
+                            level[i, j] = n + i / 10.0 + j / 100.0;
+                    writer.WriteDataSet2D("/Results/water level", "water level_" + n.ToString("00000"), level);
+                }
+            }
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                scope.Save(project.Model);
+                scope.Save(project);
+            }
+
+            using (var host = new Form())
+            {
+                var dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2005Theme(), DocumentStyle = DocumentStyle.DockingWindow };
+                host.Controls.Add(dockPanel);
+                host.Show();
+                var layerManager = new LayerManager(800, 600);
+                var window = new DlgConvertMohidResultsToSWAN();
+                var explorer = new ExplorerFake { CurrentProject = project, CurrentSimulation = simulation };
+                GenericMapToolWindow.ShowToolWindow(window, layerManager, new MapControl { LayerManager = layerManager }, dockPanel, explorer);
+                Application.DoEvents();
+                var level = Assert.Single(Field<BindingSource>(window, "hydroPropertiesBindingSource").List.Cast<object>());
+                level.GetType().GetProperty("Selected").SetValue(level, true);
+                var messages = ClosingMessageBoxes(() =>
+                {
+                    Field<KryptonButton>(window, "kryptonButton4").PerformClick();
+                    Assert.True(PumpUntil(() => Field<KryptonHeaderGroup>(window, "kryptonHeaderGroup1").Enabled));
+                });
+                Assert.Equal(new[] { "Convert finished successfully!\n\nTo run SWAN model, the converted files should be placed in folder'\\GD\\BC' of SWAN project" }, messages);
+                window.Close();
+            }
+
+            Assert.Equal(new[] { 0, 1, 2 }.Select(h => "..\\GD\\BC\\WL_2023030" + "1" + h.ToString("00") + "0000.txt"), File.ReadAllLines(Path.Combine(project.ResDirectory, "WL.ini")));
+            var rows = File.ReadAllLines(Path.Combine(project.ResDirectory, "WL_20230301010000.txt"));
+            Assert.Equal(2, rows.Length);
+            for (int i = 0; i < 2; i++)
+                Assert.Equal(Enumerable.Range(0, 3).Select(j => 2 + i / 10.0 + j / 100.0), rows[i].Split(' ').Select(double.Parse));
         }
     }
 }
