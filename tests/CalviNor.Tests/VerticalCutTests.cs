@@ -162,5 +162,44 @@ namespace CalviNor.Tests
             using (var dialog = new DlgVerticalCut_v2 { LayerManager = layerManager })
                 Assert.Equal("HDF contains no 3D data", dialog.ValidateWindow());
         }
+
+        // 029's 3D view (DlgVisualization3D): with a bathymetry layer on the map it builds the bottom, coloured by its
+        // style, into a new docked 3D window; without one it offers nothing to build.
+        [Fact]
+        public void TheBathymetryOfTheMapBecomesTheColouredBottomOfANew3DWindow()
+        {
+            string bathymetry = Path.Combine(dir, "bottom.dat");
+            var bottom = new GridData(Grid.BuildConstantGrid(1000, 2000, 0, 100, 100, 4, 3, 5));
+            for (int i = 0; i < 3; i++)
+                for (int j = 0; j < 4; j++)
+                    bottom.Values[i, j] = 10 + i + j;
+            bottom.SaveAs(bathymetry);
+            using (var form = new Form { Width = 1000, Height = 700 })
+            {
+                var dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2005Theme(), DocumentStyle = DocumentStyle.DockingWindow };
+                form.Controls.Add(dockPanel);
+                form.Show();
+                var empty = new LayerManager(800, 600);
+                var dialog = new DlgVisualization3D();
+                GenericMapToolWindow.ShowToolWindow(dialog, empty, new MapControl { LayerManager = empty }, dockPanel, null);
+                Application.DoEvents();
+                Assert.False(Field<KryptonButton>(dialog, "kryptonButtonDoCut").Enabled);
+                dialog.Close();
+
+                var layerManager = new LayerManager(800, 600);
+                layerManager.AddLayer(LayerFactory.GridDataLayer(bathymetry));
+                dialog = new DlgVisualization3D();
+                GenericMapToolWindow.ShowToolWindow(dialog, layerManager, new MapControl { LayerManager = layerManager }, dockPanel, null);
+                Application.DoEvents();
+                Field<KryptonButton>(dialog, "kryptonButtonDoCut").PerformClick();
+                Assert.True(PumpUntil(() => dockPanel.Contents.OfType<Window3D>().Any()));
+                var window = dockPanel.Contents.OfType<Window3D>().Single();
+                var actor = Assert.Single(window.VtkControl.Actors);
+                Assert.True(actor.Visibility);
+                Assert.NotNull(actor.Mapper.LookupTable);
+                Assert.Equal("bottom", Assert.Single(window.VtkObjectManager.VisibleActors).Name);
+                window.Close();
+            }
+        }
     }
 }
