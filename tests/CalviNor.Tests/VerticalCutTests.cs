@@ -8,7 +8,10 @@ using CalviNor.Plugins.Tools.Visualization;
 using CalviNor.Shared.Domain;
 using CalviNor.Utils.HDF;
 using ComponentFactory.Krypton.Toolkit;
+using HDF5DotNet;
+using MOHID.Studio.Domain;
 using MOHID.Studio.UI.Tools;
+using PT.FrameworkIntegration.DAL;
 using SharpMap.Layers;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -200,6 +203,100 @@ namespace CalviNor.Tests
                 Assert.Equal("bottom", Assert.Single(window.VtkObjectManager.VisibleActors).Name);
                 window.Close();
             }
+        }
+    }
+}
+
+namespace CalviNor.Tests
+{
+    // 029's "Lagrangian Results" (LagrangianPlume opens DlgGenerateLagrangianLayers): the properties of the Lagrangian
+    // result file of the explorer's simulation that the user ticks come onto the map, an eulerian field as a grid
+    // animation and a particle property as a particle animation, named as the tool lists them.
+    [Collection("Database")]
+    public class LagrangianLayersToolTests : IDisposable
+    {
+        private readonly DatabaseFixture db;
+        private readonly string root = Path.Combine(Path.GetTempPath(), "calvinor-laglayers-" + Guid.NewGuid().ToString("N"));
+
+        public LagrangianLayersToolTests(DatabaseFixture db)
+        {
+            this.db = db;
+        }
+
+        public void Dispose()
+        {
+            var open = GenericMapToolWindow.CurrentToolWindow;
+            if (open != null && !open.IsDisposed)
+                open.Close();
+            GenericMapToolWindow.CurrentToolWindow = null;
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void TheTickedEulerianAndParticlePropertiesOfTheSimulationComeOntoTheMap()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            var project = new Project(new NumericalModel(NumericalModel.ModelTypes.MohidWater)) { Name = "Spill project " + Guid.NewGuid().ToString("N"), RootDirectory = root };
+            var simulation = new Simulation(1);
+            project.AddSimulation(simulation);
+            simulation.Modules.Add(new ModuleInSimulation { ModuleName = "Lagrangian", Simulation = simulation });
+            Directory.CreateDirectory(project.DataDirectory);
+            var grid = Grid.BuildConstantGrid(-9, 38, 0, 0.01, 0.01, 3, 2, 4);
+            project.DTMFile = Path.Combine(project.DataDirectory, "bathymetry.dat");
+            new GridData(grid).SaveAs(project.DTMFile);
+            // Two instants; three particles at depths n, 2n, 3n; the concentration of instant n at (i, j) is n * 10 + i + j.
+            using (var writer = new HDFWriter(Path.Combine(project.ResDirectory, "Lagrangian_1.hdf5")))
+            {
+                writer.WriteGrid(grid, null, null);
+                for (int n = 1; n <= 2; n++)
+                {
+                    string suffix = "_" + n.ToString("00000");
+                    writer.WriteInstant(n, new DateTime(2023, 3, 1, n, 0, 0));
+                    var concentration = new double[2, 3];
+                    for (int i = 0; i < 2; i++)
+                        for (int j = 0; j < 3; j++)
+                            concentration[i, j] = n * 10 + i + j;
+                    writer.WriteDataSet2D("/Results/concentration", "concentration" + suffix, concentration);
+                    foreach (var particle in new[] { Tuple.Create("Depth", new[] { n, 2.0 * n, 3.0 * n }),
+                        Tuple.Create("Longitude", new[] { -8.995, -8.985, -8.975 }), Tuple.Create("Latitude", new[] { 38.005, 38.005, 38.015 }) })
+                        writer.WriteRaw("/Results/" + particle.Item1, particle.Item1 + suffix, H5T.H5Type.NATIVE_DOUBLE, new H5Array<double>(particle.Item2), 3);
+                }
+            }
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                scope.Save(project.Model);
+                scope.Save(project);
+            }
+
+            var layerManager = new LayerManager(800, 600);
+            using (var host = new Form())
+            {
+                var dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2005Theme(), DocumentStyle = DocumentStyle.DockingWindow };
+                host.Controls.Add(dockPanel);
+                host.Show();
+                var window = new DlgGenerateLagrangianLayers();
+                GenericMapToolWindow.ShowToolWindow(window, layerManager, new MapControl { LayerManager = layerManager }, dockPanel,
+                    new ExplorerFake { CurrentProject = project, CurrentSimulation = simulation });
+                Application.DoEvents();
+                foreach (var source in new[] { "eulerianPropertiesBindingSource", "particlePropertiesBindingSource" })
+                {
+                    var property = Assert.Single(Field<BindingSource>(window, source).List.Cast<object>());
+                    property.GetType().GetProperty("Selected").SetValue(property, true);
+                }
+                var messages = ClosingMessageBoxes(() =>
+                {
+                    Field<KryptonButton>(window, "kryptonButton4").PerformClick();
+                    Assert.True(PumpUntil(() => Field<KryptonHeaderGroup>(window, "kryptonHeaderGroup1").Enabled));
+                });
+                Assert.Empty(messages);
+                window.Close();
+            }
+
+            var eulerian = Assert.IsType<HDFGridDataAnimation>(layerManager.GetLayerByName("Eulerian Concentration").Layer);
+            var second = ((FastGridDataLayer)eulerian.Layers[1]).GridData;
+            Assert.Equal(2 * 10 + 1 + 2, second.Values[1, 2], 6);
+            var particles = Assert.IsType<HDFParticleAnimation>(layerManager.GetLayerByName("Particle Depth [m]").Layer);
+            Assert.Equal(new[] { new DateTime(2023, 3, 1, 1, 0, 0), new DateTime(2023, 3, 1, 2, 0, 0) }, particles.Instants);
         }
     }
 }
