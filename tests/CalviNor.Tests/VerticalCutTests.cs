@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CalviNor.GIS.LayerManager;
 using CalviNor.GIS.UI;
+using CalviNor.Utils;
 using CalviNor.Plugins.Tools.Visualization;
 using CalviNor.Shared.Domain;
 using CalviNor.Utils.HDF;
@@ -209,16 +210,18 @@ namespace CalviNor.Tests
 
 namespace CalviNor.Tests
 {
-    // 029's "Lagrangian Results" (LagrangianPlume opens DlgGenerateLagrangianLayers): the properties of the Lagrangian
-    // result file of the explorer's simulation that the user ticks come onto the map, an eulerian field as a grid
-    // animation and a particle property as a particle animation, named as the tool lists them.
+    // 029's Lagrangian tools on the Lagrangian result file of the explorer's simulation: "Lagrangian Results"
+    // (LagrangianPlume opens DlgGenerateLagrangianLayers) brings the ticked properties onto the map, an eulerian field as
+    // a grid animation and a particle property as a particle animation, named as the tool lists them; "Refine Lagrangian
+    // Grid Results" (DlgRefineLagrangianGridResults) averages the ticked particle property on a finer grid over the
+    // chosen cells, each layer split in two, into a new result file.
     [Collection("Database")]
-    public class LagrangianLayersToolTests : IDisposable
+    public class LagrangianToolsTests : IDisposable
     {
         private readonly DatabaseFixture db;
         private readonly string root = Path.Combine(Path.GetTempPath(), "calvinor-laglayers-" + Guid.NewGuid().ToString("N"));
 
-        public LagrangianLayersToolTests(DatabaseFixture db)
+        public LagrangianToolsTests(DatabaseFixture db)
         {
             this.db = db;
         }
@@ -232,18 +235,31 @@ namespace CalviNor.Tests
             try { Directory.Delete(root, true); } catch (IOException) { }
         }
 
+        /// <summary>A MOHID Water project in the database, its DTM on the grid, with simulation 1 of the given modules.</summary>
+        private Project SaveSimulation(Grid grid, params string[] modules)
+        {
+            var project = new Project(new NumericalModel(NumericalModel.ModelTypes.MohidWater)) { Name = "Spill project " + Guid.NewGuid().ToString("N"), RootDirectory = root };
+            var simulation = new Simulation(1);
+            project.AddSimulation(simulation);
+            foreach (var module in modules)
+                simulation.Modules.Add(new ModuleInSimulation { ModuleName = module, Simulation = simulation });
+            Directory.CreateDirectory(project.DataDirectory);
+            project.DTMFile = Path.Combine(project.DataDirectory, "bathymetry.dat");
+            new GridData(grid).SaveAs(project.DTMFile);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                scope.Save(project.Model);
+                scope.Save(project);
+            }
+            return project;
+        }
+
         [Fact]
         public void TheTickedEulerianAndParticlePropertiesOfTheSimulationComeOntoTheMap()
         {
             Assert.Equal(string.Empty, db.SetupError);
-            var project = new Project(new NumericalModel(NumericalModel.ModelTypes.MohidWater)) { Name = "Spill project " + Guid.NewGuid().ToString("N"), RootDirectory = root };
-            var simulation = new Simulation(1);
-            project.AddSimulation(simulation);
-            simulation.Modules.Add(new ModuleInSimulation { ModuleName = "Lagrangian", Simulation = simulation });
-            Directory.CreateDirectory(project.DataDirectory);
             var grid = Grid.BuildConstantGrid(-9, 38, 0, 0.01, 0.01, 3, 2, 4);
-            project.DTMFile = Path.Combine(project.DataDirectory, "bathymetry.dat");
-            new GridData(grid).SaveAs(project.DTMFile);
+            var project = SaveSimulation(grid, "Lagrangian");
             // Two instants; three particles at depths n, 2n, 3n; the concentration of instant n at (i, j) is n * 10 + i + j.
             using (var writer = new HDFWriter(Path.Combine(project.ResDirectory, "Lagrangian_1.hdf5")))
             {
@@ -262,11 +278,6 @@ namespace CalviNor.Tests
                         writer.WriteRaw("/Results/" + particle.Item1, particle.Item1 + suffix, H5T.H5Type.NATIVE_DOUBLE, new H5Array<double>(particle.Item2), 3);
                 }
             }
-            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
-            {
-                scope.Save(project.Model);
-                scope.Save(project);
-            }
 
             var layerManager = new LayerManager(800, 600);
             using (var host = new Form())
@@ -276,7 +287,7 @@ namespace CalviNor.Tests
                 host.Show();
                 var window = new DlgGenerateLagrangianLayers();
                 GenericMapToolWindow.ShowToolWindow(window, layerManager, new MapControl { LayerManager = layerManager }, dockPanel,
-                    new ExplorerFake { CurrentProject = project, CurrentSimulation = simulation });
+                    new ExplorerFake { CurrentProject = project, CurrentSimulation = project.Simulations[0] });
                 Application.DoEvents();
                 foreach (var source in new[] { "eulerianPropertiesBindingSource", "particlePropertiesBindingSource" })
                 {
@@ -297,6 +308,75 @@ namespace CalviNor.Tests
             Assert.Equal(2 * 10 + 1 + 2, second.Values[1, 2], 6);
             var particles = Assert.IsType<HDFParticleAnimation>(layerManager.GetLayerByName("Particle Depth [m]").Layer);
             Assert.Equal(new[] { new DateTime(2023, 3, 1, 1, 0, 0), new DateTime(2023, 3, 1, 2, 0, 0) }, particles.Instants);
+        }
+
+        [Fact]
+        public void TheTickedParticlePropertyIsAveragedOnTheRefinedCellsOfTheChosenArea()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            // 3 x 3 cells of 0.01 degrees, one layer; three particles at the surface: two in the first refined cell
+            // (temperatures 10 and 20), one in the third refined row and column (30).
+            var grid = Grid.BuildConstantGrid(-9, 38, 0, 0.01, 0.01, 3, 3, 4);
+            var project = SaveSimulation(grid, "Lagrangian", "WaterProperties");
+            string lagrangian = Path.Combine(project.ResDirectory, "Lagrangian_1.hdf5");
+            using (var writer = new HDFWriter(lagrangian))
+            {
+                writer.WriteGrid(grid, null, null);
+                writer.WriteDataSet3D("/Grid", "WaterPoints3D", new[,,] { { { 1 }, { 1 }, { 1 } }, { { 1 }, { 1 }, { 1 } }, { { 1 }, { 1 }, { 1 } } });
+                writer.WriteInstant(1, new DateTime(2023, 3, 1, 1, 0, 0));
+                foreach (var particle in new[] { Tuple.Create("temperature", new[] { 10.0, 20, 30 }),
+                    Tuple.Create("Longitude", new[] { -8.9975, -8.997, -8.9875 }), Tuple.Create("Latitude", new[] { 38.0025, 38.003, 38.0125 }) })
+                    writer.WriteRaw("/Results/" + particle.Item1, particle.Item1 + "_00001", H5T.H5Type.NATIVE_DOUBLE, new H5Array<double>(particle.Item2), 3);
+            }
+            File.Copy(lagrangian, Path.Combine(project.ResDirectory, "WaterProperties_1.hdf5"));
+
+            var layerManager = new LayerManager(800, 600);
+            using (var host = new Form())
+            {
+                var dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2005Theme(), DocumentStyle = DocumentStyle.DockingWindow };
+                host.Controls.Add(dockPanel);
+                host.Show();
+                var window = new DlgRefineLagrangianGridResults();
+                Assert.Empty(ClosingMessageBoxes(() =>
+                {
+                    GenericMapToolWindow.ShowToolWindow(window, layerManager, new MapControl { LayerManager = layerManager }, dockPanel,
+                        new ExplorerFake { CurrentProject = project, CurrentSimulation = project.Simulations[0] });
+                    Application.DoEvents();
+                }));
+                // Cells 1 to 2 along both axes, each split in two (a limit past the other on the way is refused by a message).
+                ClosingMessageBoxes(() =>
+                {
+                    foreach (var limit in new[] { Tuple.Create("xMax", 2), Tuple.Create("xMin", 1), Tuple.Create("yMax", 2), Tuple.Create("yMin", 1),
+                        Tuple.Create("dxSplit", 2), Tuple.Create("dySplit", 2) })
+                        Field<KryptonNumericUpDown>(window, limit.Item1).Value = limit.Item2;
+                });
+                var properties = Field<KryptonCheckedListBox>(window, "kryptonCheckedListBox1");
+                Assert.Equal(new object[] { "temperature" }, properties.Items.Cast<object>());
+                properties.SetItemChecked(0, true);
+                var closer = new Timer { Interval = 100 };
+                closer.Tick += (sender, e) => { foreach (var add in Application.OpenForms.OfType<DlgAddHDFPolygonLayer>().ToList()) add.Close(); };
+                closer.Start();
+                var messages = ClosingMessageBoxes(() =>
+                {
+                    Field<KryptonButton>(window, "kryptonButton2").PerformClick();
+                    Assert.True(PumpUntil(() => Field<KryptonTextBox>(window, "kryptonTextBox2").Enabled));
+                });
+                closer.Stop();
+                Assert.Empty(messages);
+                window.Close();
+            }
+
+            using (var reader = new HDFReader(Path.Combine(project.ResDirectory, "LagrangianGridRefined_1.hdf5")))
+            {
+                var temperature = reader.ReadDataSet3D_D("/Results/temperature/temperature_00001");
+                Assert.Equal(new[] { 4, 4, 2 }, new[] { temperature.GetLength(0), temperature.GetLength(1), temperature.GetLength(2) });
+                for (int i = 0; i < 4; i++)
+                    for (int j = 0; j < 4; j++)
+                    {
+                        Assert.Equal(i == 0 && j == 0 ? 15 : i == 2 && j == 2 ? 30 : 0, temperature[i, j, 1], 6);
+                        Assert.Equal(0, temperature[i, j, 0], 6);
+                    }
+            }
         }
     }
 }
