@@ -156,10 +156,10 @@ namespace CalviNor.CoastalRisk.UI
         {
             // The gradient range uses the modelled min/max settings, but ShowBelowMin reads the
             // non-modelled setting. Values above max are drawn red.
-            LayerStyle = new GradientLayerStyle("Risk", Configuration.CurrentConfiguration.ScaleForModelledRiskGradientLayerStyleMinValue, Configuration.CurrentConfiguration.ScaleForModelledRiskGradientLayerStyleMaxValue)
+            LayerStyle = new GradientLayerStyle("Risk", Business.Configuration.CurrentConfiguration.ScaleForModelledRiskGradientLayerStyleMinValue, Business.Configuration.CurrentConfiguration.ScaleForModelledRiskGradientLayerStyleMaxValue)
             {
-                ShowBelowMin = Configuration.CurrentConfiguration.ScaleForNonModelledRiskGradientLayerStyleShowBellowMinValue,
-                ShowAboveMax = Configuration.CurrentConfiguration.ScaleForModelledRiskGradientLayerStyleShowAboveMaxValue,
+                ShowBelowMin = Business.Configuration.CurrentConfiguration.ScaleForNonModelledRiskGradientLayerStyleShowBellowMinValue,
+                ShowAboveMax = Business.Configuration.CurrentConfiguration.ScaleForModelledRiskGradientLayerStyleShowAboveMaxValue,
                 HTMLAboveMaxColor = "Red",
                 BaseLineWidth = 3
             };

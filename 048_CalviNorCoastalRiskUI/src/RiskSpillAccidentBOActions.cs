@@ -42,7 +42,7 @@ namespace CalviNor.CoastalRisk.UI
                     ICoastalRiskDAL coastalRiskDAL = new CoastalRiskDAL(session);
 
                     vesselRiskView = new VesselRiskView(DateTimeManager.Instance.DisplayTime,
-                        new TimeSpan(0, Convert.ToInt32(Configuration.CurrentConfiguration.VesselBackWindowMinutes), 0));
+                        new TimeSpan(0, Convert.ToInt32(Business.Configuration.CurrentConfiguration.VesselBackWindowMinutes), 0));
                 }
 
                 var updatedVesselRiskViews = new List<VesselRiskView>();
@@ -128,7 +128,7 @@ namespace CalviNor.CoastalRisk.UI
 
         private double getVesselRiskLevel(double value)
         {
-            return CoastalRiskHandler.GetValueFromListRelationKeyFromTo(Configuration.CurrentConfiguration.RiskSpillAccidentsShipRepresentationScaleTableRelation, value);
+            return CoastalRiskHandler.GetValueFromListRelationKeyFromTo(Business.Configuration.CurrentConfiguration.RiskSpillAccidentsShipRepresentationScaleTableRelation, value);
         }
 
         /// <summary>
