@@ -382,10 +382,9 @@ namespace Garsaza.Forms
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
+            // dockPanel1.Skin = dockPanelSkin1 dropped: Skin is read-only in DockPanelSuite 3.x; the theme below gives the look.
             this.dockPanel1.TabIndex = 13;
             this.dockPanel1.Theme = new WeifenLuo.WinFormsUI.Docking.VS2005Theme();
-            this.dockPanel1.Theme.Skin.AutoHideStripSkin = dockPanelSkin1.AutoHideStripSkin;
-            this.dockPanel1.Theme.Skin.DockPaneStripSkin = dockPanelSkin1.DockPaneStripSkin;
             // 
             // MainForm
             // 
