@@ -1,6 +1,5 @@
 using CalviNor.Plugins.Tools.FileConversion.Properties;
 using CalviNor.Utils;
-using MOHID.Studio.ObjectRepository.Business.PlugInTools;
 using PT.FrameworkIntegration.UI.Forms;
 using System.ComponentModel.Composition;
 

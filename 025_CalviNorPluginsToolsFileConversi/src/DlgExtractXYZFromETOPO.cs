@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using GeoAPI.Geometries;
 using CalviNor.GIS.LayerManager;
 using System.Threading.Tasks;
-using CalviNor.GIS.UI.Filters;
 using SharpMap.Layers;
 using System.IO;
 using System.Diagnostics;

@@ -1,7 +1,6 @@
 using CalviNor.Plugins.Tools.FileConversion.Properties;
 using CalviNor.Studio.API;
 using CalviNor.Utils;
-using MOHID.Studio.ObjectRepository.Business.PlugInTools;
 using MOHID.Studio.UI.Tools;
 using PT.FrameworkIntegration.UI.Forms;
 using System.ComponentModel.Composition;

@@ -1,14 +1,11 @@
 using System.Windows.Forms;
-using CalviNor.GeoStudio.PlugIn.Tool;
 using PT.FrameworkIntegration.UI;
 using CalviNor.Plugins.Tool.Database.Properties;
 using CalviNor.GIS.LayerManager;
-using SharedDomain = MOHID.Shared.Domain;
-using CalviNor.GIS.UI.DlgAddHDFPolygonLayer;
+using static CalviNor.GIS.UI.DlgAddHDFPolygonLayer;
 using System.ComponentModel.Composition;
 using PT.FrameworkIntegration.UI.Interfaces;
 using PT.FrameworkIntegration.UI.Forms;
-using CalviNor.GIS.LayerManager.Filters;
 
 namespace CalviNor.Plugins.Tool.Database
 {

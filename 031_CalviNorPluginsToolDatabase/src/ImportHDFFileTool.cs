@@ -1,6 +1,7 @@
 using System.ComponentModel.Composition;
 using System.Linq;
 
+using MOHID.Operational.UI;
 using PT.FrameworkIntegration.UI.Interfaces;
 
 namespace CalviNor.Plugins.Tool.Database

@@ -42,6 +42,7 @@ namespace CalviNor.Utils
         private string pathToLicenseFile = null;
         private string uILanguage = null;
         private string userLogoImage;
+        private string sRTMDirectory = null;
 
 
         [XmlElement(IsNullable = true)]
@@ -126,6 +127,9 @@ namespace CalviNor.Utils
         public string UILanguage { get { return uILanguage; } set { uILanguage = value; } }
         [DataMember]
         public string UserLogoImage { get { return userLogoImage; } set { userLogoImage = value; } }
+        /// <summary>Folder of the SRTM .hgt tiles the HGT to XYZ tool reads.</summary>
+        [DataMember]
+        public string SRTMDirectory { get { return sRTMDirectory; } set { sRTMDirectory = value; } }
         #endregion
 
 

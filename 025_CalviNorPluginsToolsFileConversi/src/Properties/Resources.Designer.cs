@@ -407,6 +407,15 @@ namespace CalviNor.Plugins.Tools.FileConversion.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to .
+        /// </summary>
+        internal static string DlgExportHDFPolygonAnimation_InitializeComponent_kryptonButton3_Values_Text {
+            get {
+                return ResourceManager.GetString("DlgExportHDFPolygonAnimation_InitializeComponent_kryptonButton3_Values_Text", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Export HDF to KML.
         /// </summary>
         internal static string DlgExportHDFPolygonAnimation_DlgExportHDFPolygonAnimation_Load_Export_HDF_to_KML {

@@ -37,7 +37,13 @@ using System.Diagnostics;
       Particles,
       DrainageNetwork,
       DrainageNetworkVectores,
-      Polygons
+      Polygons,
+      // Names the tools of other versions pass: each is the type the dialog loads for it.
+      Grid = GridBased,
+      RegularGrid = GridBased,
+      ScalarLayer = GridBased,
+      VectorLayer = Vectors,
+      POLYGON = Vectors
     }
 
     #endregion
