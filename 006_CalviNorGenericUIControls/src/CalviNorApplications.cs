@@ -9,6 +9,9 @@ namespace CalviNor.Generic.UI.Controls
         ActionBeach,
         ActionEnvironment,
         MohidStudio,
-        ActionServer
+        ActionServer,
+        MOHID, Action4MOHID, EnvironmentalMonitoring, Environmental, AMA, AB, ActionLand,
+        /// Hosts of the operational models module (064 OperationalModule)
+        HydroDynamic, HydroLogic, MeteoDynamic, MeteoStatistical
     };
 }

@@ -96,8 +96,8 @@ namespace MOHID.Studio.Business
             {
                 AssemblyName.GetAssemblyName(file);
                 var assembly = Assembly.LoadFrom(file);
-                // Only assemblies that know the model contract can hold a model.
-                if (!assembly.GetReferencedAssemblies().Any(a => a.Name == typeof(INumericalModel).Assembly.GetName().Name))
+                // Only the contract's own assembly and assemblies that know it can hold a model.
+                if (assembly != typeof(INumericalModel).Assembly && !assembly.GetReferencedAssemblies().Any(a => a.Name == typeof(INumericalModel).Assembly.GetName().Name))
                     return new Type[0];
                 Type[] types;
                 try
