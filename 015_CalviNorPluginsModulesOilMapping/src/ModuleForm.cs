@@ -2,6 +2,7 @@
 
 using System;
 using System.ComponentModel;
+using System.ComponentModel.Composition;
 
 using System.Drawing;
 using System.Linq;
@@ -25,6 +26,7 @@ namespace CalviNor.Plugins.Modules.OilMapping
     /// Plug-in entry point that lends its designed ribbon page to the host. The form itself is
     /// never shown; it only serves as the container the page is designed in.
     /// </summary>
+    [Export(typeof(IPlugInModule))]
     public class ModuleForm : QRibbonForm, IPlugInModule
     {
         private LayerManager layerManager;

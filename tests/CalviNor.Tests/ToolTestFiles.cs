@@ -1,4 +1,5 @@
 using HDF5DotNet;
+using CalviNor.Utils;
 
 namespace CalviNor.Tests
 {

@@ -33,6 +33,10 @@ namespace SharpMap.Layers
         static int frameBuffer, colorBuffer, bufferWidth, bufferHeight;
         static bool gdiPathMissingReported;
 
+        /// <summary>The GL context and window an animation hands to the layers it loads (drawing uses the shared context).</summary>
+        [field: NonSerialized] public IGraphicsContext GraphicsContext { get; set; }
+        [field: NonSerialized] public OpenTK.Platform.IWindowInfo WindowInfo { get; set; }
+
         /// <summary>Draws the layer's geometry with GL calls, in world (map) coordinates.</summary>
         protected abstract void PerformLayerSpecificRenderCommands(Graphics g, Map map);
 

@@ -71,7 +71,7 @@ namespace SharpMap.Layers
                 // refresh and rebuilt from the new list.
                 if (lastUpDateTime == null || lastUpDateTime < DateTime.Now.AddMinutes(-10))
                 {
-                    _hdfDataSets = MOHID.Operational.Business.ModelledHDFFileHandler.GetDataSetsByModelDomainAndParameter(ModelDomain, ParameterName);
+                    _hdfDataSets = global::MOHID.Operational.Business.ModelledHDFFileHandler.GetDataSetsByModelDomainAndParameter(ModelDomain, ParameterName);
                     lastUpDateTime = DateTime.Now;
                     Layers.Clear();
                 }
@@ -234,7 +234,7 @@ namespace SharpMap.Layers
         {
             FastGridDataLayer newLayer = null;
 
-            string filename = MOHID.Operational.Business.ModelledHDFFileHandler.GetFileNameOfFromDataSet(dataSet);
+            string filename = global::MOHID.Operational.Business.ModelledHDFFileHandler.GetFileNameOfFromDataSet(dataSet);
 
             if (File.Exists(filename))
             {
@@ -369,7 +369,7 @@ namespace SharpMap.Layers
 
                         if (_hdfDataSets.Count > 0)
                         {
-                            string filename = MOHID.Operational.Business.ModelledHDFFileHandler.GetFileNameOfFromDataSet(_hdfDataSets[0]);
+                            string filename = global::MOHID.Operational.Business.ModelledHDFFileHandler.GetFileNameOfFromDataSet(_hdfDataSets[0]);
 
                             if (File.Exists(filename))
                             {

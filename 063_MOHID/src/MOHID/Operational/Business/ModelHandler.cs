@@ -504,6 +504,170 @@ namespace MOHID.Operational.Business
             }
         }
 
+        /// <summary>
+        /// The oil mapping run of the oil mapping tool. For each wind period the forcing of the domains of
+        /// modelFileDictionary (domain name, file) is extracted from the database from a day before to a day after
+        /// the period (for the ocean domains, SEA, the same days of hydroStartTimeYear when cyclicOceanData), the
+        /// ocean forcing interpolated onto the project's bathymetry (DTMFile) when interpolateOcean, and START and
+        /// END of the model input file set to the period. In process the project's model runs for each period and a
+        /// probabilistic run writes the four maps from the periods' arrival and beaching times as the run above; a
+        /// deterministic run leaves its results in the lagrangian results file. Run externally, period n's inputs
+        /// are kept with the suffix "_n" and the batch file RunOilMapping (.bat, .sh off Windows) in the working
+        /// directory puts them in place, runs the model and keeps the arrival and beaching times it exports
+        /// (EXPORT_ARRIVAL_BEACH_TIMES) as OilArrivalTimes_1.dat.n / OilBeachingTimes_1.dat.n in Run&lt;SimulationID&gt;
+        /// of the results folder, where PostProcessProbOilMapping reads them; executeBatchFile runs it now.
+        /// </summary>
+        public static void RunProbablisticOilMapping(IDictionary<String, String> modelFileDictionary, String modelInputFileName, String workingDirectory, String pathToLagrangianResults,
+            String minArrivialTimeFile, String minBeachingTimeFile, String flagFile, String probabilityFile,
+            IList<WindCaracteristicPeriod> windCaracteristicPeriods, Simulation simulation, Project project,
+            IProgress<Tuple<int, string>> progress, bool isProbabilistic, bool runExternally, bool executeBatchFile,
+            bool cyclicOceanData, int hydroStartTimeYear, bool interpolateOcean, CancellationToken cts)
+        {
+            IList<GridData> arrivalTimes = new List<GridData>();
+            IList<GridData> beachingTimes = new List<GridData>();
+            bool windows = Path.DirectorySeparatorChar == '\\';
+            string copy = windows ? "copy /Y " : "cp -f ";
+            var batch = new List<string>();
+            INumericalModel model = null;
+            string bathymetry = null, resultsFolder = null;
+            int n = 0;
+
+            foreach (var wcp in windCaracteristicPeriods)
+            {
+                if (cts.IsCancellationRequested) return;
+                n++;
+                progress.Report(new Tuple<int, string>(10, wcp + ": HDFFiles"));
+                using (ISessionScope sessionScope = BDManagerBaseClass.GetInstance().NewISessionScope(false))
+                {
+                    var operationalDal = new OperationalDAL(sessionScope);
+                    IStudioDAL studioDal = new StudioDAL(sessionScope);
+                    simulation = studioDal.Simulation.GetByID(simulation.ID);
+                    project = studioDal.Project.GetByID(project.ID);
+                    if (bathymetry == null && !String.IsNullOrEmpty(project.DTMFile))
+                        bathymetry = Path.IsPathRooted(project.DTMFile) ? project.DTMFile : Path.Combine(workingDirectory, project.DTMFile);
+                    resultsFolder = Path.Combine(project.ResDirectory, "Run" + simulation.SimulationID);
+
+                    foreach (var element in modelFileDictionary)
+                    {
+                        var domain = operationalDal.ModelDomain.GetByName(element.Key);
+                        bool ocean = domain.ModelType == ModelDomain.ModelTypes.SEA || domain.ModelType == default(ModelDomain.ModelTypes);
+                        DateTime start = wcp.StartInstant.AddDays(-1), end = wcp.EndInstant.AddDays(1);
+                        if (ocean && cyclicOceanData)
+                        {
+                            start = start.AddYears(hydroStartTimeYear - start.Year);
+                            end = end.AddYears(hydroStartTimeYear - end.Year);
+                        }
+                        string target = runExternally ? Suffixed(element.Value, n) : element.Value;
+                        if (ocean && interpolateOcean && bathymetry != null)
+                        {
+                            string extracted = Path.GetTempFileName();
+                            ModelledHDFFileHandler.ExtractHdfFileFromDataBase(domain, start, end, extracted, progress, cts);
+                            HDFFileHandler.InterpolateHDFFileToNewGrid(extracted, bathymetry, target, GridDataFactory.GridInterpolationMethods.MIN, progress, cts, null);
+                            File.Delete(extracted);
+                        }
+                        else
+                            ModelledHDFFileHandler.ExtractHdfFileFromDataBase(domain, start, end, target, progress, cts);
+                        if (runExternally)
+                            batch.Add(copy + "\"" + target + "\" \"" + element.Value + "\"");
+                    }
+
+                    if (model == null)
+                    {
+                        SolutionHandler.PrepareProjectExecution(sessionScope, simulation, false, false);
+                        model = SolutionHandler.GetModelByName(project.NumericalModelName);
+                        model.ModelEngine.Executable = project.UseSpecificExecutable ? project.Executable : model.DefaultExecutable;
+                    }
+                }
+
+                string inputFile = runExternally ? Suffixed(modelInputFileName, n) : modelInputFileName;
+                if (runExternally)
+                    File.Copy(modelInputFileName, inputFile, true);
+                using (EnterData enterData = new EnterData(inputFile, FileAccess.ReadWrite, true))
+                {
+                    enterData.SetData("START", wcp.StartInstant);
+                    enterData.SetData("END", wcp.EndInstant);
+                    enterData.Save();
+                }
+
+                if (runExternally)
+                {
+                    batch.Add(copy + "\"" + inputFile + "\" \"" + modelInputFileName + "\"");
+                    batch.Add("\"" + model.ModelEngine.Executable + "\"");
+                    foreach (var name in new[] { "OilArrivalTimes_1.dat", "OilBeachingTimes_1.dat" })
+                        batch.Add(copy + "\"" + Path.Combine(project.ResDirectory, name) + "\" \"" + Path.Combine(resultsFolder, name + "." + n) + "\"");
+                    continue;
+                }
+
+                progress.Report(new Tuple<int, string>(50, wcp + ": Running"));
+                model.ModelEngine.ExecuteEngine(workingDirectory, 0);
+                if (model.ModelEngine.ExitStatus != ModelEngineExitStatus.Success || !isProbabilistic)
+                    continue;
+
+                progress.Report(new Tuple<int, string>(90, wcp + ": Integrating"));
+                using (GridBasedHDFFile lagrangianResults = HDFFileHandler.LoadGridBasedHDFFile(pathToLagrangianResults, "/Results", true))
+                {
+                    var arrival = lagrangianResults.HDFDataSets.Where(x => x.Parameter.Name.Contains("Arrival Time")).OrderBy(x => x.DataSetInstant).Last();
+                    var beaching = lagrangianResults.HDFDataSets.Where(x => x.Parameter.Name.Contains("Beaching Time")).OrderBy(x => x.DataSetInstant).Last();
+                    string mapping = lagrangianResults.MappingElements.First(x => !x.ToLower().Contains("open"));
+                    arrivalTimes.Add(lagrangianResults.GetGridData(arrival.FullDataSetPath, mapping));
+                    beachingTimes.Add(lagrangianResults.GetGridData(beaching.FullDataSetPath, mapping));
+                }
+            }
+
+            if (runExternally)
+            {
+                Directory.CreateDirectory(resultsFolder);
+                batch.Insert(0, windows ? "cd /d \"" + workingDirectory + "\"" : "cd \"" + workingDirectory + "\"");
+                string batchFile = Path.Combine(workingDirectory, windows ? "RunOilMapping.bat" : "RunOilMapping.sh");
+                File.WriteAllLines(batchFile, batch);
+                if (executeBatchFile)
+                {
+                    progress.Report(new Tuple<int, string>(50, "Running " + batchFile));
+                    using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(windows ? "cmd.exe" : "/bin/sh", (windows ? "/c \"" : "\"") + batchFile + "\"") { UseShellExecute = false, WorkingDirectory = workingDirectory }))
+                        process.WaitForExit();
+                }
+            }
+            else if (arrivalTimes.Count > 0)
+                WriteOilMappingResults(arrivalTimes, beachingTimes, minArrivialTimeFile, minBeachingTimeFile, flagFile, probabilityFile);
+        }
+
+        /// <summary>
+        /// The four maps of a probabilistic oil mapping from arrival and beaching times files of runs made
+        /// elsewhere (grid data files, one per run, the arrival and beaching files of a run in the same order).
+        /// </summary>
+        public static void PostProcessProbOilMapping(IList<string> arrivalTimesFiles, IList<string> beachingTimesFiles,
+            String minArrivialTimeFile, String minBeachingTimeFile, String flagFile, String probabilityFile,
+            IProgress<Tuple<int, string>> progress, CancellationToken cts)
+        {
+            var arrivalTimes = new List<GridData>();
+            var beachingTimes = new List<GridData>();
+            for (int i = 0; i < arrivalTimesFiles.Count; i++)
+            {
+                if (cts.IsCancellationRequested) return;
+                progress.Report(new Tuple<int, string>(100 * i / arrivalTimesFiles.Count, "Reading " + Path.GetFileName(arrivalTimesFiles[i])));
+                arrivalTimes.Add(new GridData(arrivalTimesFiles[i]));
+                beachingTimes.Add(new GridData(beachingTimesFiles[i]));
+            }
+            progress.Report(new Tuple<int, string>(100, "Integrating"));
+            WriteOilMappingResults(arrivalTimes, beachingTimes, minArrivialTimeFile, minBeachingTimeFile, flagFile, probabilityFile);
+        }
+
+        private static void WriteOilMappingResults(IList<GridData> arrivalTimes, IList<GridData> beachingTimes,
+            String minArrivialTimeFile, String minBeachingTimeFile, String flagFile, String probabilityFile)
+        {
+            var minArrivalTimeGridData = GridDataHandler.MinimumValuesFromList(arrivalTimes);
+            minArrivalTimeGridData.SaveAs(minArrivialTimeFile);
+            GridDataHandler.FlagForValuesDifferentZero(minArrivalTimeGridData).SaveAs(flagFile);
+            GridDataHandler.ProbabilityFromList(arrivalTimes).SaveAs(probabilityFile);
+            GridDataHandler.MinimumValuesFromList(beachingTimes).SaveAs(minBeachingTimeFile);
+        }
+
+        /// <summary>The file name with "_n" before its extension.</summary>
+        private static string Suffixed(string fileName, int n)
+        {
+            return Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileNameWithoutExtension(fileName) + "_" + n + Path.GetExtension(fileName));
+        }
+
         #endregion
     }
 }
