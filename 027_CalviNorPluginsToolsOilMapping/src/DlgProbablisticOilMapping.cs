@@ -53,8 +53,8 @@ namespace CalviNor.Plugins.Tools.OilMapping
 
                 // The designer wires CurrentChanged of both binding sources to the handlers that
                 // fill the wind and hydro period labels.
-                modelDomainBindingSourceATM.DataSource = modelDomains.Where(x => atmTypes.Contains(x.ModelType));
-                modelDomainBindingSource1.DataSource = modelDomains.Where(x => oceanTypes.Contains(x.ModelType));
+                modelDomainBindingSourceATM.DataSource = modelDomains.Where(x => atmTypes.Contains(x.ModelType)).ToList();
+                modelDomainBindingSource1.DataSource = modelDomains.Where(x => oceanTypes.Contains(x.ModelType)).ToList();
             }
             this.kryptonDataGridView1.MultiSelect = false;
             this.kryptonDataGridView1.Enabled = true;
@@ -461,7 +461,7 @@ namespace CalviNor.Plugins.Tools.OilMapping
                     // WindCaracteristicPeriods keeps file order. The default tick in deterministic
                     // mode goes to the first period in the file, which need not be the top grid
                     // row.
-                    this.windCaracteristicPeriodBindingSource.DataSource = windFrequencies.WindCaracteristicPeriods.OrderByDescending(x => x.AverageFrequency);
+                    this.windCaracteristicPeriodBindingSource.DataSource = windFrequencies.WindCaracteristicPeriods.OrderByDescending(x => x.AverageFrequency).ToList();
                     if (this.usageType == UsageTypes.Probalistic)
                     {
                         // Check all by default in probabilistic analyses

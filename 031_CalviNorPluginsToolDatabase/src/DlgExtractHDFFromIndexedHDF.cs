@@ -67,7 +67,7 @@ namespace CalviNor.Plugins.Tool.Database
                 return;
             }
 
-            modelDomainBindingSource.DataSource = from d in modelDomains orderby d.Name select d;
+            modelDomainBindingSource.DataSource = (from d in modelDomains orderby d.Name select d).ToList();
 
             presistableLayerBindingSourceDTM.DataSource = _layerManager.GetLayerByType(typeof(SharpMap.Layers.FastGridDataLayer));
 

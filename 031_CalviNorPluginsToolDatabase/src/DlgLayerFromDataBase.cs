@@ -74,7 +74,7 @@ namespace CalviNor.Plugins.Tool.Database
         private void DlgExtractHDFFromIndexedHDF_Load(object sender, EventArgs e)
         {
             IOperationalDAL dbConnection = new OperationalDAL(scope);
-            modelDomainBindingSource.DataSource = dbConnection.ModelDomain.GetAll().OrderBy(d => d.Name);
+            modelDomainBindingSource.DataSource = dbConnection.ModelDomain.GetAll().OrderBy(d => d.Name).ToList();
             if (modelDomainBindingSource.Count == 0)
             {
                 MessageBox.Show("No model domains defined!\nTool will exit.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -132,7 +132,7 @@ namespace CalviNor.Plugins.Tool.Database
                     {
                         if (_layerType == CalviNor.GIS.UI.DlgAddHDFPolygonLayer.LayerTypes.ScalarLayer)
                         {
-                            parameterBindingSource.DataSource = dataSetsByModelDomain.Select(x => x.Parameter).Distinct();
+                            parameterBindingSource.DataSource = dataSetsByModelDomain.Select(x => x.Parameter).Distinct().ToList();
                         }
                         else if (_layerType == CalviNor.GIS.UI.DlgAddHDFPolygonLayer.LayerTypes.VectorLayer)
                         {

@@ -1,0 +1,247 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using CalviNor.GIS.LayerManager;
+using CalviNor.Plugins.Modules.OilMapping;
+using CalviNor.Plugins.Tool.Database;
+using CalviNor.Plugins.Tools.OilMapping;
+using CalviNor.Shared.Business;
+using CalviNor.Shared.Business.WindFrequency;
+using CalviNor.Shared.Domain;
+using ComponentFactory.Krypton.Toolkit;
+using MOHID.Operational.Business;
+using MOHID.Operational.DAL;
+using MOHID.Operational.Domain;
+using MOHID.Operational.UI;
+using MOHID.UI.Studio;
+using PT.FrameworkIntegration.DAL;
+using Qios.DevSuite.Components.Ribbon;
+using SharpMap.Layers;
+using Xunit;
+
+namespace CalviNor.Tests
+{
+    // The Oil Mapping module (015) and the tools it opens by name: the Oil Mapping tools (027, behind the Oil
+    // Mapping licence, so their tests open them as the licensed module would) and the database tools (031) over the
+    // operational database: indexing an HDF file, a grid layer of the indexed data sets and their export to one HDF.
+    [Collection("Database")]
+    public class Tools027031Tests : IDisposable
+    {
+        private readonly DatabaseFixture db;
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "calvinor-t27-" + Guid.NewGuid().ToString("N"));
+        private readonly string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        public Tools027031Tests(DatabaseFixture db)
+        {
+            this.db = db;
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                form.Close();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void TheOilMappingModulePutsItsPageInTheStudioRibbonDisabledWithoutALicenceAndFindsItsTools()
+        {
+            using (var window = new MainForm2())
+            {
+                window.WindowState = FormWindowState.Normal;
+                window.Show();
+                Application.DoEvents();
+
+                Assert.Single(window.PlugInModules.OfType<ModuleForm>());
+                var page = Assert.Single(window.qRibbonMain.Controls.OfType<QRibbonPage>(), p => p.Text == "Oil Mapping");
+                var panels = page.Items.OfType<QRibbonPanel>().ToList();
+                Assert.Equal(new[] { "HDF Files in database", "Model Results", "Oil Mapping" }, panels.Select(p => p.Title).OrderBy(t => t));
+                Assert.All(panels, p => Assert.False(p.Enabled));
+                // The tools its items ask the main window for.
+                Assert.IsType<WindFrequencyAnalyserTool>(window.GetToolByGroupSubGroupAndName("Simulations", "Oil Spill", "Wind Analyser"));
+                Assert.IsType<OilDeterministicMappingTool>(window.GetToolByGroupSubGroupAndName("Simulations", "Oil Spill", "Deterministic Oil Mapping"));
+                Assert.IsType<OilProbablisticMappingTool>(window.GetToolByGroupSubGroupAndName("Simulations", "Oil Spill", "Probablistic Oil Mapping"));
+                Assert.IsType<ImportHDFFileTool>(window.GetToolByGroupSubGroupAndName("Not Used", "HDF Files", "Import into data base"));
+                Assert.IsType<ExportHDFFileTool>(window.GetToolByGroupSubGroupAndName("Not Used", "HDF Files", "Export from data base"));
+                Assert.IsType<ExtractTimeSeriesFromIndexedHDFFiles>(window.GetToolByGroupSubGroupAndName("Not Used", "Time Series", "Extract from indexed HDF"));
+                Assert.IsType<HDFGridBasedFromDataBaseLayer>(window.GetToolByGroupSubGroupAndName("Not Used", "HDF Files", "Database HDF Grid Data Layer"));
+                Assert.IsType<HDFVectorFromDataBaseLayer>(window.GetToolByGroupSubGroupAndName("Not Used", "HDF Files", "Database HDF Vector Layer"));
+            }
+        }
+
+        [Fact]
+        public void TheWindAnalyserRunsTheAnalyserOnTheWindSeriesAndWritesTheRoseAndThePeriods()
+        {
+            // Ten days of hourly wind: from the NW (u > 0, v < 0) for the first six days, then from the S.
+            string series = Path.Combine(dir, "wind.srw");
+            var text = new StringBuilder("SERIE_INITIAL_DATA : 2020 1 1 0 0 0\nTIME_UNITS : HOURS\n<BeginTimeSerie>\n");
+            for (int h = 0; h <= 240; h++)
+                text.AppendLine(h < 144 ? h + " 0 0 3 -3" : h + " 0 0 0 4");
+            text.AppendLine("<EndTimeSerie>");
+            File.WriteAllText(series, text.ToString());
+            string output = Path.Combine(dir, "analysis.wff");
+
+            var script = new UiScript();
+            DlgFortranTool dlg = null;
+            script.Step(() => (dlg = script.Open<DlgFortranTool>()) != null)
+                .Step(() =>
+                {
+                    var grid = UiScript.Find<PropertyGrid>(dlg, "propertyGrid1");
+                    var view = (WindFrequencyAnalyserView)grid.SelectedObject;
+                    Assert.Equal(4, view.WindColumnU);
+                    view.TimeSeriesFile = series;
+                    view.OutputFile = output;
+                    view.AnalysisPeriod = 2;
+                    UiScript.Click(dlg, "kryptonButtonRun");
+                })
+                .Step(() => UiScript.Find<KryptonLabel>(dlg, "kryptonLabelStatus").Text == "Finished.");
+            Open(script, () => new WindFrequencyAnalyserTool().InitializeTool(null, null, null, null));
+            Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+            Assert.Null(script.Error);
+
+            var result = WindFrequencyOutputView.LoadFromFile(output);
+            Assert.Equal(8, result.WindRoseValues.Count);
+            Assert.Equal(60.0, result.WindRoseValues.Single(x => x.Direction == WindRoseValue.WindRoseDirections.NW).Precentage, 0);
+            // Two-day windows of at least 50 % NW wind, one a day: those starting on 1 to 5 January.
+            Assert.Equal(Enumerable.Range(1, 5).Select(d => new DateTime(2020, 1, d)), result.WindCaracteristicPeriods.Select(p => p.StartInstant));
+        }
+
+        [Fact]
+        public void TheImportToolIndexesTheDataSetsOfAnHDFFileInTheDatabase()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            var domain = AddDomain();
+            string file = ToolTestFiles.HdfResults(Path.Combine(dir, "results.hdf5"), false);
+
+            var script = new UiScript();
+            DlgImportHDFFile dlg = null;
+            script.Step(() => (dlg = script.Open<DlgImportHDFFile>()) != null)
+                .Step(() =>
+                {
+                    UiScript.Find<KryptonListBox>(dlg, "kryptonListBox1").Items.Add(file);
+                    SelectDomain(dlg, domain);
+                    UiScript.Find<KryptonTextBox>(dlg, "kryptonTextBox1").Text = "0";
+                    UiScript.Click(dlg, "kryptonButton1");
+                })
+                .Step(() => UiScript.Find<KryptonListBox>(dlg, "kryptonListBox1").Items.Count == 0);
+            Open(script, () => new ImportHDFFileTool().InitializeTool(null, null, null, null));
+            Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+            Assert.Empty(script.Messages);
+
+            var datasets = ModelledHDFFileHandler.GetDataSetsByModelDomain(domain.Name);
+Assert.Equal(new[] { new DateTime(2022, 6, 1, 0, 0, 0), new DateTime(2022, 6, 1, 1, 0, 0) }, datasets.Select(x => x.DataSetInstant));
+            Assert.All(datasets, x => Assert.Equal("temperature", x.Parameter.Name));
+        }
+
+        [Fact]
+        public void TheGridLayerToolPutsAnAnimationOfTheIndexedDataSetsOnTopOfTheMap()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            var domain = AddIndexedDomain();
+            var lm = new LayerManager(800, 600);
+
+            var script = new UiScript();
+            DlgLayerFromDataBase dlg = null;
+            int shownBefore = 0; // what the dialog says of the first domain of the database before the selection
+            script.Step(() => (dlg = script.Open<DlgLayerFromDataBase>()) != null)
+                .Step(() =>
+                {
+                    shownBefore = script.Messages.Count;
+                    SelectDomain(dlg, domain);
+                    UiScript.Click(dlg, "btnOK");
+                })
+                .Step(() => !dlg.Visible);
+            Open(script, () => new HDFGridBasedFromDataBaseLayer().InitializeTool(null, lm, null, null));
+            Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+            Assert.DoesNotContain(script.Messages.Skip(shownBefore), m => m.StartsWith("Error"));
+
+            var layer = lm.GetLayerByName(domain.Name + " [temperature]");
+            Assert.NotNull(layer);
+            var animation = Assert.IsType<HDFGridDataAnimationFromDataBase>(layer.Layer);
+            Assert.Equal(domain.Name, animation.ModelDomain);
+            Assert.Equal("temperature", animation.ParameterName);
+        }
+
+        [Fact]
+        public void TheExportToolWritesTheIndexedDataSetsOfADomainIntoOneHDFFile()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            var domain = AddIndexedDomain();
+            string output = Path.Combine(dir, "export.hdf5");
+
+            var script = new UiScript();
+            DlgExtractHDFFromIndexedHDF dlg = null;
+            int shownBefore = 0; // what the dialog says of the first domain of the database before the selection
+            script.Step(() => (dlg = script.Open<DlgExtractHDFFromIndexedHDF>()) != null)
+                .Step(() =>
+                {
+                    shownBefore = script.Messages.Count;
+                    SelectDomain(dlg, domain);
+                    UiScript.Find<KryptonTextBox>(dlg, "kryptonTextBoxFile").Text = output;
+                    UiScript.Click(dlg, "kryptonButton1");
+                })
+                .Step(() => File.Exists(output) && UiScript.Find<KryptonHeaderGroup>(dlg, "kryptonHeaderGroup1").Enabled);
+            Open(script, () => new ExportHDFFileTool().InitializeTool(null, new LayerManager(800, 600), null, null));
+            Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+            Assert.DoesNotContain(script.Messages.Skip(shownBefore), m => m.StartsWith("Error"));
+
+            using (var hdf = HDFFileHandler.LoadGridBasedHDFFile(output, "/Results", true))
+            {
+                var instants = hdf.HDFDataSets.Select(x => x.DataSetInstant).OrderBy(x => x).ToList();
+                Assert.Equal(new[] { new DateTime(2022, 6, 1, 0, 0, 0), new DateTime(2022, 6, 1, 1, 0, 0) }, instants);
+                var last = hdf.HDFDataSets.OrderBy(x => x.DataSetInstant).Last();
+                Assert.Equal(ToolTestFiles.Temperature(2, 1, 2), hdf.GetGridData(last.FullDataSetPath, hdf.MappingElements.First()).Values[1, 2], 6);
+            }
+        }
+
+        /// <summary>Opens the tool; an error of the script's steps is thrown rather than what it left behind.</summary>
+        private static void Open(UiScript script, Action open)
+        {
+            try
+            {
+                open();
+            }
+            catch (Exception ex) when (script.Error == null)
+            {
+                throw new Exception(string.Join(" | ", script.Messages), ex);
+            }
+            catch (Exception)
+            {
+            }
+            script.Dispose();
+            if (script.Error != null)
+                throw new Exception("step failed", script.Error);
+        }
+
+        /// <summary>Selects the domain in the dialog's domain list (its binding source, as the domain combo box does).</summary>
+        private static void SelectDomain(Form dlg, ModelDomain domain)
+        {
+            var domains = (BindingSource)dlg.GetType().GetField("modelDomainBindingSource", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dlg);
+            domains.Position = domains.List.Cast<ModelDomain>().ToList().FindIndex(d => d.ID == domain.ID);
+        }
+
+        private ModelDomain AddDomain()
+        {
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                ParameterManager.Instance.CheckParameterExistenceInDb(scope, "temperature");
+            ParameterManager.Instance.Init();
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var domain = new ModelDomain("Oil " + tag, ModelDomain.ModelTypes.SEA);
+                scope.Save(domain);
+                return domain;
+            }
+        }
+
+        private ModelDomain AddIndexedDomain()
+        {
+            var domain = AddDomain();
+            ModelledHDFFileHandler.InsertHDFFileIntoDB(ToolTestFiles.HdfResults(Path.Combine(dir, "indexed.hdf5"), false), domain, TimeSpan.Zero);
+            return domain;
+        }
+    }
+}
