@@ -26,7 +26,8 @@ namespace CalviNor.Tests
 {
     // The Oil Mapping module (015) and the tools it opens by name: the Oil Mapping tools (027, behind the Oil
     // Mapping licence, so their tests open them as the licensed module would) and the database tools (031) over the
-    // operational database: indexing an HDF file, a grid layer of the indexed data sets and their export to one HDF.
+    // operational database: indexing an HDF file, a grid layer of the indexed data sets, their export to one HDF and
+    // the time series of a point.
     [Collection("Database")]
     public class Tools027031Tests : IDisposable
     {
@@ -44,6 +45,7 @@ namespace CalviNor.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 form.Close();
+            MOHID.Studio.UI.Tools.GenericMapToolWindow.CurrentToolWindow = null;
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
@@ -196,6 +198,38 @@ Assert.Equal(new[] { new DateTime(2022, 6, 1, 0, 0, 0), new DateTime(2022, 6, 1,
                 var last = hdf.HDFDataSets.OrderBy(x => x.DataSetInstant).Last();
                 Assert.Equal(ToolTestFiles.Temperature(2, 1, 2), hdf.GetGridData(last.FullDataSetPath, hdf.MappingElements.First()).Values[1, 2], 6);
             }
+        }
+
+        [Fact]
+        public void TheTimeSeriesToolWritesTheIndexedValuesOfTheCellOfAPointToAFile()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            var domain = AddIndexedDomain();
+            string output = Path.Combine(dir, "point.srh");
+
+            using (var studio = new MainForm2 { WindowState = FormWindowState.Normal })
+            using (var script = new UiScript())
+            {
+                studio.Show();
+                Application.DoEvents();
+                studio.OpenTool(new ExtractTimeSeriesFromIndexedHDFFiles());
+                var window = Assert.IsType<DlgExtractTimeSeriesFromIndexedHDF>(MOHID.Studio.UI.Tools.GenericMapToolWindow.CurrentToolWindow);
+                Application.DoEvents();
+                SelectDomain(window, domain);
+                // The centre of cell (1, 2) of the indexed file.
+                UiScript.Find<KryptonTextBox>(window, "kryptonTextBoxLon").Text = (-7.75).ToString(CultureInfo.CurrentCulture);
+                UiScript.Find<KryptonTextBox>(window, "kryptonTextBoxLat").Text = 38.375.ToString(CultureInfo.CurrentCulture);
+                UiScript.Find<KryptonCheckBox>(window, "kryptonCheckBoxCreateFile").Checked = true;
+                UiScript.Find<KryptonTextBox>(window, "kryptonTextBoxFile").Text = output;
+                UiScript.Click(window, "kryptonButtonDoWork");
+                script.Pump(() => script.Messages.Count > 0);
+                Assert.Equal("Info: Time series exported with success!", Assert.Single(script.Messages));
+            }
+
+            var rows = File.ReadAllLines(output).SkipWhile(l => !l.StartsWith("<BeginTimeSerie>")).Skip(1).TakeWhile(l => !l.StartsWith("<EndTimeSerie>"))
+                .Select(l => l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToList();
+            Assert.Equal(new[] { 0.0, 3600.0 }, rows.Select(r => r[0]));
+            Assert.Equal(new[] { ToolTestFiles.Temperature(1, 1, 2), ToolTestFiles.Temperature(2, 1, 2) }, rows.Select(r => r[r.Length - 1]));
         }
 
         /// <summary>Opens the tool; an error of the script's steps is thrown rather than what it left behind.</summary>
