@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using CalviNor.GIS.LayerManager;
+using CalviNor.GIS.UI;
 using CalviNor.Plugins.Modules.OilMapping;
 using CalviNor.Plugins.Tool.Database;
 using CalviNor.Plugins.Tools.OilMapping;
@@ -16,6 +17,7 @@ using MOHID.Operational.Business;
 using MOHID.Operational.DAL;
 using MOHID.Operational.Domain;
 using MOHID.Operational.UI;
+using MOHID.Studio.Domain;
 using MOHID.UI.Studio;
 using PT.FrameworkIntegration.DAL;
 using Qios.DevSuite.Components.Ribbon;
@@ -230,6 +232,73 @@ Assert.Equal(new[] { new DateTime(2022, 6, 1, 0, 0, 0), new DateTime(2022, 6, 1,
                 .Select(l => l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToList();
             Assert.Equal(new[] { 0.0, 3600.0 }, rows.Select(r => r[0]));
             Assert.Equal(new[] { ToolTestFiles.Temperature(1, 1, 2), ToolTestFiles.Temperature(2, 1, 2) }, rows.Select(r => r[r.Length - 1]));
+        }
+
+        [Fact]
+        public void TheProbabilisticOilMappingCombinesTheArrivalAndBeachingTimesOfTheRunsOfTheSimulation()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            Simulation simulation;
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var model = new NumericalModel(NumericalModel.ModelTypes.MohidWater);
+                scope.Save(model);
+                var project = new Project(model) { Name = "Oil " + tag, RootDirectory = dir };
+                simulation = new Simulation(3) { Name = "spill" };
+                project.AddSimulation(simulation);
+                scope.Save(project);
+            }
+            // Two runs: the arrival (and beaching) times of cell (0, 0) are 1 and 3 hours, of cell (1, 0) 2 hours in
+            // the first run only.
+            string runs = Path.Combine(dir, "res", "Run3");
+            Directory.CreateDirectory(runs);
+            var grid = Grid.BuildConstantGrid(-9.5, 38.4, 0, 0.1, 0.1, 2, 2, 4);
+            foreach (var run in new[] { new[] { 1.0, 2.0 }, new[] { 3.0, 0.0 } })
+            {
+                var times = new GridData(grid);
+                times.Values[0, 0] = run[0];
+                times.Values[1, 0] = run[1];
+                int n = run[0] == 1 ? 1 : 2;
+                times.SaveAs(Path.Combine(runs, "OilArrivalTimes_1.dat." + n));
+                times.SaveAs(Path.Combine(runs, "OilBeachingTimes_1.dat." + n));
+            }
+            var explorer = new Explorer { CurrentSimulation = simulation, CurrentProject = simulation.Project };
+
+            using (var studio = new MainForm2 { WindowState = FormWindowState.Normal })
+            using (var script = new UiScript())
+            {
+                studio.Show();
+                Application.DoEvents();
+                var map = studio.dockPanelMain.Contents.OfType<MapWindow3>().Single();
+                var lm = map.LayerManager;
+                new OilProbablisticMappingTool().InitializeTool(studio, lm, map.MapControl, explorer);
+                var window = Assert.IsType<DlgProbablisticOilMapping>(MOHID.Studio.UI.Tools.GenericMapToolWindow.CurrentToolWindow);
+                Application.DoEvents();
+                foreach (var box in new[] { "MinArr", "MinBeach", "Flag", "Probability" })
+                    UiScript.Find<KryptonTextBox>(window, "kryptonTextBox" + box).Text = Path.Combine(dir, box + ".dat");
+                UiScript.Click(window, "kryptonButton7");
+                script.Pump(() => script.Messages.Count > 1);
+                Assert.Equal(new[] { "Information: Found outputs from 2 simulation(s) in folder : \n" + runs, "Info: Tool finished." }, script.Messages);
+                Assert.NotNull(lm.GetLayerByName("Probability"));
+            }
+
+            var probability = new GridData(Path.Combine(dir, "Probability.dat"));
+            Assert.Equal(new[] { 100.0, 50.0 }, new[] { probability.Values[0, 0], probability.Values[1, 0] });
+            var arrival = new GridData(Path.Combine(dir, "MinArr.dat"));
+            Assert.Equal(new[] { 1.0, 2.0 }, new[] { arrival.Values[0, 0], arrival.Values[1, 0] });
+            var flag = new GridData(Path.Combine(dir, "Flag.dat"));
+            Assert.Equal(new[] { 1.0, 1.0 }, new[] { flag.Values[0, 0], flag.Values[1, 0] });
+            Assert.True(File.Exists(Path.Combine(dir, "MinBeach.dat")));
+        }
+
+        private class Explorer : CalviNor.Studio.API.IExplorerWindowAPI
+        {
+            public event EventHandler<EventArgs> CurrentNodeChanged { add { } remove { } }
+            public Simulation CurrentSimulation { get; set; }
+            public Project CurrentProject { get; set; }
+            public void SelectNodeByProject(Project project) { }
+            public void AddSimulationToExplorer(Simulation simulation) { }
+            public void ExecuteSimulation(Simulation simulation, bool showModelFeedBack) { }
         }
 
         /// <summary>Opens the tool; an error of the script's steps is thrown rather than what it left behind.</summary>
