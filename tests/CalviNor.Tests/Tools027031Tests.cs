@@ -171,6 +171,38 @@ Assert.Equal(new[] { new DateTime(2022, 6, 1, 0, 0, 0), new DateTime(2022, 6, 1,
         }
 
         [Fact]
+        public void TheVectorLayerToolPutsAnAnimationOfTheIndexedVelocityComponentsOnTopOfTheMap()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            var domain = AddDomain();
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                foreach (var parameter in new[] { "velocity", "velocity U", "velocity V" })
+                    ParameterManager.Instance.CheckParameterExistenceInDb(scope, parameter);
+            ParameterManager.Instance.Init();
+            ModelledHDFFileHandler.InsertHDFFileIntoDB(VelocityResults(Path.Combine(dir, "velocity.hdf5")), domain, TimeSpan.Zero);
+            var lm = new LayerManager(800, 600);
+
+            var script = new UiScript();
+            DlgLayerFromDataBase dlg = null;
+            int shownBefore = 0; // what the dialog says of the first domain of the database before the selection
+            script.Step(() => (dlg = script.Open<DlgLayerFromDataBase>()) != null)
+                .Step(() =>
+                {
+                    shownBefore = script.Messages.Count;
+                    SelectDomain(dlg, domain);
+                    UiScript.Click(dlg, "btnOK");
+                })
+                .Step(() => !dlg.Visible);
+            Open(script, () => new HDFVectorFromDataBaseLayer().InitializeTool(null, lm, null, null));
+            Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+            Assert.DoesNotContain(script.Messages.Skip(shownBefore), m => m.StartsWith("Error"));
+
+            var layer = lm.GetLayerByName(domain.Name + " [velocity]");
+            Assert.NotNull(layer);
+            Assert.IsType<HDFVectorAnimationFromDataBase>(layer.Layer);
+        }
+
+        [Fact]
         public void TheExportToolWritesTheIndexedDataSetsOfADomainIntoOneHDFFile()
         {
             Assert.Equal(string.Empty, db.SetupError);
@@ -325,6 +357,38 @@ Assert.Equal(new[] { new DateTime(2022, 6, 1, 0, 0, 0), new DateTime(2022, 6, 1,
         {
             var domains = (BindingSource)dlg.GetType().GetField("modelDomainBindingSource", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dlg);
             domains.Position = domains.List.Cast<ModelDomain>().ToList().FindIndex(d => d.ID == domain.ID);
+        }
+
+        /// <summary>The results file of ToolTestFiles.HdfResults with velocity U and V (1 and 2 m/s) beside the temperature.</summary>
+        private static string VelocityResults(string path)
+        {
+            ToolTestFiles.HdfResults(path, false);
+            lock (CalviNor.Utils.HDFReader.HdfLocker)
+            {
+                HDF5DotNet.H5.Open();
+                var file = HDF5DotNet.H5F.open(path, HDF5DotNet.H5F.OpenMode.ACC_RDWR);
+                var results = HDF5DotNet.H5G.open(file, "/Results");
+                foreach (var component in new[] { "U", "V" })
+                {
+                    var group = HDF5DotNet.H5G.create(results, "velocity " + component);
+                    for (int n = 1; n <= 2; n++)
+                    {
+                        var values = new double[3, 2];
+                        for (int j = 0; j < 3; j++)
+                            for (int i = 0; i < 2; i++)
+                                values[j, i] = component == "U" ? 1 : 2;
+                        var space = HDF5DotNet.H5S.create_simple(2, new long[] { 3, 2 });
+                        var dataSet = HDF5DotNet.H5D.create(group, "velocity " + component + "_" + n.ToString("00000"), HDF5DotNet.H5T.H5Type.NATIVE_DOUBLE, space);
+                        HDF5DotNet.H5D.write(dataSet, new HDF5DotNet.H5DataTypeId(HDF5DotNet.H5T.H5Type.NATIVE_DOUBLE), new HDF5DotNet.H5Array<double>(values));
+                        HDF5DotNet.H5D.close(dataSet);
+                        HDF5DotNet.H5S.close(space);
+                    }
+                    HDF5DotNet.H5G.close(group);
+                }
+                HDF5DotNet.H5G.close(results);
+                HDF5DotNet.H5F.close(file);
+            }
+            return path;
         }
 
         private ModelDomain AddDomain()
