@@ -27,9 +27,9 @@ using Xunit;
 namespace CalviNor.Tests
 {
     // The Oil Mapping module (015) and the tools it opens by name: the Oil Mapping tools (027, behind the Oil
-    // Mapping licence, so their tests open them as the licensed module would) and the database tools (031) over the
-    // operational database: indexing an HDF file, a grid layer of the indexed data sets, their export to one HDF and
-    // the time series of a point.
+    // Mapping licence, so their tests open them as the licensed module would: the Wind Analyser and the probabilistic
+    // mapping's post-processing) and the database tools (031) over the operational database: indexing an HDF file, a
+    // grid and a vector layer of the indexed data sets, their export to one HDF and the time series of a point.
     [Collection("Database")]
     public class Tools027031Tests : IDisposable
     {
