@@ -1,4 +1,7 @@
+using System.Collections;
 using System.Collections.Generic;
+using DotSpatial.Projections;
+using SharpMap.Layers;
 using GeoAPI.Geometries;
 using Coordinate = GeoAPI.Geometries.Coordinate;
 using GeometryFactory = NetTopologySuite.Geometries.GeometryFactory;
@@ -39,6 +42,27 @@ namespace CalviNor.Shared.Business
                     parts.Add(part);
             }
             return GeometryFactory.Default.CreateGeometryCollection(parts.ToArray());
+        }
+    
+        /// <summary>
+        /// The geometries of the given map layers (each a PresistableLayer of 007: its Layer and ProjectionInfoString),
+        /// in the projection proj4 (a layer with another projection is reprojected), cut to the box as ClipGeometryCollection.
+        /// Layers that are no vector layers are skipped.
+        /// </summary>
+        public static IGeometryCollection GetClippedAndTransformedPolygons(IEnumerable layers, Envelope box, string proj4)
+        {
+            var geometries = new List<IGeometry>();
+            foreach (dynamic layer in layers)
+            {
+                var vector = layer.Layer as VectorLayer;
+                string from = layer.ProjectionInfoString;
+                if (vector == null || vector.DataSource == null)
+                    continue;
+                foreach (var g in vector.DataSource.GetGeometriesInView(vector.DataSource.GetExtents()))
+                    geometries.Add(string.IsNullOrEmpty(from) || string.IsNullOrEmpty(proj4) || from == proj4 ? g
+                        : GeometryTransform.TransformGeometry(g, ProjectionInfo.FromProj4String(from), ProjectionInfo.FromProj4String(proj4), GeometryFactory.Default));
+            }
+            return ClipGeometryCollection(GeometryFactory.Default.CreateGeometryCollection(geometries.ToArray()), box);
         }
     }
 }

@@ -529,7 +529,9 @@ namespace CalviNor.Shared.Domain
             [DataMember]
             Scanline,
             /// <summary>The constant-spacing grid under the name SWAN gives it (CGRID REG, 077 SWANUtils).</summary>
-            Regular = ConstantSpacing
+            Regular = ConstantSpacing,
+            /// <summary>A grid given corner by corner (no constant spacing or vectors; 076 DlgConstructCurvilinearGrid).</summary>
+            VARI_GRID = Generic
         }
 
         #region constructors
@@ -803,6 +805,21 @@ namespace CalviNor.Shared.Domain
             var lr = geoFactory.CreateLinearRing(coordinates);
 
             return geoFactory.CreatePolygon(lr, null);
+        }
+
+        /// <summary>The outline of the grid: its outer corners, along the first row, the last column, the last row and
+        /// the first column, closed.</summary>
+        public IPolygon BoundaryPolygon
+        {
+            get
+            {
+                var ring = new List<Coordinate>();
+                for (int j = 0; j <= jub; j++) ring.Add(new Coordinate(connectionX[0, j], connectionY[0, j]));
+                for (int i = 1; i <= iub; i++) ring.Add(new Coordinate(connectionX[i, jub], connectionY[i, jub]));
+                for (int j = jub - 1; j >= 0; j--) ring.Add(new Coordinate(connectionX[iub, j], connectionY[iub, j]));
+                for (int i = iub - 1; i >= 0; i--) ring.Add(new Coordinate(connectionX[i, 0], connectionY[i, 0]));
+                return geoFactory.CreatePolygon(geoFactory.CreateLinearRing(ring.ToArray()), null);
+            }
         }
 
         /// <summary>The cell (i, j) as a polygon through its four corners.</summary>
@@ -1225,6 +1242,21 @@ namespace CalviNor.Shared.Domain
             // Code 4 marks the result as geographic WGS84.
             grid.Coord_tip = 4;
 
+            return grid;
+        }
+
+        /// <summary>A grid given corner by corner: connectionX/Y hold the (IUB + 1) x (JUB + 1) corners.</summary>
+        public static Grid BuildVariableGridFromConnections(double[,] connectionX, double[,] connectionY, int coordTip)
+        {
+            var grid = new Grid();
+            grid.iub = connectionX.GetUpperBound(0);
+            grid.jub = connectionX.GetUpperBound(1);
+            grid.ConnectionX = connectionX;
+            grid.ConnectionY = connectionY;
+            grid.OriginX = connectionX[0, 0];
+            grid.OriginY = connectionY[0, 0];
+            grid.GridType = GridTypes.Generic;
+            grid.Coord_tip = coordTip;
             return grid;
         }
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using CalviNor.Utils.DiffMatchPatch;
+using DiffMatchPatch;
 
 namespace MOHID.Studio.UI.ProjectManagement
 {

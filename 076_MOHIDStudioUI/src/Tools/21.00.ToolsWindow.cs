@@ -9,8 +9,6 @@ using ComponentFactory.Krypton.Toolkit;
 using WeifenLuo.WinFormsUI.Docking;
 using PT.FrameworkIntegration.UI.Forms;
 
-using CalviNor.GIS.UI.Controls.TableOfContents;
-using CalviNor.GIS.UI.Controls.TableOfContents.Map;
 using PT.FrameworkIntegration.UI.Interfaces;
 using CalviNor.GIS.LayerManager;
 using MOHID.Studio.UI.Properties.Tida;
@@ -124,6 +122,7 @@ namespace MOHID.Studio.UI.Tools
 
     #region Tild
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class TidalTool : BasePluginTool
     {
@@ -131,6 +130,7 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
     #endregion
 
@@ -138,6 +138,7 @@ namespace MOHID.Studio.UI.Tools
 
     #region Grid Data
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructGridDataFromGridTool : BasePluginTool
     {
@@ -145,7 +146,9 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructGridDataFromShapeTool : BasePluginTool
     {
@@ -153,6 +156,7 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
     [Export(typeof(IPlugInTool))]
     public class EditGridDataTool : BasePluginTool
@@ -162,6 +166,7 @@ namespace MOHID.Studio.UI.Tools
         }
     }
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class OperatorGridDataTool : BasePluginTool
     {
@@ -169,7 +174,9 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class GridDataCreateBoxesTool : BasePluginTool
     {
@@ -177,11 +184,13 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
     #endregion
 
     #region Grid
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructConstantSpacedGridTool : BasePluginTool
     {
@@ -201,7 +210,9 @@ namespace MOHID.Studio.UI.Tools
             }
         }
     }
+#endif
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructVariableSpacedGridTool : BasePluginTool
     {
@@ -209,7 +220,9 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructNestedGridTool : BasePluginTool
     {
@@ -217,11 +230,13 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
     #endregion
 
     #region Time Series
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructGridDataTimeSeriesLocation : BasePluginTool
     {
@@ -229,7 +244,9 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructTimeSeriesFromDbTool : BasePluginTool
     {
@@ -237,7 +254,9 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class NetworkLocationTimeseriesTool : BasePluginTool
     {
@@ -245,11 +264,13 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
     #endregion
 
     #region Geometry Layers
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructNamedLinesTool : BasePluginTool
     {
@@ -257,7 +278,9 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructNamedPoligonsTool : BasePluginTool
     {
@@ -265,6 +288,7 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
     [Export(typeof(IPlugInTool))]
     public class ConstructNamedPointsTool : BasePluginTool
@@ -293,7 +317,7 @@ namespace MOHID.Studio.UI.Tools
         /// The type passed here is never instantiated, because InitializeTool is overridden. It
         /// only satisfies the base constructor.
         /// </summary>
-        public ConstructNamedXYZPointsTool() : base(typeof(DlgConstructGridDataFromGridAndXYZ), MOHID.Studio.UI.Properties.Resources.CreateXYZPoints, "MOHID Files", "Geometry Layers", "Construct XYZ Points", "Tool to create a new geometry file (Points).")
+        public ConstructNamedXYZPointsTool() : base(typeof(DlgConstructNamedPoints), MOHID.Studio.UI.Properties.Resources.CreateXYZPoints, "MOHID Files", "Geometry Layers", "Construct XYZ Points", "Tool to create a new geometry file (Points).")
         {
         }
 
@@ -329,6 +353,7 @@ namespace MOHID.Studio.UI.Tools
         }
     }
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class WatershedPorousMediaTool : BasePluginTool
     {
@@ -336,6 +361,7 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
     [Export(typeof(IPlugInTool))]
     public class WatershedCrossSectionTool : BasePluginTool
@@ -349,6 +375,7 @@ namespace MOHID.Studio.UI.Tools
 
     #region HDF Files
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class InterpolateHDFFilesTool : BasePluginTool
     {
@@ -356,6 +383,7 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
+#endif
 
     [Export(typeof(IPlugInTool))]
     public class HDFFilesVerticalCutTool : BasePluginTool

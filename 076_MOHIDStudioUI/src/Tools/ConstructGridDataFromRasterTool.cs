@@ -39,6 +39,7 @@ namespace MOHID.Studio.UI.Tools
     /// Shares the "MOHID Files" &gt; "Grid Data" menu with the raster, burn-in and smooth tools.
     /// Only the dialog type and labels differ.
     /// </summary>
+#if MISSING_DIALOGS // DlgProcessFloodRisk is left out of the build
     [Export(typeof(IPlugInTool))]
     public class ProcessFloodRisk : BasePluginTool
     {
@@ -51,11 +52,13 @@ namespace MOHID.Studio.UI.Tools
 
         #endregion ctor
     }
+#endif
 
     #endregion ProcessFloodRisk
 
     #region BurnInRiver
 
+#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class BurnInRiver : BasePluginTool
     {
@@ -68,6 +71,7 @@ namespace MOHID.Studio.UI.Tools
 
         #endregion ctor
     }
+#endif
 
     #endregion BurnInRiver
 
@@ -114,6 +118,7 @@ namespace MOHID.Studio.UI.Tools
     /// Both cross-section tools pass DlgDefaultCrossSections to the base. The constructor flag
     /// passed in InitializeTool is what tells the default-assignment mode apart from the edit mode.
     /// </summary>
+#if MISSING_DIALOGS // this DlgDefaultCrossSections has no (bool) constructor
     [Export(typeof(IPlugInTool))]
     public class WatershedDefaultCrossSectionTool : BasePluginTool
     {
@@ -138,6 +143,7 @@ namespace MOHID.Studio.UI.Tools
         }
         #endregion ctor
     }
+#endif
 
     #endregion MOHIDLandWatershedCrossSectionsTool
 
@@ -147,6 +153,7 @@ namespace MOHID.Studio.UI.Tools
     /// The region name repeats the one above. This class is the editing variant for specific nodes
     /// of the drainage network.
     /// </summary>
+#if MISSING_DIALOGS // this DlgDefaultCrossSections has no (bool) constructor
     [Export(typeof(IPlugInTool))]
     public class WatershedEditCrossSectionTool : BasePluginTool
     {
@@ -166,6 +173,7 @@ namespace MOHID.Studio.UI.Tools
         }
         #endregion ctor
     }
+#endif
 
     #endregion MOHIDLandWatershedCrossSectionsTool
 }

@@ -73,8 +73,8 @@ namespace MOHID.Studio.UI.Tools
             this.kryptonSplitContainerBasePanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.kryptonPanelToolDescription)).BeginInit();
             this.kryptonPanelToolDescription.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain)).BeginInit();
-            ((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.kryptonPanelMain)).BeginInit();
+            this.kryptonPanelMain.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.kryptonHeaderGroup2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.kryptonHeaderGroup2.Panel)).BeginInit();
             this.kryptonHeaderGroup2.Panel.SuspendLayout();
@@ -129,10 +129,10 @@ namespace MOHID.Studio.UI.Tools
             // 
             // kryptonPanelMain
             // 
-            ((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain.Size = new System.Drawing.Size(324, 880);
-            ((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain.StateNormal.Color1 = System.Drawing.Color.DarkGray;
-            ((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain.StateNormal.Color2 = System.Drawing.Color.LightGray;
-            ((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain.StateNormal.ColorStyle = ComponentFactory.Krypton.Toolkit.PaletteColorStyle.GlassNormalFull;
+            this.kryptonPanelMain.Size = new System.Drawing.Size(324, 880);
+            this.kryptonPanelMain.StateNormal.Color1 = System.Drawing.Color.DarkGray;
+            this.kryptonPanelMain.StateNormal.Color2 = System.Drawing.Color.LightGray;
+            this.kryptonPanelMain.StateNormal.ColorStyle = ComponentFactory.Krypton.Toolkit.PaletteColorStyle.GlassNormalFull;
             // 
             // saveFileDialog1
             // 
@@ -709,8 +709,8 @@ namespace MOHID.Studio.UI.Tools
             ((System.ComponentModel.ISupportInitialize)(this.kryptonPanelToolDescription)).EndInit();
             this.kryptonPanelToolDescription.ResumeLayout(false);
             this.kryptonPanelToolDescription.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain)).EndInit();
-            ((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.kryptonPanelMain)).EndInit();
+            this.kryptonPanelMain.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.kryptonHeaderGroup2.Panel)).EndInit();
             this.kryptonHeaderGroup2.Panel.ResumeLayout(false);
             this.kryptonHeaderGroup2.Panel.PerformLayout();

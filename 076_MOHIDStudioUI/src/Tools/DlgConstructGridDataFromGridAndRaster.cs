@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MOHID.Studio.UI.Properties;
-using CalviNor.GIS.Renderers;
 using System.IO;
 using PT.FrameworkIntegration.UI;
 using CalviNor.GIS.LayerManager;
@@ -16,7 +15,6 @@ using CalviNor.LicenseManager;
 using CalviNor.Utils;
 using System.Threading.Tasks;
 using SharpMap.Geometries;
-using MOHID.Configuration;
 
 namespace MOHID.Studio.UI.Tools
 {

@@ -16,7 +16,6 @@ using SharpMap.Layers;
 using NetTopologySuite.Geometries;
 using SharpMap.Data.Providers;
 using CalviNor.GIS.LayerManager;
-using CalviNor.GIS.Tools;
 using Point = NetTopologySuite.Geometries.Point;
 
 namespace MOHID.Studio.UI.Tools
@@ -28,6 +27,7 @@ namespace MOHID.Studio.UI.Tools
     /// </summary>
     public class DlgConstructNamedPoints : GenericMapToolWindow
     {
+        private string helpText, helpTextTitle; private System.Drawing.Image helpImage; // help of the tool (older GenericMapToolWindow fields)
         private string fileName;
         public bool ConstructAsXYZPoints { get; set; }
         /// <summary>

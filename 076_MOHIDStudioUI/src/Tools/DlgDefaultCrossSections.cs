@@ -17,6 +17,7 @@ namespace MOHID.Studio.UI.Tools
 {
     public class DlgDefaultCrossSections : GenericMapToolWindow
     {
+        private string helpText, helpTextTitle; private System.Drawing.Image helpImage; // help of the tool (older GenericMapToolWindow fields)
         private BindingSource presistableLayerBindingSource;
         private CollapsingHeaderGroup kryptonHeaderGroup1;
         private ComponentFactory.Krypton.Toolkit.KryptonLabel kryptonLabel1;

@@ -76,8 +76,8 @@ namespace MOHID.Studio.UI.Tools
             this.kryptonSplitContainerBasePanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.kryptonPanelToolDescription)).BeginInit();
             this.kryptonPanelToolDescription.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain)).BeginInit();
-            ((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.kryptonPanelMain)).BeginInit();
+            this.kryptonPanelMain.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.kryptonHeaderGroup1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.kryptonHeaderGroup1.Panel)).BeginInit();
             this.kryptonHeaderGroup1.Panel.SuspendLayout();
@@ -116,10 +116,10 @@ namespace MOHID.Studio.UI.Tools
             // 
             // kryptonPanelMain
             // 
-            resources.ApplyResources(((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain, "kryptonPanelMain");
-            ((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain.StateNormal.Color1 = System.Drawing.Color.DarkGray;
-            ((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain.StateNormal.Color2 = System.Drawing.Color.LightGray;
-            ((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain.StateNormal.ColorStyle = ComponentFactory.Krypton.Toolkit.PaletteColorStyle.Sigma;
+            resources.ApplyResources(this.kryptonPanelMain, "kryptonPanelMain");
+            this.kryptonPanelMain.StateNormal.Color1 = System.Drawing.Color.DarkGray;
+            this.kryptonPanelMain.StateNormal.Color2 = System.Drawing.Color.LightGray;
+            this.kryptonPanelMain.StateNormal.ColorStyle = ComponentFactory.Krypton.Toolkit.PaletteColorStyle.Sigma;
             // 
             // kryptonHeaderGroup1
             // 
@@ -445,8 +445,8 @@ namespace MOHID.Studio.UI.Tools
             ((System.ComponentModel.ISupportInitialize)(this.kryptonPanelToolDescription)).EndInit();
             this.kryptonPanelToolDescription.ResumeLayout(false);
             this.kryptonPanelToolDescription.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain)).EndInit();
-            ((PT.FrameworkIntegration.UI.Forms.GenericDockableToolWindow)this).kryptonPanelMain.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.kryptonPanelMain)).EndInit();
+            this.kryptonPanelMain.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.kryptonHeaderGroup1.Panel)).EndInit();
             this.kryptonHeaderGroup1.Panel.ResumeLayout(false);
             this.kryptonHeaderGroup1.Panel.PerformLayout();

@@ -16,7 +16,6 @@ using NetTopologySuite.Geometries;
 using SharpMap.Data.Providers;
 using SharpMap.Forms;
 using SharpMap.Layers;
-using TestSharpMapController.Vectors_Style;
 
 namespace MOHID.Studio.UI.Tools
 {
@@ -25,6 +24,7 @@ namespace MOHID.Studio.UI.Tools
     /// </summary>
     public partial class DlgDelineateBasin : GenericMapToolWindow
     {
+        private string helpText, helpTextTitle; private System.Drawing.Image helpImage; // help of the tool (older GenericMapToolWindow fields)
         private IList<IPoint> points = new List<IPoint>();
 
         public DlgDelineateBasin()
@@ -152,9 +152,9 @@ namespace MOHID.Studio.UI.Tools
 
         private void kryptonButton5_Click(object sender, EventArgs e)
         {
-            if (!File.Exists(Configuration.Configuration.CurrentConfiguration.BasinDelineator))
+            if (!File.Exists(MOHID.Studio.Configuration.Configuration.CurrentConfiguration.BasinDelineator))
             {
-                MessageBox.Show(String.Format(Resources.DlgDelineateBasin_kryptonButton5_Click_1,Configuration.Configuration.CurrentConfiguration.BasinDelineator),
+                MessageBox.Show(String.Format(Resources.DlgDelineateBasin_kryptonButton5_Click_1,MOHID.Studio.Configuration.Configuration.CurrentConfiguration.BasinDelineator),
                     Resources.DlgDelineateBasin_kryptonButton5_Click_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
@@ -239,7 +239,7 @@ namespace MOHID.Studio.UI.Tools
   
             //launch process 
             Process p1 = new Process();
-            p1.StartInfo.FileName = Configuration.Configuration.CurrentConfiguration.BasinDelineator;
+            p1.StartInfo.FileName = MOHID.Studio.Configuration.Configuration.CurrentConfiguration.BasinDelineator;
             //working dir
             p1.StartInfo.WorkingDirectory = CalviNor.Utils.ConfigurationBase.ApplicationTempFolder;
             //redirect stdout and stderr

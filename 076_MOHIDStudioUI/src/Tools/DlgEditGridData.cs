@@ -28,6 +28,7 @@ namespace MOHID.Studio.UI.Tools
 {
     public class DlgEditGridData : GenericMapToolWindow
     {
+        private string helpText, helpTextTitle; private System.Drawing.Image helpImage; // help of the tool (older GenericMapToolWindow fields)
         #region Fields
         private BindingSource presistableLayerBindingSource;
         private BindingSource gridDataPointBindingSource;
@@ -354,7 +355,7 @@ namespace MOHID.Studio.UI.Tools
             GridDataPoint gdp = row.DataBoundItem as GridDataPoint;
             gridData.Values[gdp.I - 1, gdp.J - 1] = gdp.Value;
 
-            fastGridDataLayer.ResetStyle();
+            fastGridDataLayer.ResetColorVertexBuffer();
             MapBox.Refresh();
         }
 
@@ -425,7 +426,7 @@ namespace MOHID.Studio.UI.Tools
                     gdp.Value = gridData.Values[gdp.I - 1, gdp.J - 1];
                     gridData.Mapping[gdp.I - 1, gdp.J - 1] = false;
                 }
-                fastGridDataLayer.ResetStyle();
+                fastGridDataLayer.ResetColorVertexBuffer();
             }
             else if (kryptonComboBoxOperation.SelectedIndex == 4) // MASK ON
             {
@@ -435,11 +436,11 @@ namespace MOHID.Studio.UI.Tools
                     gdp.Value = gridData.Values[gdp.I - 1, gdp.J - 1];
                     gridData.Mapping[gdp.I - 1, gdp.J - 1] = true;
                 }
-                fastGridDataLayer.ResetStyle();
+                fastGridDataLayer.ResetColorVertexBuffer();
             }
 
             // The style is reset after every operation so colour ranges follow the new values.
-            fastGridDataLayer.ResetStyle();
+            fastGridDataLayer.ResetColorVertexBuffer();
 
             gridDataPointBindingSource.ResetBindings(false);
         }
@@ -466,7 +467,7 @@ namespace MOHID.Studio.UI.Tools
             // over the in-memory grid. Edits that were not saved are lost.
             GridData gd = new GridData(gridData.FileName);
             GridDataHandler.CopyGridDataValues(gd, gridData);
-            fastGridDataLayer.ResetStyle();
+            fastGridDataLayer.ResetColorVertexBuffer();
             LayerManager.ForceRefresh();
         }
 
@@ -623,7 +624,7 @@ namespace MOHID.Studio.UI.Tools
                     GridDataHandler.CopyGridDataValues(gd, gridData);
 
                     // save, now we have both values and mapping
-                    fastGridDataLayer.ResetStyle();
+                    fastGridDataLayer.ResetColorVertexBuffer();
                     LayerManager.ForceRefresh();
                     // The file name is put back after SaveAs, so later Save or revert calls on
                     // this layer still target the original file and not the new one.
@@ -723,8 +724,8 @@ namespace MOHID.Studio.UI.Tools
             kryptonSplitContainerBasePanel.SuspendLayout();
             ((ISupportInitialize)kryptonPanelToolDescription).BeginInit();
             kryptonPanelToolDescription.SuspendLayout();
-            ((ISupportInitialize)((GenericDockableToolWindow)this).kryptonPanelMain).BeginInit();
-            ((GenericDockableToolWindow)this).kryptonPanelMain.SuspendLayout();
+            ((ISupportInitialize)this.kryptonPanelMain).BeginInit();
+            this.kryptonPanelMain.SuspendLayout();
             ((ISupportInitialize)kryptonHeaderGroup2).BeginInit();
             ((ISupportInitialize)kryptonHeaderGroup2.Panel).BeginInit();
             kryptonHeaderGroup2.Panel.SuspendLayout();
@@ -783,10 +784,10 @@ namespace MOHID.Studio.UI.Tools
             // 
             // kryptonPanelMain
             // 
-            resources.ApplyResources(((GenericDockableToolWindow)this).kryptonPanelMain, "kryptonPanelMain");
-            ((GenericDockableToolWindow)this).kryptonPanelMain.StateNormal.Color1 = Color.DarkGray;
-            ((GenericDockableToolWindow)this).kryptonPanelMain.StateNormal.Color2 = Color.LightGray;
-            ((GenericDockableToolWindow)this).kryptonPanelMain.StateNormal.ColorStyle = PaletteColorStyle.Rounding4;
+            resources.ApplyResources(this.kryptonPanelMain, "kryptonPanelMain");
+            this.kryptonPanelMain.StateNormal.Color1 = Color.DarkGray;
+            this.kryptonPanelMain.StateNormal.Color2 = Color.LightGray;
+            this.kryptonPanelMain.StateNormal.ColorStyle = PaletteColorStyle.Rounding4;
             // 
             // kryptonHeaderGroup2
             // 
@@ -1229,8 +1230,8 @@ namespace MOHID.Studio.UI.Tools
             ((ISupportInitialize)kryptonPanelToolDescription).EndInit();
             kryptonPanelToolDescription.ResumeLayout(false);
             kryptonPanelToolDescription.PerformLayout();
-            ((ISupportInitialize)((GenericDockableToolWindow)this).kryptonPanelMain).EndInit();
-            ((GenericDockableToolWindow)this).kryptonPanelMain.ResumeLayout(false);
+            ((ISupportInitialize)this.kryptonPanelMain).EndInit();
+            this.kryptonPanelMain.ResumeLayout(false);
             ((ISupportInitialize)kryptonHeaderGroup2.Panel).EndInit();
             kryptonHeaderGroup2.Panel.ResumeLayout(false);
             kryptonHeaderGroup2.Panel.PerformLayout();

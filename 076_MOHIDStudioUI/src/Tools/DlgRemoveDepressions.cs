@@ -7,7 +7,6 @@ using SharpMap.Data.Providers;
 using System.Windows.Forms;
 using CalviNor.Shared.Domain;
 using CalviNor.Shared.Business;
-using PT.FrameworkIntegration.Views;
 using CalviNor.Utils;
 using SharpMap.UI.Tools;
 using CalviNor.GIS.LayerManager;
@@ -16,12 +15,12 @@ using SharpMap.Layers;
 using GeoAPI.Geometries;
 using CalviNor.GIS.UI;
 using CalviNor.GIS.LayerManager.Style;
-using CalviNor.UI.Tools;
 
 namespace MOHID.Studio.UI.Tools
 {
     public partial class DlgRemoveDepressions : GenericMapToolWindow
     {
+        private string helpText, helpTextTitle; private System.Drawing.Image helpImage; // help of the tool (older GenericMapToolWindow fields)
         /// <summary>
         /// Working copy of the chosen grid. It stays null until the first run copies the source
         /// file, and the lower, raise, batch and save handlers all dereference it.

@@ -13,13 +13,11 @@ using CalviNor.Shared.Domain;
 using DotSpatial.Projections;
 using GeoAPI.Geometries;
 using MOHID.Studio.UI.Properties;
-using PT.FrameworkIntegration.UI.Enums;
 using SharpMap.Data;
 using SharpMap.Layers;
 using System.ComponentModel;
 
 using Ninject;
-using CalviNor.Shared.UI.Controls;
 
 #endregion using directives
 

@@ -11,14 +11,13 @@ using GeoAPI.Geometries;
 using SharpMap.Data.Providers;
 using CalviNor.Shared.Domain;
 using CalviNor.GIS.LayerManager;
-using CalviNor.Shared.Domain.DataHandler;
 using CalviNor.Shared.Business;
-using CalviNor.Shared.Domain.Enumerators;
 
 namespace MOHID.Studio.UI.Tools
 {
     public partial class DlgVerticalCut : GenericMapToolWindow
     {
+        private string helpText, helpTextTitle; private System.Drawing.Image helpImage; // help of the tool (older GenericMapToolWindow fields)
         public override string ValidateWindow()
         {
             // The tool is valid only while at least one grid-based HDF layer is loaded; an empty
