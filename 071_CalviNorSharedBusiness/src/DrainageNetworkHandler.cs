@@ -11,10 +11,12 @@ namespace CalviNor.Shared.Business
         /// <summary>
         /// Gives every node the cross-section of its Strahler order (the order of the reach leaving it, or for an
         /// outlet the highest order reaching it), as a copy whose terrain level is the node's terrain value.
-        /// Returns one line per node whose order has no section in the list; empty when every node got one.
+        /// The reaches' orders are computed first (ComputeStrahlerOrders). Returns one line per node whose order
+        /// has no section in the list; empty when every node got one.
         /// </summary>
         public static string FillSectionsWithGivenValues(Network network, IList<StrahlerOrderCrossSection> sections)
         {
+            ComputeStrahlerOrders(network);
             var errors = new StringBuilder();
             foreach (var node in network.Nodes)
             {
@@ -37,6 +39,39 @@ namespace CalviNor.Shared.Business
                 };
             }
             return errors.ToString();
+        }
+    
+        /// <summary>
+        /// Sets each reach's Strahler order: a reach with no reach above it has its base order; below a junction
+        /// a reach takes the highest order of the reaches joining there, plus one when two or more share it.
+        /// Also sets the network's MaxStrahlerOrder.
+        /// </summary>
+        public static void ComputeStrahlerOrders(Network network)
+        {
+            var orders = new Dictionary<NetworkReach, int>();
+            foreach (var reach in network.Reaches)
+                StrahlerOrder(reach, orders);
+            network.MaxStrahlerOrder = orders.Count == 0 ? 0 : orders.Values.Max();
+        }
+
+        private static int StrahlerOrder(NetworkReach reach, Dictionary<NetworkReach, int> orders)
+        {
+            int order;
+            if (orders.TryGetValue(reach, out order))
+                return order;
+            orders[reach] = reach.BaseStrahlerOrderOrder; // guards a loop in a bad network
+            var above = reach.UpStreamNode == null ? new List<NetworkReach>() : reach.UpStreamNode.UpStreamReaches.ToList();
+            if (above.Count == 0)
+                order = reach.BaseStrahlerOrderOrder;
+            else
+            {
+                var upOrders = above.Select(r => StrahlerOrder(r, orders)).ToList();
+                int max = upOrders.Max();
+                order = upOrders.Count(o => o == max) > 1 ? max + 1 : max;
+            }
+            reach.StrahlerOrder = order;
+            orders[reach] = order;
+            return order;
         }
     }
 }

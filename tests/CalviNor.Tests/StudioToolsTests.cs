@@ -198,6 +198,45 @@ namespace CalviNor.Tests
             Assert.InRange(double.Parse(lines[1][1]), -105500, -104000);
         }
 
+        [Fact]
+        public void DefaultCrossSectionsFollowTheStrahlerOrderOfEachNode()
+        {
+            // Two sources (1, 2) join at node 3, which drains to the outlet 4; a fifth source joins the outlet.
+            var file = Path.Combine(dir, "network.net");
+            var text = new System.Text.StringBuilder("COORDINATE_TYPE : 4\n");
+            foreach (var node in new[] { "1 : -9.3 38.9 : 20", "2 : -9.1 38.9 : 18", "3 : -9.2 38.8 : 10", "4 : -9.2 38.7 : 2", "5 : -9.0 38.7 : 8" })
+            {
+                var v = node.Split(':');
+                text.Append("<BeginNode>\nID : " + v[0].Trim() + "\nCOORDINATES : " + v[1].Trim() + "\nTERRAIN_LEVEL : " + v[2].Trim() + "\n<EndNode>\n");
+            }
+            foreach (var reach in new[] { "1 1 3", "2 2 3", "3 3 4", "4 5 4" })
+            {
+                var v = reach.Split(' ');
+                text.Append("<BeginReach>\nID : " + v[0] + "\nUPSTREAM_NODE : " + v[1] + "\nDOWNSTREAM_NODE : " + v[2] + "\n<EndReach>\n");
+            }
+            File.WriteAllText(file, text.ToString());
+            var network = new Network(file);
+            var sections = new List<StrahlerOrderCrossSection>
+            {
+                new StrahlerOrderCrossSection(1, new CrossSection { SectionType = CrossSection.CrossSectionTypes.Trapezoidal, TopWidth = 4, BottomWidth = 2, Height = 1 }),
+                new StrahlerOrderCrossSection(2, new CrossSection { SectionType = CrossSection.CrossSectionTypes.Trapezoidal, TopWidth = 10, BottomWidth = 6, Height = 2 })
+            };
+
+            Assert.Equal("", CalviNor.Shared.Business.DrainageNetworkHandler.FillSectionsWithGivenValues(network, sections));
+            Assert.Equal(4, network.GetNodeByID(1).CrossSection.TopWidth);
+            Assert.Equal(10, network.GetNodeByID(3).CrossSection.TopWidth);
+            // The outlet takes the highest order reaching it (2, not raised by the order 1 joining it).
+            Assert.Equal(10, network.GetNodeByID(4).CrossSection.TopWidth);
+            Assert.Equal(2, network.MaxStrahlerOrder);
+            Assert.Equal(8, network.GetNodeByID(3).CrossSection.BottomLevel);
+
+            // Without a section for order 2 the nodes of that order are reported and keep what they had.
+            var errors = CalviNor.Shared.Business.DrainageNetworkHandler.FillSectionsWithGivenValues(network, sections.Take(1).ToList());
+            Assert.Contains("Node 3", errors);
+            Assert.Contains("Node 4", errors);
+            Assert.DoesNotContain("Node 1", errors);
+        }
+
         private string SaveGrid(Grid grid)
         {
             var file = Path.Combine(dir, "grid.grd");
