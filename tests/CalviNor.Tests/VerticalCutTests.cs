@@ -98,6 +98,9 @@ namespace CalviNor.Tests
             if (open != null && !open.IsDisposed)
                 open.Close();
             GenericMapToolWindow.CurrentToolWindow = null;
+            // The map windows the tools opened stay subscribed to the process-wide display clock: drop them.
+            typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(CalviNor.Utils.DateTimeManager.Instance, null);
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
@@ -232,6 +235,9 @@ namespace CalviNor.Tests
             if (open != null && !open.IsDisposed)
                 open.Close();
             GenericMapToolWindow.CurrentToolWindow = null;
+            // The map windows the tools opened stay subscribed to the process-wide display clock: drop them.
+            typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(CalviNor.Utils.DateTimeManager.Instance, null);
             try { Directory.Delete(root, true); } catch (IOException) { }
         }
 
