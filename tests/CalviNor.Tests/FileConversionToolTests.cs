@@ -124,6 +124,13 @@ namespace CalviNor.Tests
             Assert.Equal(21, values[(3, 2)], 4);
             Assert.True(File.Exists(Path.Combine(dir, "depth.prj")));
 
+            string vtk = Path.Combine(dir, "depth.vtk");
+            using (var script = Export(vtk))
+                Run(new ConvertMOHIDtoVTKGridDataTool(), lm, script);
+            var vtkLines = File.ReadAllLines(vtk);
+            Assert.Contains("DIMENSIONS 4 3 1", vtkLines);
+            Assert.Contains("POINT_DATA 12", vtkLines);
+
             // The XYZ file just written, added as a point layer, goes to a point shapefile.
             lm.InsertTopLayer(LayerFactory.XYZLayer(xyz, LayerManager.WGS84_Proj4String));
             string pointShp = Path.Combine(dir, "points.shp");

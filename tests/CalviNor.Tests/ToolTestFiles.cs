@@ -1,3 +1,4 @@
+using CalviNor.Utils;
 using HDF5DotNet;
 
 namespace CalviNor.Tests
