@@ -330,6 +330,51 @@ namespace CalviNor.Tests
             Assert.False(File.Exists(refused));
         }
 
+        // An NCEP reanalysis (NOAA ESRL) file: air packed as shorts (scale 0.01, offset 280), latitudes north to
+        // south, hours since 1800; air = 280 + lon index + 0.5 lat index (from the south) at both instants.
+        [Fact]
+        public void NCEPPackedVariableIsConvertedToAnHDFFileSouthToNorth()
+        {
+            string path = Path.Combine(dir, "air.2m.nc");
+            double[] lon = { 350, 352.5, 355 }, lat = { 40, 37.5 }, time = { 1946016, 1946022 };
+            var air = new List<short>();
+            for (int n = 0; n < 2; n++)
+                for (int j = 1; j >= 0; j--)
+                    for (int i = 0; i < 3; i++)
+                        air.Add((short)(100 * i + 50 * j));
+            int nc, dt, dy, dx, vt, vy, vx, v;
+            Assert.Equal(0, nc_create(path, 0, out nc));
+            Assert.Equal(0, nc_def_dim(nc, "time", (UIntPtr)2, out dt));
+            Assert.Equal(0, nc_def_dim(nc, "lat", (UIntPtr)2, out dy));
+            Assert.Equal(0, nc_def_dim(nc, "lon", (UIntPtr)3, out dx));
+            Assert.Equal(0, nc_def_var(nc, "time", 6, 1, new[] { dt }, out vt));
+            string units = "hours since 1800-01-01 00:00:0.0";
+            Assert.Equal(0, nc_put_att_text(nc, vt, "units", (UIntPtr)units.Length, units));
+            Assert.Equal(0, nc_def_var(nc, "lat", 6, 1, new[] { dy }, out vy));
+            Assert.Equal(0, nc_def_var(nc, "lon", 6, 1, new[] { dx }, out vx));
+            Assert.Equal(0, nc_def_var(nc, "air", 3, 3, new[] { dt, dy, dx }, out v));
+            Assert.Equal(0, nc_put_att_double(nc, v, "scale_factor", 6, (UIntPtr)1, new[] { 0.01 }));
+            Assert.Equal(0, nc_put_att_double(nc, v, "add_offset", 6, (UIntPtr)1, new[] { 280.0 }));
+            Assert.Equal(0, nc_enddef(nc));
+            Assert.Equal(0, nc_put_var_double(nc, vt, time));
+            Assert.Equal(0, nc_put_var_double(nc, vy, lat));
+            Assert.Equal(0, nc_put_var_double(nc, vx, lon));
+            Assert.Equal(0, nc_put_var_short(nc, v, air.ToArray()));
+            Assert.Equal(0, nc_close(nc));
+
+            string hdf = Path.Combine(dir, "air.hdf5");
+            using (var script = ConvertMyOcean(path, "air", hdf))
+            {
+                Run(new ConvertNCEPToHDF5(), null, script);
+                Assert.Equal("Info: File generated.", script.Messages.Single());
+            }
+            var instant = new DateTime(1800, 1, 1).AddHours(1946022);
+            var second = HDFFileHandler.GetGridDataFromHDFFile(hdf, CalviNor.Shared.Business.ParameterManager.Instance.GetByName("air"), instant);
+            Assert.Equal(instant, second.Instant);
+            Assert.Equal(280, second.Values[0, 0], 6);
+            Assert.Equal(282.5, second.Values[1, 2], 6);
+        }
+
         // The Studio's main window with its map; the docked tools are opened from it as from their ribbon items
         // (OpenTool: the map's layer manager and map control), and the test drives them and pumps messages.
         private static MainForm2 Studio(out LayerManager lm)
@@ -365,6 +410,8 @@ namespace CalviNor.Tests
         [DllImport(NetCdf)] private static extern int nc_enddef(int ncid);
         [DllImport(NetCdf)] private static extern int nc_put_var_double(int ncid, int varid, double[] values);
         [DllImport(NetCdf)] private static extern int nc_close(int ncid);
+        [DllImport(NetCdf)] private static extern int nc_put_att_double(int ncid, int varid, string name, int type, UIntPtr length, double[] values);
+        [DllImport(NetCdf)] private static extern int nc_put_var_short(int ncid, int varid, short[] values);
 
         // An ETOPO-like GMT grid: x and y vectors and z in row order, z = 100 x + y.
         private string Etopo()
