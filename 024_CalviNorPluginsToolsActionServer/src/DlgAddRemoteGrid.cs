@@ -30,6 +30,9 @@ namespace CalviNor.Plugins.Tools.ActionServer
 
             // Clear AcceptButton so Enter does not click OK and start a download.
             AcceptButton = null;
+            // Under Mono a button's DialogResult closes the modal form before its Click handler sets cancelClose;
+            // OK closes the form itself once the download has ended.
+            ((IButtonControl)Controls.Find("btnOK", true)[0]).DialogResult = DialogResult.None;
             layerManager = lm;
             mapControl = mp;
 

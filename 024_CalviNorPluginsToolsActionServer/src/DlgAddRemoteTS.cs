@@ -35,6 +35,9 @@ namespace CalviNor.Plugins.Tools.ActionServer
             this.HeaderText = Resources.DlgAddRemoteTS_DlgAddRemoteTS_Add_TimeSerie_From_Action_Server;
             // OK/Cancel stay hidden until a station and a time series are chosen.
             this.ShowBtnOkCancel = false;
+            // Under Mono a button's DialogResult closes the modal form before its Click handler sets cancelClose;
+            // OK closes the form itself once the download has ended.
+            ((IButtonControl)this.Controls.Find("btnOK", true)[0]).DialogResult = DialogResult.None;
         }
         #endregion
 
