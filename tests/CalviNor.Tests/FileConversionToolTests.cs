@@ -386,6 +386,24 @@ namespace CalviNor.Tests
             return studio;
         }
 
+        [Fact]
+        public void TheStudioListsEveryToolOfTheFileConversionAndActionServerPlugins()
+        {
+            var assemblies = new[] { typeof(ConvertGridDataToXYZ).Assembly, typeof(CalviNor.Plugins.Tools.ActionServer.AddRemoteGridData).Assembly };
+            var exported = assemblies.SelectMany(a => a.GetTypes())
+                .Where(t => t.GetCustomAttributes(typeof(System.ComponentModel.Composition.ExportAttribute), false).Length > 0)
+                .Select(t => t.FullName).OrderBy(n => n).ToList();
+            LayerManager lm;
+            using (var studio = Studio(out lm))
+            {
+                var listed = studio.PlugInTools.Select(t => t.GetType()).Where(t => assemblies.Contains(t.Assembly)).Select(t => t.FullName).OrderBy(n => n).ToList();
+                Assert.Equal(26, exported.Count);
+                Assert.Equal(exported, listed);
+                Assert.NotNull(studio.GetToolByGroupSubGroupAndName("File Conversion", "Online Data", "HDF from NCEP"));
+                Assert.NotNull(studio.GetToolByGroupSubGroupAndName("Not Used", "Action Server", "Download HDF Polygon"));
+            }
+        }
+
         private static T OpenToolWindow<T>(PT.FrameworkIntegration.UI.Interfaces.IPlugInTool tool, MainForm2 studio) where T : GenericMapToolWindow
         {
             studio.OpenTool(tool);
