@@ -164,7 +164,7 @@ namespace CalviNor.Tests
         }
 
         [Fact]
-        public void MohidPointsConvertToXMLGeometryAndBack()
+        public void MohidPointsConvertToXMLGeometryAndBack_AndTheGeometryToKMLAndShapefile()
         {
             string xyz = Path.Combine(dir, "stations.xyz");
             File.WriteAllLines(xyz, new[] { "<begin_xyz>", "-9.25 38.7 12.5 Cascais", "-8.61 41.15 -3 Leixoes", "<end_xyz>" });
@@ -198,6 +198,24 @@ namespace CalviNor.Tests
             Assert.Equal(new[] { "Cascais", "Leixoes" }, geometries.Select(g => g.Name.Trim()));
             var leixoes = (IPoint)geometries[1].Geometry;
             Assert.Equal(new[] { -8.61, 41.15 }, new[] { leixoes.X, leixoes.Y });
+            // The geometry file, added to the map in WGS84, goes to KML (a placemark per named point) and to a point shapefile.
+            var lm = new LayerManager(800, 600);
+            var geometryLayer = LayerFactory.GeometryLayer(xml, null);
+            geometryLayer.ProjectionInfoString = LayerManager.WGS84_Proj4String;
+            lm.InsertTopLayer(geometryLayer);
+            string kml = Path.Combine(dir, "stations.kml");
+            using (var script = Export(kml))
+                Run(new ConvertMOHIDtoKML_XMLGeometryTool(), lm, script);
+            XNamespace k = "http://www.opengis.net/kml/2.2";
+            Assert.Equal(new[] { "Cascais", "Leixoes" }, XDocument.Load(kml).Descendants(k + "Placemark").Select(p => ((string)p.Element(k + "name")).Trim()));
+            string shp = Path.Combine(dir, "stations.shp");
+            using (var script = Export(shp))
+                Run(new ConvertMOHIDtoShape_XMLGeometryTool(), lm, script);
+            var shapeFile = new ShapeFile(shp);
+            shapeFile.Open();
+            Assert.Equal(2, shapeFile.GetFeatureCount());
+            shapeFile.Close();
+
             var lines = File.ReadAllLines(back).Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
             Assert.Equal(new[] { "<begin_xyz>", "<end_xyz>" }, new[] { lines.First(), lines.Last() });
             Assert.Equal(new[] { "-9.25 38.7 Cascais", "-8.61 41.15 Leixoes" },
