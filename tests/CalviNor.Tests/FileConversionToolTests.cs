@@ -222,6 +222,51 @@ namespace CalviNor.Tests
                 lines.Skip(1).Take(2).Select(l => l.Split(' ')).Select(f => f[0] + " " + f[1] + " " + f[3]));
         }
 
+        private static void ConvertGeometryFile(PT.FrameworkIntegration.UI.Interfaces.IPlugInTool tool, string input, string output)
+        {
+            using (var script = new UiScript())
+            {
+                DlgImportMohidAsciiToNamedGeometry dlg = null;
+                script.Step(() => (dlg = script.Open<DlgImportMohidAsciiToNamedGeometry>()) != null)
+                    .Step(() =>
+                    {
+                        UiScript.Find<KryptonTextBox>(dlg, "kryptonTextBox1").Text = input;
+                        UiScript.Find<KryptonTextBox>(dlg, "kryptonTextBox2").Text = output;
+                        UiScript.Click(dlg, "kryptonButtonExport");
+                    })
+                    .Step(() => script.Messages.Count > 0);
+                Run(tool, null, script);
+                Assert.Equal("File Import: File converted", script.Messages.Single());
+            }
+        }
+
+        [Fact]
+        public void MohidLinesAndPolygonsConvertToXMLGeometryAndBack()
+        {
+            string lin = Path.Combine(dir, "coast.lin"), xy = Path.Combine(dir, "box.xy");
+            File.WriteAllLines(lin, new[] { "<begin_line>", "-9 38", "-8.5 38.5", "-8 38.25", "<end_line>" });
+            File.WriteAllLines(xy, new[] { "<beginpolygon>", "-9 38", "-8 38", "-8 39", "<endpolygon>" });
+            string linXml = Path.Combine(dir, "coast.xml"), xyXml = Path.Combine(dir, "box.xml");
+            ConvertGeometryFile(new ConvertASCIItoXMLLinesTool(), lin, linXml);
+            ConvertGeometryFile(new ConvertASCIItoXMLPolygonsTool(), xy, xyXml);
+
+            var line = NamedGeometryCollection.Load(linXml).NamedGeometries.Single();
+            Assert.Equal("Line 1", line.Name);
+            Assert.Equal(new[] { -9, -8.5, -8 }, ((ILineString)line.Geometry).Coordinates.Select(c => c.X));
+            // The polygon is closed on its first vertex.
+            var polygon = NamedGeometryCollection.Load(xyXml).NamedGeometries.Single();
+            Assert.Equal("Polygon 1", polygon.Name);
+            Assert.Equal(new[] { 38, 38, 39, 38.0 }, ((IPolygon)polygon.Geometry).ExteriorRing.Coordinates.Select(c => c.Y));
+
+            string linBack = Path.Combine(dir, "back.lin"), xyBack = Path.Combine(dir, "back.xy");
+            ConvertGeometryFile(new ConvertXMLtoASCIILinesTool(), linXml, linBack);
+            ConvertGeometryFile(new ConvertXMLtoASCIIPolygonsTool(), xyXml, xyBack);
+            Func<string, string[]> xyOf = f => File.ReadAllLines(f).Select(l => l.Trim()).Where(l => l.Length > 0)
+                .Select(l => l.StartsWith("<") ? l : string.Join(" ", l.Split(' ').Take(2))).ToArray();
+            Assert.Equal(new[] { "<begin_line>", "-9 38", "-8.5 38.5", "-8 38.25", "<end_line>" }, xyOf(linBack));
+            Assert.Equal(new[] { "<beginpolygon>", "-9 38", "-8 38", "-8 39", "-9 38", "<endpolygon>" }, xyOf(xyBack));
+        }
+
         private static UiScript ExportAnimation(string folder)
         {
             var script = new UiScript();
