@@ -143,6 +143,42 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void DrainageNetworkReachesAreExportedToKMLAndShapefile()
+        {
+            // Three nodes in geographic coordinates joined by two reaches (1 -> 2 -> 3).
+            string dnt = Path.Combine(dir, "river.dnt");
+            var text = new List<string> { "COORDINATE_TYPE : 1" };
+            double[][] nodes = { new[] { -9.0, 38.0 }, new[] { -8.9, 38.1 }, new[] { -8.8, 38.15 } };
+            for (int n = 0; n < 3; n++)
+                text.AddRange(new[] { "<BeginNode>", "ID : " + (n + 1), "COORDINATES : " + nodes[n][0].ToString(CultureInfo.InvariantCulture) + " " + nodes[n][1].ToString(CultureInfo.InvariantCulture), "TERRAIN_LEVEL : " + (30 - 10 * n), "<EndNode>" });
+            for (int r = 1; r <= 2; r++)
+                text.AddRange(new[] { "<BeginReach>", "ID : " + r, "UPSTREAM_NODE : " + r, "DOWNSTREAM_NODE : " + (r + 1), "<EndReach>" });
+            File.WriteAllLines(dnt, text);
+            var lm = new LayerManager(800, 600);
+            var network = LayerFactory.DrainageNetworkLayer(dnt, null);
+            network.ProjectionInfoString = LayerManager.WGS84_Proj4String;
+            lm.InsertTopLayer(network);
+
+            string kml = Path.Combine(dir, "river.kml");
+            using (var script = Export(kml))
+                Run(new ConvertMOHIDtoKMLDrainageNetworkTool(), lm, script);
+            XNamespace k = "http://www.opengis.net/kml/2.2";
+            // A line per reach, from its upstream node to its downstream one.
+            var lines = XDocument.Load(kml).Descendants(k + "LineString").Select(l => ((string)l.Element(k + "coordinates")).Trim().Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries)).ToList();
+            Assert.Equal(2, lines.Count);
+            Assert.StartsWith("-9,38", lines[0].First());
+            Assert.StartsWith("-8.8,38.15", lines[1].Last());
+
+            string shp = Path.Combine(dir, "river.shp");
+            using (var script = Export(shp))
+                Run(new ConvertMOHIDtoShapeDrainageNetworkTool(), lm, script);
+            var shapeFile = new ShapeFile(shp);
+            shapeFile.Open();
+            Assert.Equal(2, shapeFile.GetFeatureCount());
+            shapeFile.Close();
+        }
+
+        [Fact]
         public void ExportRules_KMLOnlyFromWGS84Layers_AndNoLayerClosesTheDialog()
         {
             var lm = new LayerManager(800, 600);
