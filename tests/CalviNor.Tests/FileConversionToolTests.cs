@@ -124,6 +124,13 @@ namespace CalviNor.Tests
             Assert.Equal(21, values[(3, 2)], 4);
             Assert.True(File.Exists(Path.Combine(dir, "depth.prj")));
 
+            string vtk = Path.Combine(dir, "depth.vtk");
+            using (var script = Export(vtk))
+                Run(new ConvertMOHIDtoVTKGridDataTool(), lm, script);
+            var vtkLines = File.ReadAllLines(vtk);
+            Assert.Contains("DIMENSIONS 4 3 1", vtkLines);
+            Assert.Contains("POINT_DATA 12", vtkLines);
+
             // The XYZ file just written, added as a point layer, goes to a point shapefile.
             lm.InsertTopLayer(LayerFactory.XYZLayer(xyz, LayerManager.WGS84_Proj4String));
             string pointShp = Path.Combine(dir, "points.shp");
@@ -133,6 +140,42 @@ namespace CalviNor.Tests
             pointFile.Open();
             Assert.Equal(12, pointFile.GetFeatureCount());
             pointFile.Close();
+        }
+
+        [Fact]
+        public void DrainageNetworkReachesAreExportedToKMLAndShapefile()
+        {
+            // Three nodes in geographic coordinates joined by two reaches (1 -> 2 -> 3).
+            string dnt = Path.Combine(dir, "river.dnt");
+            var text = new List<string> { "COORDINATE_TYPE : 1" };
+            double[][] nodes = { new[] { -9.0, 38.0 }, new[] { -8.9, 38.1 }, new[] { -8.8, 38.15 } };
+            for (int n = 0; n < 3; n++)
+                text.AddRange(new[] { "<BeginNode>", "ID : " + (n + 1), "COORDINATES : " + nodes[n][0].ToString(CultureInfo.InvariantCulture) + " " + nodes[n][1].ToString(CultureInfo.InvariantCulture), "TERRAIN_LEVEL : " + (30 - 10 * n), "<EndNode>" });
+            for (int r = 1; r <= 2; r++)
+                text.AddRange(new[] { "<BeginReach>", "ID : " + r, "UPSTREAM_NODE : " + r, "DOWNSTREAM_NODE : " + (r + 1), "<EndReach>" });
+            File.WriteAllLines(dnt, text);
+            var lm = new LayerManager(800, 600);
+            var network = LayerFactory.DrainageNetworkLayer(dnt, null);
+            network.ProjectionInfoString = LayerManager.WGS84_Proj4String;
+            lm.InsertTopLayer(network);
+
+            string kml = Path.Combine(dir, "river.kml");
+            using (var script = Export(kml))
+                Run(new ConvertMOHIDtoKMLDrainageNetworkTool(), lm, script);
+            XNamespace k = "http://www.opengis.net/kml/2.2";
+            // A line per reach, from its upstream node to its downstream one.
+            var lines = XDocument.Load(kml).Descendants(k + "LineString").Select(l => ((string)l.Element(k + "coordinates")).Trim().Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries)).ToList();
+            Assert.Equal(2, lines.Count);
+            Assert.StartsWith("-9,38", lines[0].First());
+            Assert.StartsWith("-8.8,38.15", lines[1].Last());
+
+            string shp = Path.Combine(dir, "river.shp");
+            using (var script = Export(shp))
+                Run(new ConvertMOHIDtoShapeDrainageNetworkTool(), lm, script);
+            var shapeFile = new ShapeFile(shp);
+            shapeFile.Open();
+            Assert.Equal(2, shapeFile.GetFeatureCount());
+            shapeFile.Close();
         }
 
         [Fact]
@@ -157,7 +200,7 @@ namespace CalviNor.Tests
         }
 
         [Fact]
-        public void MohidPointsConvertToXMLGeometryAndBack()
+        public void MohidPointsConvertToXMLGeometryAndBack_AndTheGeometryToKMLAndShapefile()
         {
             string xyz = Path.Combine(dir, "stations.xyz");
             File.WriteAllLines(xyz, new[] { "<begin_xyz>", "-9.25 38.7 12.5 Cascais", "-8.61 41.15 -3 Leixoes", "<end_xyz>" });
@@ -191,10 +234,73 @@ namespace CalviNor.Tests
             Assert.Equal(new[] { "Cascais", "Leixoes" }, geometries.Select(g => g.Name.Trim()));
             var leixoes = (IPoint)geometries[1].Geometry;
             Assert.Equal(new[] { -8.61, 41.15 }, new[] { leixoes.X, leixoes.Y });
+            // The geometry file, added to the map in WGS84, goes to KML (a placemark per named point) and to a point shapefile.
+            var lm = new LayerManager(800, 600);
+            var geometryLayer = LayerFactory.GeometryLayer(xml, null);
+            geometryLayer.ProjectionInfoString = LayerManager.WGS84_Proj4String;
+            lm.InsertTopLayer(geometryLayer);
+            string kml = Path.Combine(dir, "stations.kml");
+            using (var script = Export(kml))
+                Run(new ConvertMOHIDtoKML_XMLGeometryTool(), lm, script);
+            XNamespace k = "http://www.opengis.net/kml/2.2";
+            Assert.Equal(new[] { "Cascais", "Leixoes" }, XDocument.Load(kml).Descendants(k + "Placemark").Select(p => ((string)p.Element(k + "name")).Trim()));
+            string shp = Path.Combine(dir, "stations.shp");
+            using (var script = Export(shp))
+                Run(new ConvertMOHIDtoShape_XMLGeometryTool(), lm, script);
+            var shapeFile = new ShapeFile(shp);
+            shapeFile.Open();
+            Assert.Equal(2, shapeFile.GetFeatureCount());
+            shapeFile.Close();
+
             var lines = File.ReadAllLines(back).Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
             Assert.Equal(new[] { "<begin_xyz>", "<end_xyz>" }, new[] { lines.First(), lines.Last() });
             Assert.Equal(new[] { "-9.25 38.7 Cascais", "-8.61 41.15 Leixoes" },
                 lines.Skip(1).Take(2).Select(l => l.Split(' ')).Select(f => f[0] + " " + f[1] + " " + f[3]));
+        }
+
+        private static void ConvertGeometryFile(PT.FrameworkIntegration.UI.Interfaces.IPlugInTool tool, string input, string output)
+        {
+            using (var script = new UiScript())
+            {
+                DlgImportMohidAsciiToNamedGeometry dlg = null;
+                script.Step(() => (dlg = script.Open<DlgImportMohidAsciiToNamedGeometry>()) != null)
+                    .Step(() =>
+                    {
+                        UiScript.Find<KryptonTextBox>(dlg, "kryptonTextBox1").Text = input;
+                        UiScript.Find<KryptonTextBox>(dlg, "kryptonTextBox2").Text = output;
+                        UiScript.Click(dlg, "kryptonButtonExport");
+                    })
+                    .Step(() => script.Messages.Count > 0);
+                Run(tool, null, script);
+                Assert.Equal("File Import: File converted", script.Messages.Single());
+            }
+        }
+
+        [Fact]
+        public void MohidLinesAndPolygonsConvertToXMLGeometryAndBack()
+        {
+            string lin = Path.Combine(dir, "coast.lin"), xy = Path.Combine(dir, "box.xy");
+            File.WriteAllLines(lin, new[] { "<begin_line>", "-9 38", "-8.5 38.5", "-8 38.25", "<end_line>" });
+            File.WriteAllLines(xy, new[] { "<beginpolygon>", "-9 38", "-8 38", "-8 39", "<endpolygon>" });
+            string linXml = Path.Combine(dir, "coast.xml"), xyXml = Path.Combine(dir, "box.xml");
+            ConvertGeometryFile(new ConvertASCIItoXMLLinesTool(), lin, linXml);
+            ConvertGeometryFile(new ConvertASCIItoXMLPolygonsTool(), xy, xyXml);
+
+            var line = NamedGeometryCollection.Load(linXml).NamedGeometries.Single();
+            Assert.Equal("Line 1", line.Name);
+            Assert.Equal(new[] { -9, -8.5, -8 }, ((ILineString)line.Geometry).Coordinates.Select(c => c.X));
+            // The polygon is closed on its first vertex.
+            var polygon = NamedGeometryCollection.Load(xyXml).NamedGeometries.Single();
+            Assert.Equal("Polygon 1", polygon.Name);
+            Assert.Equal(new[] { 38, 38, 39, 38.0 }, ((IPolygon)polygon.Geometry).ExteriorRing.Coordinates.Select(c => c.Y));
+
+            string linBack = Path.Combine(dir, "back.lin"), xyBack = Path.Combine(dir, "back.xy");
+            ConvertGeometryFile(new ConvertXMLtoASCIILinesTool(), linXml, linBack);
+            ConvertGeometryFile(new ConvertXMLtoASCIIPolygonsTool(), xyXml, xyBack);
+            Func<string, string[]> xyOf = f => File.ReadAllLines(f).Select(l => l.Trim()).Where(l => l.Length > 0)
+                .Select(l => l.StartsWith("<") ? l : string.Join(" ", l.Split(' ').Take(2))).ToArray();
+            Assert.Equal(new[] { "<begin_line>", "-9 38", "-8.5 38.5", "-8 38.25", "<end_line>" }, xyOf(linBack));
+            Assert.Equal(new[] { "<beginpolygon>", "-9 38", "-8 38", "-8 39", "-9 38", "<endpolygon>" }, xyOf(xyBack));
         }
 
         private static UiScript ExportAnimation(string folder)
@@ -323,6 +429,51 @@ namespace CalviNor.Tests
             Assert.False(File.Exists(refused));
         }
 
+        // An NCEP reanalysis (NOAA ESRL) file: air packed as shorts (scale 0.01, offset 280), latitudes north to
+        // south, hours since 1800; air = 280 + lon index + 0.5 lat index (from the south) at both instants.
+        [Fact]
+        public void NCEPPackedVariableIsConvertedToAnHDFFileSouthToNorth()
+        {
+            string path = Path.Combine(dir, "air.2m.nc");
+            double[] lon = { 350, 352.5, 355 }, lat = { 40, 37.5 }, time = { 1946016, 1946022 };
+            var air = new List<short>();
+            for (int n = 0; n < 2; n++)
+                for (int j = 1; j >= 0; j--)
+                    for (int i = 0; i < 3; i++)
+                        air.Add((short)(100 * i + 50 * j));
+            int nc, dt, dy, dx, vt, vy, vx, v;
+            Assert.Equal(0, nc_create(path, 0, out nc));
+            Assert.Equal(0, nc_def_dim(nc, "time", (UIntPtr)2, out dt));
+            Assert.Equal(0, nc_def_dim(nc, "lat", (UIntPtr)2, out dy));
+            Assert.Equal(0, nc_def_dim(nc, "lon", (UIntPtr)3, out dx));
+            Assert.Equal(0, nc_def_var(nc, "time", 6, 1, new[] { dt }, out vt));
+            string units = "hours since 1800-01-01 00:00:0.0";
+            Assert.Equal(0, nc_put_att_text(nc, vt, "units", (UIntPtr)units.Length, units));
+            Assert.Equal(0, nc_def_var(nc, "lat", 6, 1, new[] { dy }, out vy));
+            Assert.Equal(0, nc_def_var(nc, "lon", 6, 1, new[] { dx }, out vx));
+            Assert.Equal(0, nc_def_var(nc, "air", 3, 3, new[] { dt, dy, dx }, out v));
+            Assert.Equal(0, nc_put_att_double(nc, v, "scale_factor", 6, (UIntPtr)1, new[] { 0.01 }));
+            Assert.Equal(0, nc_put_att_double(nc, v, "add_offset", 6, (UIntPtr)1, new[] { 280.0 }));
+            Assert.Equal(0, nc_enddef(nc));
+            Assert.Equal(0, nc_put_var_double(nc, vt, time));
+            Assert.Equal(0, nc_put_var_double(nc, vy, lat));
+            Assert.Equal(0, nc_put_var_double(nc, vx, lon));
+            Assert.Equal(0, nc_put_var_short(nc, v, air.ToArray()));
+            Assert.Equal(0, nc_close(nc));
+
+            string hdf = Path.Combine(dir, "air.hdf5");
+            using (var script = ConvertMyOcean(path, "air", hdf))
+            {
+                Run(new ConvertNCEPToHDF5(), null, script);
+                Assert.Equal("Info: File generated.", script.Messages.Single());
+            }
+            var instant = new DateTime(1800, 1, 1).AddHours(1946022);
+            var second = HDFFileHandler.GetGridDataFromHDFFile(hdf, CalviNor.Shared.Business.ParameterManager.Instance.GetByName("air"), instant);
+            Assert.Equal(instant, second.Instant);
+            Assert.Equal(280, second.Values[0, 0], 6);
+            Assert.Equal(282.5, second.Values[1, 2], 6);
+        }
+
         // The Studio's main window with its map; the docked tools are opened from it as from their ribbon items
         // (OpenTool: the map's layer manager and map control), and the test drives them and pumps messages.
         private static MainForm2 Studio(out LayerManager lm)
@@ -332,6 +483,24 @@ namespace CalviNor.Tests
             Application.DoEvents();
             lm = studio.dockPanelMain.Contents.OfType<MapWindow3>().Single().LayerManager;
             return studio;
+        }
+
+        [Fact]
+        public void TheStudioListsEveryToolOfTheFileConversionAndActionServerPlugins()
+        {
+            var assemblies = new[] { typeof(ConvertGridDataToXYZ).Assembly, typeof(CalviNor.Plugins.Tools.ActionServer.AddRemoteGridData).Assembly };
+            var exported = assemblies.SelectMany(a => a.GetTypes())
+                .Where(t => t.GetCustomAttributes(typeof(System.ComponentModel.Composition.ExportAttribute), false).Length > 0)
+                .Select(t => t.FullName).OrderBy(n => n).ToList();
+            LayerManager lm;
+            using (var studio = Studio(out lm))
+            {
+                var listed = studio.PlugInTools.Select(t => t.GetType()).Where(t => assemblies.Contains(t.Assembly)).Select(t => t.FullName).OrderBy(n => n).ToList();
+                Assert.Equal(26, exported.Count);
+                Assert.Equal(exported, listed);
+                Assert.NotNull(studio.GetToolByGroupSubGroupAndName("File Conversion", "Online Data", "HDF from NCEP"));
+                Assert.NotNull(studio.GetToolByGroupSubGroupAndName("Not Used", "Action Server", "Download HDF Polygon"));
+            }
         }
 
         private static T OpenToolWindow<T>(PT.FrameworkIntegration.UI.Interfaces.IPlugInTool tool, MainForm2 studio) where T : GenericMapToolWindow
@@ -358,6 +527,8 @@ namespace CalviNor.Tests
         [DllImport(NetCdf)] private static extern int nc_enddef(int ncid);
         [DllImport(NetCdf)] private static extern int nc_put_var_double(int ncid, int varid, double[] values);
         [DllImport(NetCdf)] private static extern int nc_close(int ncid);
+        [DllImport(NetCdf)] private static extern int nc_put_att_double(int ncid, int varid, string name, int type, UIntPtr length, double[] values);
+        [DllImport(NetCdf)] private static extern int nc_put_var_short(int ncid, int varid, short[] values);
 
         // An ETOPO-like GMT grid: x and y vectors and z in row order, z = 100 x + y.
         private string Etopo()
