@@ -1,0 +1,57 @@
+// The Lagrangian spill substance of 063's MOHIDLagrangianSimulation views (LagrangianSettings/SpillSettings),
+// in the namespace they name; same shape as the wizard's CalviNor.Plugins.Tools.ModelSimulation.Domain.SpillSubstance (026).
+using System;
+using System.Collections.Generic;
+
+namespace MOHID.Operational.Domain.MOHIDLagrangianSimulation
+{
+    /// <summary>
+    /// Base for every released kind; each subclass constructor sets Type and copies the matching
+    /// label into Description, so the two stay in step only if a caller does not reassign either.
+    /// </summary>
+    [Serializable]
+    public class SpillSubstance
+    {
+        /// <summary>
+        /// Pollutant Type
+        /// </summary>
+        public enum SubstanceType
+        {
+            OilSpill,
+            ChemicalSpill,
+            SmallFloatingObject,
+            LargeFloatingObject,
+            HumanBody,
+            PassiveTracer,
+            AirborneEmission
+        }
+
+
+        public SubstanceType Type { get; set; }
+        public string Description { get; set; }
+
+
+
+        private static IDictionary<SubstanceType, string> substanceDescriptionDic = new Dictionary<SubstanceType, string> {
+            { SubstanceType.OilSpill, "Oil Spill" },
+            { SubstanceType.ChemicalSpill, "Chemical (HNS) Spill" },
+            { SubstanceType.SmallFloatingObject, "Small floating object (small craft, drifting buoy, wreckage, inerts, etc.)" },
+            { SubstanceType.LargeFloatingObject, "Large floating object (floating container, vessel, etc.)" },
+            { SubstanceType.HumanBody, "Human Body (Search & Rescue)" },
+            { SubstanceType.PassiveTracer, "Passive tracer" },
+            { SubstanceType.AirborneEmission, "Airborne Emmision" }
+        };
+
+        /// <summary>
+        /// Returns the label for a type; for a type missing from the dictionary TryGetValue leaves
+        /// desc null, so the result is null rather than the empty string.
+        /// </summary>
+        public static string GetSpillDescription(SubstanceType type)
+        {
+            string desc = "";
+            substanceDescriptionDic.TryGetValue(type, out desc);
+            return desc;
+        }
+
+    }
+}
