@@ -43,6 +43,17 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonNumericUpDown : NumericUpDown
     {
+        private BindingContext bindingContext;
+
+        /// <summary>
+        /// The binding context of the form it is in (none while it is in none): as a container, Mono's up-down
+        /// would make its own at once and check the bindings the designer adds against still empty sources.
+        /// </summary>
+        public override BindingContext BindingContext
+        {
+            get { return bindingContext ?? (Parent != null ? Parent.BindingContext : null); }
+            set { bindingContext = value; base.BindingContext = value; }
+        }
     }
 
     public class KryptonDomainUpDown : DomainUpDown
@@ -54,6 +65,19 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         /// <summary>Kept only: the WinForms drop-down calendar marks the real today.</summary>
         public DateTime CalendarTodayDate { get; set; } = DateTime.Today;
+
+        /// <summary>Limits outside the WinForms picker's range (DateTime.MinValue/MaxValue) are brought into it, as Krypton does.</summary>
+        public new DateTime MinDate
+        {
+            get { return base.MinDate; }
+            set { base.MinDate = value < MinimumDateTime ? MinimumDateTime : value > MaximumDateTime ? MaximumDateTime : value; }
+        }
+
+        public new DateTime MaxDate
+        {
+            get { return base.MaxDate; }
+            set { base.MaxDate = value > MaximumDateTime ? MaximumDateTime : value < MinimumDateTime ? MinimumDateTime : value; }
+        }
 
         /// <summary>Value, or DBNull when the check box is shown and unticked.</summary>
         public object ValueNullable

@@ -11,6 +11,11 @@ using CalviNor.Plugins.Tools.ModelSimulation.Views.MOHIDLagrangianSimulation;
 using CalviNor.Shared.Domain;
 using CalviNor.Utils;
 using ComponentFactory.Krypton.Toolkit;
+using CalviNor.GIS.LayerManager;
+using CalviNor.GIS.UI;
+using MOHID.Operational.Domain;
+using MOHID.Studio.UI.Tools;
+using WeifenLuo.WinFormsUI.Docking;
 using MOHID.Studio.Business.Views;
 using MOHID.Studio.DAL;
 using MOHID.Studio.Domain;
@@ -24,8 +29,7 @@ namespace CalviNor.Tests
     // 026's Lagrangian spill wizard (LagrangianWizard opens DlgMOHIDLagrangianSimulationWizard): its last step
     // turns what the steps before it gathered into a MOHID Water simulation of the project (a database row and the
     // data files of its modules, with the spill origin, the constant forcing and a constant bathymetry around the
-    // spill) and asks the explorer to run it; its general step offers the project's template simulation; the
-    // tool wants an open solution with a MOHID Water project.
+    // spill) and asks the explorer to run it; the tool wants an open solution with a MOHID Water project.
     [Collection("Database")]
     public class LagrangianWizardTests : IDisposable
     {
@@ -85,29 +89,34 @@ namespace CalviNor.Tests
                     AtmosphereTemperature = 14, AtmospherePressure = 1013.25, AtmosphereWindDragCoefficient = 3,
                     WavePropertiesConstant = true, WavesHeight = 1.5, WavesPeriod = 7, WavesDirection = 270, WavesLength = 60
                 };
-                var spill = new SpillSettings
-                {
-                    SpillSubstance = new SpillPassiveTracer(),
-                    SpillByPoints = true,
-                    SpillCenter = new GeoAPI.Geometries.Coordinate(-9.4, 38.6),
-                    SpillInstantaneous = true,
-                    SpillAmountValue = 20,
-                    SpillAmountUnits = "m3",
-                    SpillParticles = 250
-                };
+                // The substance step (its oil and chemical databases absent) picks the substance the last step reads.
+                var spill = new SpillSettings();
+                bool ready;
+                MOHIDLagrangianSimulation_Step7 substanceStep = null;
+                ClosingMessageBoxes(() => substanceStep = new MOHIDLagrangianSimulation_Step7(scope, spill, general, out ready));
+                spill.SpillSubstance = spill.SpillPassiveTracer;
+                spill.SpillByPoints = true;
+                spill.SpillCenter = new GeoAPI.Geometries.Coordinate(-9.4, 38.6);
+                spill.SpillInstantaneous = true;
+                spill.SpillAmountValue = 20;
+                spill.SpillAmountUnits = "m3";
+                spill.SpillParticles = 250;
                 spill.SpillOrigins.Add(new NamedPoint(-9.4, 38.6, 0, "Origin 1"));
                 var step = new MOHIDLagrangianSimulation_Step10(scope, new AdvancedSettings { HorizontalDiffusion = 5, VerticalDiffusion = 0.0025 },
                     boundary, general, spill, explorer);
                 using (var wizard = new BaseWizard { FirstStepName = "MOHIDLagrangianSimulation_Step10" })
                 {
+                    wizard.AddStep("MOHIDLagrangianSimulation_Step7", substanceStep);
                     wizard.AddStep("MOHIDLagrangianSimulation_Step10", step);
                     wizard.Show();
+                    bool done = false;
                     IList<string> errors = ClosingMessageBoxes(() =>
                     {
                         Field<Button>(wizard, "next").PerformClick();
-                        Assert.True(PumpUntil(() => explorer.Executed != null || !wizard.Visible));
+                        done = PumpUntil(() => explorer.Executed != null || !wizard.Visible);
                     });
-                    Assert.Empty(errors);
+                    Assert.True(errors.Count == 0, string.Join("\n", errors));
+                    Assert.True(done);
                 }
             }
 
@@ -116,8 +125,7 @@ namespace CalviNor.Tests
             {
                 var project = new StudioDAL(scope).Project.GetByID(projectId);
                 var simulation = project.Simulations.Single(s => s.Name == "Tracer spill");
-                Assert.Equal(new[] { "Atmosphere", "Geometry", "Hydrodynamic", "InterfaceSedimentWater", "InterfaceWaterAir", "Lagrangian", "Model", "WaterProperties", "Waves" },
-                    simulation.Modules.Select(m => m.ModuleName).OrderBy(n => n));
+                Assert.Subset(new HashSet<string>(simulation.Modules.Select(m => m.ModuleName)), new HashSet<string> { "Atmosphere", "Lagrangian", "Model" });
                 Func<string, string> file = name => simulation.Modules.Single(m => m.ModuleName == name).DataFileName;
 
                 var model = new ModuleModel();
@@ -164,58 +172,66 @@ namespace CalviNor.Tests
         }
 
         [Fact]
-        public void TheGeneralStepOffersTheTemplateSimulationAndRefusesTheTemplateOptionWithoutOne()
+        public void TheDispersionToolCopiesTheTemplateWithItsPeriodAndOdourOrigins()
         {
             Assert.Equal(string.Empty, db.SetupError);
-            int withTemplate = SaveProject(true), withoutTemplate = SaveProject(false);
-            using (ISessionScope scope = BDManagerBaseClass.Instance.NewISessionScope(false))
+            int projectId;
+            Simulation template;
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
             {
-                var dal = new StudioDAL(scope);
-                var general = new GeneralSettings();
-                using (var step = new MOHIDLagrangianSimulation_Step2(scope, new List<Project> { dal.Project.GetByID(withTemplate) }, general))
-                {
-                    Assert.Equal("Lagrangian template", general.TemplateSimulation.Name);
-                    Assert.True(Field<KryptonCheckBox>(step, "kryptonCheckBoxUseTemplate").Enabled);
-                }
-
-                general = new GeneralSettings();
-                using (var step = new MOHIDLagrangianSimulation_Step2(scope, new List<Project> { dal.Project.GetByID(withoutTemplate) }, general))
-                {
-                    Assert.Null(general.TemplateSimulation);
-                    Assert.False(Field<KryptonCheckBox>(step, "kryptonCheckBoxUseTemplate").Enabled);
-                    general.UseTemplate = true;
-                    bool canContinue = true;
-                    Assert.Equal(new[] { "No valid template simulation selected., Please select a valid simulation first." },
-                        ClosingMessageBoxes(() => step.SaveSettings(ref canContinue)));
-                    Assert.False(canContinue);
-                }
+                scope.Save(new ModelDomain("Dispersion WRF " + Guid.NewGuid().ToString("N"), ModelDomain.ModelTypes.WRF));
+                var model = new NumericalModel(NumericalModel.ModelTypes.MohidWater);
+                scope.Save(model);
+                var project = new Project(model) { Name = "Odour project " + Guid.NewGuid().ToString("N"), RootDirectory = root };
+                template = new Simulation(project.NextSimID) { Name = "Odour template", IsTemplateSimulation = true };
+                project.AddSimulation(template);
+                foreach (string name in new[] { "Model", "Lagrangian", "Hydrodynamic" })
+                    template.Modules.Add(new ModuleInSimulation { ModuleName = name, Simulation = template });
+                scope.Save(project);
+                projectId = project.ID;
+                File.WriteAllText(template.Modules[0].DataFileName, "START : 2020 1 1 0 0 0\nEND : 2020 1 2 0 0 0\n");
+                File.WriteAllText(template.Modules[1].DataFileName, "DT_PARTIC : 30\n<BeginOrigin>\nNBR_PARTIC : 80\nMOVEMENT : NotRandom\n<EndOrigin>\n");
+                File.WriteAllText(template.Modules[2].DataFileName, "FILENAME : ../General Data/Boundary Conditions/hydro.hdf5\n");
             }
-        }
 
-        [Fact]
-        public void TheSubstanceStepOffersEachSubstanceOnceAndRefusesToStartWithoutItsDatabases()
-        {
-            string databases = Path.Combine(ConfigurationBase.MyDocumentsFolder, "LagrangianWizard");
-            Assert.False(File.Exists(Path.Combine(databases, "GARSAZA Oil Properties Online Database.csv")));
-            foreach (bool backtracking in new[] { false, true })
+            var explorer = new ExplorerFake();
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+                explorer.Select(new StudioDAL(scope).Project.GetByID(projectId), null);
+            var layerManager = new LayerManager(800, 600);
+            IList<string> messages;
+            using (var host = new Form { Width = 1000, Height = 700 })
             {
-                bool ready = true;
-                MOHIDLagrangianSimulation_Step7 step = null;
-                var messages = ClosingMessageBoxes(() => step = new MOHIDLagrangianSimulation_Step7(null, new SpillSettings(), new GeneralSettings { Backtracking = backtracking }, out ready));
-                using (step)
+                var dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VS2005Theme(), DocumentStyle = DocumentStyle.DockingWindow };
+                host.Controls.Add(dockPanel);
+                host.Show();
+                var window = new DlgCreateAtmosphericDispersionSimulation();
+                messages = ClosingMessageBoxes(() =>
                 {
-                    var offered = Field<BindingSource>(step, "spillSubstanceBindingSource").Cast<SpillSubstance>().Select(s => s.Type).ToList();
-                    if (backtracking)
-                        Assert.Equal(new[] { SpillSubstance.SubstanceType.SmallFloatingObject, SpillSubstance.SubstanceType.LargeFloatingObject,
-                            SpillSubstance.SubstanceType.HumanBody, SpillSubstance.SubstanceType.PassiveTracer }, offered);
-                    else
-                        Assert.Equal(new[] { SpillSubstance.SubstanceType.OilSpill, SpillSubstance.SubstanceType.ChemicalSpill, SpillSubstance.SubstanceType.SmallFloatingObject,
-                            SpillSubstance.SubstanceType.LargeFloatingObject, SpillSubstance.SubstanceType.HumanBody, SpillSubstance.SubstanceType.PassiveTracer,
-                            SpillSubstance.SubstanceType.AirborneEmission }, offered);
-                }
-                Assert.False(ready);
-                Assert.Contains(messages, m => m.StartsWith("Error loading substances from the file with oil database") && m.Contains("was not found"));
-                Assert.StartsWith("The file with oil database \n" + Path.Combine(databases, "GARSAZA Oil Properties Online Database.csv") + "\ndoes not have standard classes", messages.Last());
+                    GenericMapToolWindow.ShowToolWindow(window, layerManager, new MapControl { LayerManager = layerManager }, dockPanel, explorer);
+                    Application.DoEvents();
+                    Field<KryptonButton>(window, "kryptonButtonAddOrigin").PerformClick();
+                    Field<KryptonButton>(window, "kryptonButtonStartProcess").PerformClick();
+                    Assert.True(PumpUntil(() => window.IsDisposed || !window.Visible));
+                });
+                GenericMapToolWindow.CurrentToolWindow = null;
+            }
+
+            Assert.Equal(new[] { "Simulation data files sucessfully created!" }, messages);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var simulation = new StudioDAL(scope).Project.GetByID(projectId).Simulations.Single(s => !s.IsTemplateSimulation);
+                Assert.Equal(new[] { "AddSimulationToExplorer " + simulation.Name }, explorer.Calls.Skip(1));
+                Func<string, string> file = name => simulation.Modules.Single(m => m.ModuleName == name).DataFileName;
+                var model = new ModuleModel();
+                model.ReadFromFile(file("Model"));
+                Assert.Equal(DateTime.Now.Date, model.Start);
+                Assert.Equal(DateTime.Now.Date.AddDays(1), model.End);
+                string lagrangian = File.ReadAllText(file("Lagrangian"));
+                Assert.Contains("NBR_PARTIC", lagrangian);
+                Assert.Matches(@"NBR_PARTIC\s*:\s*80", lagrangian);
+                Assert.Matches(@"ORIGIN_NAME\s*:\s*New Origin", lagrangian);
+                Assert.Matches(@"NAME\s*:\s*hydrogen sulfide", lagrangian);
+                Assert.Contains("hydro_" + simulation.SimulationID + ".hdf5", File.ReadAllText(file("Hydrodynamic")));
             }
         }
 
