@@ -73,8 +73,9 @@ namespace CalviNor.Plugins.Tools.ModelSimulation
                 originsBindingSource.CurrentChanged += originsBindingSource_CurrentChanged;
                 originsBindingSource.CurrentItemChanged += originsBindingSource_CurrentItemChanged;
 
-                simulationPropertiesBindingSource.DataSource = simulationProperties;
+                // The origins list is bound before its parent: Mono would list the properties object itself as an origin.
                 originsBindingSource.DataSource = simulationProperties.Origins;
+                simulationPropertiesBindingSource.DataSource = simulationProperties;
                 MapBox.ActiveToolChanged += MapBox_ActiveToolChanged;
 
                 // The temporary layer is inserted on top so that origin markers draw above the

@@ -39,6 +39,29 @@ namespace ComponentFactory.Krypton.Toolkit
         public void BeginInit() { }
 
         public void EndInit() { }
+
+        /// <summary>
+        /// The selected item's ValueMember property, or the item itself where it has none (as .NET reads it); a
+        /// Binding to SelectedValue of a combo filled with plain values then works under Mono too, whose own fails.
+        /// </summary>
+        [Bindable(true), Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public new object SelectedValue
+        {
+            get
+            {
+                object item = SelectedItem;
+                PropertyDescriptor member = item == null || string.IsNullOrEmpty(ValueMember) ? null : TypeDescriptor.GetProperties(item).Find(ValueMember, true);
+                return member != null ? member.GetValue(item) : item;
+            }
+            set
+            {
+                object first = Items.Count > 0 ? Items[0] : null;
+                if (first == null || string.IsNullOrEmpty(ValueMember) || TypeDescriptor.GetProperties(first).Find(ValueMember, true) == null)
+                    SelectedItem = value;
+                else
+                    base.SelectedValue = value;
+            }
+        }
     }
 
     public class KryptonNumericUpDown : NumericUpDown
@@ -53,6 +76,21 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             get { return bindingContext ?? (Parent != null ? Parent.BindingContext : null); }
             set { bindingContext = value; base.BindingContext = value; }
+        }
+
+        /// <summary>
+        /// Mono finds no currency manager for a binding through two nested properties of a binding source
+        /// ("A.B.C") and fails on it; such a binding stays unbound there instead of stopping the window.
+        /// </summary>
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            try
+            {
+                base.OnBindingContextChanged(e);
+            }
+            catch (NullReferenceException)
+            {
+            }
         }
     }
 

@@ -19,17 +19,6 @@ namespace TSWizards
             Controls.Add(Description);
         }
 
-        /// <summary>
-        /// None until the step is placed in its wizard: the data bindings its designer code adds (to binding sources
-        /// whose data the step's constructor sets afterwards) are checked then, as .NET defers them; Mono's would
-        /// check them at once against the still empty sources.
-        /// </summary>
-        public override BindingContext BindingContext
-        {
-            get { return Parent == null ? null : base.BindingContext; }
-            set { base.BindingContext = value; }
-        }
-
         /// <summary>Raised when the wizard shows this step.</summary>
         public event EventHandler<ShowStepEventArgs> ShowStep;
 
