@@ -39,10 +39,59 @@ namespace ComponentFactory.Krypton.Toolkit
         public void BeginInit() { }
 
         public void EndInit() { }
+
+        /// <summary>
+        /// The selected item's ValueMember property, or the item itself where it has none (as .NET reads it); a
+        /// Binding to SelectedValue of a combo filled with plain values then works under Mono too, whose own fails.
+        /// </summary>
+        [Bindable(true), Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public new object SelectedValue
+        {
+            get
+            {
+                object item = SelectedItem;
+                PropertyDescriptor member = item == null || string.IsNullOrEmpty(ValueMember) ? null : TypeDescriptor.GetProperties(item).Find(ValueMember, true);
+                return member != null ? member.GetValue(item) : item;
+            }
+            set
+            {
+                object first = Items.Count > 0 ? Items[0] : null;
+                if (first == null || string.IsNullOrEmpty(ValueMember) || TypeDescriptor.GetProperties(first).Find(ValueMember, true) == null)
+                    SelectedItem = value;
+                else
+                    base.SelectedValue = value;
+            }
+        }
     }
 
     public class KryptonNumericUpDown : NumericUpDown
     {
+        private BindingContext bindingContext;
+
+        /// <summary>
+        /// The binding context of the form it is in (none while it is in none): as a container, Mono's up-down
+        /// would make its own at once and check the bindings the designer adds against still empty sources.
+        /// </summary>
+        public override BindingContext BindingContext
+        {
+            get { return bindingContext ?? (Parent != null ? Parent.BindingContext : null); }
+            set { bindingContext = value; base.BindingContext = value; }
+        }
+
+        /// <summary>
+        /// Mono finds no currency manager for a binding through two nested properties of a binding source
+        /// ("A.B.C") and fails on it; such a binding stays unbound there instead of stopping the window.
+        /// </summary>
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            try
+            {
+                base.OnBindingContextChanged(e);
+            }
+            catch (NullReferenceException)
+            {
+            }
+        }
     }
 
     public class KryptonDomainUpDown : DomainUpDown
@@ -54,6 +103,19 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         /// <summary>Kept only: the WinForms drop-down calendar marks the real today.</summary>
         public DateTime CalendarTodayDate { get; set; } = DateTime.Today;
+
+        /// <summary>Limits outside the WinForms picker's range (DateTime.MinValue/MaxValue) are brought into it, as Krypton does.</summary>
+        public new DateTime MinDate
+        {
+            get { return base.MinDate; }
+            set { base.MinDate = value < MinimumDateTime ? MinimumDateTime : value > MaximumDateTime ? MaximumDateTime : value; }
+        }
+
+        public new DateTime MaxDate
+        {
+            get { return base.MaxDate; }
+            set { base.MaxDate = value > MaximumDateTime ? MaximumDateTime : value < MinimumDateTime ? MinimumDateTime : value; }
+        }
 
         /// <summary>Value, or DBNull when the check box is shown and unticked.</summary>
         public object ValueNullable
