@@ -183,7 +183,7 @@ namespace MOHID.Studio.Business
 
         /// <summary>
         /// Makes the project's exe folder ready for a run of the simulation: the folders exist and
-        /// Nomfich.dat names the data file of each module (and, for modules that have them, the results
+        /// Nomfich.dat names the bathymetry and the data file of each module (and, for modules that have them, the results
         /// and final files). With continuous, the final files of the previous simulation are the initial
         /// ones of this run. Unless keepResults, the results of an earlier run of this simulation are
         /// deleted first.
@@ -205,6 +205,10 @@ namespace MOHID.Studio.Business
 
             var nomfich = new List<string>();
             nomfich.Add("ROOT_SRT : " + resDirectory + Path.DirectorySeparatorChar);
+            // The bathymetry: the simulation's own DTM when it has one, else the project's.
+            string dtmFile = string.IsNullOrEmpty(simulation.SpecificDtmFile) ? project.DTMFile : simulation.SpecificDtmFile;
+            if (!string.IsNullOrEmpty(dtmFile))
+                nomfich.Add("IN_BATIM : " + dtmFile);
             foreach (var module in simulation.Modules)
             {
 #pragma warning disable 618
