@@ -115,6 +115,7 @@ namespace CalviNor.Tests
                 window.Close();
                 window.Dispose();
                 DateTimeManager.Instance.Stop();
+                DateTimeManager.Instance.IsVirtual = true;
                 var handlers = typeof(DateTimeManager).GetField("DisplayTimeChanged", BindingFlags.Instance | BindingFlags.NonPublic);
                 var current = (EventHandler<EventArgs>)handlers.GetValue(DateTimeManager.Instance);
                 if (current != null)
