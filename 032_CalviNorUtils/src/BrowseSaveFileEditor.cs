@@ -10,7 +10,7 @@ namespace CalviNor.Utils
     /// "..." opens a SaveFileDialog with the filter and title of the property's <see cref="SfdParamsAttribute"/>
     /// and returns the chosen path (or the old value).
     /// </summary>
-    public class BrowseSaveFileEditor : UITypeEditor
+    public class BrowseSaveFileEditor : PathEditor
     {
         /// <summary>The save-file dialog's filter and title for a path property.</summary>
         [AttributeUsage(AttributeTargets.Property)]
@@ -29,34 +29,10 @@ namespace CalviNor.Utils
             }
         }
 
-        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
-        {
-            return UITypeEditorEditStyle.Modal;
-        }
-
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             var sfdParams = context?.PropertyDescriptor?.Attributes[typeof(SfdParamsAttribute)] as SfdParamsAttribute;
-            using (var dialog = new SaveFileDialog())
-            {
-                if (sfdParams != null)
-                {
-                    dialog.Filter = sfdParams.Filter;
-                    dialog.Title = sfdParams.Title;
-                    dialog.CheckFileExists = sfdParams.CheckFileExists;
-                }
-                var path = value as string;
-                if (!string.IsNullOrEmpty(path))
-                {
-                    try
-                    {
-                        dialog.FileName = System.IO.Path.GetFileName(path);
-                        dialog.InitialDirectory = System.IO.Path.GetDirectoryName(path);
-                    }
-                    catch (ArgumentException) { }
-                }
-                return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : value;
-            }
+            return Browse(new SaveFileDialog(), sfdParams?.Filter, sfdParams?.Title, sfdParams?.CheckFileExists, value);
         }
     }
 }

@@ -36,13 +36,19 @@ namespace CalviNor.Utils
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             var ofdParams = context?.PropertyDescriptor?.Attributes[typeof(OfdParamsAttribute)] as OfdParamsAttribute;
-            using (var dialog = new OpenFileDialog())
+            return Browse(new OpenFileDialog(), ofdParams?.Filter, ofdParams?.Title, ofdParams?.CheckFileExists, value);
+        }
+
+        /// <summary>Shows the dialog (with the given filter and title when there are) at the old path; the chosen path, or the old value.</summary>
+        protected static object Browse(FileDialog dialog, string filter, string title, bool? checkFileExists, object value)
+        {
+            using (dialog)
             {
-                if (ofdParams != null)
+                if (checkFileExists.HasValue)
                 {
-                    dialog.Filter = ofdParams.Filter;
-                    dialog.Title = ofdParams.Title;
-                    dialog.CheckFileExists = ofdParams.CheckFileExists;
+                    dialog.Filter = filter;
+                    dialog.Title = title;
+                    dialog.CheckFileExists = checkFileExists.Value;
                 }
                 var path = value as string;
                 if (!string.IsNullOrEmpty(path))

@@ -38,6 +38,9 @@ namespace CalviNor.Tests
 
             public Server()
             {
+                // A server that an earlier test stopped may still hold the port for a moment.
+                for (int i = 0; i < 50 && PortOpen(); i++)
+                    System.Threading.Thread.Sleep(100);
                 try { service.StartServer(new string[0]); } catch (Exception e) { Error = e; }
             }
 
@@ -118,7 +121,9 @@ namespace CalviNor.Tests
             {
                 var temperature = new Parameter("temperature " + tag, "Temperature " + tag, "ºC");
                 scope.Save(temperature);
-                var domain = new ModelDomain("Remote " + tag, ModelDomain.ModelTypes.MohidWater);
+                // First in the dialog's list (by name), which selects it on loading: the dialog takes no new choice
+                // while it still loads the domain it selected itself.
+                var domain = new ModelDomain("0 Remote " + tag, ModelDomain.ModelTypes.MohidWater);
                 scope.Save(domain);
                 var run = new ModelRun { StartInstant = t0, EndInstant = t0.AddHours(1) };
                 domain.AddModelRun(run);
@@ -143,7 +148,7 @@ namespace CalviNor.Tests
                         var domains = UiScript.Find<KryptonComboBox>(dlg, "kryptonComboBoxModelDomain");
                         if (domains.DataSource == null)
                             return false;
-                        domains.SelectedItem = ((System.Collections.IEnumerable)domains.DataSource).Cast<ModelDomain>().Single(d => d.Name == "Remote " + tag);
+                        domains.SelectedItem = ((System.Collections.IEnumerable)domains.DataSource).Cast<ModelDomain>().Single(d => d.Name == "0 Remote " + tag);
                         return true;
                     })
                     .Step(() => (UiScript.Find<KryptonComboBox>(dlg, "kryptonComboBoxParameter").SelectedItem as Parameter)?.Name == "temperature " + tag

@@ -7,6 +7,15 @@ namespace CalviNor.Tests
     // The rules of the display clock that UCCurrentDateTimeController steps through.
     public class DateTimeManagerTests
     {
+        // Windows that earlier tests opened may still listen to the process-wide clock, in system time;
+        // these rules are the clock's own, in virtual time.
+        public DateTimeManagerTests()
+        {
+            typeof(DateTimeManager).GetField("DisplayTimeChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(DateTimeManager.Instance, null);
+            DateTimeManager.Instance.IsVirtual = true;
+        }
+
         [Fact]
         public void DisplayStepDropsMillisecondsAndNeverGoesBelowOneSecond()
         {

@@ -1,6 +1,5 @@
 using CalviNor.Utils;
 using HDF5DotNet;
-using CalviNor.Utils;
 
 namespace CalviNor.Tests
 {

@@ -74,6 +74,8 @@ namespace SharpMap.Forms
         readonly List<Coordinate> vertices = new List<Coordinate>();
         Point mouse;
 
+        readonly int ownerThread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+
         public MapBox()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
@@ -131,10 +133,14 @@ namespace SharpMap.Forms
         /// <summary>Renders the map again (at the control's size) and repaints.</summary>
         public override void Refresh()
         {
-            if (InvokeRequired && IsHandleCreated)
+            if (IsDisposed)
+                return;
+            if (System.Threading.Thread.CurrentThread.ManagedThreadId != ownerThread)
             {
-                // Layers are refreshed from worker threads too: draw on the control's thread.
-                BeginInvoke(new Action(Refresh));
+                // Layers are refreshed from worker threads too: draw on the control's thread (GDI+ objects are
+                // not shared between threads), and not at all while the control has no window.
+                if (IsHandleCreated)
+                    BeginInvoke(new Action(Refresh));
                 return;
             }
             if (map != null && ClientSize.Width > 0 && ClientSize.Height > 0)
