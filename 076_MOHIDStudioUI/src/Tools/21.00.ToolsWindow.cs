@@ -236,7 +236,6 @@ namespace MOHID.Studio.UI.Tools
 
     #region Time Series
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructGridDataTimeSeriesLocation : BasePluginTool
     {
@@ -244,9 +243,7 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructTimeSeriesFromDbTool : BasePluginTool
     {
@@ -254,9 +251,7 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class NetworkLocationTimeseriesTool : BasePluginTool
     {
@@ -264,13 +259,11 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
     #endregion
 
     #region Geometry Layers
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructNamedLinesTool : BasePluginTool
     {
@@ -278,9 +271,7 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructNamedPoligonsTool : BasePluginTool
     {
@@ -288,7 +279,6 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
     [Export(typeof(IPlugInTool))]
     public class ConstructNamedPointsTool : BasePluginTool
