@@ -78,6 +78,9 @@ namespace MOHID.Studio.UI.Tools
             gridLayerBindingSource.DataSource = gridLayers();
             pointLayerBindingSource.DataSource = LayerManager.GetLayerByType(PresistableLayer.LayerTypes.Geometry)
                 .Concat(LayerManager.GetLayerByType(PresistableLayer.LayerTypes.XYZPointLayer)).ToList();
+            // Bound once the lists are there: under Mono a combo box bound before its window is docked can stay empty.
+            kryptonComboBoxGridLayer.DataSource = gridLayerBindingSource;
+            kryptonComboBoxPointLayer.DataSource = pointLayerBindingSource;
             kryptonButtonAddFromLayer.Enabled = pointLayerBindingSource.Count > 0;
             // The file the project's modules read their time series locations from, when a project is open.
             if (ExplorerWindow != null && ExplorerWindow.CurrentProject != null)
@@ -281,20 +284,20 @@ namespace MOHID.Studio.UI.Tools
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            gridLayerBindingSource = new BindingSource(components);
-            pointLayerBindingSource = new BindingSource(components);
-            locationBindingSource = new BindingSource(components);
+            gridLayerBindingSource = new BindingSource(components) { DataSource = typeof(PresistableLayer) };
+            pointLayerBindingSource = new BindingSource(components) { DataSource = typeof(PresistableLayer) };
+            locationBindingSource = new BindingSource(components) { DataSource = typeof(TimeSeriesLocation) };
             saveFileDialog1 = new SaveFileDialog { DefaultExt = "dat" };
             AnchorStyles topWide = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 
-            kryptonComboBoxGridLayer = ToolWindowLayout.At(new KryptonComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "LayerName", DataSource = gridLayerBindingSource }, 4, 4, 220);
+            kryptonComboBoxGridLayer = ToolWindowLayout.At(new KryptonComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "LayerName" }, 4, 4, 220);
             kryptonHeaderGroupGrid = ToolWindowLayout.HeaderGroup("Grid", DockStyle.Top, 60, kryptonComboBoxGridLayer);
 
             kryptonCheckButtonSelectOnMap = ToolWindowLayout.At(new KryptonCheckButton(), 4, 4, 220);
             kryptonCheckButtonSelectOnMap.Values.Text = "Select On Map";
             kryptonCheckButtonSelectOnMap.Values.Image = Studio.UI.Properties.Resources.Location;
             kryptonCheckButtonSelectOnMap.Click += kryptonCheckButtonSelectOnMap_Click;
-            kryptonComboBoxPointLayer = ToolWindowLayout.At(new KryptonComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "LayerName", DataSource = pointLayerBindingSource }, 4, 34, 220);
+            kryptonComboBoxPointLayer = ToolWindowLayout.At(new KryptonComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "LayerName" }, 4, 34, 220);
             kryptonButtonAddFromLayer = ToolWindowLayout.Button("Add Points Of Layer", null, 4, 62, 220, topWide);
             kryptonButtonAddFromLayer.Click += kryptonButtonAddFromLayer_Click;
             kryptonHeaderGroupPoints = ToolWindowLayout.HeaderGroup("Points", DockStyle.Top, 118, kryptonCheckButtonSelectOnMap, kryptonComboBoxPointLayer, kryptonButtonAddFromLayer);

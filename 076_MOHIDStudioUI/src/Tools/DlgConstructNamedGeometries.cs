@@ -219,17 +219,16 @@ namespace MOHID.Studio.UI.Tools
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            namedGeometryBindingSource = new BindingSource(components);
+            namedGeometryBindingSource = new BindingSource(components) { DataSource = typeof(NamedGeometry) };
             saveFileDialog1 = new SaveFileDialog { DefaultExt = mohidExtension.Substring(1) };
 
             kryptonLabelDraw = ToolWindowLayout.At(new KryptonLabel(), 4, 4, 220);
-            kryptonLabelDraw.Height = 40;
-            kryptonLabelDraw.Values.Text = "Click the vertices on the map; a double click ends the " + kindName.ToLower() + ".";
-            kryptonCheckButtonDrawOnMap = ToolWindowLayout.At(new KryptonCheckButton(), 4, 48, 220);
+            kryptonLabelDraw.Values.Text = "Click the vertices, double click to end.";
+            kryptonCheckButtonDrawOnMap = ToolWindowLayout.At(new KryptonCheckButton(), 4, 30, 220);
             kryptonCheckButtonDrawOnMap.Values.Text = "Draw On Map";
             kryptonCheckButtonDrawOnMap.Values.Image = Studio.UI.Properties.Resources.Location;
             kryptonCheckButtonDrawOnMap.Click += kryptonCheckButtonDrawOnMap_Click;
-            kryptonHeaderGroupDraw = ToolWindowLayout.HeaderGroup("Draw " + kindName + "s", DockStyle.Top, 104, kryptonLabelDraw, kryptonCheckButtonDrawOnMap);
+            kryptonHeaderGroupDraw = ToolWindowLayout.HeaderGroup("Draw " + kindName + "s", DockStyle.Top, 86, kryptonLabelDraw, kryptonCheckButtonDrawOnMap);
 
             nameDataGridViewTextBoxColumn = ToolWindowLayout.Column("Name", "Name", 90, false);
             geometryDataGridViewTextBoxColumn = ToolWindowLayout.Column("GeometryWKT", "Geometry", 120, true);

@@ -55,6 +55,8 @@ namespace MOHID.Studio.UI.Tools
             LayerManager.InsertTopLayer(geoTempLayer);
             MapBox.ActiveToolChanged += MapBox_ActiveToolChanged;
             networkLayerBindingSource.DataSource = LayerManager.GetLayerByType(typeof(FastNetworkLayer));
+            // Bound once the list is there: under Mono a combo box bound before its window is docked can stay empty.
+            kryptonComboBoxNetworkLayer.DataSource = networkLayerBindingSource;
             // The nodes belong to one network: choosing another starts the list again.
             networkLayerBindingSource.CurrentChanged += (s, a) => { nodes.Clear(); refreshDataSources(); };
             nodeBindingSource.CurrentChanged += nodeBindingSource_CurrentChanged;
@@ -214,12 +216,12 @@ namespace MOHID.Studio.UI.Tools
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            networkLayerBindingSource = new BindingSource(components);
-            nodeBindingSource = new BindingSource(components);
+            networkLayerBindingSource = new BindingSource(components) { DataSource = typeof(PresistableLayer) };
+            nodeBindingSource = new BindingSource(components) { DataSource = typeof(NodeLocation) };
             saveFileDialog1 = new SaveFileDialog { DefaultExt = "dat" };
             AnchorStyles topWide = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 
-            kryptonComboBoxNetworkLayer = ToolWindowLayout.At(new KryptonComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "LayerName", DataSource = networkLayerBindingSource }, 4, 4, 220);
+            kryptonComboBoxNetworkLayer = ToolWindowLayout.At(new KryptonComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "LayerName" }, 4, 4, 220);
             kryptonCheckButtonSelectOnMap = ToolWindowLayout.At(new KryptonCheckButton(), 4, 34, 220);
             kryptonCheckButtonSelectOnMap.Values.Text = "Select Nodes On Map";
             kryptonCheckButtonSelectOnMap.Values.Image = Studio.UI.Properties.Resources.Location;

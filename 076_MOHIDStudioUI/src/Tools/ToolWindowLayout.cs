@@ -14,7 +14,9 @@ namespace MOHID.Studio.UI.Tools
     {
         public static CollapsingHeaderGroup HeaderGroup(string heading, DockStyle dock, int height, params Control[] controls)
         {
-            CollapsingHeaderGroup group = new CollapsingHeaderGroup { Dock = dock, Height = height, HeaderStylePrimary = HeaderStyle.HeaderSecondary, HeaderVisibleSecondary = false };
+            // The group gets the panel's width before its controls are added, so that they keep their margins
+            // as the group is docked.
+            CollapsingHeaderGroup group = new CollapsingHeaderGroup { Dock = dock, Size = new Size(240, height), HeaderStylePrimary = HeaderStyle.HeaderSecondary, HeaderVisibleSecondary = false };
             group.ValuesPrimary.Heading = heading;
             group.Panel.Controls.AddRange(controls);
             return group;
@@ -29,7 +31,10 @@ namespace MOHID.Studio.UI.Tools
             return control;
         }
 
-        /// <summary>A grid bound to the binding source, one row selected at a time, columns as given.</summary>
+        /// <summary>
+        /// A grid bound to the binding source (whose DataSource is already the type of its rows, so that the
+        /// columns find their properties), one row selected at a time, columns as given.
+        /// </summary>
         public static KryptonDataGridView Grid(string name, BindingSource source, int height, params DataGridViewColumn[] columns)
         {
             KryptonDataGridView grid = new KryptonDataGridView
