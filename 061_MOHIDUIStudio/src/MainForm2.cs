@@ -122,7 +122,7 @@ namespace MOHID.UI.Studio
             // its LayerManager and MapControl.
             LoadStep("map", () =>
             {
-                var mapWindow = new CalviNor.GIS.UI.MapWindow3
+                mapWindow = new CalviNor.GIS.UI.MapWindow3
                 {
                     LayerManager = new CalviNor.GIS.LayerManager.LayerManager(true) { Map = new SharpMap.Map(new Size(1024, 1024)) },
                     StyleManager = CalviNor.GIS.LayerManager.StyleManager.Load(Path.Combine(CalviNor.Utils.ConfigurationBase.ApplicationConfigurationFolder, "StyleManager.xml"))
@@ -131,6 +131,7 @@ namespace MOHID.UI.Studio
                 layerManager = mapWindow.LayerManager;
                 mapControl = mapWindow.MapControl;
             });
+            LoadStep("map commands", () => CreateMapPage());
 
             int pageOrder = 1;
             foreach (var module in PlugInModules.OrderBy(m => m.PluginName))
@@ -457,7 +458,7 @@ namespace MOHID.UI.Studio
             this.qRibbonItemSolutionOpen = createRibbonItem("qRibbonItemSolutionOpen", "Open", Properties.Resources.Solution, qRibbonItemSolutionOpen_ItemActivated);
             this.qRibbonItemSolutionClose = createRibbonItem("qRibbonItemSolutionClose", "Close", Properties.Resources.Delete3, qRibbonItemSolutionClose_ItemActivated);
             this.qRibbonItemSettingsGeneral = createRibbonItem("qRibbonItemSettingsGeneral", "General", Properties.Resources.Hammer32, qRibbonItemSettingsGeneral_ItemActivated);
-            this.qRibbonItemSettingsPlugins = createRibbonItem("qRibbonItemSettingsPlugins", "Plugins", Properties.Resources.Layers_Add, qRibbonItemSettingsPlugins_ItemActivated);
+            this.qRibbonItemSettingsPlugins = createRibbonItem("qRibbonItemSettingsPlugins", "Plugins", Properties.Resources.ActionModulers, qRibbonItemSettingsPlugins_ItemActivated);
             this.qRibbonItemResetDB = createRibbonItem("qRibbonItemResetDB", "Reset Database", Properties.Resources.DataBase, qRibbonItemResetDB_ItemActivated);
             this.qRibbonItemLicense = createRibbonItem("qRibbonItemLicense", "License", Properties.Resources.Edit, qRibbonItemLicense_ItemActivated);
             this.qRibbonItemHelpHelp = createRibbonItem("qRibbonItemHelpHelp", "Help", Properties.Resources.Help, qRibbonItemHelpHelp_ItemActivated);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Common.Logging;
 using MOHID.Studio.Business;
@@ -11,8 +12,9 @@ namespace MOHID.Studio.UI
 {
     /// <summary>
     /// The solution open in MOHID Studio (one at a time) and the saved workspaces (a workspace remembers
-    /// the solution it had open). Changing the solution raises SolutionChanging before and SolutionChanged
-    /// after, so the explorer can let go of the old one and show the new one.
+    /// the solution it had open and, in its file, the map's layers). Changing the solution raises
+    /// SolutionChanging before and SolutionChanged after, so the explorer can let go of the old one and
+    /// show the new one.
     /// </summary>
     public sealed class WorkSpaceManager
     {
@@ -37,6 +39,14 @@ namespace MOHID.Studio.UI
 
         /// <summary>The workspace last opened or saved, or null.</summary>
         public WorkSpace CurrentWorkSpace { get; private set; }
+
+        /// <summary>The map's layers, saved with each workspace (its LayerManagerFile in the configuration folder) and reopened with it.</summary>
+        public CalviNor.GIS.LayerManager.LayerManager LayerManager { get; set; }
+
+        private static string layerManagerFile(WorkSpace workSpace)
+        {
+            return Path.Combine(CalviNor.Utils.ConfigurationBase.ApplicationConfigurationFolder, workSpace.LayerManagerFile);
+        }
 
         /// <summary>
         /// Opens the solution with that name, making it (saved in the database) when there is none yet.
@@ -121,6 +131,8 @@ namespace MOHID.Studio.UI
                 workSpace.SolutionName = CurrentSolution == null ? null : CurrentSolution.SolutionName;
                 workSpace.LastSavedTime = DateTime.Now;
                 scope.SaveOrUpdate(workSpace);
+                if (LayerManager != null)
+                    LayerManager.Save(layerManagerFile(workSpace));
                 workSpace.Changed = false;
                 CurrentWorkSpace = workSpace;
             }
@@ -145,6 +157,8 @@ namespace MOHID.Studio.UI
                 CloseCurrentSolution();
             else
                 SetActiveSolution(workSpace.SolutionName);
+            if (LayerManager != null && File.Exists(layerManagerFile(workSpace)))
+                LayerManager.LoadLayerManagerFromXML(layerManagerFile(workSpace));
             workSpace.Changed = false;
             return string.Empty;
         }

@@ -320,7 +320,7 @@ using System.Diagnostics;
 
 
       this.layer = new CalviNor.GIS.LayerManager.PresistableLayer(PresistableLayer.LayerTypes.MohidFile, this.layerGroup);
-      this.layer.FileName = openFileDialog1.FileName;
+      this.layer.FileName = this.FileName;
       this.mOHIDLayerBindingSource.DataSource = this.layer;
 
       if (this.LayerType == LayerTypes.GridBased || this.LayerType == LayerTypes.Vectors)

@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CalviNor.GIS.LayerManager;
+using CalviNor.GIS.UI;
+using CalviNor.GIS.UI.AddLayers;
+using CalviNor.Shared.Domain;
+using GeoAPI.Geometries;
+using MOHID.Studio.UI;
+using MOHID.UI.Studio;
+using NetTopologySuite.Geometries;
+using Qios.DevSuite.Components;
+using Qios.DevSuite.Components.Ribbon;
+using SharpMap.Data.Providers;
+using SharpMap.Layers;
+using Xunit;
+
+namespace CalviNor.Tests
+{
+    // The map's commands in MOHID Studio's main window (061 MainForm2): the Map page shown while the map is the
+    // active document, whose Add Layer menu lists 008's layer loaders (each opens its dialog on the map's
+    // managers), and the map's layers kept with the workspace.
+    [Collection("Database")]
+    public class StudioMapTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "calvinor-studiomap-" + Guid.NewGuid().ToString("N"));
+
+        public StudioMapTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            // The closed windows stay subscribed to the process-wide display clock: drop them (as MainWindowTests).
+            typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(CalviNor.Utils.DateTimeManager.Instance, null);
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        /// <summary>A 3 x 4 cell geographic grid data file near Lisbon whose cell (i, j) holds 10 i + j.</summary>
+        private string GridDataFile()
+        {
+            string file = Path.Combine(dir, "depth.dat");
+            var gridData = new GridData(Grid.BuildConstantGrid(-9.5, 38.4, 0, 0.1, 0.1, 4, 3, 4));
+            for (int i = 0; i < 3; i++)
+                for (int j = 0; j < 4; j++)
+                    gridData.Values[i, j] = 10 * i + j;
+            gridData.SaveAs(file);
+            return file;
+        }
+
+        /// <summary>One file of each kind the loaders read, by loader.</summary>
+        private IList<KeyValuePair<string, string>> FilesOfEachKind()
+        {
+            var f = new GeometryFactory();
+            string xyz = Path.Combine(dir, "soundings.xyz");
+            new XYZPoints(new IPoint[] { f.CreatePoint(new Coordinate(-9.4, 38.5, 5)), f.CreatePoint(new Coordinate(-9.2, 38.6, 12)) }).SaveAs(xyz);
+
+            string shape = Path.Combine(dir, "areas.shp");
+            var areas = new NamedGeometryCollection { Proj4String = LayerManager.WGS84_Proj4String };
+            areas.AddNamedGeometry(new NamedGeometry("North", f.CreatePolygon(f.CreateLinearRing(new[]
+            {
+                new Coordinate(-9.3, 38.8), new Coordinate(-9.1, 38.8), new Coordinate(-9.1, 39.0), new Coordinate(-9.3, 38.8)
+            }), null)));
+            ShapefileHandler.WriteNamedGeometryToShapeFile(shape, areas);
+
+            string xml = Path.Combine(dir, "stations.xml");
+            var stations = new NamedGeometryCollection { Proj4String = LayerManager.WGS84_Proj4String };
+            stations.AddNamedGeometry(new NamedGeometry("Cascais", f.CreatePoint(new Coordinate(-9.42, 38.69))));
+            stations.SaveAs(xml);
+
+            // Three nodes joined by two reaches (1 -> 2 -> 3).
+            string dnt = Path.Combine(dir, "river.dnt");
+            var text = new List<string> { "COORDINATE_TYPE : 1" };
+            double[][] nodes = { new[] { -9.0, 38.0 }, new[] { -8.9, 38.1 }, new[] { -8.8, 38.15 } };
+            for (int n = 0; n < 3; n++)
+                text.AddRange(new[] { "<BeginNode>", "ID : " + (n + 1), "COORDINATES : " + nodes[n][0].ToString(CultureInfo.InvariantCulture) + " " + nodes[n][1].ToString(CultureInfo.InvariantCulture), "TERRAIN_LEVEL : " + (30 - 10 * n), "<EndNode>" });
+            for (int r = 1; r <= 2; r++)
+                text.AddRange(new[] { "<BeginReach>", "ID : " + r, "UPSTREAM_NODE : " + r, "DOWNSTREAM_NODE : " + (r + 1), "<EndReach>" });
+            File.WriteAllLines(dnt, text);
+
+            return new List<KeyValuePair<string, string>>
+            {
+                new KeyValuePair<string, string>("Grid Data", GridDataFile()),
+                new KeyValuePair<string, string>("XYZ Points", xyz),
+                new KeyValuePair<string, string>("ESRI Shapefile", shape),
+                new KeyValuePair<string, string>("XML Layer", xml),
+                new KeyValuePair<string, string>("Network", dnt),
+                new KeyValuePair<string, string>("HDF (Grid Data)", ToolTestFiles.HdfResults(Path.Combine(dir, "results.hdf5"), false))
+            };
+        }
+
+        private static MainForm2 OpenStudio()
+        {
+            var window = new MainForm2 { WindowState = FormWindowState.Normal };
+            window.Show();
+            Application.DoEvents();
+            return window;
+        }
+
+        private static MapWindow3 Map(MainForm2 window)
+        {
+            return window.dockPanelMain.Contents.OfType<MapWindow3>().Single();
+        }
+
+        /// <summary>
+        /// Picks the loader in the Map page's Add Layer menu, as a user: its dialog opens on the map, the file is
+        /// chosen in the dialog's file picker and OK pressed. Returns the message boxes shown meanwhile.
+        /// </summary>
+        private static IList<string> AddLayer(MainForm2 window, string loader, string file)
+        {
+            var menu = (QCompositeWindow)typeof(MainForm2).GetField("addLayerMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+            var item = menu.Items.OfType<QCompositeMenuItem>().Single(i => i.Title == loader);
+            Form dialog = null;
+            using (var script = new UiScript(60))
+            {
+                script.Step(() =>
+                {
+                    dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f is DlgAddGisDataItem || f is DlgAddHDFPolygonLayer);
+                    if (dialog == null)
+                        return false;
+                    var picker = ToolWindowHelper.Field<OpenFileDialog>(dialog, "openFileDialog1");
+                    var pickerForm = (Form)typeof(FileDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(picker);
+                    if (pickerForm == null || !pickerForm.Visible)
+                        return false;
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(picker)).Text = file;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(picker)).PerformClick();
+                    return true;
+                }).Step(() =>
+                {
+                    if (!dialog.Visible)
+                        return false;
+                    UiScript.Click(dialog, "btnOK");
+                    return true;
+                }).Step(() => !dialog.Visible);
+                window.BeginInvoke(new Action(() => item.PerformClick()));
+                script.Pump(() => script.Done);
+                Assert.False(script.TimedOut, loader + ": " + string.Join(" | ", script.Messages));
+                Assert.Null(script.Error);
+                return script.Messages;
+            }
+        }
+
+        [Fact]
+        public void TheMapPageAddsALayerOfEachKindThroughTheLoadersItLists()
+        {
+            var files = FilesOfEachKind();
+            using (var window = OpenStudio())
+            {
+                var map = Map(window);
+                map.Activate();
+                Application.DoEvents();
+                var page = Assert.Single(window.qRibbonMain.Controls.OfType<QRibbonPage>(), p => p.Text == "Map");
+                Assert.Contains(page.Items.SelectMany(p => p.Items.OfType<QRibbonItem>()), i => i.Title == "Add Layer");
+                var menu = (QCompositeWindow)typeof(MainForm2).GetField("addLayerMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
+                Assert.Equal(LayerLoaderHelper.GetLayerLoader(null, null).Select(l => l.Description), menu.Items.OfType<QCompositeMenuItem>().Select(i => i.Title));
+
+                foreach (var file in files)
+                {
+                    var messages = AddLayer(window, file.Key, file.Value);
+                    Assert.True(messages.Count == 0, file.Key + ": " + string.Join(" | ", messages));
+                }
+
+                var layers = map.LayerManager.Layers;
+                Assert.Equal(files.Count, layers.Count);
+                Assert.IsType<FastGridDataLayer>(layers.Single(l => l.FileName == files[0].Value).Layer);
+                Assert.IsType<FastPointLayer>(layers.Single(l => l.FileName == files[1].Value).Layer);
+                Assert.IsType<ShapeFile>(((VectorLayer)layers.Single(l => l.FileName == files[2].Value).Layer).DataSource);
+                Assert.IsType<NamedGeometryProvider>(((VectorLayer)layers.Single(l => l.FileName == files[3].Value).Layer).DataSource);
+                Assert.IsType<FastNetworkLayer>(layers.Single(l => l.FileName == files[4].Value).Layer);
+                Assert.NotEmpty(((LayerGroup)layers.Single(l => l.FileName == files[5].Value).Layer).Layers);
+
+                // Another document active: the Map page leaves the ribbon.
+                var explorer = window.dockPanelMain.Contents.OfType<ExplorerWindow>().Single();
+                explorer.Pane.ActiveContent = explorer;
+                Application.DoEvents();
+                Assert.DoesNotContain(window.qRibbonMain.Controls.OfType<QRibbonPage>(), p => p.Text == "Map");
+            }
+        }
+
+        [Fact]
+        public void ASavedWorkspaceReopensTheMapsLayers()
+        {
+            string name = "Map workspace " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string gridData = GridDataFile();
+            using (var window = OpenStudio())
+            {
+                var layerManager = Map(window).LayerManager;
+                Assert.Empty(AddLayer(window, "Grid Data", gridData));
+                Assert.Equal(string.Empty, WorkSpaceManager.Instance.SaveWorkSpace(name));
+                Assert.False(WorkSpaceManager.Instance.CurrentWorkSpace.Changed);
+
+                layerManager.RemoveLayer(layerManager.Layers.Single());
+                Assert.True(WorkSpaceManager.Instance.CurrentWorkSpace.Changed);
+                Assert.Equal(string.Empty, WorkSpaceManager.Instance.OpenWorkSpace(name));
+
+                var layer = Assert.Single(layerManager.Layers);
+                Assert.Equal(gridData, layer.FileName);
+                Assert.Equal("depth", layer.LayerName);
+                Assert.IsType<FastGridDataLayer>(layer.Layer);
+            }
+        }
+    }
+}
