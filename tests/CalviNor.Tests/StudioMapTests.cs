@@ -205,5 +205,28 @@ namespace CalviNor.Tests
                 Assert.IsType<FastGridDataLayer>(layer.Layer);
             }
         }
+
+        [Fact]
+        public void TheLayerListsVisibilityBoxRedrawsTheMapWithTheLayerHidden()
+        {
+            var layerManager = new LayerManager(true) { Map = new SharpMap.Map(new System.Drawing.Size(400, 400)) };
+            using (var mapWindow = new MapWindow3 { LayerManager = layerManager, StyleManager = new StyleManager(), TopLevel = true })
+            {
+                mapWindow.Show();
+                layerManager.InsertTopLayer(LayerFactory.GridDataLayer(GridDataFile()));
+                Assert.True(ToolWindowHelper.PumpUntil(() => ToolWindowHelper.Field<DataGridView>(mapWindow, "kryptonDataGridView1").Rows.Count == 1, 10));
+                var redrawnWithLayerOn = new List<bool>();
+                mapWindow.MapBox.MapRefreshed += (s, e) => redrawnWithLayerOn.Add(layerManager.Layers[0].Layer.Enabled);
+
+                // A click on the box of the Visible column, as Mono's grid handles it (the cell toggles, then CellContentClick).
+                var grid = ToolWindowHelper.Field<DataGridView>(mapWindow, "kryptonDataGridView1");
+                grid.CurrentCell = grid[0, 0];
+                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                Application.DoEvents();
+
+                Assert.False(layerManager.Layers[0].Visible);
+                Assert.Equal(new[] { false }, redrawnWithLayerOn);
+            }
+        }
     }
 }

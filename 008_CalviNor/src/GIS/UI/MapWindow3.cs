@@ -397,6 +397,14 @@ namespace CalviNor.GIS.UI
             MapBox.Refresh();
         }
 
+        private void kryptonDataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            // Mono toggles a checkbox cell without marking it dirty, so the commit above (and with it
+            // CellValueChanged and the redraw) would wait for the edit to end at the next click elsewhere:
+            // the toggle is in by now, so the edit ends here.
+            this.kryptonDataGridView1.EndEdit();
+        }
+
         /// <summary>
         /// Method is called when all layers have been added, be aware that layers might still be added by new thread, use this method with caution
         /// </summary>
