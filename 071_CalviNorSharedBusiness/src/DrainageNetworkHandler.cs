@@ -28,17 +28,26 @@ namespace CalviNor.Shared.Business
                     errors.AppendLine("Node " + node.ID + ": no cross section for Strahler order " + order);
                     continue;
                 }
-                node.CrossSection = new CrossSection
-                {
-                    SectionType = given.CrossSection.SectionType,
-                    SectionOrigin = CrossSection.CrossSectionOrigin.UserDefinedNormal,
-                    TopWidth = given.CrossSection.TopWidth,
-                    BottomWidth = given.CrossSection.BottomWidth,
-                    Height = given.CrossSection.Height,
-                    TerrainLevel = node.TerrainValue
-                };
+                AssignSection(node, given.CrossSection);
             }
             return errors.ToString();
+        }
+
+        /// <summary>
+        /// Gives the node a copy of the cross-section (user defined) whose terrain level is the node's terrain value
+        /// (also the edit mode of 076 DlgDefaultCrossSections, for the nodes picked on the map).
+        /// </summary>
+        public static void AssignSection(NetworkNode node, CrossSection section)
+        {
+            node.CrossSection = new CrossSection
+            {
+                SectionType = section.SectionType,
+                SectionOrigin = CrossSection.CrossSectionOrigin.UserDefinedNormal,
+                TopWidth = section.TopWidth,
+                BottomWidth = section.BottomWidth,
+                Height = section.Height,
+                TerrainLevel = node.TerrainValue
+            };
         }
     
         /// <summary>

@@ -63,8 +63,21 @@ namespace CalviNor.Shared.Business
         /// </summary>
         public static GridData CreateFromGridDataByInterpolationIWD(GridData target, GridData source, double searchRadius, double noDataValue)
         {
+            return InterpolateIWD(target, new CellIndex(source, searchRadius), searchRadius, noDataValue);
+        }
+
+        /// <summary>
+        /// As CreateFromGridDataByInterpolationIWD, from a set of XYZ points (Z is the value) in the
+        /// grid's coordinates (076 DlgConstructGridDataFromGridAndXYZ).
+        /// </summary>
+        public static GridData CreateFromPointsByInterpolationIWD(GridData target, IEnumerable<GeoAPI.Geometries.Coordinate> points, double searchRadius, double noDataValue)
+        {
+            return InterpolateIWD(target, new CellIndex(points, searchRadius), searchRadius, noDataValue);
+        }
+
+        static GridData InterpolateIWD(GridData target, CellIndex index, double searchRadius, double noDataValue)
+        {
             var result = CopyGridData(target);
-            var index = new CellIndex(source, searchRadius);
             for (int i = 0; i < target.Grid.IUB; i++)
             {
                 for (int j = 0; j < target.Grid.JUB; j++)
@@ -176,12 +189,23 @@ namespace CalviNor.Shared.Business
                     {
                         if (!gridData.Mapping[i, j])
                             continue;
-                        var cell = new Cell { X = gridData.Grid.CenterX[i, j], Y = gridData.Grid.CenterY[i, j], Value = gridData.Values[i, j] };
-                        long key = Key((long)Math.Floor(cell.X / size), (long)Math.Floor(cell.Y / size));
-                        if (!buckets.TryGetValue(key, out var list))
-                            buckets[key] = list = new List<Cell>();
-                        list.Add(cell);
+                        Add(new Cell { X = gridData.Grid.CenterX[i, j], Y = gridData.Grid.CenterY[i, j], Value = gridData.Values[i, j] });
                     }
+            }
+
+            public CellIndex(IEnumerable<GeoAPI.Geometries.Coordinate> points, double bucketSize)
+            {
+                size = bucketSize > 0 ? bucketSize : 1;
+                foreach (var point in points)
+                    Add(new Cell { X = point.X, Y = point.Y, Value = point.Z });
+            }
+
+            void Add(Cell cell)
+            {
+                long key = Key((long)Math.Floor(cell.X / size), (long)Math.Floor(cell.Y / size));
+                if (!buckets.TryGetValue(key, out var list))
+                    buckets[key] = list = new List<Cell>();
+                list.Add(cell);
             }
 
             static long Key(long bx, long by)
