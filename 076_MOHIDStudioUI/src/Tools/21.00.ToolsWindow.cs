@@ -138,7 +138,6 @@ namespace MOHID.Studio.UI.Tools
 
     #region Grid Data
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructGridDataFromGridTool : BasePluginTool
     {
@@ -146,9 +145,7 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructGridDataFromShapeTool : BasePluginTool
     {
@@ -156,7 +153,6 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
     [Export(typeof(IPlugInTool))]
     public class EditGridDataTool : BasePluginTool
@@ -166,7 +162,6 @@ namespace MOHID.Studio.UI.Tools
         }
     }
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class OperatorGridDataTool : BasePluginTool
     {
@@ -174,9 +169,7 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class GridDataCreateBoxesTool : BasePluginTool
     {
@@ -184,7 +177,6 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
     #endregion
 
@@ -353,7 +345,6 @@ namespace MOHID.Studio.UI.Tools
         }
     }
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class WatershedPorousMediaTool : BasePluginTool
     {
@@ -361,7 +352,6 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
     [Export(typeof(IPlugInTool))]
     public class WatershedCrossSectionTool : BasePluginTool

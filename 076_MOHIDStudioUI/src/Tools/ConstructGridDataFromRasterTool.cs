@@ -39,7 +39,6 @@ namespace MOHID.Studio.UI.Tools
     /// Shares the "MOHID Files" &gt; "Grid Data" menu with the raster, burn-in and smooth tools.
     /// Only the dialog type and labels differ.
     /// </summary>
-#if MISSING_DIALOGS // DlgProcessFloodRisk is left out of the build
     [Export(typeof(IPlugInTool))]
     public class ProcessFloodRisk : BasePluginTool
     {
@@ -52,13 +51,11 @@ namespace MOHID.Studio.UI.Tools
 
         #endregion ctor
     }
-#endif
 
     #endregion ProcessFloodRisk
 
     #region BurnInRiver
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class BurnInRiver : BasePluginTool
     {
@@ -71,7 +68,6 @@ namespace MOHID.Studio.UI.Tools
 
         #endregion ctor
     }
-#endif
 
     #endregion BurnInRiver
 
@@ -118,7 +114,6 @@ namespace MOHID.Studio.UI.Tools
     /// Both cross-section tools pass DlgDefaultCrossSections to the base. The constructor flag
     /// passed in InitializeTool is what tells the default-assignment mode apart from the edit mode.
     /// </summary>
-#if MISSING_DIALOGS // this DlgDefaultCrossSections has no (bool) constructor
     [Export(typeof(IPlugInTool))]
     public class WatershedDefaultCrossSectionTool : BasePluginTool
     {
@@ -143,7 +138,6 @@ namespace MOHID.Studio.UI.Tools
         }
         #endregion ctor
     }
-#endif
 
     #endregion MOHIDLandWatershedCrossSectionsTool
 
@@ -153,7 +147,6 @@ namespace MOHID.Studio.UI.Tools
     /// The region name repeats the one above. This class is the editing variant for specific nodes
     /// of the drainage network.
     /// </summary>
-#if MISSING_DIALOGS // this DlgDefaultCrossSections has no (bool) constructor
     [Export(typeof(IPlugInTool))]
     public class WatershedEditCrossSectionTool : BasePluginTool
     {
@@ -173,7 +166,6 @@ namespace MOHID.Studio.UI.Tools
         }
         #endregion ctor
     }
-#endif
 
     #endregion MOHIDLandWatershedCrossSectionsTool
 }

@@ -15,7 +15,7 @@ using PT.FrameworkIntegration.UI.Controls;
 
 namespace MOHID.Studio.UI.Tools
 {
-    public class DlgDefaultCrossSections : GenericMapToolWindow
+    public partial class DlgDefaultCrossSections : GenericMapToolWindow
     {
         private string helpText, helpTextTitle; private System.Drawing.Image helpImage; // help of the tool (older GenericMapToolWindow fields)
         private BindingSource presistableLayerBindingSource;
@@ -212,7 +212,9 @@ namespace MOHID.Studio.UI.Tools
         /// </summary>
         private void kryptonButton2_Click(object sender, EventArgs e)
         {
-            if (presistableLayerBindingSource.Current != null)
+            if (editMode)
+                AssignToPickedNodes();
+            else if (presistableLayerBindingSource.Current != null)
             {
                 PresistableLayer pl = presistableLayerBindingSource.Current as PresistableLayer;
                 // The combo only lists layers of type FastNetworkLayer, because Load binds it to
