@@ -57,10 +57,11 @@ namespace CalviNor.Server.Service
                 config.Filters.Add(new EncodingFilter());
                 // Routes are tried in the order they are added, so a two-segment path such as
                 // api/x/5 matches this route first, with 5 as id; api/x/y (y not a number) goes on to the action route.
+                // With no action named, Get answers (api/x, api/x/5), not every GET action that takes an id.
                 config.Routes.MapHttpRoute(
                             name: "DefaultApi",
                             routeTemplate: "api/{controller}/{id}",
-                            defaults: new { id = RouteParameter.Optional },
+                            defaults: new { id = RouteParameter.Optional, action = "Get" },
                             constraints: new { id = @"\d*" }
                         );
 
@@ -75,6 +76,8 @@ namespace CalviNor.Server.Service
                             defaults: new { id = RouteParameter.Optional }
                         );
 
+                // Answers are written by the program's Newtonsoft.Json (JsonNetFormatter), first in the list.
+                config.Formatters.Insert(0, new JsonNetFormatter());
                 // With no XML media types left, JSON is the only formatter that can answer.
                 config.Formatters.XmlFormatter.SupportedMediaTypes.Clear();
                 // Under Mono each request the self-host waits for holds a pool thread (100 per processor by
