@@ -26,7 +26,7 @@ namespace CalviNor.Shared.Domain
 	/// Time Serie
 	/// </summary>
 	[Serializable]
-	[JsonObject]
+	[JsonObject(MemberSerialization.OptIn)]
 	[DataContract]
 	[ClassAttribute(DynamicUpdate = true)]
     [TypeConverter(typeof(ListExpandableConverter))]

@@ -1,9 +1,13 @@
+using System;
 using System.Configuration;
 using System.Net;
 using System.Net.Http;
 using CalviNor.Server;
+using CalviNor.Server.RestAPIClient;
 using CalviNor.Server.Service;
+using CalviNor.Shared.Domain;
 using Newtonsoft.Json.Linq;
+using PT.FrameworkIntegration.DAL;
 using Xunit;
 
 namespace CalviNor.Tests
@@ -45,6 +49,77 @@ namespace CalviNor.Tests
                     service.StopServer();
                 }
             }
+        }
+    }
+
+    // Reads through the server's routes (started once for the class, ActionServerToolTests.Server): a time series by
+    // its id (api/{controller}/{id} reaches Get(id) among the controller's other GET actions taking an id), and the
+    // series of a station read back by 030's client as objects.
+    [Collection("Database")]
+    public class ActionServerReadTests : IClassFixture<ActionServerToolTests.Server>
+    {
+        private readonly string api = "http://localhost:" + ConfigurationManager.AppSettings["REST API Port"] + "/";
+        private readonly string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        public ActionServerReadTests(DatabaseFixture db, ActionServerToolTests.Server server)
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            Assert.True(server.Error == null, server.Error + "");
+        }
+
+        /// <summary>A station with a surface series of a new parameter at (-9.4, 38.6), holding two values.</summary>
+        private TimeSeries AddSeries(out MonitoringStation station)
+        {
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var parameter = new Parameter("salinity " + tag, "Salinity " + tag, "psu");
+                scope.Save(parameter);
+                station = new MonitoringStation("Buoy " + tag, MonitoringStation.MonitoringStationTypes.Station);
+                scope.Save(station);
+                var series = new TimeSeries(parameter, new NetTopologySuite.Geometries.Point(-9.4, 38.6, 0), TimeSeries.TimeSeriesTypes.Surface) { ModelDomainName = "Domain " + tag };
+                station.AddTimeSeries(series);
+                series.AddSeriesValue(new TimeSeriesValue(new DateTime(2021, 5, 3, 0, 0, 0), 35.1));
+                series.AddSeriesValue(new TimeSeriesValue(new DateTime(2021, 5, 3, 1, 0, 0), 35.3));
+                scope.Save(series);
+                return series;
+            }
+        }
+
+        [Fact]
+        public void ATimeSeriesIsReadByItsId()
+        {
+            MonitoringStation station;
+            TimeSeries series = AddSeries(out station);
+            using (var client = new HttpClient())
+            {
+                HttpResponseMessage response = client.GetAsync(api + "api/timeseries/" + series.ID).Result;
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                JObject body = JObject.Parse(response.Content.ReadAsStringAsync().Result);
+                Assert.Equal(series.ID, (long)body["ID"]);
+                Assert.Equal("salinity " + tag, (string)body["Parameter"]["Name"]);
+                Assert.Equal("Buoy " + tag, (string)body["MonitoringStation"]["Name"]);
+                Assert.Equal(-9.4, (double)body["Longitude"]);
+                // The series' data members only: its geometry (which refers to itself) and its values stay out.
+                Assert.Null(body["Location"]);
+                Assert.Null(body["Values"]);
+            }
+        }
+
+        [Fact]
+        public void TheSeriesOfAStationAreReadBackAsObjectsByTheClient()
+        {
+            MonitoringStation station;
+            TimeSeries series = AddSeries(out station);
+
+            TimeSeries read = Assert.Single(new RestAPI(api).GetAllTimeSeriesByMonitoringStation((int)station.ID));
+
+            Assert.Equal(series.ID, read.ID);
+            Assert.Equal("salinity " + tag, read.Parameter.Name);
+            Assert.Equal("Salinity " + tag, read.ParameterName);
+            Assert.Equal(TimeSeries.TimeSeriesTypes.Surface, read.TimeSeriesType);
+            Assert.Equal("Domain " + tag, read.ModelDomainName);
+            Assert.Equal("Buoy " + tag, read.MonitoringStation.Name);
+            Assert.Equal(new[] { -9.4, 38.6 }, new[] { read.Longitude, read.Latitude });
         }
     }
 }
