@@ -33,6 +33,8 @@ namespace CalviNor.Plugins.Server.FileWatcher
                     jobDetail = JobBuilder
                         .Create<ImportFileFromDriveJob>()
                         .WithIdentity(Name + " Job", "Group File Watcher")
+                        // The job reports each time-series file's import on the status it finds under "ProgressStatus".
+                        .UsingJobData(new JobDataMap { ["ProgressStatus"] = new CalviNor.Utils.Progress.ProgressStatus("Importing Files") })
                         .Build();
 
                 return jobDetail;

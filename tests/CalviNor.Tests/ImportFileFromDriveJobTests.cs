@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using CalviNor.Plugins.Server.FileWatcher;
+using CalviNor.Shared.DAL;
 using CalviNor.Shared.Domain;
 using CalviNor.Utils;
 using Common.Logging;
@@ -12,6 +15,8 @@ using MOHID.Operational.DAL;
 using MOHID.Operational.Domain;
 using PT.FrameworkIntegration.DAL;
 using Quartz;
+using Quartz.Impl;
+using Quartz.Impl.Matchers;
 using Xunit;
 
 namespace CalviNor.Tests
@@ -145,6 +150,52 @@ namespace CalviNor.Tests
                 Assert.Null(dal.HDFFile.GetByPath(file));
                 Assert.Empty(dal.HDFDataset.GetByModelDomain(dal.ModelDomain.GetByID(domainId)));
                 Assert.Empty(dal.ModelDomain.GetByID(domainId).ModelRuns);
+            }
+        }
+
+        [Fact]
+        public void TheFileWatcherPluginsJobStoresTheValuesOfAMohidTimeSeriesFileDroppedIntoItsFolder()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            // A time-series watcher (no model domain) of the "in" folder.
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                scope.Save(new ImportFileFromDrive("*.srm") { Directory = Path.Combine(root, "in"), FilterByCreationDate = 24 });
+            var t0 = new DateTime(2021, 5, 3, 0, 0, 0);
+            string file = In("buoy.srm");
+            MOHIDTimeSeriesReader.WriteTimeSeries("Buoy " + tag, new NetTopologySuite.Geometries.Point(-9.4, 38.6), new Parameter("salinity" + tag, "salinity" + tag), null,
+                new[] { new TimeSeriesValue(t0, 35.1), new TimeSeriesValue(t0.AddHours(1), 35.3), new TimeSeriesValue(t0.AddHours(3), 35.2) }, file);
+
+            // The Action Server's File Watcher plugin: its job, with the data its JobDetail carries, fired at once on a
+            // scheduler of the test (the plugin schedules it on its cron).
+            var plugin = new FileWatcherPlugin();
+            var listener = new ImportFileExecutionListener("File Watcher test");
+            var done = new ManualResetEventSlim();
+            listener.JobExecutionStatusChanged += (s, e) =>
+            {
+                if (e.ListerernStatus == ImportFileExecutionListenerEventArgs.ListerernStatuses.WasExecuted) done.Set();
+            };
+            IScheduler scheduler = new StdSchedulerFactory(new NameValueCollection { { "quartz.scheduler.instanceName", "File Watcher test " + tag } }).GetScheduler().Result;
+            try
+            {
+                scheduler.ListenerManager.AddJobListener(listener, KeyMatcher<JobKey>.KeyEquals(plugin.JobDetail.Key));
+                scheduler.Start().Wait();
+                scheduler.ScheduleJob(plugin.JobDetail, TriggerBuilder.Create().StartNow().Build()).Wait();
+                Assert.True(done.Wait(TimeSpan.FromSeconds(120)), "the watcher job did not run");
+            }
+            finally
+            {
+                scheduler.Shutdown(true).Wait();
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var station = new SharedDAL(scope).MonitoringStation.GetByNameAndType("Buoy " + tag, MonitoringStation.MonitoringStationTypes.Station);
+                Assert.NotNull(station);
+                TimeSeries series = Assert.Single(station.TimeSeries);
+                Assert.Equal("salinity" + tag, series.Parameter.Name);
+                Assert.Equal(new[] { t0, t0.AddHours(1), t0.AddHours(3) }, series.Values.Select(v => v.Instant));
+                Assert.Equal(new[] { 35.1, 35.3, 35.2 }, series.Values.Select(v => v.Value));
+                Assert.Contains(new OperationalDAL(scope).ImportedFile.GetAll(), x => x.FullFileName == file);
             }
         }
 
