@@ -443,6 +443,9 @@ namespace CalviNor.Plugins.Server.PelriRio {
 
         public void Save() {
             Serialize(DefaultConfigFile, this);
+            // The storage folders its domains name are made with the configuration.
+            foreach (PelriRio pelriRio in PelriRios)
+                Directory.CreateDirectory(pelriRio.StorageDirectory);
         }
 
         /// <summary>

@@ -41,6 +41,14 @@ namespace CalviNor.Plugins.Server.MeteoGaliciaDownloader
 		/// </summary>
 		public string StorageDirectory { get { return storageDirectory; } set { storageDirectory = value; } }
 
+		private string sourceURL = String.Empty;
+
+		/// <summary>
+		/// Address of the folder of the forecast files (a folder per day yyyyMMdd, files
+		/// wrf_arw_det_history_d02_yyyyMMdd_HHmm.nc4).
+		/// </summary>
+		public string SourceURL { get { return sourceURL; } set { sourceURL = value; } }
+
 		private bool convertToHDF5 = false;
 
 		/// <summary>
@@ -77,6 +85,7 @@ namespace CalviNor.Plugins.Server.MeteoGaliciaDownloader
 			ConvertToHDF5 = true;
 			InsertIntoDataBase = true;
 			StorageDirectory = Path.Combine(ConfigurationBase.ApplicationDataFolder, "Storage Meteo Galicia");
+			SourceURL = "http://mandeo.meteogalicia.es/thredds/fileServer/wrf_2d_12km/fmrc/files/";
 			// Used as the wait for one whole download; a larger file needs a larger value.
 			TimeOutMinutes = 45;
 		}
@@ -112,6 +121,8 @@ namespace CalviNor.Plugins.Server.MeteoGaliciaDownloader
 		public void Save()
 		{
 			Serialize(DefaultConfigFile, this);
+			// The storage folder it names is made with the configuration.
+			Directory.CreateDirectory(StorageDirectory);
 		}
 
 		/// <summary>

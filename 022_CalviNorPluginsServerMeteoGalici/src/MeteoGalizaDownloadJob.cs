@@ -76,7 +76,7 @@ namespace CalviNor.Plugins.Server.MeteoGaliciaDownloader
                     hour = "1200";
                 }
 
-                String sourceURI = "http://mandeo.meteogalicia.es/thredds/fileServer/wrf_2d_12km/fmrc/files/" +
+                String sourceURI = MeteoGaliciaDownloadConfiguration.CurrentConfiguration.SourceURL +
                                     date + "/wrf_arw_det_history_d02_" +
                                     date + "_" +
                                     hour + ".nc4";
