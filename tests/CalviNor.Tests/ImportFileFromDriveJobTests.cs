@@ -22,7 +22,8 @@ using Xunit;
 namespace CalviNor.Tests
 {
     // 063's folder watcher (ImportFileFromDriveJob), started as the Garsaza console starts it (ImportFileFromDriveManager,
-    // on Quartz 3) and fired at once: files dropped into a watched folder are indexed in the model domain of the watcher.
+    // on Quartz 3) or as the Action Server's File Watcher plugin (053) schedules it, and fired at once: files dropped into a
+    // watched folder are indexed in the model domain of the watcher, or stored as a station's series (no model domain).
     [Collection("Database")]
     public class ImportFileFromDriveJobTests : IDisposable
     {
