@@ -13,58 +13,41 @@ using Xunit;
 namespace CalviNor.Tests
 {
     // The Action Server (001) started in-process as its console start does (ActionService: database check, REST API
-    // on the port of App.config's "REST API Port", plugin load) answers through its own routes and filters.
+    // on the port of App.config's "REST API Port", plugin load; once for the class, ActionServerToolTests.Server)
+    // answers through its own routes and filters: reads by id (api/{controller}/{id} reaches Get(id) among the
+    // controller's other GET actions taking an id), and a station's time series read back by 030's client as objects.
     [Collection("Database")]
-    public class ActionServerTests
-    {
-        [Fact]
-        public void TheServerStartedInProcessAnswersThroughItsRoutes()
-        {
-            string api = "http://localhost:" + ConfigurationManager.AppSettings["REST API Port"] + "/api/";
-            using (var service = new ActionService(true))
-            {
-                service.StartServer(new string[0]);
-                try
-                {
-                    using (var client = new HttpClient())
-                    {
-                        // api/{controller}: the server's version and the status of each plugin it loaded, as UTF-8 JSON.
-                        HttpResponseMessage response = client.GetAsync(api + "servermanager").Result;
-                        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-                        Assert.Equal("application/json", response.Content.Headers.ContentType.MediaType);
-                        Assert.Equal("utf-8", response.Content.Headers.ContentType.CharSet);
-                        JArray body = JArray.Parse(response.Content.ReadAsStringAsync().Result);
-                        Assert.Equal(typeof(ActionService).Assembly.GetName().Version.ToString(), (string)body[0]);
-                        Assert.Equal(PluginManager.Instance.PluginCount, ((JArray)body[1]).Count);
-
-                        // api/{controller}/{action}: a name in the place of an id goes to the action route, which
-                        // reaches StopPlugin (POST); it answers 404 for a plugin it does not have.
-                        response = client.PostAsync(api + "servermanager/StopPlugin?pluginName=No%20Such%20Plugin", new StringContent(string.Empty)).Result;
-                        Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
-                        Assert.Equal("Plugin No Such Plugin not found", response.Content.ReadAsStringAsync().Result);
-                    }
-                }
-                finally
-                {
-                    service.StopServer();
-                }
-            }
-        }
-    }
-
-    // Reads through the server's routes (started once for the class, ActionServerToolTests.Server): a time series by
-    // its id (api/{controller}/{id} reaches Get(id) among the controller's other GET actions taking an id), and the
-    // series of a station read back by 030's client as objects.
-    [Collection("Database")]
-    public class ActionServerReadTests : IClassFixture<ActionServerToolTests.Server>
+    public class ActionServerTests : IClassFixture<ActionServerToolTests.Server>
     {
         private readonly string api = "http://localhost:" + ConfigurationManager.AppSettings["REST API Port"] + "/";
         private readonly string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        public ActionServerReadTests(DatabaseFixture db, ActionServerToolTests.Server server)
+        public ActionServerTests(DatabaseFixture db, ActionServerToolTests.Server server)
         {
             Assert.Equal(string.Empty, db.SetupError);
             Assert.True(server.Error == null, server.Error + "");
+        }
+
+        [Fact]
+        public void TheServerStartedInProcessAnswersThroughItsRoutes()
+        {
+            using (var client = new HttpClient())
+            {
+                // api/{controller}: the server's version and the status of each plugin it loaded, as UTF-8 JSON.
+                HttpResponseMessage response = client.GetAsync(api + "api/servermanager").Result;
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                Assert.Equal("application/json", response.Content.Headers.ContentType.MediaType);
+                Assert.Equal("utf-8", response.Content.Headers.ContentType.CharSet);
+                JArray body = JArray.Parse(response.Content.ReadAsStringAsync().Result);
+                Assert.Equal(typeof(ActionService).Assembly.GetName().Version.ToString(), (string)body[0]);
+                Assert.Equal(PluginManager.Instance.PluginCount, ((JArray)body[1]).Count);
+
+                // api/{controller}/{action}: a name in the place of an id goes to the action route, which
+                // reaches StopPlugin (POST); it answers 404 for a plugin it does not have.
+                response = client.PostAsync(api + "api/servermanager/StopPlugin?pluginName=No%20Such%20Plugin", new StringContent(string.Empty)).Result;
+                Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
+                Assert.Equal("Plugin No Such Plugin not found", response.Content.ReadAsStringAsync().Result);
+            }
         }
 
         /// <summary>A station with a surface series of a new parameter at (-9.4, 38.6), holding two values.</summary>
