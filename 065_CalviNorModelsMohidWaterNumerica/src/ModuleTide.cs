@@ -50,6 +50,7 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                     {
                         //Read Gerais
                         TideGauge tide = new TideGauge();
+                        tide.TideComponents.Clear();
                         if (ed.GetData("NAME", ref tempString)) tide.Name = tempString;
                         // The same list object may be handed to both Longitude and Latitude if
                         // GetData fills it in place; whether they end up sharing it depends on

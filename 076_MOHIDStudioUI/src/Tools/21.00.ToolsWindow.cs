@@ -122,7 +122,6 @@ namespace MOHID.Studio.UI.Tools
 
     #region Tild
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class TidalTool : BasePluginTool
     {
@@ -130,7 +129,6 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
     #endregion
 
@@ -190,7 +188,6 @@ namespace MOHID.Studio.UI.Tools
 
     #region Grid
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructConstantSpacedGridTool : BasePluginTool
     {
@@ -210,9 +207,7 @@ namespace MOHID.Studio.UI.Tools
             }
         }
     }
-#endif
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructVariableSpacedGridTool : BasePluginTool
     {
@@ -220,9 +215,7 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructNestedGridTool : BasePluginTool
     {
@@ -230,7 +223,6 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
     #endregion
 
@@ -375,7 +367,6 @@ namespace MOHID.Studio.UI.Tools
 
     #region HDF Files
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class InterpolateHDFFilesTool : BasePluginTool
     {
@@ -383,7 +374,6 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
     [Export(typeof(IPlugInTool))]
     public class HDFFilesVerticalCutTool : BasePluginTool
