@@ -264,7 +264,7 @@ namespace MOHID.Studio.UI.Tools
             this.kryptonButtonBrowse.Size = new System.Drawing.Size(32, 24);
             this.kryptonButtonBrowse.TabIndex = 1;
             this.kryptonButtonBrowse.Values.Image = global::MOHID.Studio.UI.Properties.Resources.Open;
-            this.kryptonButtonBrowse.Values.Text = "";
+            this.kryptonButtonBrowse.Values.Text = "...";
             this.kryptonButtonBrowse.Click += new System.EventHandler(this.kryptonButtonBrowse_Click);
             // 
             // kryptonHeaderGroup4

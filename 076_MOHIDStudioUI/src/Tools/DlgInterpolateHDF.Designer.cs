@@ -104,7 +104,7 @@ namespace MOHID.Studio.UI.Tools
             this.kryptonButtonBrowseInput.TabIndex = 1;
             this.kryptonButtonBrowseInput.Name = "kryptonButtonBrowseInput";
             this.kryptonButtonBrowseInput.Values.Image = global::MOHID.Studio.UI.Properties.Resources.Open;
-            this.kryptonButtonBrowseInput.Values.Text = "";
+            this.kryptonButtonBrowseInput.Values.Text = "...";
             this.kryptonButtonBrowseInput.Click += new System.EventHandler(this.kryptonButtonBrowseInput_Click);
             // 
             // kryptonLabel2
@@ -174,7 +174,7 @@ namespace MOHID.Studio.UI.Tools
             this.kryptonButtonBrowse.TabIndex = 1;
             this.kryptonButtonBrowse.Name = "kryptonButtonBrowse";
             this.kryptonButtonBrowse.Values.Image = global::MOHID.Studio.UI.Properties.Resources.Open;
-            this.kryptonButtonBrowse.Values.Text = "";
+            this.kryptonButtonBrowse.Values.Text = "...";
             this.kryptonButtonBrowse.Click += new System.EventHandler(this.kryptonButtonBrowse_Click);
             // 
             // kryptonHeaderGroup3

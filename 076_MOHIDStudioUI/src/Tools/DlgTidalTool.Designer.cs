@@ -260,7 +260,7 @@ namespace CalviNor.Plugins.Modules.TidalTool
             this.kryptonButtonBrowse.TabIndex = 1;
             this.kryptonButtonBrowse.Name = "kryptonButtonBrowse";
             this.kryptonButtonBrowse.Values.Image = global::MOHID.Studio.UI.Properties.Resources.Open;
-            this.kryptonButtonBrowse.Values.Text = "";
+            this.kryptonButtonBrowse.Values.Text = "...";
             this.kryptonButtonBrowse.Click += new System.EventHandler(this.kryptonButtonBrowse_Click);
             // 
             // kryptonHeaderGroup5
