@@ -122,7 +122,6 @@ namespace MOHID.Studio.UI.Tools
 
     #region Tild
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class TidalTool : BasePluginTool
     {
@@ -130,7 +129,6 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
     #endregion
 
@@ -182,7 +180,6 @@ namespace MOHID.Studio.UI.Tools
 
     #region Grid
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructConstantSpacedGridTool : BasePluginTool
     {
@@ -202,9 +199,7 @@ namespace MOHID.Studio.UI.Tools
             }
         }
     }
-#endif
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructVariableSpacedGridTool : BasePluginTool
     {
@@ -212,9 +207,7 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class ConstructNestedGridTool : BasePluginTool
     {
@@ -222,7 +215,6 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
     #endregion
 
@@ -355,7 +347,6 @@ namespace MOHID.Studio.UI.Tools
 
     #region HDF Files
 
-#if MISSING_DIALOGS // the dialog of this tool is not in the checkout
     [Export(typeof(IPlugInTool))]
     public class InterpolateHDFFilesTool : BasePluginTool
     {
@@ -363,7 +354,6 @@ namespace MOHID.Studio.UI.Tools
         {
         }
     }
-#endif
 
     [Export(typeof(IPlugInTool))]
     public class HDFFilesVerticalCutTool : BasePluginTool
