@@ -1,9 +1,10 @@
 // Stand-in for Qios.DevSuite.Components.Ribbon (not served): the ribbon built on WinForms controls. A QRibbon
 // holds only QRibbonPages as child controls and draws their tabs (ordered by ButtonOrder) and the application
-// button; the active page shows its QRibbonPanels side by side; a panel is a ToolStrip whose QRibbonItems
-// (ToolStripButtons) raise ItemActivated when clicked. Moving a page or a panel to another ribbon (as the
-// modules do with the main window's ribbon) moves its controls, so their items keep working there.
-// QRibbonForm and QRibbonCaption keep the native window frame and title bar.
+// button; the active page shows its QRibbonPanels side by side, with scroll buttons at its edges when they are
+// wider than the page; a panel is a ToolStrip whose QRibbonItems (ToolStripButtons) raise ItemActivated when
+// clicked. Moving a page or a panel to another ribbon (as the modules do with the main window's ribbon) moves
+// its controls, so their items keep working there. QRibbonForm and QRibbonCaption keep the native window frame
+// and title bar.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -11,6 +12,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using System.Windows.Forms.Layout;
 
 namespace Qios.DevSuite.Components.Ribbon
 {
@@ -267,7 +269,9 @@ namespace Qios.DevSuite.Components.Ribbon
         {
             base.InsertItem(index, item);
             owner.Controls.Add(item);
-            owner.Controls.SetChildIndex(item, index);
+            // Laid out in child order: before the panel that follows it in the collection.
+            if (index + 1 < Count)
+                owner.Controls.SetChildIndex(item, owner.Controls.GetChildIndex(this[index + 1]));
         }
 
         protected override void RemoveItem(int index)
@@ -291,16 +295,26 @@ namespace Qios.DevSuite.Components.Ribbon
         }
     }
 
-    /// <summary>A ribbon tab: its Text is the tab caption and its panels stand side by side.</summary>
+    /// <summary>
+    /// A ribbon tab: its Text is the tab caption and its panels stand side by side, each as wide as its items.
+    /// When they are wider than the page, scroll buttons at its left and right edges move them by half a page.
+    /// </summary>
     public class QRibbonPage : FlowLayoutPanel, ISupportInitialize
     {
+        private static readonly LayoutEngine rowLayout = new RowLayoutEngine();
+        private readonly QRibbonScrollButton scrollLeft, scrollRight;
         private int buttonOrder;
+        private int scrollOffset;
 
         public QRibbonPage()
         {
             WrapContents = false;
             Padding = new Padding(2);
             BackColor = SystemColors.ControlLightLight;
+            scrollLeft = new QRibbonScrollButton(this, -1);
+            scrollRight = new QRibbonScrollButton(this, 1);
+            Controls.Add(scrollLeft);
+            Controls.Add(scrollRight);
             Items = new QRibbonPanelCollection(this);
         }
 
@@ -317,6 +331,11 @@ namespace Qios.DevSuite.Components.Ribbon
                 buttonOrder = value;
                 RefreshRibbon();
             }
+        }
+
+        public override LayoutEngine LayoutEngine
+        {
+            get { return rowLayout; }
         }
 
         private void RefreshRibbon()
@@ -342,16 +361,45 @@ namespace Qios.DevSuite.Components.Ribbon
                 Items.Remove(panel);
         }
 
-        protected override void OnLayout(LayoutEventArgs levent)
+        /// <summary>Moves the panels by half the room between the scroll buttons (direction -1 left, 1 right).</summary>
+        internal void ScrollPanels(int direction)
         {
+            int step = Math.Max(1, (ClientSize.Width - 2 * QRibbonScrollButton.ButtonWidth) / 2);
+            scrollOffset = Math.Max(0, scrollOffset + direction * step);
+            PerformLayout();
+        }
+
+        /// <summary>
+        /// Places the panels in a row, full height, shifted by the scroll offset (kept within what the row needs),
+        /// and shows a scroll button at each edge beyond which panels stand.
+        /// </summary>
+        private void LayoutPanels()
+        {
+            if (scrollRight == null)
+                return;
             int height = Math.Max(0, ClientSize.Height - Padding.Vertical);
-            foreach (Control control in Controls)
+            var panels = Controls.Cast<Control>().Where(c => !(c is QRibbonScrollButton)).ToList();
+            var widths = panels.Select(c => c.GetPreferredSize(Size.Empty).Width).ToList();
+            int rowWidth = Padding.Horizontal + widths.Sum() + panels.Sum(c => c.Margin.Horizontal);
+            scrollOffset = Math.Max(0, Math.Min(scrollOffset, rowWidth - ClientSize.Width));
+            int x = Padding.Left - scrollOffset;
+            for (int i = 0; i < panels.Count; i++)
             {
-                var size = new Size(control.GetPreferredSize(Size.Empty).Width, Math.Max(0, height - control.Margin.Vertical));
-                if (control.Size != size)
-                    control.Size = size;
+                var control = panels[i];
+                control.SetBounds(x + control.Margin.Left, Padding.Top + control.Margin.Top, widths[i], Math.Max(0, height - control.Margin.Vertical));
+                x += widths[i] + control.Margin.Horizontal;
             }
-            base.OnLayout(levent);
+            PlaceScrollButton(scrollLeft, scrollOffset > 0, 0);
+            PlaceScrollButton(scrollRight, scrollOffset < rowWidth - ClientSize.Width, ClientSize.Width - QRibbonScrollButton.ButtonWidth);
+        }
+
+        private void PlaceScrollButton(QRibbonScrollButton button, bool shown, int x)
+        {
+            button.SetBounds(x, 0, QRibbonScrollButton.ButtonWidth, ClientSize.Height);
+            button.Visible = shown;
+            // Shown above any panel it stands on.
+            if (shown && Controls.Cast<Control>().TakeWhile(c => c != button).Any(c => !(c is QRibbonScrollButton)))
+                button.BringToFront();
         }
 
         void ISupportInitialize.BeginInit()
@@ -360,6 +408,52 @@ namespace Qios.DevSuite.Components.Ribbon
 
         void ISupportInitialize.EndInit()
         {
+        }
+
+        private sealed class RowLayoutEngine : LayoutEngine
+        {
+            public override bool Layout(object container, LayoutEventArgs layoutEventArgs)
+            {
+                ((QRibbonPage)container).LayoutPanels();
+                return false;
+            }
+        }
+    }
+
+    /// <summary>A scroll button at an edge of a ribbon page (an arrow on the page's colour); a click scrolls the page.</summary>
+    internal sealed class QRibbonScrollButton : Button
+    {
+        internal const int ButtonWidth = 16;
+        private readonly QRibbonPage page;
+        private readonly int direction;
+
+        public QRibbonScrollButton(QRibbonPage page, int direction)
+        {
+            this.page = page;
+            this.direction = direction;
+            SetStyle(ControlStyles.Selectable, false);
+            SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            TabStop = false;
+            Visible = false;
+            Name = direction < 0 ? "scrollLeft" : "scrollRight";
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            page.ScrollPanels(direction);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            var g = e.Graphics;
+            g.Clear(SystemColors.Control);
+            g.DrawRectangle(SystemPens.ControlDark, 0, 0, Width - 1, Height - 1);
+            int cx = Width / 2, cy = Height / 2, half = Math.Max(2, Width / 2 - 3);
+            var arrow = direction < 0
+                ? new[] { new Point(cx - half / 2, cy), new Point(cx + half / 2, cy - half), new Point(cx + half / 2, cy + half) }
+                : new[] { new Point(cx + half / 2, cy), new Point(cx - half / 2, cy - half), new Point(cx - half / 2, cy + half) };
+            g.FillPolygon(Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText, arrow);
         }
     }
 
