@@ -138,7 +138,7 @@ namespace CalviNor.Plugins.Tools.FileConversion
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(552, 184);
+            this.ClientSize = new System.Drawing.Size(552, 206);
             this.HeaderText = "Export ** Generate by code **";
             this.KeyPreview = true;
             this.Name = "DlgExportDataKmlShp";
