@@ -12,11 +12,15 @@ namespace CalviNor.VehicleTracking.Domain
     [Class(DynamicUpdate = true)]
     public class VehiclePosition : IDrawableBusinessObject
     {
-        /// <summary>Status values of both generations of the callers (UnderWay and Underway both occur).</summary>
+        /// <summary>
+        /// Status values of both generations of the callers. Under way is one value under the names each
+        /// generation uses (UnderWay, Underway, and the AIS UnderWayUsingEngine and UnderWaySailing), so that a
+        /// vessel under way is drawn as such whichever name set it.
+        /// </summary>
         public enum VehicleStatusTypes
         {
-            Unknown, Undefined, Other, Moving, UnderWay, Underway, UnderWayUsingEngine, UnderWaySailing, NoUnderWay,
-            AtAnchor, Anchored, Moored, Loitering, Stopped, Navigation, FinishedAndOutOfTheSystem
+            Unknown, Undefined, Other, Moving, UnderWay, Underway = UnderWay, UnderWayUsingEngine = UnderWay, UnderWaySailing = UnderWay,
+            NoUnderWay, AtAnchor, Anchored, Moored, Loitering, Stopped, Navigation, FinishedAndOutOfTheSystem
         }
 
         [Id(Name = "ID")]

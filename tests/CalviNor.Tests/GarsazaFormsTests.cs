@@ -195,6 +195,26 @@ namespace CalviNor.Tests
             });
         }
 
+        [Fact]
+        public void AVesselUnderWayByItsAisStatusIsDrawnTurnedByItsCourseAndAnAnchoredOneIsNot()
+        {
+            WithMainWindow((window, gis) =>
+            {
+                var layer = (VectorLayer)gis.LayerManager.GetLayerByName("Vessel Position").Layer;
+                var table = new FeatureDataTable();
+                table.Columns.Add("Object", typeof(object));
+                Func<byte, SharpMap.Styles.VectorStyle> styleOf = aisStatus =>
+                {
+                    FeatureDataRow row = table.NewRow();
+                    row["Object"] = new VehiclePosition(CoastLongitude - 0.1, 42.21, 10, 30, VehiclePosition.GetTypeFromAIVDMProtocol(aisStatus), DateTime.Now) { ID = -1 - aisStatus, Vehicle = tanker };
+                    return (SharpMap.Styles.VectorStyle)layer.Theme.GetStyle(row);
+                };
+                // AIS 0 (under way using engine): the symbol turned from east to the course of 30 degrees; AIS 1 (at anchor) not.
+                Assert.Equal(-60f, styleOf(0).SymbolRotation);
+                Assert.Equal(0f, styleOf(1).SymbolRotation);
+            });
+        }
+
         static DataGridView GridOf(Form dialog)
         {
             return AllControls(dialog).OfType<DataGridView>().Single();
