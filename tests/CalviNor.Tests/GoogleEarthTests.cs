@@ -58,7 +58,7 @@ namespace CalviNor.Tests
             var saved = new List<KMLCameraPositionView>
             {
                 new KMLCameraPositionView("P01", 42.20, -8.80, 1500, AltitudeMode.RelativeToGround, 45, 0, 10),
-                new KMLCameraPositionView("P02", 42.25, -8.70, 800, AltitudeMode.RelativeToGround, 60, 5, 200)
+                new KMLCameraPositionView("P02", 42.25, -8.70, 800, AltitudeMode.Absolute, 60, 5, 200)
             };
             new KMLCameraPositionXml(saved, new List<KMLCameraTour>()).Save(positionsFile);
             var before = new HashSet<string>(Directory.GetFiles(ModuleForm.ServerRootFolder));
@@ -100,6 +100,9 @@ namespace CalviNor.Tests
                 XElement camera = last.Elements().Single(e => e.Name.LocalName == "Camera");
                 Assert.Equal(42.25, Number(camera, "latitude"), 9);
                 Assert.Equal(-8.70, Number(camera, "longitude"), 9);
+                // Each camera keeps its position's altitude mode.
+                Assert.Equal("absolute", camera.Elements().Single(e => e.Name.LocalName == "altitudeMode").Value);
+                Assert.Equal("relativeToGround", tour.Descendants().First(e => e.Name.LocalName == "Camera").Elements().Single(e => e.Name.LocalName == "altitudeMode").Value);
             }
             finally
             {

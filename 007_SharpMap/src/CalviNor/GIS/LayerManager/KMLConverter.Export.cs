@@ -217,7 +217,7 @@ namespace CalviNor.GIS.LayerManager
         static gxFlyTo FlyTo(KMLCameraPositionView position, DateTime? begin, DateTime? end, double maxOffset, gxFlyToModeEnum mode, double duration)
         {
             var camera = new geCamera(new geAngle90(position.Latitude), new geAngle180(position.Longitude), position.Altitude,
-                new geAnglePos90(position.Tilt), new geAngle180(position.Roll), geAltitudeModeEnum.relativeToGround, position.Heading);
+                new geAnglePos90(position.Tilt), new geAngle180(position.Roll), AltitudeModeOf(position), position.Heading);
             if (begin.HasValue)
                 camera.TimePrimitive = new gxTimeSpan
                 {
@@ -225,6 +225,23 @@ namespace CalviNor.GIS.LayerManager
                     End = new gxDateTime { dateTime = (end ?? begin).Value }
                 };
             return new gxFlyTo { FlyToPosition = camera, FlyToMode = mode, Duration = duration };
+        }
+
+        /// <summary>
+        /// The KML altitude mode of a camera position: its own (clamped, relative or absolute); the sea-floor modes,
+        /// which plain KML lacks, as relative to the ground.
+        /// </summary>
+        static geAltitudeModeEnum AltitudeModeOf(KMLCameraPositionView position)
+        {
+            switch (position.AltitudeMode)
+            {
+                case FC.GEPluginCtrls.AltitudeMode.ClampToGround:
+                    return geAltitudeModeEnum.clampToGround;
+                case FC.GEPluginCtrls.AltitudeMode.Absolute:
+                    return geAltitudeModeEnum.absolute;
+                default:
+                    return geAltitudeModeEnum.relativeToGround;
+            }
         }
 
         /// <summary>Writes the tour with the KML, gx and atom namespaces declared on the root.</summary>

@@ -409,7 +409,7 @@ namespace CalviNor.GIS.LayerManager
                             ktCT.Origin.Altitude,
                             new geAnglePos90(ktCT.Origin.Tilt),
                             new geAngle180(ktCT.Origin.Roll),
-                            geAltitudeModeEnum.relativeToGround,
+                            AltitudeModeOf(ktCT.Origin),
                             ktCT.Origin.Heading);
 
                         // When DateTimeBegin is set, the origin camera pins the time at that
@@ -434,7 +434,7 @@ namespace CalviNor.GIS.LayerManager
                         ktCT.Origin.Altitude,
                         new geAnglePos90(ktCT.Origin.Tilt),
                         new geAngle180(ktCT.Origin.Roll),
-                        geAltitudeModeEnum.relativeToGround,
+                        AltitudeModeOf(ktCT.Origin),
                         ktCT.Origin.Heading);
                     if (ktCT.DateTimeBegin != null)
                         cameraStart.TimePrimitive = dateTimePrimitive((DateTime) ktCT.DateTimeBegin,
@@ -454,7 +454,7 @@ namespace CalviNor.GIS.LayerManager
                         ktCT.Destination.Altitude,
                         new geAnglePos90(ktCT.Destination.Tilt),
                         new geAngle180(ktCT.Destination.Roll),
-                        geAltitudeModeEnum.relativeToGround,
+                        AltitudeModeOf(ktCT.Destination),
                         ktCT.Destination.Heading);
                     if (ktCT.DateTimeBegin != null)
                         cameraDestination.TimePrimitive = dateTimePrimitive((DateTime) ktCT.DateTimeBegin,
