@@ -14,12 +14,12 @@ namespace CalviNor.VehicleTracking.Domain
     {
         /// <summary>
         /// Status values of both generations of the callers. Under way is one value under the names each
-        /// generation uses (UnderWay, Underway, and the AIS UnderWayUsingEngine and UnderWaySailing), so that a
-        /// vessel under way is drawn as such whichever name set it.
+        /// generation uses (the AIS UnderWayUsingEngine and UnderWaySailing, Underway and UnderWay), so that a
+        /// vessel under way is drawn as such whichever name set it (Mono shows it as UnderWay, the last name).
         /// </summary>
         public enum VehicleStatusTypes
         {
-            Unknown, Undefined, Other, Moving, UnderWay, Underway = UnderWay, UnderWayUsingEngine = UnderWay, UnderWaySailing = UnderWay,
+            Unknown, Undefined, Other, Moving, UnderWayUsingEngine, UnderWaySailing = UnderWayUsingEngine, Underway = UnderWayUsingEngine, UnderWay = UnderWayUsingEngine,
             NoUnderWay, AtAnchor, Anchored, Moored, Loitering, Stopped, Navigation, FinishedAndOutOfTheSystem
         }
 
