@@ -36,9 +36,9 @@
     <ExtendedData>
       <Data name="MMSI"><value>263000003</value></Data>
       <Data name="SHIPTYPE"><value>30</value></Data>
-      <Data name="SPEED"><value>6.0</value></Data>
+      <Data name="SPEED"><value>0.0</value></Data>
       <Data name="COURSE"><value>270</value></Data>
-      <Data name="STATUS"><value>0</value></Data>
+      <Data name="STATUS"><value>1</value></Data>
       <Data name="DWT"><value>300</value></Data>
       <Data name="FLAG"><value>PT</value></Data>
       <Data name="IMO"><value>9000003</value></Data>
