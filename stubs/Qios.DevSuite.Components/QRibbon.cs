@@ -420,7 +420,7 @@ namespace Qios.DevSuite.Components.Ribbon
         }
     }
 
-    /// <summary>A scroll button at an edge of a ribbon page (an arrow on the page's colour); a click scrolls the page.</summary>
+    /// <summary>A scroll button at an edge of a ribbon page (an arrow in a bordered strip); a click scrolls the page.</summary>
     internal sealed class QRibbonScrollButton : Button
     {
         internal const int ButtonWidth = 16;
