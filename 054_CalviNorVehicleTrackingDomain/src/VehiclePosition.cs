@@ -12,11 +12,15 @@ namespace CalviNor.VehicleTracking.Domain
     [Class(DynamicUpdate = true)]
     public class VehiclePosition : IDrawableBusinessObject
     {
-        /// <summary>Status values of both generations of the callers (UnderWay and Underway both occur).</summary>
+        /// <summary>
+        /// Status values of both generations of the callers. Under way is one value under the names each
+        /// generation uses (the AIS UnderWayUsingEngine and UnderWaySailing, Underway and UnderWay), so that a
+        /// vessel under way is drawn as such whichever name set it (Mono shows it as UnderWay, the last name).
+        /// </summary>
         public enum VehicleStatusTypes
         {
-            Unknown, Undefined, Other, Moving, UnderWay, Underway, UnderWayUsingEngine, UnderWaySailing, NoUnderWay,
-            AtAnchor, Anchored, Moored, Loitering, Stopped, Navigation, FinishedAndOutOfTheSystem
+            Unknown, Undefined, Other, Moving, UnderWayUsingEngine, UnderWaySailing = UnderWayUsingEngine, Underway = UnderWayUsingEngine, UnderWay = UnderWayUsingEngine,
+            NoUnderWay, AtAnchor, Anchored, Moored, Loitering, Stopped, Navigation, FinishedAndOutOfTheSystem
         }
 
         [Id(Name = "ID")]
