@@ -19,6 +19,10 @@ namespace CalviNor.LogicalTests.Business
             {
                 PerformTimeSeriesThresholdTest((LogicalTimeSeriesTest)LT, Instant);
             }
+            else if (LT is TimeOfDayTest)
+                PerformTimeOfDayTest((TimeOfDayTest)LT, Instant);
+            else if (LT is DayOfWeekTest)
+                PerformDayOfWeekTest((DayOfWeekTest)LT, Instant);
             else if (LT is LogicalCombination)
             {
                 var logicalCombination = LT as LogicalCombination;
