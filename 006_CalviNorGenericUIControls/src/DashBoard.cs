@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace CalviNor.Generic.UI.Controls
@@ -371,11 +372,12 @@ namespace CalviNor.Generic.UI.Controls
         private void CalulateAngleFromColor()
         {
             float sweepAngle = (float)(180.0 / dashBoardColors.Count);
-            // Aims at the middle of the first band equal to currentColor, counted in stored order
-            // whatever OrderInverted says. With five colors the third one gives 18 + 72 = 90. An
-            // unmatched color gives 18 + 180 = 198.
+            // Aims at the middle of the first band equal to currentColor, counted in the order the
+            // bands are drawn (OrderInverted), from the left for a clockwise pointer and from the
+            // right otherwise. With five colors the third one gives 18 + 72 = 90. An unmatched color
+            // gives 18 + 180 = 198.
             angle = sweepAngle / 2;
-            foreach (Color item in dashBoardColors)
+            foreach (Color item in PoiterDirectionClockWise ? OrderDashBoardColors() : OrderDashBoardColors().Reverse())
             {
                 if (item == currentColor)
                 {

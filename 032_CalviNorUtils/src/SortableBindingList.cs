@@ -8,8 +8,11 @@ namespace CalviNor.Utils
     /// <summary>
     /// A BindingList that a grid can sort by clicking a column header: sorting orders the items by
     /// the column's property (nulls first), ascending or descending, and the list raises Reset.
+    /// Its rows have the properties of T (ITypedList), as a typed list's rows have under .NET: Mono's
+    /// binding takes them from the first row's own type, so a grid over rows of several subclasses of T
+    /// read one subclass's properties on another.
     /// </summary>
-    public class SortableBindingList<T> : BindingList<T>
+    public class SortableBindingList<T> : BindingList<T>, ITypedList
     {
         bool isSorted;
         ListSortDirection sortDirection;
@@ -63,6 +66,16 @@ namespace CalviNor.Utils
         {
             isSorted = false;
             sortProperty = null;
+        }
+
+        public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+        {
+            return TypeDescriptor.GetProperties(typeof(T));
+        }
+
+        public string GetListName(PropertyDescriptor[] listAccessors)
+        {
+            return typeof(T).Name;
         }
 
         static int CompareValues(object x, object y)

@@ -37,6 +37,7 @@ namespace CalviNor.RiskManagement.UI
             riskTypes = rt;
             switch (rt)
             {
+                case RiskType.RiskTypes.Flood:
                 case RiskType.RiskTypes.Rivers:
                     pictureBoxTitleLogo.Image = Properties.Resources.RiskLevelPaintFlood;
                     break;
@@ -67,7 +68,7 @@ namespace CalviNor.RiskManagement.UI
             // are fetched by that record.
             riskType = riskManagementDAL.RiskType.GetByType(riskTypes);
 
-            logicalTests = logicalTestDAL.GetAll();
+            logicalTests = new CalviNor.Utils.SortableBindingList<LogicalTest>(logicalTestDAL.GetAll());
             // Placeholder at index 0 so that position 0 means "no test".
             // logicalTestBindingSource_CurrentChanged stores it as null by matching its name. Any
             // real test named "<None>" would also be saved as null.
@@ -153,7 +154,7 @@ namespace CalviNor.RiskManagement.UI
                 var cur = logicalTestString.LogicalTest;
                 // Case-insensitive substring match on the test name. The "<None>" entry stays only
                 // when its name matches the filter text.
-                var filtered = logicalTests.Where(x => x.Name.ToLower().Contains(kryptonTextBoxFilter.Text.ToLower())).ToList();
+                var filtered = new CalviNor.Utils.SortableBindingList<LogicalTest>(logicalTests.Where(x => x.Name.ToLower().Contains(kryptonTextBoxFilter.Text.ToLower())));
                 logicalTestBindingSource.DataSource = filtered;
                 // Keeps the row on the level's current test when that test survives the filter.
                 if (filtered.Contains(cur))
