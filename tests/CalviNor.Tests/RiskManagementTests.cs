@@ -5,14 +5,19 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using CalviNor.GeographicFeatures.Domain;
 using CalviNor.LogicalTests.Domain;
 using CalviNor.Plugins.Server.ReportSender;
 using CalviNor.RiskManagement.Business;
 using CalviNor.RiskManagement.DAL;
 using CalviNor.RiskManagement.Domain;
+using CalviNor.RiskManagement.UI;
 using CalviNor.Shared.Domain;
 using CalviNor.Utils;
+using GsmComm.GsmCommunication;
 using NetTopologySuite.IO;
 using PT.FrameworkIntegration.DAL;
 using Xunit;
@@ -23,7 +28,8 @@ namespace CalviNor.Tests
 {
     // Risk Management (067-069, 059) on the test database: the risk types the Report Sender plugin (023) seeds,
     // the level of an area from the logical tests of its levels, the daily dissemination the plugin's job runs,
-    // and the urban risk files fetched from an FTP server (a local pyftpdlib).
+    // the urban risk files fetched from an FTP server (a local pyftpdlib), the outbox of SMS the server's plugin
+    // sends through the modem, and the dashboard (070) of the areas' levels.
     [Collection("Database")]
     public class RiskManagementTests : IDisposable
     {
@@ -237,6 +243,83 @@ namespace CalviNor.Tests
                 RiskStatus status = area.RiskStatusList.Single();
                 Assert.Equal(yesterday.AddDays(1.5), status.Date);
                 Assert.Equal(3, status.RiskLevel.Level);
+            }
+        }
+
+        [Fact]
+        public void TheServersOutboxPluginSendsTheQueuedSMSThroughTheModemOnItsScheduleAndMarksThemSent()
+        {
+            string number = "+35196" + Guid.NewGuid().ToString("N").Substring(0, 7);
+            long id;
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                // The most urgent and oldest message goes first.
+                var sms = new SMSMessage(SMSMessage.SMSMessageTypes.Outbox, SMSMessage.SMSPriorityTypes.Critical, number, "Risco para Porto: Laranja (Nivel 3).", new DateTime(2000, 1, 1));
+                scope.Save(sms);
+                id = sms.ID;
+            }
+
+            // Started as the server starts it: on the outbox schedule of RiskManagement.config (every 20 s).
+            var plugin = new SendOutboxSMSPlugin();
+            Assert.True(plugin.Start());
+            SMSMessage sent = null;
+            try
+            {
+                for (int i = 0; i < 120 && (sent == null || sent.SMSMessageType != SMSMessage.SMSMessageTypes.Sent); i++)
+                {
+                    Thread.Sleep(500);
+                    using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+                        sent = new RiskManagementDAL(scope).SMSMessage.GetByID(id);
+                }
+            }
+            finally
+            {
+                plugin.Stop();
+                new Quartz.Impl.StdSchedulerFactory().GetScheduler(plugin.Name).Result.Shutdown(true).Wait();
+            }
+
+            Assert.Equal(SMSMessage.SMSMessageTypes.Sent, sent.SMSMessageType);
+            Assert.Equal(1, sent.SMSSendTryNumber);
+            var modem = (GsmCommMain)plugin.JobDetail.JobDataMap["comm"];
+            Assert.Single(modem.SentMessages, m => m.DestinationAddress == number && m.UserDataText == "Risco para Porto: Laranja (Nivel 3).");
+        }
+
+        [Fact]
+        public void TheDashboardShowsEachAreaAtTheColourOfItsLevel()
+        {
+            RiskManagementDeploy.SetUpFloodRisk();
+            long high, low;
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                TimeSeries river = NewSeries(scope, Tuple.Create(new DateTime(2000, 1, 1), 2.5));
+                high = NewArea(scope, RiskType.RiskTypes.Flood, Test(scope, river, 1.0), Test(scope, river, 2.0), Test(scope, river, 3.0)).ID;
+                low = NewArea(scope, RiskType.RiskTypes.Flood, Test(scope, river, 3.0)).ID;
+            }
+
+            // As a host shows the dashboard: the gauges of the areas whose ids it keeps, refreshed every 5 s.
+            var manager = new UCDashBoardManager(false);
+            try
+            {
+                manager.DashBoardAreaAtRisk = new[] { high, low };
+                using (var form = new Form())
+                {
+                    form.Controls.AddRange(manager.ucDashBoards.ToArray<Control>());
+                    // Each gauge takes the colours of its area's levels as it loads.
+                    form.Show();
+                    manager.ForceRefresh();
+                    // River at 2.5: the tests of levels 2 and 3 of the first area alarm (Orange); none of the second.
+                    var expected = new[] { System.Drawing.Color.Orange, System.Drawing.Color.Green };
+                    SpinWait.SpinUntil(() => manager.Dashboards.Select(d => d.CurrentColor).SequenceEqual(expected), TimeSpan.FromSeconds(12));
+                    Assert.Equal(expected, manager.Dashboards.Select(d => d.CurrentColor));
+                }
+            }
+            finally
+            {
+                // The manager's refresh timer has no stop of its own.
+                var timer = (System.Threading.Timer)typeof(UCDashBoardManager).GetField("refreshTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+                using (var stopped = new ManualResetEvent(false))
+                    if (timer.Dispose(stopped))
+                        stopped.WaitOne();
             }
         }
 
