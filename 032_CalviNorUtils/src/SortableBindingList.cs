@@ -70,6 +70,9 @@ namespace CalviNor.Utils
 
         public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
         {
+            // A binding through a property of the rows (listAccessors) gets that property's type's.
+            if (listAccessors != null && listAccessors.Length > 0)
+                return System.Windows.Forms.ListBindingHelper.GetListItemProperties(listAccessors[listAccessors.Length - 1].PropertyType);
             return TypeDescriptor.GetProperties(typeof(T));
         }
 
