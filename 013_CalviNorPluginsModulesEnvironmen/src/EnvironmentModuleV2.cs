@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.Composition;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -8,6 +9,7 @@ using PT.FrameworkIntegration.UI.Interfaces;
 
 namespace CalviNor.Plugins.Modules.EnvironmentalMonitoring.SNIRH
 {
+    [Export(typeof(IPlugInModule))]
     public partial class EnvironmentModuleV2 : QRibbonForm, IPlugInModule
     {
         private QRibbonCaption qRibbonCaption1;

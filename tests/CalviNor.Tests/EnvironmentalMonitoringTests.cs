@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using CalviNor.EnvironmentalMonitoring.Business;
 using CalviNor.EnvironmentalMonitoring.Business.Views;
 using CalviNor.EnvironmentalMonitoring.Domain;
@@ -9,7 +11,9 @@ using CalviNor.Shared.DAL;
 using CalviNor.Shared.Domain;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
+using MOHID.UI.Studio;
 using PT.FrameworkIntegration.DAL;
+using Qios.DevSuite.Components.Ribbon;
 using Xunit;
 using MonitoringStationTypes = CalviNor.Shared.Domain.MonitoringStation.MonitoringStationTypes;
 
@@ -227,6 +231,89 @@ namespace CalviNor.Tests
                 Assert.Equal("mg/l", dal.Parameter.GetByName(oxygen).Units);
                 MovingTimeSeries stored = Assert.Single(station.MovingTimeSeries);
                 Assert.Equal(new[] { 18.0, 16, 15 }, stored.Values.OrderBy(v => v.Depth).Select(v => v.Value));
+            }
+        }
+
+        [Fact]
+        public void TheStudioFindsBothEnvironmentalMonitoringModulesAndShowsTheirPages()
+        {
+            using (var window = new MainForm2())
+            {
+                window.WindowState = FormWindowState.Normal;
+                window.Show();
+                Application.DoEvents();
+
+                Assert.Single(window.PlugInModules.OfType<CalviNor.Plugins.Modules.EnvironmentalMonitoring.SNIRH.EnvironmentModuleV2>());
+                Assert.Single(window.PlugInModules.OfType<CalviNor.EnvironmentalMonitoring.UI.EnvironmentModuleV2>());
+                var pages = window.qRibbonMain.Controls.OfType<QRibbonPage>().ToList();
+                var snirh = Assert.Single(pages, p => p.Text == "SNIRH");
+                Assert.Equal(4, Assert.Single(snirh.Items).Items.OfType<QRibbonItem>().Count());
+                var page = Assert.Single(pages, p => p.Text == "Environmental Monitoring");
+                Assert.Equal(new[] { "Field Campaigns", "Import", "TORRENIA", "Monitoring Stations", "Reports" }, page.Items.Select(p => p.Title));
+            }
+            // The closed window's map and clock controls stay subscribed to the display clock (as MainWindowTests).
+            typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(CalviNor.Utils.DateTimeManager.Instance, null);
+        }
+
+        [Fact]
+        public void ATimeSeriesWorkbookImportedThroughItsDialogIsStoredAsTheChosenSeriesOfTheStation()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            long stationId;
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                scope.Save(new Parameter("temperature " + tag, "Temperature " + tag, "ºC", true, "N2"));
+                var station = new MonitoringStation("Estação " + tag, MonitoringStationTypes.WaterQualityMonitoringPoint, new NetTopologySuite.Geometries.Point(-8.6, 41.1));
+                scope.Save(station);
+                stationId = station.ID;
+            }
+            // From row 8 on: year, month, day, hour, minute, second, value; the first empty year ends the series.
+            string path = Path.Combine(folder, "series.xlsx");
+            var workbook = new XSSFWorkbook();
+            ISheet sheet = workbook.CreateSheet("Série");
+            sheet.CreateRow(0).CreateCell(0).SetCellValue("Temperatura");
+            for (int r = 0; r < 3; r++)
+            {
+                IRow row = sheet.CreateRow(7 + r);
+                double[] cells = { 2021, 3, 10, 9 + r, 0, 0, 12.5 + r };
+                for (int c = 0; c < cells.Length; c++)
+                    row.CreateCell(c).SetCellValue(cells[c]);
+            }
+            using (var stream = File.Create(path))
+                workbook.Write(stream);
+
+            using (var dialog = new CalviNor.EnvironmentalMonitoring.UI.DlgImportXlsValuesTimeSeries())
+            using (var script = new UiScript())
+            {
+                Func<string, ComboBox> combo = name => UiScript.Find<ComboBox>(dialog, name);
+                script.Step(() => dialog.Visible && combo("comboBoxStation").Items.Count > 0)
+                    .Step(() =>
+                    {
+                        combo("comboBoxParameter").SelectedItem = combo("comboBoxParameter").Items.Cast<Parameter>().Single(p => p.Name == "temperature " + tag);
+                        combo("comboBoxStation").SelectedItem = combo("comboBoxStation").Items.Cast<MonitoringStation>().Single(m => m.ID == stationId);
+                        combo("comboBoxType").SelectedValue = TimeSeries.TimeSeriesTypes.Bottom;
+                        ToolWindowHelper.AnswerFileDialog(ToolWindowHelper.Field<OpenFileDialog>(dialog, "openFileDialog1"), path);
+                        UiScript.Click(dialog, "kryptonButtonBrowse");
+                    })
+                    .Step(() => UiScript.Find<Button>(dialog, "kryptonButtonImport").Enabled)
+                    .Step(() => UiScript.Click(dialog, "kryptonButtonImport"))
+                    .Step(() => !UiScript.Find<Button>(dialog, "kryptonButtonImport").Enabled);
+                dialog.ShowDialog();
+                Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+                Assert.Null(script.Error);
+                // Asked once (nothing stored yet at those instants), then told it is done.
+                Assert.Equal(new[] { "Import values: Do you want to import these values?", "Task complete: Import complete" }, script.Messages);
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                TimeSeries series = Assert.Single(new SharedDAL(scope).MonitoringStation.GetByID(stationId).TimeSeries);
+                Assert.Equal("temperature " + tag, series.Parameter.Name);
+                Assert.Equal(TimeSeries.TimeSeriesTypes.Bottom, series.TimeSeriesType);
+                var start = new DateTime(2021, 3, 10, 9, 0, 0);
+                Assert.Equal(new[] { start, start.AddHours(1), start.AddHours(2) }, series.Values.OrderBy(v => v.Instant).Select(v => v.Instant));
+                Assert.Equal(new[] { 12.5, 13.5, 14.5 }, series.Values.OrderBy(v => v.Instant).Select(v => v.Value));
             }
         }
     }

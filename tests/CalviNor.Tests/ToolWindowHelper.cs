@@ -51,6 +51,23 @@ namespace CalviNor.Tests
             return texts;
         }
 
+        /// <summary>Answers the file dialog when it next shows, as a user typing the path and pressing Open (Mono's dialog).</summary>
+        public static void AnswerFileDialog(FileDialog dialog, string path)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var form = (Form)typeof(FileDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                if (form == null || !form.Visible)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+            };
+            timer.Start();
+        }
+
         /// <summary>Pumps the message loop until the condition holds (false after the time-out).</summary>
         public static bool PumpUntil(Func<bool> condition, int seconds = 60)
         {

@@ -89,7 +89,8 @@ namespace CalviNor.Tests
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
             {
                 Messages.Add(box.Text + ": " + (MessageText != null ? MessageText.GetValue(box) as string : ""));
-                bool question = box.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes);
+                // Mono's message box gives its Yes button no DialogResult (its click handler sets the box's).
+                bool question = box.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes || b.Text == "Yes");
                 box.DialogResult = question ? QuestionAnswer : DialogResult.OK;
                 return;
             }

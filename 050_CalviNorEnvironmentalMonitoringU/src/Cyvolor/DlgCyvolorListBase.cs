@@ -10,7 +10,8 @@ using CalviNor.Generic.UI.Controls;
 namespace CalviNor.EnvironmentalMonitoring.UI
 {
     /// <summary>
-    /// Base of the CYVOLOR set-up dialogs (opened from the SNIRH module): the rows of one entity in an editable grid,
+    /// Base of the CYVOLOR set-up dialogs (opened from the SNIRH module) and of the field-campaign lists (opened from the
+    /// environmental monitoring module): the rows of one entity in an editable grid,
     /// with Add and Remove. OK saves the rows (each must be valid) and deletes the removed ones in the form's session;
     /// Cancel drops the changes.
     /// </summary>
