@@ -80,7 +80,7 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                 ShapefileHandler.WriteNamedGeometryToShapeFile(fileName, stations);
                 if (layerManager != null)
                     layerManager.AddLayer(LayerFactory.ShapeFileLayer(fileName, null, ShapefileHandler.GetShapefileFeatureColumns(fileName),
-                        new SimpleVectorLayerStyle("Monitoring Stations", SimpleVectorLayerStyle.GeometryTypes.Point)));
+                        new SimpleVectorLayerStyle("Monitoring Stations", SimpleVectorLayerStyle.GeometryTypes.Point) { FillColor = Color.RoyalBlue, PointSize = 10 }));
                 MessageBox.Show(string.Format(Resources.DlgCreateMonitoringStationLayer_kryptonButton2_Click_File__0__saved_, fileName),
                     Resources.DlgCreateMonitoringStationLayer_kryptonButton2_Click_File_export_complete, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }

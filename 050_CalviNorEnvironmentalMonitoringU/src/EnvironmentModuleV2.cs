@@ -27,7 +27,8 @@ namespace CalviNor.EnvironmentalMonitoring.UI
     /// <summary>
     /// The environmental monitoring module: its ribbon page holds the field campaigns and their visited points, the
     /// spreadsheet imports (time series, profile, boat cruise, bulk, TORRENIA laboratory files) and the values typed by
-    /// hand, the monitoring stations (list, the stations layer of the map, a stations shapefile layer) and the reports.
+    /// hand, the monitoring stations (list, the stations layer of the map, a stations shapefile layer), the parameters
+    /// and the reports.
     /// Its licence key is 0 (no plugin), so the licence flag changes nothing.
     /// </summary>
     [Export(typeof(IPlugInModule))]
@@ -51,8 +52,9 @@ namespace CalviNor.EnvironmentalMonitoring.UI
             AddPanel("TORRENIA",
                 Item("Chemistry", Resources.ChemestryImport, (s, e) => Open(new DlgTorreniaImportXlsChemestry())),
                 Item("Profile", Resources.Profile, (s, e) => Open(new DlgTorreniaImportXlsProfile())));
-            AddPanel("Monitoring Stations",
+            AddPanel("Stations and Parameters",
                 Item("Stations", Resources.MonitoringStation, qRibbonItemStations_ItemActivated),
+                Item("Parameters", Resources.Parameters, (s, e) => Open(new DlgParameter())),
                 Item("Stations on Map", Resources.AllStations32, qRibbonItemStationsLayer_ItemActivated),
                 Item("Stations Layer", Resources.MonitoringStationBlue, (s, e) => Open(new DlgCreateMonitoringStationLayer(layerManager))));
             AddPanel("Reports",
@@ -137,6 +139,8 @@ namespace CalviNor.EnvironmentalMonitoring.UI
         {
             var item = new QRibbonItem();
             item.Configuration.IconConfiguration.IconSize = new Size(32, 32);
+            item.Configuration.TitleConfiguration.WrapText = true;
+            item.Configuration.TitleConfiguration.MaximumSize = new Size(65, 35);
             item.Title = title;
             item.Image = image;
             item.ItemActivated += activated;

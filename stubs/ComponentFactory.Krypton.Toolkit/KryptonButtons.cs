@@ -2,6 +2,7 @@
 // WinForms twins. Values.Text/Image (and Text) are what the control shows; ButtonStyle is kept only.
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
@@ -30,6 +31,39 @@ namespace ComponentFactory.Krypton.Toolkit
                     base.Text = value;
                 else
                     _values.Text = value;
+            }
+        }
+
+        private static readonly FieldInfo FormDialogResult = typeof(Form).GetField("dialog_result", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>
+        /// As on .NET, a button with a DialogResult gives its modal form that result, runs its Click handlers (which may set
+        /// the form's result back to None to keep it open) and only then lets the form close. Mono's form closes (FormClosing)
+        /// as soon as its DialogResult is set, before the handlers: so the form holds the result quietly while they run.
+        /// </summary>
+        protected override void OnClick(EventArgs e)
+        {
+            Form form = FindForm();
+            DialogResult result = DialogResult;
+            if (result == DialogResult.None || form == null || !form.Modal || FormDialogResult == null)
+            {
+                base.OnClick(e);
+                return;
+            }
+            DialogResult = DialogResult.None;
+            FormDialogResult.SetValue(form, result);
+            try
+            {
+                base.OnClick(e);
+            }
+            finally
+            {
+                DialogResult = result;
+            }
+            if (form.DialogResult == result)
+            {
+                FormDialogResult.SetValue(form, DialogResult.None);
+                form.DialogResult = result;
             }
         }
 

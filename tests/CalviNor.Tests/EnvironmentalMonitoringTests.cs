@@ -249,7 +249,7 @@ namespace CalviNor.Tests
                 var snirh = Assert.Single(pages, p => p.Text == "SNIRH");
                 Assert.Equal(4, Assert.Single(snirh.Items).Items.OfType<QRibbonItem>().Count());
                 var page = Assert.Single(pages, p => p.Text == "Environmental Monitoring");
-                Assert.Equal(new[] { "Field Campaigns", "Import", "TORRENIA", "Monitoring Stations", "Reports" }, page.Items.Select(p => p.Title));
+                Assert.Equal(new[] { "Field Campaigns", "Import", "TORRENIA", "Stations and Parameters", "Reports" }, page.Items.Select(p => p.Title));
             }
             // The closed window's map and clock controls stay subscribed to the display clock (as MainWindowTests).
             typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", BindingFlags.Instance | BindingFlags.NonPublic)
