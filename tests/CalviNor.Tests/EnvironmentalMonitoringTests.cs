@@ -316,5 +316,45 @@ namespace CalviNor.Tests
                 Assert.Equal(new[] { 12.5, 13.5, 14.5 }, series.Values.OrderBy(v => v.Instant).Select(v => v.Value));
             }
         }
+
+        [Fact]
+        public void AFieldCampaignAddedInItsListIsStoredWhenTheListIsClosedWithOK()
+        {
+            string name = "Campaign " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var dialog = new CalviNor.EnvironmentalMonitoring.UI.DlgFieldCampaign())
+            using (var script = new UiScript())
+            {
+                Form edit = null;
+                script.Step(() => dialog.Visible)
+                    .Step(() =>
+                    {
+                        var add = dialog.Controls.Find("panel1", true).Single().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Add");
+                        add.BeginInvoke(new Action(add.PerformClick));
+                    })
+                    .Step(() => (edit = script.Open<CalviNor.EnvironmentalMonitoring.UI.DlgFieldCampaignAddOrEdit>()) != null)
+                    .Step(() =>
+                    {
+                        ToolWindowHelper.Field<TextBox>(edit, "textBoxName").Text = name;
+                        ToolWindowHelper.Field<DateTimePicker>(edit, "dateTimePickerStart").Value = Sampled.Date;
+                        ToolWindowHelper.Field<DateTimePicker>(edit, "dateTimePickerEnd").Value = Sampled.Date.AddDays(2);
+                        ((IButtonControl)edit.AcceptButton).PerformClick();
+                    })
+                    .Step(() => !edit.Visible)
+                    // GenericForm's OK (a Krypton button with its DialogResult) saves the rows before the form closes.
+                    .Step(() => UiScript.Click(dialog, "btnOK"))
+                    .Step(() => !dialog.Visible);
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+                Assert.Null(script.Error);
+                Assert.Empty(script.Messages);
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var campaign = Assert.Single(new CalviNor.EnvironmentalMonitoring.DAL.EnvironmentalMonitoringDAL(scope).FieldCampaign.GetAll(), c => c.Name == name);
+                Assert.Equal(Sampled.Date, campaign.DateTimeCampaignStart);
+                Assert.Equal(Sampled.Date.AddDays(2), campaign.DateTimeCampaignEnd);
+            }
+        }
     }
 }
