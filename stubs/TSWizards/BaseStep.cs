@@ -57,7 +57,7 @@ namespace TSWizards
         protected virtual void OnBack()
         {
             if (Wizard != null)
-                Wizard.MoveTo(PreviousStep, BaseWizard.StepDirection.Backward);
+                Wizard.MoveTo(PreviousStep, BaseWizard.StepDirection.Returning);
         }
 
         protected virtual void OnFinish()

@@ -13,9 +13,11 @@ namespace TSWizards
     public class BaseWizard : Form
     {
         /// <summary>
-        /// The direction a step is entered from. The spellings are aliases: Forward, Forwards, Next
-        /// and Previous mean the step was reached from its previous step (Next pressed); Backward,
-        /// Backwards and Back mean it was reached from a later step (Back pressed).
+        /// The direction a step is entered in, as the steps read it. Every spelling they use (Forward,
+        /// Forwards, Next, Previous, Backward, Backwards, Back) is the one value given when a step is
+        /// entered on the way forward (Next pressed, or the first step shown): the steps fill their fields
+        /// from the wizard's settings then. A step entered again from a later one (Back pressed) gets
+        /// Returning and keeps its fields as they were left.
         /// </summary>
         public enum StepDirection
         {
@@ -23,9 +25,10 @@ namespace TSWizards
             Forwards = Forward,
             Next = Forward,
             Previous = Forward,
-            Backward = 1,
-            Backwards = Backward,
-            Back = Backward
+            Backward = Forward,
+            Backwards = Forward,
+            Back = Forward,
+            Returning = 1
         }
 
         /// <summary>NextStep value that marks a step with no step after it.</summary>

@@ -86,8 +86,8 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
         {
             if (e.Direction == TSWizards.BaseWizard.StepDirection.Backward)
             {
-                // Coming back from a later step, the picker limits are rebuilt from the stored
-                // dates; a null sender skips writing picker values into the settings.
+                // Entered going forward, the picker limits are rebuilt from the stored dates; a
+                // null sender skips writing picker values into the settings.
                 DateChanged(null, null);
                 LoadSettings();
             }

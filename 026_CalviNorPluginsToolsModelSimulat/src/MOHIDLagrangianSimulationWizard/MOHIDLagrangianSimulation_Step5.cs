@@ -143,8 +143,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
 
 		protected override void OnShowStep(ShowStepEventArgs e)
 		{
-			// Going back to this step rebuilds the view from the stored settings. Going forward
-			// relies on the state set up in the constructor.
+			// Entering this step going forward rebuilds the view from the stored settings.
 			if (e.Direction == TSWizards.BaseWizard.StepDirection.Back)
 			{
 				LoadSettings();

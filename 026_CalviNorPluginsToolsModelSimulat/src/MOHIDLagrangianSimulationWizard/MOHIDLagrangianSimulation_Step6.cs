@@ -116,8 +116,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
 
         protected override void OnShowStep(ShowStepEventArgs e)
         {
-            // Settings are reloaded only when coming back from a later step. On the forward path
-            // the constructor defaults already apply.
+            // Settings are reloaded when the step is entered going forward.
             if (e.Direction == BaseWizard.StepDirection.Backward)
             {
                 LoadSettings();

@@ -274,9 +274,8 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
 
         protected override void OnShowStep(TSWizards.ShowStepEventArgs e)
         {
-            // Settings reload only when coming back from a later step, because that step may have
-            // changed backtracking. Moving forward into this step keeps what the constructor
-            // loaded.
+            // Settings reload when the step is entered going forward, because the step before it
+            // may have changed backtracking.
             if (e.Direction == TSWizards.BaseWizard.StepDirection.Backward)
             {
                 this.LoadSettings();

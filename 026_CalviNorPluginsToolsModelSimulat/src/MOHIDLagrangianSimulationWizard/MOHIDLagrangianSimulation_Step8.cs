@@ -343,8 +343,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
         /// <param name="e">The event data.</param>
         protected override void OnShowStep(TSWizards.ShowStepEventArgs e)
         {
-            // LoadSettings runs here only when coming back from a later step. Arriving from the
-            // previous step is assumed to be handled by the code that owns the wizard.
+            // LoadSettings runs when the step is entered going forward (from the previous step).
             if (e.Direction == TSWizards.BaseWizard.StepDirection.Previous)
             {
                 LoadSettings();
