@@ -9,6 +9,7 @@ namespace MOHID.UI.Studio
     /// What the licence decides in the main window: which modules load and whether they are licensed
     /// (StudioPluginManager: a module's PluginLicenseKey is its plugin's PluginId), whether a tool's plugin
     /// is licensed, the licence dialog of the License item, the plugin settings, and the application menu.
+    /// The plugin of every module and tool found is marked installed, so the plugin settings offer it.
     /// </summary>
     public partial class MainForm2
     {
@@ -17,6 +18,7 @@ namespace MOHID.UI.Studio
             var plugin = StudioPluginManager.Instance.GetStudioPlugins().FirstOrDefault(p => p.PluginId == module.PluginLicenseKey.ToString());
             if (plugin == null)
                 return;
+            plugin.InstalledPlugin = true;
             load = plugin.LoadPlugin;
             licensed = plugin.LicensedPlugin;
         }
@@ -26,6 +28,8 @@ namespace MOHID.UI.Studio
             if (tool.PluginLicenseKey == 0)
                 return;
             var plugin = StudioPluginManager.Instance.GetStudioPlugins().FirstOrDefault(p => p.PluginId == tool.PluginLicenseKey.ToString());
+            if (plugin != null)
+                plugin.InstalledPlugin = true;
             tool.ToolLicensed = plugin != null && plugin.LicensedPlugin;
         }
 

@@ -1,8 +1,12 @@
 using System;
 using System.ComponentModel.Composition;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CalviNor.LicenseManager;
+using CalviNor.Utils;
+using MOHID.Studio.UI.Configuration;
 using MOHID.UI.Studio;
 using PT.FrameworkIntegration.UI.Forms;
 using PT.FrameworkIntegration.UI.Interfaces;
@@ -50,6 +54,58 @@ namespace CalviNor.Tests
             // drop them so that later tests' ticks do not reach disposed controls.
             typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .SetValue(CalviNor.Utils.DateTimeManager.Instance, null);
+        }
+    }
+
+    // Home > Settings > Plugins, OK without a change: the plugins of the modules the main window found stay
+    // loaded in StudioPlugins.cfg (the dialog switches off only the plugins that are not installed).
+    [Collection("Database")]
+    public class PluginSettingsTests
+    {
+        [Fact]
+        public void OkInThePluginSettingsKeepsTheFoundModulesLoaded()
+        {
+            foreach (var plugin in StudioPluginManager.Instance.GetStudioPlugins())
+            {
+                plugin.LoadPlugin = true;
+                plugin.InstalledPlugin = false;
+            }
+            using (var window = new MainForm2 { WindowState = FormWindowState.Normal })
+            {
+                window.Show();
+                Application.DoEvents();
+                Assert.Contains(window.PlugInModules, m => m.PluginName == "Oil Mapping Plugin");
+                var item = window.qRibbonMain.Controls.OfType<QRibbonPage>().Single(p => p.Text == "Home").Items
+                    .SelectMany(p => p.Items.OfType<QRibbonItem>()).Single(i => i.Title == "Plugins");
+                using (var script = new UiScript(60))
+                {
+                    script.Step(() =>
+                    {
+                        var dialog = script.Open<DlgConfigureStudioPlugins>();
+                        if (dialog == null)
+                            return false;
+                        UiScript.Click(dialog, "btnOK");
+                        return true;
+                    }).Step(() => script.Open<DlgConfigureStudioPlugins>() == null);
+                    window.BeginInvoke(new Action(() => item.PerformClick()));
+                    script.Pump(() => script.Done);
+                    Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+                    Assert.Null(script.Error);
+                    Assert.Contains(script.Messages, m => m.Contains("Successfully written"));
+                }
+            }
+            typeof(DateTimeManager).GetField("DisplayTimeChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(DateTimeManager.Instance, null);
+
+            using (var data = new EnterData(StudioPluginManager.Instance.PluginsFile, FileAccess.Read, true))
+            {
+                foreach (var name in new[] { "Oil Mapping Plugin", "Operational Module Plugin", "Model Simulation Tools" })
+                {
+                    bool load = false;
+                    Assert.True(data.GetData(name, ref load), name);
+                    Assert.True(load, name);
+                }
+            }
         }
     }
 
