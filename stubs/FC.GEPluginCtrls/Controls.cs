@@ -1,7 +1,7 @@
 // Stand-in for FC.GEPluginCtrls (not served): the Google Earth browser-plugin controls. The plugin
-// no longer exists, so the browser control shows a notice and never becomes ready: PluginReady and
-// KmlLoaded are never raised, the plugin object stays null, and the tool strip, status strip and
-// KML tree only accept the calls made on them.
+// no longer exists, so the browser control shows a notice; loading the plugin raises PluginReady at once
+// with a stand-in plugin object (GEPlugin) whose members answer plainly. KmlLoaded is never raised
+// (nothing is fetched), and the tool strip, status strip and KML tree only accept the calls made on them.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -41,9 +41,11 @@ namespace FC.GEPluginCtrls
         public event EventHandler<GEEventArgs> KmlLoaded;
         public event EventHandler<GEEventArgs> ScriptError;
 
-        /// <summary>There is no plugin to load; the control stays as it is and raises nothing.</summary>
+        /// <summary>Raises PluginReady with the stand-in plugin object (there is no page to load it into).</summary>
         public void LoadEmbeddedPlugin()
         {
+            if (PluginReady != null)
+                PluginReady(this, new GEEventArgs("Plugin ready", string.Empty, new GEPlugin()));
         }
 
         /// <summary>Accepted; nothing is shown without the plugin.</summary>

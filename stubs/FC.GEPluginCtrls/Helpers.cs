@@ -1,6 +1,6 @@
 // Stand-in for FC.GEPluginCtrls (not served): helpers that drive the Google Earth plugin object.
-// Without the plugin (ge is null) they change nothing; the getters answer "nothing to read" the
-// way the callers expect (false for no camera view or time, "0.0" for the plugin version).
+// The stand-in plugin (GEPlugin) has no view, camera or tours, so they change nothing; the getters answer
+// "nothing to read" the way the callers expect (false for no camera view or time, "0.0" for the plugin version).
 using System;
 using System.Globalization;
 

@@ -20,7 +20,8 @@ namespace CalviNor.Tests
     // 014's Google Earth module joins MOHID Studio as its exported module: its ribbon page opens the camera tours
     // (DlgCreatePoints) beside the Google Earth window. Camera positions saved earlier are loaded (the plugin
     // that gave them is gone), a tour between them is written as a KML tour and handed to the window, which takes
-    // it from the module's web root.
+    // it from the module's web root. The window's Layers menu runs on the stand-in plugin: Play and record asks
+    // for the screen shot settings and records (the tour player has nothing to play, so it ends at once).
     [Collection("Database")]
     public class GoogleEarthTests
     {
@@ -107,6 +108,45 @@ namespace CalviNor.Tests
                 foreach (var file in Directory.GetFiles(ModuleForm.ServerRootFolder).Where(f => !before.Contains(f)))
                     File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void PlayAndRecordOfTheGoogleEarthWindowAsksForTheScreenShotSettingsAndRecords()
+        {
+            using (var window = new MainForm2())
+            {
+                window.WindowState = FormWindowState.Normal;
+                window.Show();
+                Application.DoEvents();
+                var page = Assert.Single(window.qRibbonMain.Controls.OfType<QRibbonPage>(), p => p.Text == "Google Earth");
+                page.Items.OfType<QRibbonPanel>().SelectMany(p => p.Items.OfType<QRibbonItem>()).Single(i => i.Title == "Google Earth").PerformClick();
+                Application.DoEvents();
+                var earth = Assert.Single(window.dockPanelMain.Contents.OfType<DlgDockableGoogleEarthWindow_v2>());
+                bool started = false, finished = false;
+                earth.RecordingStarted += (s, e) => started = true;
+                earth.RecordingFinished += (s, e) => finished = true;
+
+                using (var script = new UiScript(60))
+                {
+                    script.Step(() =>
+                    {
+                        var settings = script.Open<DlgSaveScreenShot>();
+                        if (settings == null)
+                            return false;
+                        ((IButtonControl)settings.AcceptButton).PerformClick();
+                        return true;
+                    }).Step(() => finished);
+                    var item = Field<ToolStripMenuItem>(earth, "toolStripMenuItemPlayAndRecord");
+                    window.BeginInvoke(new Action(() => item.PerformClick()));
+                    script.Pump(() => script.Done);
+                    Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+                    Assert.Null(script.Error);
+                    Assert.Empty(script.Messages);
+                }
+                Assert.True(started);
+            }
+            typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(CalviNor.Utils.DateTimeManager.Instance, null);
         }
     }
 }
