@@ -184,10 +184,10 @@ namespace MOHID.UI.Studio
             MessageBox.Show(this, Properties.Resources.MainForm2_MapWindow_LayerEditRequested_1, Properties.Resources.MainForm2_MapWindow_LayerEditRequested_Edit_Layer, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        /// <summary>The map as an image (with its legends, title and scale) through the image view dialog.</summary>
+        /// <summary>The map as an image (with its legends, title, scale and the small graphs of the XY graph) through the image view dialog.</summary>
         private void qRibbonItemMapExportImage_ItemActivated(object sender, QCompositeEventArgs e)
         {
-            using (var dialog = new DlgMapImageView(mapWindow.MapControl, null, true))
+            using (var dialog = new DlgMapImageView(mapWindow.MapControl, xyGraphModule == null ? null : xyGraphModule.RealTimeGraphManager, true))
             {
                 dialog.ShowDialog(this);
             }

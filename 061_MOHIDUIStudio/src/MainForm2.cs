@@ -148,6 +148,7 @@ namespace MOHID.UI.Studio
                 int order = pageOrder++;
                 LoadStep("module " + module.PluginName, () => module.InitializeModule(this, order, ApplicationName, layerManager, mapControl, explorerWindow, licensed));
             }
+            LoadStep("XY graph", () => CreateGraphPage(pageOrder++));
 
             LoadStep("tools", () =>
             {

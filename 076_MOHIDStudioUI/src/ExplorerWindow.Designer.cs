@@ -268,7 +268,7 @@ namespace MOHID.Studio.UI
             this.loadTimeSeriesToolStripMenuItem.Visible = false;
             this.loadTimeSeriesToolStripMenuItem.Text = "Open";
             this.addTimeSeriesToGraphToolStripMenuItem.Name = "addTimeSeriesToGraphToolStripMenuItem";
-            this.addTimeSeriesToGraphToolStripMenuItem.Visible = false;
+            this.addTimeSeriesToGraphToolStripMenuItem.Click += new System.EventHandler(this.addTimeSeriesToGraphToolStripMenuItem_Click);
             this.addTimeSeriesToGraphToolStripMenuItem.Text = "Add to Graph";
             this.deleteToolStripMenuItemTimeSeriesFile.Name = "deleteToolStripMenuItemTimeSeriesFile";
             this.deleteToolStripMenuItemTimeSeriesFile.Click += new System.EventHandler(this.deleteToolStripMenuItemTimeSeriesFile_Click);
@@ -481,6 +481,8 @@ namespace MOHID.Studio.UI
             this.timeSeriesFileKryptonDataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.dataGridViewTextBoxColumn9, this.dataGridViewTextBoxColumn11, this.dataGridViewTextBoxColumn12 });
             this.timeSeriesFileKryptonDataGridView.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.timeSeriesFileKryptonDataGridView_CellDoubleClick);
             this.fileViewBindingSourceDataTS.DataSource = typeof(MOHID.Studio.Business.Views.FileView);
+            this.fileViewBindingSourceDataTS.CurrentChanged += new System.EventHandler(this.fileViewBindingSourceDataTS_CurrentChanged_Graph);
+            this.fileViewBindingSourceDataTS.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.fileViewBindingSourceDataTS_CurrentChanged_Graph);
             this.dataGridViewTextBoxColumn9.DataPropertyName = "FileName";
             this.dataGridViewTextBoxColumn9.HeaderText = "File";
             this.dataGridViewTextBoxColumn9.Name = "dataGridViewTextBoxColumn9";
@@ -504,10 +506,12 @@ namespace MOHID.Studio.UI
             this.buttonSpecHeaderGroupLoadTSToGraph.Image = global::MOHID.Studio.UI.Properties.Resources.GridDataTimeSeries;
             this.buttonSpecHeaderGroupLoadTSToGraph.UniqueName = "buttonSpecHeaderGroupLoadTSToGraph";
             this.buttonSpecHeaderGroupLoadTSToGraph.Enabled = ComponentFactory.Krypton.Toolkit.ButtonEnabled.False;
+            this.buttonSpecHeaderGroupLoadTSToGraph.Click += new System.EventHandler(this.buttonSpecHeaderGroupLoadTSToGraph_Click);
             this.buttonSpecHeaderGroupLoadTSToSmallGraph.ToolTipTitle = "Load to small graph";
             this.buttonSpecHeaderGroupLoadTSToSmallGraph.Image = global::MOHID.Studio.UI.Properties.Resources.NodeTimeSeries;
             this.buttonSpecHeaderGroupLoadTSToSmallGraph.UniqueName = "buttonSpecHeaderGroupLoadTSToSmallGraph";
             this.buttonSpecHeaderGroupLoadTSToSmallGraph.Enabled = ComponentFactory.Krypton.Toolkit.ButtonEnabled.False;
+            this.buttonSpecHeaderGroupLoadTSToSmallGraph.Click += new System.EventHandler(this.buttonSpecHeaderGroupLoadTSToSmallGraph_Click);
             this.buttonSpecHeaderGroupLoadTSToDataFile.ToolTipTitle = "Load to data file";
             this.buttonSpecHeaderGroupLoadTSToDataFile.Image = global::MOHID.Studio.UI.Properties.Resources.Execute;
             this.buttonSpecHeaderGroupLoadTSToDataFile.UniqueName = "buttonSpecHeaderGroupLoadTSToDataFile";

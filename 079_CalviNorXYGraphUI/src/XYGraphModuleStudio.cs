@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms.DataVisualization.Charting;
 using PT.FrameworkIntegration.UI.Forms;
 using PT.FrameworkIntegration.UI.Interfaces;
 using CalviNor.Shared.Domain;
+using CalviNor.Utils;
+using CalviNor.XYGraph.Manager;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace CalviNor.XYGraph.UI
@@ -13,12 +18,16 @@ namespace CalviNor.XYGraph.UI
     /// The XY graph module of MOHID Studio, found by the main window like every module. While it is
     /// loaded, Instance is the module and the tools hand it the time series files they write
     /// (AddTimeSeriesFromFile): each column of the file becomes a line series of the open graph window,
-    /// or of a new one docked as a document of the main window.
+    /// or of a new one docked as a document of the main window. A file can also become a small graph of
+    /// the real-time graph window (AddTimeSeriesFromFileToSmallGraph), which follows the display time;
+    /// RealTimeGraphManager holds those small graphs.
     /// </summary>
     [Export(typeof(IPlugInModule))]
     public class XYGraphModuleStudio : IPlugInModule
     {
         private GraphWindow graphWindow;
+        private DlgRealTimeGraphWindow realTimeGraphWindow;
+        private readonly UCRealTimeGraphManager realTimeGraphManager = new UCRealTimeGraphManager();
 
         /// <summary>The loaded module, or null when the module is not installed.</summary>
         public static XYGraphModuleStudio Instance { get; private set; }
@@ -67,6 +76,12 @@ namespace CalviNor.XYGraph.UI
             Instance = this;
         }
 
+        /// <summary>The small graphs of the real-time graph window.</summary>
+        public UCRealTimeGraphManager RealTimeGraphManager
+        {
+            get { return realTimeGraphManager; }
+        }
+
         public void SaveModuleState()
         {
         }
@@ -76,13 +91,11 @@ namespace CalviNor.XYGraph.UI
         }
 
         /// <summary>
-        /// Adds every series of the MOHID time series file to the graph window (opened first when none is)
-        /// and returns the window.
+        /// Shows the graph window (a new one, docked as a document of the main window, when none is open)
+        /// and returns it.
         /// </summary>
-        public GraphWindow AddTimeSeriesFromFile(string fileName)
+        public GraphWindow ShowGraphWindow()
         {
-            if (!File.Exists(fileName))
-                throw new FileNotFoundException("Time series file not found", fileName);
             if (graphWindow == null || graphWindow.IsDisposed)
             {
                 graphWindow = new GraphWindow();
@@ -91,13 +104,74 @@ namespace CalviNor.XYGraph.UI
                 else
                     graphWindow.Show();
             }
-            using (var reader = new MOHIDTimeSeriesReader(fileName, FileAccess.Read))
-            {
-                foreach (TimeSeries series in reader.GetTimeSeries())
-                    graphWindow.AddTimeSeries(series);
-            }
             graphWindow.Activate();
             return graphWindow;
+        }
+
+        /// <summary>
+        /// Adds every series of the MOHID time series file to the graph window (opened first when none is)
+        /// and returns the window.
+        /// </summary>
+        public GraphWindow AddTimeSeriesFromFile(string fileName)
+        {
+            IList<TimeSeries> timeSeries = readTimeSeries(fileName);
+            ShowGraphWindow();
+            foreach (TimeSeries series in timeSeries)
+                graphWindow.AddTimeSeries(series);
+            return graphWindow;
+        }
+
+        /// <summary>
+        /// Adds the MOHID time series file as one small graph (named as the file, a line series for each of
+        /// its series) to the real-time graph window, opened first when none is, and returns the window.
+        /// The graph first spans the file's instants, and keeps those hours before and after the display
+        /// time as the display time moves.
+        /// </summary>
+        public DlgRealTimeGraphWindow AddTimeSeriesFromFileToSmallGraph(string fileName)
+        {
+            IList<TimeSeries> timeSeries = readTimeSeries(fileName);
+            var instants = timeSeries.SelectMany(series => series.Values).Select(value => value.Instant).ToList();
+            DateTime first = instants.Count > 0 ? instants.Min() : DateTimeManager.Instance.DisplayTime;
+            DateTime last = instants.Count > 0 ? instants.Max() : first;
+            if (last < first.AddHours(1))
+                last = first.AddHours(1);
+            DateTime displayTime = DateTimeManager.Instance.DisplayTime;
+            var graph = new SmallGraph
+            {
+                Name = Path.GetFileName(fileName),
+                BackHours = (displayTime - first).TotalHours,
+                ForwardHours = (last - displayTime).TotalHours
+            };
+            var smallGraph = new CollapsableRealTimeGraph(graph);
+            foreach (TimeSeries series in timeSeries)
+            {
+                var chartSeries = new Series(series.ToString()) { ChartType = SeriesChartType.Line };
+                SeriesFactory.BindSeriesValues(chartSeries, series.Values);
+                smallGraph.Chart.Series.Add(chartSeries);
+            }
+
+            if (realTimeGraphWindow == null || realTimeGraphWindow.IsDisposed)
+            {
+                realTimeGraphWindow = new DlgRealTimeGraphWindow { RealTimeGraphManager = realTimeGraphManager };
+                if (MainWindow != null && MainWindow.dockPanelMain != null)
+                    realTimeGraphWindow.Show(MainWindow.dockPanelMain);
+                else
+                    realTimeGraphWindow.Show();
+            }
+            realTimeGraphManager.ucRealTimeGraphs.Add(smallGraph);
+            realTimeGraphWindow.Show();
+            realTimeGraphWindow.Activate();
+            return realTimeGraphWindow;
+        }
+
+        private static IList<TimeSeries> readTimeSeries(string fileName)
+        {
+            if (!File.Exists(fileName))
+                throw new FileNotFoundException("Time series file not found", fileName);
+            using (var reader = new MOHIDTimeSeriesReader(fileName, FileAccess.Read))
+            {
+                return reader.GetTimeSeries();
+            }
         }
     }
 }

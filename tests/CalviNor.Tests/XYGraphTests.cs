@@ -7,13 +7,19 @@ using System.Windows.Forms.DataVisualization.Charting;
 using CalviNor.Utils;
 using CalviNor.XYGraph.Manager;
 using CalviNor.XYGraph.UI;
+using ComponentFactory.Krypton.Toolkit;
+using MOHID.Studio.UI;
+using MOHID.UI.Studio;
+using Qios.DevSuite.Components.Ribbon;
 using Xunit;
 
 namespace CalviNor.Tests
 {
     // 079's XY graph module: the tools (024, 031) hand it a MOHID time series file and each column becomes
     // a line series of its graph window (a missing file opens none); the real-time graph window moves each
-    // small graph's display-time marker and X range with the display time.
+    // small graph's display-time marker and X range with the display time. In MOHID Studio the explorer's
+    // time series files go to the graph of the module the main window loaded.
+    [Collection("Database")]
     public class XYGraphTests : IDisposable
     {
         private readonly string file = Path.Combine(Path.GetTempPath(), "calvinor-buoy-" + Guid.NewGuid().ToString("N") + ".srm");
@@ -71,6 +77,65 @@ namespace CalviNor.Tests
                 window.Close();
                 window.Dispose();
             }
+        }
+
+        [Fact]
+        public void ATimeSeriesFileOfTheExplorerIsDrawnInTheStudiosGraph()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "calvinor-graph-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.Copy(file, Path.Combine(folder, "buoy.srm"));
+            try
+            {
+                using (var window = new MainForm2 { WindowState = FormWindowState.Normal })
+                {
+                    window.Show();
+                    Application.DoEvents();
+                    // A General Data folder holding the file, selected in the explorer's tree.
+                    var explorer = window.dockPanelMain.Contents.OfType<ExplorerWindow>().Single();
+                    explorer.Pane.ActiveContent = explorer;
+                    var tree = ToolWindowHelper.Field<TreeView>(explorer, "treeView1");
+                    var node = new GeneralDataFolderTreeNode(null, folder);
+                    tree.Nodes.Add(node);
+                    tree.SelectedNode = node;
+                    Application.DoEvents();
+
+                    var spec = ToolWindowHelper.Field<ButtonSpecHeaderGroup>(explorer, "buttonSpecHeaderGroupLoadTSToGraph");
+                    // The header's button of "Load to graph", as the user clicks it.
+                    var button = Descendants(ToolWindowHelper.Field<KryptonHeaderGroup>(explorer, "kryptonHeaderGroupTSFiles")).OfType<Button>().Single(b => b.Image == spec.Image);
+                    Assert.True(button.Enabled);
+                    button.PerformClick();
+                    Application.DoEvents();
+
+                    var graph = window.dockPanelMain.Contents.OfType<GraphWindow>().Single();
+                    Assert.Equal(2, graph.Chart.Series.Count);
+                    Assert.Equal(new[] { 1.5, 1.75, 1.25 }, graph.Chart.Series[0].Points.Select(p => p.YValues[0]));
+                    Assert.Equal("XY Graph", window.qRibbonMain.ActiveTabPage.Text);
+
+                    // Load to small graph: the file becomes one small graph of the real-time graph window.
+                    explorer.Pane.ActiveContent = explorer;
+                    Application.DoEvents();
+                    spec = ToolWindowHelper.Field<ButtonSpecHeaderGroup>(explorer, "buttonSpecHeaderGroupLoadTSToSmallGraph");
+                    Descendants(ToolWindowHelper.Field<KryptonHeaderGroup>(explorer, "kryptonHeaderGroupTSFiles")).OfType<Button>().Single(b => b.Image == spec.Image).PerformClick();
+                    Application.DoEvents();
+                    Assert.Single(window.dockPanelMain.Contents.OfType<DlgRealTimeGraphWindow>());
+                    var small = Assert.Single(explorer.XYGraphModule.RealTimeGraphManager.ucRealTimeGraphs);
+                    Assert.Equal("buoy.srm", small.RealTimeGraph.Name);
+                    Assert.Equal(new[] { 1.5, 1.75, 1.25 }, small.Chart.Series.Single(s => s.Name.Contains("water level")).Points.Select(p => p.YValues[0]));
+                    Assert.Equal(new DateTime(2020, 1, 1, 0, 0, 0).ToOADate(), small.Chart.ChartAreas[0].AxisX.Minimum, 6);
+                    Assert.Equal(new DateTime(2020, 1, 1, 2, 0, 0).ToOADate(), small.Chart.ChartAreas[0].AxisX.Maximum, 6);
+                }
+            }
+            finally
+            {
+                typeof(DateTimeManager).GetField("DisplayTimeChanged", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(DateTimeManager.Instance, null);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
+        {
+            return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(Descendants));
         }
 
         [Fact]

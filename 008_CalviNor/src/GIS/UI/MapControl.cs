@@ -257,17 +257,33 @@ namespace CalviNor.GIS.UI
                     using (legend)
                         g.DrawImage(legend, width - legend.Width - 4, height - legend.Height - 4, legend.Width, legend.Height);
                 int graphX = 4;
-                foreach (var graph in view.MiniGraphs.Select(m => m.SmallGraph).OfType<Control>())
+                // A mini graph holds a small graph of the real-time graph manager: its chart is the manager's panel for it.
+                var manager = realTimeGraphManager as CalviNor.XYGraph.UI.UCRealTimeGraphManager;
+                foreach (var graph in view.MiniGraphs.Select(m => m.SmallGraph as Control
+                    ?? (manager == null ? null : manager.ucRealTimeGraphs.FirstOrDefault(c => c.RealTimeGraph == m.SmallGraph))).Where(c => c != null))
                 {
                     using (var picture = new Bitmap(Math.Max(1, graph.Width), Math.Max(1, graph.Height)))
                     {
-                        graph.DrawToBitmap(picture, new Rectangle(0, 0, picture.Width, picture.Height));
+                        using (var pictureGraphics = Graphics.FromImage(picture))
+                            DrawControl(pictureGraphics, graph, Point.Empty);
                         g.DrawImage(picture, graphX, height - picture.Height - 4);
                         graphX += picture.Width + 4;
                     }
                 }
             }
             return image;
+        }
+
+        /// <summary>Draws the control and, over it, its visible children (Mono's DrawToBitmap draws the control alone).</summary>
+        static void DrawControl(Graphics g, Control control, Point at)
+        {
+            using (var picture = new Bitmap(Math.Max(1, control.Width), Math.Max(1, control.Height)))
+            {
+                control.DrawToBitmap(picture, new Rectangle(0, 0, picture.Width, picture.Height));
+                g.DrawImage(picture, at);
+            }
+            foreach (Control child in control.Controls.Cast<Control>().Where(c => c.Visible).Reverse())
+                DrawControl(g, child, new Point(at.X + child.Left, at.Y + child.Top));
         }
 
         #endregion
