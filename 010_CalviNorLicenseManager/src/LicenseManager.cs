@@ -460,7 +460,7 @@ namespace CalviNor.LicenseManager
             {
                 // try to get the server from db
                 // The first stored ActionServer is used. With none stored, the report goes to the
-                // built-in address below.
+                // REST API of appSetting DEFAULT_API_URL.
                 ActionServer server = new DALBase<ActionServer>(session).GetAllQueryable().FirstOrDefault();
                 if (server != null)
                 {
@@ -468,7 +468,7 @@ namespace CalviNor.LicenseManager
                 }
                 else
                 {
-                    restAPI = new RestAPI("http://license-server.example:8080");
+                    restAPI = new RestAPI();
                 }
             }
             var rep = new UsageReport();

@@ -117,6 +117,7 @@ namespace MOHID.UI.Studio
 
             ShowProgress("Loading explorer...", null);
             LoadStep("explorer", () => CreateExplorerWindow());
+            LoadStep("simulations", () => CreateSimulationCommands());
 
             // The map window is docked as a document beside the explorer; the tools and modules get
             // its LayerManager and MapControl.
@@ -155,6 +156,7 @@ namespace MOHID.UI.Studio
                 AddToolsToRibbon(pageOrder + 100);
             });
             LoadStep("application menu", () => CreateApplicationMenu());
+            LoadStep("usage reports", () => StartUsageReports());
             qRibbonMain.ActiveTabPage = qRibbonPageHome;
         }
 

@@ -203,6 +203,7 @@ namespace MOHID.Studio.Business
                 }
             }
 
+            var model = GetModelByName(project.NumericalModelName);
             var nomfich = new List<string>();
             nomfich.Add("ROOT_SRT : " + resDirectory + Path.DirectorySeparatorChar);
             // The bathymetry: the simulation's own DTM when it has one, else the project's.
@@ -211,9 +212,7 @@ namespace MOHID.Studio.Business
                 nomfich.Add("IN_BATIM : " + dtmFile);
             foreach (var module in simulation.Modules)
             {
-#pragma warning disable 618
-                var keywords = module.Module;
-#pragma warning restore 618
+                var keywords = Keywords(module, model);
                 string dataKeyword = keywords != null && !string.IsNullOrEmpty(keywords.DataKeyWord) ? keywords.DataKeyWord : "IN_" + module.ModuleName.ToUpperInvariant();
                 nomfich.Add(dataKeyword + " : " + module.DataFileName);
                 if (keywords == null)
@@ -230,6 +229,28 @@ namespace MOHID.Studio.Business
                 }
             }
             File.WriteAllLines(Path.Combine(project.ExeDirectory, NomfichFileName), nomfich);
+        }
+
+        /// <summary>
+        /// The Nomfich.dat keywords of a module of a simulation: those of its Module row, else those its model's
+        /// module carries (DataKeyword, HDFKeyword, InitialKeyWord, FinalKeyWord), else none.
+        /// </summary>
+        private static MOHID.Studio.Domain.Module Keywords(ModuleInSimulation module, INumericalModel model)
+        {
+#pragma warning disable 618
+            if (module.Module != null)
+                return module.Module;
+#pragma warning restore 618
+            var numericalModule = GetModuleByName(model, module.ModuleName);
+            if (numericalModule == null)
+                return null;
+            Func<string, string> keyword = name =>
+            {
+                var property = numericalModule.GetType().GetProperty(name);
+                return property == null ? null : property.GetValue(numericalModule, null) as string;
+            };
+            return new MOHID.Studio.Domain.Module { ModuleName = module.ModuleName, DataKeyWord = keyword("DataKeyword"), HdfKeyWord = keyword("HDFKeyword"),
+                InitialKeyWord = keyword("InitialKeyWord"), FinalKeyWord = keyword("FinalKeyWord") };
         }
 
         /// <summary>
@@ -254,7 +275,8 @@ namespace MOHID.Studio.Business
                     {
                         var project = Project.Deserialize(projectFile);
                         project.RootDirectory = Path.GetDirectoryName(projectFile);
-                        var model = dal.NumericalModel.GetByModelType(project.Model != null ? project.Model.ModelType : NumericalModel.ModelTypes.Other);
+                        // The model's row is found by its name (SWAN and Near Shore share the type Other).
+                        var model = project.Model == null ? null : dal.NumericalModel.GetAll().FirstOrDefault(m => string.Equals(m.ModelName, project.Model.ModelName, StringComparison.OrdinalIgnoreCase));
                         if (model == null)
                         {
                             model = project.Model ?? new NumericalModel(NumericalModel.ModelTypes.Other);
@@ -262,10 +284,16 @@ namespace MOHID.Studio.Business
                             scope.Save(model);
                         }
                         project.Model = model;
+                        var numericalModel = GetModelByName(model.ModelName);
                         foreach (var simulation in project.Simulations)
                         {
                             simulation.Project = project;
                             simulation.ID = 0;
+                            // The project file holds no modules: the simulation has each module of its model whose
+                            // data file ("<module>_<simulation>.dat") is in the project's data folder.
+                            if (numericalModel != null)
+                                foreach (var module in numericalModel.Modules.Where(m => File.Exists(Path.Combine(project.DataDirectory, m.Name + "_" + simulation.SimulationID + ".dat"))))
+                                    simulation.Modules.Add(new ModuleInSimulation { ModuleName = module.Name, Simulation = simulation });
                         }
                         project.ID = 0;
                         solution.Projects.Add(project);

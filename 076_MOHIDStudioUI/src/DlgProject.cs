@@ -3,12 +3,13 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using MOHID.Studio.Business;
 using MOHID.Studio.Domain;
 
 namespace MOHID.Studio.UI
 {
     /// <summary>
-    /// Asks for a new project: its name, its numerical model and its folder (by default a folder of that
+    /// Asks for a new project: its name, its numerical model (one of the installed ones) and its folder (by default a folder of that
     /// name in the MOHID Studio projects folder).
     /// </summary>
     public class DlgProject : Form
@@ -34,8 +35,10 @@ namespace MOHID.Studio.UI
             Controls.Add(new Label { Text = "Model:", AutoSize = true, Location = new Point(12, 47) });
             comboBoxModel.SetBounds(110, 44, 318, 22);
             comboBoxModel.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBoxModel.Items.AddRange(Enum.GetValues(typeof(NumericalModel.ModelTypes)).Cast<object>().Select(t => new NumericalModel((NumericalModel.ModelTypes)t)).Cast<object>().ToArray());
-            comboBoxModel.SelectedIndex = 0;
+            // Every installed numerical model (MOHID Water, SWAN, Near Shore ...), by its name.
+            comboBoxModel.Items.AddRange(SolutionHandler.InstalledModels.Select(m => m.Name).Cast<object>().ToArray());
+            if (comboBoxModel.Items.Count > 0)
+                comboBoxModel.SelectedIndex = 0;
             Controls.Add(new Label { Text = "Folder:", AutoSize = true, Location = new Point(12, 79) });
             textBoxFolder.SetBounds(110, 76, 236, 22);
             var buttonBrowse = new Button { Text = "Browse...", Bounds = new Rectangle(352, 75, 76, 24) };
@@ -72,9 +75,21 @@ namespace MOHID.Studio.UI
             get { return textBoxName.Text.Trim(); }
         }
 
+        /// <summary>The name of the chosen installed model.</summary>
+        public string ModelName
+        {
+            get { return (string)comboBoxModel.SelectedItem; }
+        }
+
+        /// <summary>The model type whose name the chosen model has (MOHID Water is MohidWater), else Other.</summary>
         public NumericalModel.ModelTypes ModelType
         {
-            get { return ((NumericalModel)comboBoxModel.SelectedItem).ModelType; }
+            get
+            {
+                return Enum.GetValues(typeof(NumericalModel.ModelTypes)).Cast<NumericalModel.ModelTypes>()
+                    .Where(t => t != NumericalModel.ModelTypes.Other && string.Equals(new NumericalModel(t).ModelName, ModelName, StringComparison.OrdinalIgnoreCase))
+                    .DefaultIfEmpty(NumericalModel.ModelTypes.Other).First();
+            }
         }
 
         public string RootDirectory
@@ -86,6 +101,8 @@ namespace MOHID.Studio.UI
         {
             if (ProjectName.Length == 0)
                 labelError.Text = "Project Name not specified";
+            else if (ModelName == null)
+                labelError.Text = "No numerical model is installed";
             else if (RootDirectory.Length == 0 || !Path.IsPathRooted(RootDirectory))
                 labelError.Text = "Choose the project folder (a full path)";
             else if (Directory.Exists(RootDirectory) && Directory.EnumerateFileSystemEntries(RootDirectory).Any())

@@ -8,6 +8,8 @@ namespace MOHID.Studio.UI
             if (disposing)
             {
                 removeProjectFileWatchers(null);
+                WorkSpaceManager.Instance.SolutionChanging -= WorkSpace_SolutionChanging;
+                WorkSpaceManager.Instance.SolutionChanged -= WorkSpace_SolutionChanged;
                 if (components != null)
                     components.Dispose();
             }
@@ -144,7 +146,7 @@ namespace MOHID.Studio.UI
             this.toolStripMenuItemCreateDir.Click += new System.EventHandler(this.toolStripMenuItemCreateDir_Click);
             this.toolStripMenuItemCreateDir.Text = "Create Folder";
             this.toolStripMenuItemOpenDir.Name = "toolStripMenuItemOpenDir";
-            this.toolStripMenuItemOpenDir.Visible = false;
+            this.toolStripMenuItemOpenDir.Click += new System.EventHandler(this.toolStripMenuItemOpenDir_Click);
             this.toolStripMenuItemOpenDir.Text = "Open Folder";
             this.toolStripMenuItemRefreshDir.Name = "toolStripMenuItemRefreshDir";
             this.toolStripMenuItemRefreshDir.Click += new System.EventHandler(this.toolStripMenuItemRefreshDir_Click);
@@ -171,19 +173,18 @@ namespace MOHID.Studio.UI
             this.toolStripMenuItemAddToMap.Visible = false;
             this.toolStripMenuItemAddToMap.Text = "Add to Map";
             this.toolStripSeparator8.Name = "toolStripSeparator8";
-            this.toolStripSeparator8.Visible = false;
             this.deleteToolStripMenuItem.Name = "deleteToolStripMenuItem";
-            this.deleteToolStripMenuItem.Visible = false;
+            this.deleteToolStripMenuItem.Click += new System.EventHandler(this.deleteToolStripMenuItem_Click);
             this.deleteToolStripMenuItem.Text = "Delete";
             this.toolStripMenuItemProperties.Name = "toolStripMenuItemProperties";
-            this.toolStripMenuItemProperties.Visible = false;
+            this.toolStripMenuItemProperties.Click += new System.EventHandler(this.toolStripMenuItemProperties_Click);
             this.toolStripMenuItemProperties.Text = "Properties";
             this.toolStripMenuItemCreateFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.emptyFileToolStripMenuItem, this.timeSeriesFileToolStripMenuItem });
             this.emptyFileToolStripMenuItem.Name = "emptyFileToolStripMenuItem";
             this.emptyFileToolStripMenuItem.Click += new System.EventHandler(this.emptyFileToolStripMenuItem_Click);
             this.emptyFileToolStripMenuItem.Text = "Empty File";
             this.timeSeriesFileToolStripMenuItem.Name = "timeSeriesFileToolStripMenuItem";
-            this.timeSeriesFileToolStripMenuItem.Visible = false;
+            this.timeSeriesFileToolStripMenuItem.Click += new System.EventHandler(this.timeSeriesFileToolStripMenuItem_Click);
             this.timeSeriesFileToolStripMenuItem.Text = "Time Series File";
             // 
             // contextMenuStripDocuments
@@ -233,9 +234,8 @@ namespace MOHID.Studio.UI
             this.openToolStripMenuItem.Click += new System.EventHandler(this.openToolStripMenuItem_Click);
             this.openToolStripMenuItem.Text = "Open";
             this.toolStripSeparator4.Name = "toolStripSeparator4";
-            this.toolStripSeparator4.Visible = false;
             this.openFileToolStripMenuItem.Name = "openFileToolStripMenuItem";
-            this.openFileToolStripMenuItem.Visible = false;
+            this.openFileToolStripMenuItem.Click += new System.EventHandler(this.openFileToolStripMenuItem_Click);
             this.openFileToolStripMenuItem.Text = "Open With Default Program";
             // 
             // contextMenuStripHdfFiles
@@ -243,7 +243,7 @@ namespace MOHID.Studio.UI
             this.contextMenuStripHdfFiles.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.openToolStripMenuItemHdfFile, this.toolStripSeparator6, this.addPolyToolStripMenuItem, this.addVectorToolStripMenuItem, this.addLagrangianToolStripMenuItem, this.toolStripSeparator5, this.deleteToolStripMenuItemHdfFile });
             this.contextMenuStripHdfFiles.Name = "contextMenuStripHdfFiles";
             this.openToolStripMenuItemHdfFile.Name = "openToolStripMenuItemHdfFile";
-            this.openToolStripMenuItemHdfFile.Visible = false;
+            this.openToolStripMenuItemHdfFile.Click += new System.EventHandler(this.openToolStripMenuItemHdfFile_Click);
             this.openToolStripMenuItemHdfFile.Text = "Open Folder";
             this.toolStripSeparator6.Name = "toolStripSeparator6";
             this.toolStripSeparator6.Visible = false;
@@ -266,7 +266,7 @@ namespace MOHID.Studio.UI
             this.contextMenuStripTimeSeriesFiles.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.loadTimeSeriesToolStripMenuItem, this.addTimeSeriesToGraphToolStripMenuItem, this.deleteToolStripMenuItemTimeSeriesFile });
             this.contextMenuStripTimeSeriesFiles.Name = "contextMenuStripTimeSeriesFiles";
             this.loadTimeSeriesToolStripMenuItem.Name = "loadTimeSeriesToolStripMenuItem";
-            this.loadTimeSeriesToolStripMenuItem.Visible = false;
+            this.loadTimeSeriesToolStripMenuItem.Click += new System.EventHandler(this.loadTimeSeriesToolStripMenuItem_Click);
             this.loadTimeSeriesToolStripMenuItem.Text = "Open";
             this.addTimeSeriesToGraphToolStripMenuItem.Name = "addTimeSeriesToGraphToolStripMenuItem";
             this.addTimeSeriesToGraphToolStripMenuItem.Visible = false;

@@ -243,6 +243,8 @@ namespace MOHID.Studio.UI
             toolStripMenuItemCreateFile.Enabled = isFolder;
             toolStripMenuItemImportFile.Enabled = isFolder;
             viewLastLogToolStripMenuItem.Enabled = node is SimulationTreeNode;
+            toolStripMenuItemOpenDir.Enabled = isFolder || isProject;
+            deleteToolStripMenuItem.Enabled = toolStripMenuItemProperties.Enabled = node != null && (node.Tag is Solution || isProject || node is SimulationTreeNode);
         }
 
         private void toolStripMenuItemExpandTree_Click(object sender, EventArgs e)
@@ -282,10 +284,13 @@ namespace MOHID.Studio.UI
                         MessageBox.Show(this, limit, "Insert Project", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
-                    var model = dal.NumericalModel.GetByModelType(dialog.ModelType);
+                    // The model's row is found by its name: SWAN and Near Shore share the type Other.
+                    var model = dal.NumericalModel.GetAll().FirstOrDefault(m => string.Equals(m.ModelName, dialog.ModelName, StringComparison.OrdinalIgnoreCase));
                     if (model == null)
                     {
                         model = new NumericalModel(dialog.ModelType);
+                        if (dialog.ModelType == NumericalModel.ModelTypes.Other)
+                            model.ModelName = dialog.ModelName;
                         scope.Save(model);
                     }
                     var project = new Project(model) { Name = dialog.ProjectName, RootDirectory = dialog.RootDirectory };
@@ -330,9 +335,17 @@ namespace MOHID.Studio.UI
                 simulation = SolutionHandler.CreateSimulation_v2(scope, project, template);
                 if (template != null)
                     simulation.PreviousSimulation = template;
+                // The node keeps this project after the scope closes: what is read of it then (its model for
+                // the module files and the run, its father projects for the nesting level) is loaded now.
+                NHibernate.NHibernateUtil.Initialize(project.Model);
+                for (var father = project.FatherProject; father != null; father = father.FatherProject)
+                    NHibernate.NHibernateUtil.Initialize(father);
                 projectNode.Project = project;
             }
             AddSimulationToExplorer(simulation);
+            var simulationNode = findSimulationNode(simulation, treeView1.Nodes[0]);
+            if (simulationNode != null)
+                showModules(simulationNode);
         }
 
         private void viewLastLogToolStripMenuItem_Click(object sender, EventArgs e)

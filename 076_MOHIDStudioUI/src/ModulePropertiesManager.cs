@@ -28,7 +28,7 @@ namespace MOHID.Studio.UI
             get { return instance; }
         }
 
-        /// <summary>Raised when the text selection of an open editor changes.</summary>
+        /// <summary>Raised when the text selection of an open editor changes, or another editor is shown.</summary>
         public event EventHandler<EventArgs> SelectionChanged;
 
         /// <summary>The dock panel the editors open in (the explorer's document area).</summary>
@@ -45,10 +45,20 @@ namespace MOHID.Studio.UI
             }
         }
 
-        /// <summary>The editor of the active document, or null.</summary>
+        /// <summary>
+        /// The editor shown in the active document pane (else in the first document pane that shows one), or
+        /// null. The dock panel's ActiveDocument follows the focus, which its documents do not get here (the
+        /// explorer is itself a document of the main window): it stays null, or at an editor no longer shown.
+        /// </summary>
         public ModulePropertiesForm ActiveForm
         {
-            get { return DockPanel == null ? null : DockPanel.ActiveDocument as ModulePropertiesForm; }
+            get
+            {
+                if (DockPanel == null)
+                    return null;
+                var pane = DockPanel.ActiveDocumentPane ?? DockPanel.Panes.FirstOrDefault(p => p.DockState == DockState.Document && p.ActiveContent != null);
+                return (pane != null ? pane.ActiveContent : DockPanel.ActiveDocument) as ModulePropertiesForm;
+            }
         }
 
         /// <summary>
@@ -82,6 +92,8 @@ namespace MOHID.Studio.UI
 
             var form = new ModulePropertiesForm(fileName, editorObject, module);
             form.SelectionChanged += (sender, e) => OnSelectionChanged(e);
+            // Another tab brought to the front shows its editor: the explorer's buttons follow it.
+            form.VisibleChanged += (sender, e) => OnSelectionChanged(e);
             form.Show(DockPanel, DockState.Document);
             return form;
         }

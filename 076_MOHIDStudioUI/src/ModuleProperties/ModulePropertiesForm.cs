@@ -40,6 +40,7 @@ namespace MOHID.Studio.UI.ModuleProperties
         public ModulePropertiesForm(string fileName, object obj, INumericalModule numericalmodule)
         {
             InitializeComponent();
+            KeyPreview = true;
             IsPropertyGridEditor = false;
 
             Text = fileName;
@@ -359,7 +360,9 @@ namespace MOHID.Studio.UI.ModuleProperties
 
         private void ModulePropertiesForm_KeyDown(object sender, KeyEventArgs e)
         {
-            
+            // Ctrl+S saves in the property grid too (the text editor's own handler saves the text).
+            if (e.Control && e.KeyCode == Keys.S && IsPropertyGridEditor)
+                SaveFile();
         }
 
         private void textEditorControl1_KeyDown(object sender, KeyEventArgs e)

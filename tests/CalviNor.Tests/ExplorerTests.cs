@@ -1,0 +1,206 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CalviNor.Models.MohidWater.NumericalModel;
+using CalviNor.Shared.Domain;
+using MOHID.Studio.Domain;
+using MOHID.Studio.UI;
+using MOHID.Studio.UI.ModuleProperties;
+using MOHID.UI.Studio;
+using PT.FrameworkIntegration.DAL;
+using Qios.DevSuite.Components.Ribbon;
+using Xunit;
+
+namespace CalviNor.Tests
+{
+    // The explorer (076) in MOHID Studio's main window (061): a solution opened in it shows its projects and
+    // simulations; Insert Simulation copies the last simulation's modules, whose data files open in the
+    // editor; the main window's Project page inserts modules into a simulation made in the explorer and runs it
+    // through the model's program (the stand-in of MohidExe/x86), which writes the simulation's results.
+    [Collection("Database")]
+    public class ExplorerTests : IDisposable
+    {
+        private readonly DatabaseFixture db;
+        private readonly string root = Path.Combine(Path.GetTempPath(), "calvinor-explorer-" + Guid.NewGuid().ToString("N"));
+
+        public ExplorerTests(DatabaseFixture db)
+        {
+            this.db = db;
+            Directory.CreateDirectory(Path.Combine(root, "data"));
+        }
+
+        public void Dispose()
+        {
+            // The closed window's map and clock controls stay subscribed to the process-wide display clock.
+            typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(CalviNor.Utils.DateTimeManager.Instance, null);
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        /// <summary>A new solution with a MOHID Water project in root (a 3 x 2 cell bathymetry); with modules, simulation 1 holding them.</summary>
+        private string SaveSolution(params string[] modules)
+        {
+            string name = "Explorer " + Guid.NewGuid().ToString("N");
+            string bathymetry = Path.Combine(root, "Bathymetry.dat");
+            new GridData(Grid.BuildConstantGrid(0, 0, 0, 100, 100, 3, 2, 5)).SaveAs(bathymetry);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var model = new NumericalModel(NumericalModel.ModelTypes.MohidWater);
+                scope.Save(model);
+                var project = new Project(model) { Name = "Estuary", RootDirectory = root, DTMFile = bathymetry };
+                if (modules.Length > 0)
+                {
+                    var simulation = new Simulation(project.NextSimID);
+                    project.AddSimulation(simulation);
+                    foreach (var module in modules)
+                    {
+                        simulation.Modules.Add(new ModuleInSimulation { ModuleName = module, Simulation = simulation });
+                        new MohidWaterModel().Modules.Single(m => m.Name == module).CreateDefaultFile(module, Path.Combine(root, "data", module + "_1.dat"));
+                    }
+                }
+                var solution = new Solution(name);
+                solution.Projects.Add(project);
+                scope.Save(solution);
+            }
+            return name;
+        }
+
+        private static ExplorerWindow Open(MainForm2 studio, string solution)
+        {
+            studio.Show();
+            Application.DoEvents();
+            Assert.Equal(string.Empty, WorkSpaceManager.Instance.SetActiveSolution(solution));
+            return studio.dockPanelMain.Contents.OfType<ExplorerWindow>().Single();
+        }
+
+        private static ToolStripMenuItem Item(Control control, string name)
+        {
+            return (ToolStripMenuItem)control.ContextMenuStrip.Items.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void AModuleFileOfASimulationInsertedInTheExplorerOpensInItsPropertyEditor()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            string solution = SaveSolution("Hydrodynamic");
+            using (var studio = new MainForm2 { WindowState = FormWindowState.Normal })
+            {
+                var explorer = Open(studio, solution);
+                var tree = UiScript.Find<TreeView>(explorer, "treeView1");
+                var projectNode = tree.Nodes[0].Nodes.OfType<ProjectTreeNode>().Single();
+                tree.SelectedNode = projectNode;
+                Item(tree, "toolStripMenuItemInsertSimulation").PerformClick();
+
+                // The new simulation has the last one's modules, and their data files.
+                var simulationNode = projectNode.Nodes.OfType<SimulationTreeNode>().Single(n => n.Simulation.SimulationID == 2);
+                Assert.Equal(new[] { "Hydrodynamic" }, simulationNode.Nodes.OfType<ModuleTreeNode>().Select(n => n.Module.Name));
+                tree.SelectedNode = simulationNode;
+                var files = UiScript.Find<DataGridView>(explorer, "fileViewKryptonDataGridView");
+                var list = (BindingSource)files.DataSource;
+                list.Position = list.IndexOf(list.Cast<MOHID.Studio.Business.Views.FileView>().Single(f => f.FileName == "Hydrodynamic_2.dat"));
+                Item(files, "openToolStripMenuItem").PerformClick();
+                Application.DoEvents();
+
+                var editor = Assert.Single(ModulePropertiesManager.Instance.OpenForms);
+                Assert.Equal(Path.Combine(root, "data", "Hydrodynamic_2.dat"), editor.FileName);
+                Assert.True(editor.IsPropertyGridEditor);
+                Assert.Same(editor, ModulePropertiesManager.Instance.ActiveForm);
+                ModulePropertiesManager.Instance.CloseAll();
+                WorkSpaceManager.Instance.CloseCurrentSolution();
+            }
+        }
+
+        [Fact]
+        public void TheExplorersSaveButtonWritesTheEditorShownOfTheOpenModuleFiles()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            string solution = SaveSolution("Hydrodynamic", "Model");
+            using (var studio = new MainForm2 { WindowState = FormWindowState.Normal })
+            {
+                var explorer = Open(studio, solution);
+                var tree = UiScript.Find<TreeView>(explorer, "treeView1");
+                tree.SelectedNode = tree.Nodes[0].Nodes.OfType<ProjectTreeNode>().Single().Nodes.OfType<SimulationTreeNode>().Single();
+                var files = UiScript.Find<DataGridView>(explorer, "fileViewKryptonDataGridView");
+                var list = (BindingSource)files.DataSource;
+                foreach (var name in new[] { "Hydrodynamic_1.dat", "Model_1.dat" })
+                {
+                    list.Position = list.IndexOf(list.Cast<MOHID.Studio.Business.Views.FileView>().Single(f => f.FileName == name));
+                    Item(files, "openToolStripMenuItem").PerformClick();
+                    Application.DoEvents();
+                }
+
+                // The Model file's editor is shown: its object changed (as the property grid changes it) is what Save writes.
+                var editor = ModulePropertiesManager.Instance.OpenForms.Single(f => f.FileName.EndsWith("Model_1.dat"));
+                ((CalviNor.Models.MohidWater.NumericalModel.Modules.ModuleModel)editor.PropertyEditorObject).End = new DateTime(2024, 6, 2);
+                var save = typeof(ExplorerWindow).GetField("buttonSpecHeaderGroupSave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(explorer);
+                save.GetType().GetMethod("PerformClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(save, null);
+                ModulePropertiesManager.Instance.CloseAll();
+                WorkSpaceManager.Instance.CloseCurrentSolution();
+            }
+            using (var data = new CalviNor.Utils.EnterData(Path.Combine(root, "data", "Model_1.dat"), FileAccess.Read, true))
+            {
+                DateTime end = DateTime.MinValue;
+                Assert.True(data.GetData("END", ref end));
+                Assert.Equal(new DateTime(2024, 6, 2), end);
+            }
+        }
+
+        [Fact]
+        public void ASimulationMadeInTheExplorerGetsItsModulesAndItsRunWritesTheResults()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            string solution = SaveSolution();
+            bool? succeeded = null;
+            using (var studio = new MainForm2 { WindowState = FormWindowState.Normal })
+            using (var script = new UiScript())
+            {
+                var explorer = Open(studio, solution);
+                explorer.SimulationFinished += (sender, ok) => succeeded = ok;
+                var tree = UiScript.Find<TreeView>(explorer, "treeView1");
+                var projectNode = tree.Nodes[0].Nodes.OfType<ProjectTreeNode>().Single();
+                tree.SelectedNode = projectNode;
+                Item(tree, "toolStripMenuItemInsertSimulation").PerformClick();
+                var simulationNode = projectNode.Nodes.OfType<SimulationTreeNode>().Single();
+                Assert.Empty(simulationNode.Nodes);
+                tree.SelectedNode = simulationNode;
+
+                var page = studio.qRibbonMain.Controls.OfType<QRibbonPage>().Single(p => p.Text == "Project");
+                var items = page.Items.Single(p => p.Title == "Simulation").Items.OfType<QRibbonItem>().ToList();
+                script.Step(() =>
+                {
+                    var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Name == "DlgSimulationModules" && f.Visible);
+                    if (dialog == null)
+                        return false;
+                    var modules = UiScript.Find<CheckedListBox>(dialog, "checkedListBoxModules");
+                    modules.SetItemChecked(modules.Items.IndexOf("Model"), true);
+                    modules.SetItemChecked(modules.Items.IndexOf("Hydrodynamic"), true);
+                    UiScript.Click(dialog, "buttonOK");
+                    return true;
+                }).Step(() => !Application.OpenForms.OfType<Form>().Any(f => f.Name == "DlgSimulationModules"));
+                items.Single(i => i.Title == "Modules").PerformClick();
+                Assert.Null(script.Error);
+                Assert.Equal(new[] { "Model", "Hydrodynamic" }, simulationNode.Nodes.OfType<ModuleTreeNode>().Select(n => n.Module.Name));
+
+                // Two hours of simulation.
+                var module = new MohidWaterModel().Modules.Single(m => m.Name == "Model");
+                var model = (CalviNor.Models.MohidWater.NumericalModel.Modules.ModuleModel)module.GetObjectFromFile(Path.Combine(root, "data", "Model_1.dat"), null);
+                model.Start = new DateTime(2024, 6, 1);
+                model.End = new DateTime(2024, 6, 1, 2, 0, 0);
+                model.Dt = 3600;
+                module.WriteObjectToFile(model, Path.Combine(root, "data", "Model_1.dat"));
+
+                items.Single(i => i.Title == "Run").PerformClick();
+                script.Pump(() => succeeded.HasValue);
+                Assert.True(succeeded);
+                foreach (var form in Application.OpenForms.OfType<Form>().Where(f => f.Text.StartsWith("Model log")).ToList())
+                    form.Close();
+                WorkSpaceManager.Instance.CloseCurrentSolution();
+            }
+            Assert.Contains("successfully terminated", File.ReadAllText(Path.Combine(root, "exe", "ModelLog_1")));
+            Assert.True(File.Exists(Path.Combine(root, "res", "Hydrodynamic_1.fin")));
+            using (var results = CalviNor.Shared.Business.HDFFileHandler.LoadGridBasedHDFFile(Path.Combine(root, "res", "Hydrodynamic_1.hdf5"), "/Results", false))
+                Assert.Equal(3, results.Instants.Count);
+        }
+    }
+}
