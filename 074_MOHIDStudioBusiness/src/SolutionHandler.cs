@@ -298,6 +298,17 @@ namespace MOHID.Studio.Business
                         project.ID = 0;
                         solution.Projects.Add(project);
                     }
+                    // A project file carries its father project and a simulation its previous one as copies: they are
+                    // the imported project of that name and the simulation of that number.
+                    foreach (var project in solution.Projects)
+                    {
+                        var father = project.FatherProject == null ? null : solution.Projects.FirstOrDefault(p => !ReferenceEquals(p, project) && p.Name == project.FatherProject.Name);
+                        project.FatherProject = father;
+                        if (father != null)
+                            father.ChildProjects.Add(project);
+                        foreach (var simulation in project.Simulations.Where(s => s.PreviousSimulation != null))
+                            simulation.PreviousSimulation = project.Simulations.FirstOrDefault(s => s.SimulationID == simulation.PreviousSimulation.SimulationID);
+                    }
                     scope.Save(solution);
                 }
                 return string.Empty;

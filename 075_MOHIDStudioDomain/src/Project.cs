@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
 using NHibernate.Mapping.Attributes;
@@ -119,10 +120,22 @@ namespace MOHID.Studio.Domain
         [Bag(Name = "Simulations", Inverse=true, Cascade="all-delete-orphan")]
         [Key(1, Column = "PROJECT_ID")]
         [OneToMany(2, ClassType=typeof(Simulation))]
+        [XmlIgnore]
         public virtual IList<Simulation> Simulations
         {
             get { return simulations; }
             set { simulations = value; }
+        }
+
+        /// <summary>
+        /// The simulations as the project file (Serialize) writes and reads them: an interface list cannot be
+        /// written, an array can.
+        /// </summary>
+        [XmlArray("Simulations")]
+        public virtual Simulation[] SimulationsInFile
+        {
+            get { return simulations.ToArray(); }
+            set { simulations = new List<Simulation>(value ?? new Simulation[0]); }
         }
 
         [ManyToOne(Name="FatherProject", Column = "FATHERPROJECT_ID", NotNull=false)]

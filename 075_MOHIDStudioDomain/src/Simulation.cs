@@ -82,6 +82,7 @@ namespace MOHID.Studio.Domain
         }
 
         [ManyToOne (Column = "PROJECT_ID", Fetch=NHibernate.Mapping.Attributes.FetchMode.Join)]
+        [XmlIgnore]
         public virtual Project Project
         {
           get { return _Project; }

@@ -147,6 +147,39 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void TheSampleItemImportsTheZippedSampleSolutionWithItsSimulationAndOpensIt()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            var configuration = MOHID.Studio.Configuration.Configuration.CurrentConfiguration;
+            string projects = configuration.StudioProjectsFolder;
+            configuration.StudioProjectsFolder = root;
+            try
+            {
+                using (var studio = new MainForm2 { WindowState = FormWindowState.Normal })
+                using (var script = new UiScript())
+                {
+                    studio.Show();
+                    Application.DoEvents();
+                    var home = studio.qRibbonMain.Controls.OfType<QRibbonPage>().Single(p => p.Text == "Home");
+                    home.Items.Single(p => p.Title == "Solution").Items.OfType<QRibbonItem>().Single(i => i.Title == "Sample").PerformClick();
+                    script.Pump(() => script.Messages.Count == 2);
+                    Assert.Equal(new[] { "MOHID Studio: Import the sample solution?", "MOHID Studio: Sample solution imported." }, script.Messages);
+
+                    var explorer = studio.dockPanelMain.Contents.OfType<ExplorerWindow>().Single();
+                    var projectNode = UiScript.Find<TreeView>(explorer, "treeView1").Nodes[0].Nodes.OfType<ProjectTreeNode>().Single();
+                    Assert.Equal(Path.Combine(root, "MohidSampleWater"), projectNode.Project.RootDirectory);
+                    var simulationNode = projectNode.Nodes.OfType<SimulationTreeNode>().Single();
+                    Assert.Equal(new[] { "Model", "Geometry", "Hydrodynamic" }, simulationNode.Nodes.OfType<ModuleTreeNode>().Select(n => n.Module.Name));
+                    WorkSpaceManager.Instance.CloseCurrentSolution();
+                }
+            }
+            finally
+            {
+                configuration.StudioProjectsFolder = projects;
+            }
+        }
+
+        [Fact]
         public void ASimulationMadeInTheExplorerGetsItsModulesAndItsRunWritesTheResults()
         {
             Assert.Equal(string.Empty, db.SetupError);

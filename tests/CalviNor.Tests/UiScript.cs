@@ -16,6 +16,9 @@ namespace CalviNor.Tests
     {
         private static readonly FieldInfo MessageText = typeof(Form).Assembly
             .GetType("System.Windows.Forms.MessageBox+MessageBoxForm")?.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+        // Mono's message box gives its Yes button no DialogResult: its buttons are told by this field.
+        private static readonly FieldInfo MessageButtons = typeof(Form).Assembly
+            .GetType("System.Windows.Forms.MessageBox+MessageBoxForm")?.GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
 
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         private readonly Queue<Func<bool>> steps = new Queue<Func<bool>>();
@@ -89,7 +92,8 @@ namespace CalviNor.Tests
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
             {
                 Messages.Add(box.Text + ": " + (MessageText != null ? MessageText.GetValue(box) as string : ""));
-                bool question = box.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes);
+                bool question = MessageButtons != null ? MessageButtons.GetValue(box).ToString().StartsWith("Yes")
+                    : box.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes);
                 box.DialogResult = question ? QuestionAnswer : DialogResult.OK;
                 return;
             }
