@@ -40,13 +40,16 @@ namespace MOHID.UI.Studio
                 createRibbonItem("qRibbonItemSolutionSample", "Sample", Properties.Resources.Home, qRibbonItemSolutionSample_ItemActivated));
 
             dockPanelMain.ActiveDocumentChanged += dockPanelMain_ActiveDocumentChanged_Project;
-            if (explorer != null)
-                explorer.SimulationDoubleClick += explorer_SimulationDoubleClick;
+            if (explorer == null)
+                return;
+            explorer.SimulationDoubleClick += explorer_SimulationDoubleClick;
+            // Its tab brought to the front shows it, also where the dock panel sees no focus change.
+            explorer.VisibleChanged += dockPanelMain_ActiveDocumentChanged_Project;
         }
 
         private void dockPanelMain_ActiveDocumentChanged_Project(object sender, EventArgs e)
         {
-            if (explorer != null && dockPanelMain.ActiveDocument == explorer)
+            if (explorer != null && explorer.Visible && (sender == explorer || dockPanelMain.ActiveDocument == explorer))
                 qRibbonMain.ActiveTabPage = qRibbonPageProject;
         }
 

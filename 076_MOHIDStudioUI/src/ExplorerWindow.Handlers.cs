@@ -277,7 +277,7 @@ namespace MOHID.Studio.UI
                     WorkSpaceManager.Instance.LoadSolutionIntoScope(scope);
                     var current = WorkSpaceManager.Instance.CurrentSolution;
                     string limit = father == null
-                        ? CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfProjects(current.Projects.Count(p => p.IsRootProject) + 1)
+                        ? CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfProjects(current.Projects.Count(p => p.IsRootProject))
                         : CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfNestedProjects(father.Project.NestedLevel + 1);
                     if (!string.IsNullOrEmpty(limit))
                     {
@@ -325,7 +325,7 @@ namespace MOHID.Studio.UI
             using (ISessionScope scope = BDManagerBaseClass.GetInstance().NewISessionScope(true))
             {
                 var project = new StudioDAL(scope).Project.GetByID(projectNode.Project.ID);
-                string limit = CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfSimulations(project.Simulations.Count + 1);
+                string limit = CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfSimulations(project.Simulations.Count);
                 if (!string.IsNullOrEmpty(limit))
                 {
                     MessageBox.Show(this, limit, "Insert Simulation", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -725,6 +725,8 @@ namespace MOHID.Studio.UI
             this.showModelFeedBack = showModelFeedBack;
             ucModelController1.ProgressStatus = currentRunningEngine.Status;
             ucModelController1.Visible = true;
+            // A model writing its results raises a file event for each write: the lists are refreshed once, at the end.
+            FileWatchersEnabled = false;
             backgroundWorker1.RunWorkerAsync(new object[] { project.ExeDirectory, simulation.SimulationID });
         }
 
@@ -737,6 +739,7 @@ namespace MOHID.Studio.UI
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             ucModelController1.Visible = false;
+            FileWatchersEnabled = true;
             bool success = e.Error == null && currentRunningEngine.ExitStatus == ModelEngineExitStatus.NO_ERRORS;
             if (e.Error != null)
                 logger.Error("Error running simulation " + runningSimulation, e.Error);

@@ -83,7 +83,11 @@ namespace MOHID.Studio.UI
                 return;
             try
             {
-                Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
+                // The desktop opens it (on Linux its opener, xdg-open: Mono's shell execute starts no opener).
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start(new ProcessStartInfo("xdg-open", "\"" + path + "\"") { UseShellExecute = false });
+                else
+                    Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
             }
             catch (Exception ex)
             {

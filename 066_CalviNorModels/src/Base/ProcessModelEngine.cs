@@ -109,6 +109,8 @@ namespace CalviNor.Models.Base
                     lock (output)
                         output.AppendLine(e.Data);
                     WriteLog(e.Data);
+                    // Each line the program prints moves the progress on (a model gives no percentage).
+                    Status.OnStatusChanged();
                 };
                 process.OutputDataReceived += received;
                 process.ErrorDataReceived += received;
