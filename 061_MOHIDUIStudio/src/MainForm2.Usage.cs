@@ -8,8 +8,8 @@ namespace MOHID.UI.Studio
     /// <summary>
     /// The usage reports of the main window: the licence manager's (to the Action Server stored in the database,
     /// else the REST API of appSetting DEFAULT_API_URL) and BigBrother's (to that REST API), when the window has
-    /// loaded and when it closes, and BigBrother's periodic one every UsageReportMinutes while it runs. Each
-    /// carries the minutes of use so far.
+    /// loaded and when it closes (closeApplication), and BigBrother's periodic one every UsageReportMinutes while
+    /// it runs. Each carries the minutes of use so far.
     /// </summary>
     public partial class MainForm2
     {
@@ -27,7 +27,6 @@ namespace MOHID.UI.Studio
         private void StartUsageReports()
         {
             usageTime.Start();
-            FormClosed += MainForm2_FormClosed_Usage;
             usageReportTimer = new Timer { Interval = UsageReportMinutes * 60 * 1000 };
             usageReportTimer.Tick += (sender, e) => BigBrother.ReportUsagePeriodic(ApplicationName, UsageMinutes);
             usageReportTimer.Start();
@@ -35,11 +34,14 @@ namespace MOHID.UI.Studio
             CalviNor.LicenseManager.LicenseManager.Instance.ReportUsageStartup(ApplicationName);
         }
 
-        private void MainForm2_FormClosed_Usage(object sender, FormClosedEventArgs e)
+        /// <summary>The shutdown reports, sent once the window closes (closeApplication, on both ways out).</summary>
+        private void ReportUsageShutDown()
         {
+            if (usageReportTimer == null)
+                return;
             usageReportTimer.Stop();
             usageReportTimer.Dispose();
-            BigBrother.ReportUsageShutDown(ApplicationName, UsageMinutes);
+            usageReportTimer = null;
             try
             {
                 CalviNor.LicenseManager.LicenseManager.Instance.ReportUsageShutDown(ApplicationName, UsageMinutes);
@@ -48,6 +50,8 @@ namespace MOHID.UI.Studio
             {
                 logger.Error("Error reporting the usage", ex);
             }
+            // BigBrother's report is sent before this returns (the licence manager's goes on its own task).
+            BigBrother.ReportUsageShutDown(ApplicationName, UsageMinutes);
         }
     }
 }

@@ -419,6 +419,7 @@ namespace MOHID.UI.Studio
                     MessageBox.Show(this, ex.Message, Properties.Resources.MainForm2_closeApplication_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            ReportUsageShutDown();
             return true;
         }
 
