@@ -243,6 +243,8 @@ namespace MOHID.Studio.UI
             toolStripMenuItemCreateFile.Enabled = isFolder;
             toolStripMenuItemImportFile.Enabled = isFolder;
             viewLastLogToolStripMenuItem.Enabled = node is SimulationTreeNode;
+            toolStripMenuItemOpenDir.Enabled = isFolder || isProject;
+            deleteToolStripMenuItem.Enabled = toolStripMenuItemProperties.Enabled = node != null && (node.Tag is Solution || isProject || node is SimulationTreeNode);
         }
 
         private void toolStripMenuItemExpandTree_Click(object sender, EventArgs e)
@@ -275,17 +277,20 @@ namespace MOHID.Studio.UI
                     WorkSpaceManager.Instance.LoadSolutionIntoScope(scope);
                     var current = WorkSpaceManager.Instance.CurrentSolution;
                     string limit = father == null
-                        ? CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfProjects(current.Projects.Count(p => p.IsRootProject) + 1)
+                        ? CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfProjects(current.Projects.Count(p => p.IsRootProject))
                         : CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfNestedProjects(father.Project.NestedLevel + 1);
                     if (!string.IsNullOrEmpty(limit))
                     {
                         MessageBox.Show(this, limit, "Insert Project", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
-                    var model = dal.NumericalModel.GetByModelType(dialog.ModelType);
+                    // The model's row is found by its name: SWAN and Near Shore share the type Other.
+                    var model = dal.NumericalModel.GetAll().FirstOrDefault(m => string.Equals(m.ModelName, dialog.ModelName, StringComparison.OrdinalIgnoreCase));
                     if (model == null)
                     {
                         model = new NumericalModel(dialog.ModelType);
+                        if (dialog.ModelType == NumericalModel.ModelTypes.Other)
+                            model.ModelName = dialog.ModelName;
                         scope.Save(model);
                     }
                     var project = new Project(model) { Name = dialog.ProjectName, RootDirectory = dialog.RootDirectory };
@@ -320,7 +325,7 @@ namespace MOHID.Studio.UI
             using (ISessionScope scope = BDManagerBaseClass.GetInstance().NewISessionScope(true))
             {
                 var project = new StudioDAL(scope).Project.GetByID(projectNode.Project.ID);
-                string limit = CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfSimulations(project.Simulations.Count + 1);
+                string limit = CalviNor.LicenseManager.LicenseManager.Instance.CheckNumberOfSimulations(project.Simulations.Count);
                 if (!string.IsNullOrEmpty(limit))
                 {
                     MessageBox.Show(this, limit, "Insert Simulation", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -330,9 +335,17 @@ namespace MOHID.Studio.UI
                 simulation = SolutionHandler.CreateSimulation_v2(scope, project, template);
                 if (template != null)
                     simulation.PreviousSimulation = template;
+                // The node keeps this project after the scope closes: what is read of it then (its model for
+                // the module files and the run, its father projects for the nesting level) is loaded now.
+                NHibernate.NHibernateUtil.Initialize(project.Model);
+                for (var father = project.FatherProject; father != null; father = father.FatherProject)
+                    NHibernate.NHibernateUtil.Initialize(father);
                 projectNode.Project = project;
             }
             AddSimulationToExplorer(simulation);
+            var simulationNode = findSimulationNode(simulation, treeView1.Nodes[0]);
+            if (simulationNode != null)
+                showModules(simulationNode);
         }
 
         private void viewLastLogToolStripMenuItem_Click(object sender, EventArgs e)
@@ -712,6 +725,8 @@ namespace MOHID.Studio.UI
             this.showModelFeedBack = showModelFeedBack;
             ucModelController1.ProgressStatus = currentRunningEngine.Status;
             ucModelController1.Visible = true;
+            // A model writing its results raises a file event for each write: the lists are refreshed once, at the end.
+            FileWatchersEnabled = false;
             backgroundWorker1.RunWorkerAsync(new object[] { project.ExeDirectory, simulation.SimulationID });
         }
 
@@ -724,6 +739,7 @@ namespace MOHID.Studio.UI
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             ucModelController1.Visible = false;
+            FileWatchersEnabled = true;
             bool success = e.Error == null && currentRunningEngine.ExitStatus == ModelEngineExitStatus.NO_ERRORS;
             if (e.Error != null)
                 logger.Error("Error running simulation " + runningSimulation, e.Error);

@@ -1,0 +1,57 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using CalviNor.Server.RestAPIClient;
+
+namespace MOHID.UI.Studio
+{
+    /// <summary>
+    /// The usage reports of the main window: the licence manager's (to the Action Server stored in the database,
+    /// else the REST API of appSetting DEFAULT_API_URL) and BigBrother's (to that REST API), when the window has
+    /// loaded and when it closes (closeApplication), and BigBrother's periodic one every UsageReportMinutes while
+    /// it runs. Each carries the minutes of use so far.
+    /// </summary>
+    public partial class MainForm2
+    {
+        /// <summary>Minutes between two periodic usage reports.</summary>
+        public const int UsageReportMinutes = 30;
+
+        private readonly Stopwatch usageTime = new Stopwatch();
+        private Timer usageReportTimer;
+
+        private long UsageMinutes
+        {
+            get { return (long)usageTime.Elapsed.TotalMinutes; }
+        }
+
+        private void StartUsageReports()
+        {
+            usageTime.Start();
+            usageReportTimer = new Timer { Interval = UsageReportMinutes * 60 * 1000 };
+            usageReportTimer.Tick += (sender, e) => BigBrother.ReportUsagePeriodic(ApplicationName, UsageMinutes);
+            usageReportTimer.Start();
+            BigBrother.ReportUsageStartup(ApplicationName);
+            CalviNor.LicenseManager.LicenseManager.Instance.ReportUsageStartup(ApplicationName);
+        }
+
+        /// <summary>The shutdown reports, sent once the window closes (closeApplication, on both ways out).</summary>
+        private void ReportUsageShutDown()
+        {
+            if (usageReportTimer == null)
+                return;
+            usageReportTimer.Stop();
+            usageReportTimer.Dispose();
+            usageReportTimer = null;
+            try
+            {
+                CalviNor.LicenseManager.LicenseManager.Instance.ReportUsageShutDown(ApplicationName, UsageMinutes);
+            }
+            catch (Exception ex)
+            {
+                logger.Error("Error reporting the usage", ex);
+            }
+            // BigBrother's report is sent before this returns (the licence manager's goes on its own task).
+            BigBrother.ReportUsageShutDown(ApplicationName, UsageMinutes);
+        }
+    }
+}
