@@ -16,17 +16,12 @@ namespace CalviNor.Tests
     // on the port of App.config's "REST API Port", plugin load; once for the class, ActionServerToolTests.Server)
     // answers through its own routes and filters: reads by id (api/{controller}/{id} reaches Get(id) among the
     // controller's other GET actions taking an id), and a station's time series read back by 030's client as objects.
-    [Collection("Database")]
-    public class ActionServerTests : IClassFixture<ActionServerToolTests.Server>
+    // Part of ActionServerToolTests' class, so that the server is started once: a second in-process start of Mono's
+    // self-host after a stop fails now and then.
+    public partial class ActionServerToolTests
     {
         private readonly string api = "http://localhost:" + ConfigurationManager.AppSettings["REST API Port"] + "/";
         private readonly string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
-
-        public ActionServerTests(DatabaseFixture db, ActionServerToolTests.Server server)
-        {
-            Assert.Equal(string.Empty, db.SetupError);
-            Assert.True(server.Error == null, server.Error + "");
-        }
 
         [Fact]
         public void TheServerStartedInProcessAnswersThroughItsRoutes()

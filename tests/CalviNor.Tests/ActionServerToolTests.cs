@@ -22,7 +22,7 @@ namespace CalviNor.Tests
     // this machine (App.config's "REST API Port"), named in the database as an ActionServer row: the download of
     // indexed HDF data sets to a new HDF file, and the publication of an online demo file.
     [Collection("Database")]
-    public class ActionServerToolTests : IDisposable, IClassFixture<ActionServerToolTests.Server>
+    public partial class ActionServerToolTests : IDisposable, IClassFixture<ActionServerToolTests.Server>
     {
         /// <summary>
         /// The server, started once for the class's tests. Its data set query ($filter) loads System.Web, whose start
