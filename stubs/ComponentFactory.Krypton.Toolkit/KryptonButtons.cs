@@ -179,6 +179,12 @@ namespace ComponentFactory.Krypton.Toolkit
             Image = _values.Image;
             TextImageRelation = _values.Image != null ? TextImageRelation.ImageBeforeText : TextImageRelation.Overlay;
         }
+
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            NestedBindings.Split(this);
+            base.OnBindingContextChanged(e);
+        }
     }
 
     public class KryptonRadioButton : RadioButton

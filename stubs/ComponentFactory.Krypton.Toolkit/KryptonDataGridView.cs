@@ -1,14 +1,30 @@
 // Stand-in for ComponentFactory.Krypton.Toolkit (not served): KryptonDataGridView and its column types as
 // WinForms DataGridView and columns; the numeric column keeps its values within Minimum..Maximum.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
 {
     public class KryptonDataGridView : DataGridView
     {
+        /// <summary>
+        /// Mono binds a bound grid again when its handle is made, which drops the values of its unbound cells (a
+        /// row's tick set before the grid is shown); .NET keeps them: they are put back on the same rows.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            List<DataGridViewColumn> unbound = Columns.Cast<DataGridViewColumn>().Where(c => string.IsNullOrEmpty(c.DataPropertyName)).ToList();
+            List<object[]> values = Rows.Cast<DataGridViewRow>().Select(r => unbound.Select(c => r.Cells[c.Index].Value).ToArray()).ToList();
+            base.OnHandleCreated(e);
+            if (DataSource != null && Rows.Count == values.Count)
+                for (int i = 0; i < values.Count; i++)
+                    for (int k = 0; k < unbound.Count; k++)
+                        Rows[i].Cells[unbound[k].Index].Value = values[i][k];
+        }
     }
 
     public class KryptonDataGridViewTextBoxColumn : DataGridViewTextBoxColumn

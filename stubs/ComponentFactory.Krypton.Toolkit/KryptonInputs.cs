@@ -9,6 +9,11 @@ namespace ComponentFactory.Krypton.Toolkit
 {
     public class KryptonTextBox : TextBox
     {
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            NestedBindings.Split(this);
+            base.OnBindingContextChanged(e);
+        }
     }
 
     public class KryptonRichTextBox : RichTextBox
@@ -39,6 +44,12 @@ namespace ComponentFactory.Krypton.Toolkit
         public void BeginInit() { }
 
         public void EndInit() { }
+
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            NestedBindings.Split(this);
+            base.OnBindingContextChanged(e);
+        }
 
         /// <summary>
         /// The selected item's ValueMember property, or the item itself where it has none (as .NET reads it); a
@@ -78,19 +89,50 @@ namespace ComponentFactory.Krypton.Toolkit
             set { bindingContext = value; base.BindingContext = value; }
         }
 
-        /// <summary>
-        /// Mono finds no currency manager for a binding through two nested properties of a binding source
-        /// ("A.B.C") and fails on it; such a binding stays unbound there instead of stopping the window.
-        /// </summary>
         protected override void OnBindingContextChanged(EventArgs e)
         {
-            try
+            NestedBindings.Split(this);
+            base.OnBindingContextChanged(e);
+        }
+    }
+
+    /// <summary>
+    /// A Krypton control's binding to a nested member of a binding source ("A.B" or "A.B.C"): Mono's BindingSource
+    /// gives no currency manager for a member of two or more nested properties, and the one it makes for a single
+    /// property keeps the first item it saw, where .NET's binding context walks the path on the source's current
+    /// item. Before its check such a binding is bound to the last property ("C") of a binding source that holds the
+    /// object at the rest of the path ("A.B"), taken again from the source's current item whenever that changes.
+    /// </summary>
+    internal static class NestedBindings
+    {
+        public static void Split(Control control)
+        {
+            foreach (Binding binding in new System.Collections.ArrayList(control.DataBindings))
             {
-                base.OnBindingContextChanged(e);
+                var parent = binding.DataSource as BindingSource;
+                string member = binding.BindingMemberInfo.BindingMember;
+                int last = member.LastIndexOf('.');
+                if (parent == null || last < 0)
+                    continue;
+                string path = member.Substring(0, last);
+                var source = new BindingSource(Resolve(parent, path), string.Empty);
+                parent.CurrentItemChanged += (s, e) => source.DataSource = Resolve(parent, path);
+                control.DataBindings.Remove(binding);
+                control.DataBindings.Add(new Binding(binding.PropertyName, source, member.Substring(last + 1), binding.FormattingEnabled,
+                    binding.DataSourceUpdateMode, binding.NullValue, binding.FormatString, binding.FormatInfo));
             }
-            catch (NullReferenceException)
+        }
+
+        /// <summary>The object at the path of properties from the source's current item (null where the path breaks off).</summary>
+        private static object Resolve(BindingSource parent, string path)
+        {
+            object value = parent.Count > 0 ? parent.Current : null;
+            foreach (string name in path.Split('.'))
             {
+                PropertyDescriptor property = value == null ? null : TypeDescriptor.GetProperties(value).Find(name, true);
+                value = property == null ? null : property.GetValue(value);
             }
+            return value;
         }
     }
 

@@ -89,7 +89,7 @@ namespace CalviNor.Tests
                     AtmosphereTemperature = 14, AtmospherePressure = 1013.25, AtmosphereWindDragCoefficient = 3,
                     WavePropertiesConstant = true, WavesHeight = 1.5, WavesPeriod = 7, WavesDirection = 270, WavesLength = 60
                 };
-                // The substance step (its oil and chemical databases absent) picks the substance the last step reads.
+                // The substance step picks the substance the last step reads.
                 var spill = new SpillSettings();
                 bool ready;
                 MOHIDLagrangianSimulation_Step7 substanceStep = null;
@@ -168,6 +168,134 @@ namespace CalviNor.Tests
                 Assert.Equal(250, bathymetry.Grid.JUB);
                 Assert.Equal(-9.4 - 125 * 0.003, bathymetry.Grid.ConnectionX[0, 0], 6);
                 Assert.True(bathymetry.Values.Cast<double>().All(v => v == 30));
+            }
+        }
+
+        // The wizard as its ribbon item opens it (behind the item's licence check): the tool with a MOHID Water project
+        // of the open solution and a map layer. It walks its steps forward with the Next button; the substance step
+        // reads the oil and chemical lists shipped with the program (put in the user's LagrangianWizard folder on the
+        // first run), offers their standard oil classes and takes the one the user ticks; the last step writes the
+        // simulation from the shipped templates and coast line.
+        [Fact]
+        public void TheWizardWalksItsStepsWithTheShippedSubstanceListsAndWritesTheSimulation()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            string solutionName = "Spill solution " + Guid.NewGuid().ToString("N");
+            int projectId;
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var model = new NumericalModel(NumericalModel.ModelTypes.MohidWater);
+                scope.Save(model);
+                var project = new Project(model) { Name = "Spill project " + Guid.NewGuid().ToString("N"), RootDirectory = root };
+                project.AddSimulation(new Simulation { Name = "Base run" });
+                var solution = new Solution(solutionName);
+                solution.Projects.Add(project);
+                scope.Save(project);
+                scope.Save(solution);
+                projectId = project.ID;
+            }
+            Assert.Equal(string.Empty, MOHID.Studio.UI.WorkSpaceManager.Instance.SetActiveSolution(solutionName));
+            // A new install: the user's wizard folder is made from the files shipped beside the program.
+            string userFolder = Path.Combine(ConfigurationBase.MyDocumentsFolder, "LagrangianWizard");
+            if (Directory.Exists(userFolder))
+                Directory.Delete(userFolder, true);
+            var explorer = new ExplorerFake();
+            var layerManager = new LayerManager(800, 600);
+            layerManager.InsertTopLayer(LayerFactory.GeometryLayer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LagrangianWizard", "Land.xy"), null));
+            var walked = new List<string>();
+            List<string> offered = null;
+            try
+            {
+                using (var script = new UiScript(120))
+                {
+                    DlgMOHIDLagrangianSimulationWizard wizard = null;
+                    Func<string, Func<bool>> next = name => () =>
+                    {
+                        if (wizard.GetCurrentStep.GetType().Name != name)
+                            return false;
+                        walked.Add(name);
+                        UiScript.Click(wizard, "next");
+                        return true;
+                    };
+                    script.Step(() => (wizard = script.Open<DlgMOHIDLagrangianSimulationWizard>()) != null)
+                        .Step(next("MOHIDLagrangianSimulation_Step1"))
+                        .Step(next("MOHIDLagrangianSimulation_Step2"))
+                        .Step(() =>
+                        {
+                            // The oil standard classes are offered; the user ticks the medium oils.
+                            var substance = wizard.GetCurrentStep as MOHIDLagrangianSimulation_Step7;
+                            if (substance == null)
+                                return false;
+                            var grid = Field<KryptonDataGridView>(substance, "kryptonDataGridViewOil");
+                            offered = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["NameOil"].Value).ToList();
+                            int medium = offered.IndexOf("Medium Oils (Most Crude Oils)");
+                            typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, medium) });
+                            return true;
+                        })
+                        .Step(next("MOHIDLagrangianSimulation_Step7"))
+                        .Step(() =>
+                        {
+                            var step8 = wizard.GetCurrentStep as MOHIDLagrangianSimulation_Step8;
+                            if (step8 == null)
+                                return false;
+                            UiScript.Click(step8, "kryptonButtonAddOrigin");
+                            return true;
+                        })
+                        .Step(() =>
+                        {
+                            var step8 = (MOHIDLagrangianSimulation_Step8)wizard.GetCurrentStep;
+                            if (step8.MapBox.ActiveTool != SharpMap.Forms.MapBox.Tools.DrawPoint)
+                                return false;
+                            // The user zooms to the Lisbon coast and clicks the spill point at sea.
+                            step8.MapBox.Map.ZoomToBox(new GeoAPI.Geometries.Envelope(-10.2, -9.2, 38.2, 39));
+                            var p = step8.MapBox.Map.WorldToImage(new GeoAPI.Geometries.Coordinate(-9.7, 38.6), true);
+                            typeof(SharpMap.Forms.MapBox).GetMethod("OnMouseUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                                .Invoke(step8.MapBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(p.X), (int)Math.Round(p.Y), 0) });
+                            return true;
+                        })
+                        .Step(next("MOHIDLagrangianSimulation_Step8"))
+                        .Step(next("MOHIDLagrangianSimulation_Step3"))
+                        .Step(next("MOHIDLagrangianSimulation_Step4"))
+                        .Step(next("MOHIDLagrangianSimulation_Step5"))
+                        .Step(next("MOHIDLagrangianSimulation_Step6"))
+                        .Step(next("MOHIDLagrangianSimulation_Step9"))
+                        .Step(next("MOHIDLagrangianSimulation_Step10"))
+                        .Step(() => explorer.Executed != null);
+                    new LagrangianWizard().InitializeTool(null, layerManager, null, explorer);
+                    Assert.True(script.Error == null, script.Error?.ToString());
+                    Assert.False(script.TimedOut, string.Join(", ", walked) + "\n" + string.Join("\n", script.Messages));
+                }
+            }
+            finally
+            {
+                MOHID.Studio.UI.WorkSpaceManager.Instance.CloseCurrentSolution();
+            }
+
+            Assert.Equal(new[] { "Heavy Oils (Heavy Crude Oils, No. 6 Fuel Oil, Bunker C)", "Light Oils (Diesel, No. 2 Fuel Oil, Light Crudes)",
+                "Medium Oils (Most Crude Oils)", "Very Light Oils (Jet Fuels, Gasoline)" }, offered);
+            Assert.Equal(new[] { "SelectNodeByProject " + explorer.Executed.Project.Name, "AddSimulationToExplorer <New Simulation>", "ExecuteSimulation <New Simulation> True" }, explorer.Calls);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var simulation = new StudioDAL(scope).Project.GetByID(projectId).Simulations.Single(s => s.Name == "<New Simulation>");
+                Func<string, string> file = name => simulation.Modules.Single(m => m.ModuleName == name).DataFileName;
+                // The Lagrangian template's particle step, the user's coast line and the medium oil class's properties.
+                var lagrangian = new ModuleLagrangian();
+                Assert.Equal("", lagrangian.ReadFromFile(file("Lagrangian")));
+                Assert.Equal(600, lagrangian.DtParticle);
+                Assert.Equal(Path.Combine(userFolder, "Land.xy"), lagrangian.CoastlineFile);
+                var origin = Assert.Single(lagrangian.Origins);
+                Assert.Equal("Accident", origin.EmissionSpatial);
+                Assert.Equal(-9.7, origin.PositionCoordinates[0], 2);
+                Assert.Equal(38.6, origin.PositionCoordinates[1], 2);
+                Assert.Equal(28, origin.LagrangianOil.API);
+                Assert.Equal(40, origin.LagrangianOil.ViscCinRef);
+                Assert.Equal(70, origin.LagrangianOil.MaxWaterContent);
+                // The shipped coast line marks the land of the Lisbon coast in the bathymetry around the spill.
+                var bathymetry = new GridData(simulation.SpecificDtmFile);
+                var depths = bathymetry.Values.Cast<double>().ToList();
+                Assert.Contains(-99.0, depths);
+                Assert.True(depths.All(v => v == 30 || v == -99));
             }
         }
 

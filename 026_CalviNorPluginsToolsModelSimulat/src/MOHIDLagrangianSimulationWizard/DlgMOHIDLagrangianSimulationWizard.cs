@@ -61,6 +61,12 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
             scope = BDManagerBaseClass.Instance.NewISessionScope(false);
 
             SimulationGeneralSettings = new GeneralSettings();
+            // A new install finds the substance lists, coastline and templates beside the program: they
+            // become the user's LagrangianWizard folder the first time the wizard opens.
+            string wizardFolder = System.IO.Path.Combine(ConfigurationBase.MyDocumentsFolder, "LagrangianWizard");
+            string shippedFolder = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LagrangianWizard");
+            if (!System.IO.Directory.Exists(wizardFolder) && System.IO.Directory.Exists(shippedFolder))
+                FileHandler.CopyDirectories(shippedFolder, wizardFolder);
             // The default coastline file lives under the user's documents folder, in
             // LagrangianWizard\Land.xy.
             SimulationGeneralSettings.CoastLine = System.IO.Path.Combine(ConfigurationBase.MyDocumentsFolder,
