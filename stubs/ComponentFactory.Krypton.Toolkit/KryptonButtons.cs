@@ -2,6 +2,7 @@
 // WinForms twins. Values.Text/Image (and Text) are what the control shows; ButtonStyle is kept only.
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
@@ -38,6 +39,38 @@ namespace ComponentFactory.Krypton.Toolkit
             base.Text = _values.Text;
             Image = _values.Image;
             TextImageRelation = _values.Image != null && _values.Text.Length > 0 ? TextImageRelation.ImageBeforeText : TextImageRelation.Overlay;
+        }
+
+        /// <summary>Mono's field behind Form.DialogResult (null elsewhere).</summary>
+        private static readonly FieldInfo FormDialogResult = typeof(Form).GetField("dialog_result", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>
+        /// A button with a DialogResult gives it to its form and then raises Click, whose handler may set the form's
+        /// DialogResult back to None to keep the form open (input refused). Mono closes a modal form as soon as its
+        /// DialogResult is set, before Click: here the result is given without closing, Click runs, and the form
+        /// closes with the result only if no handler changed it.
+        /// </summary>
+        protected override void OnClick(EventArgs e)
+        {
+            Form form = FindForm();
+            DialogResult result = DialogResult;
+            if (FormDialogResult == null || result == DialogResult.None || form == null || !form.Modal)
+            {
+                base.OnClick(e);
+                return;
+            }
+            FormDialogResult.SetValue(form, result);
+            DialogResult = DialogResult.None;
+            try
+            {
+                base.OnClick(e);
+            }
+            finally
+            {
+                DialogResult = result;
+            }
+            if (form.DialogResult == result && !form.IsDisposed)
+                form.DialogResult = result;
         }
     }
 
