@@ -122,6 +122,31 @@ namespace CalviNor.Tests
             Assert.StartsWith("Converting SWAN to HDF not allowed prop HSIGN", SWANUtils.ConvertSWANResultsToMOHIDHDF(back));
         }
 
+        // 028's SWAN Bathymetry to MOHID: a bottom row of a SWAN bathymetry file may run over several lines.
+        [Fact]
+        public void ASwanBathymetryWhoseRowsRunOverTwoLinesBecomesAMohidBathymetry()
+        {
+            string bottom = Path.Combine(folder, "bottom.bot");
+            File.WriteAllLines(bottom, new[] { "10 11", "12", "13 14", "15" });
+            string swan = Path.Combine(folder, "SWAN_1.dat");
+            File.WriteAllLines(swan, new[]
+            {
+                "CGRID REG 0. 0. 0. 200. 100. 2 1 CIRCLE 36 0.05 1.0",
+                "INPGRID BOTTOM REG 0. 0. 0. 2 1 100. 100. EXCEPTION -99.",
+                "READ BOT 1 '" + bottom + "' 1 0 FREE",
+                "COMPUTE STAT 20210301.000000",
+                "STOP"
+            });
+            string output = Path.Combine(folder, "Bathymetry.dat");
+
+            Assert.Equal("", SWANUtils.ConvertSWANBathymToMOHID(bottom, swan, output));
+
+            // The first line of the file (idla 1) is the top row.
+            var bathymetry = new GridData(output);
+            Assert.Equal(new double[] { 13, 14, 15 }, Enumerable.Range(0, 3).Select(j => bathymetry.Values[0, j]));
+            Assert.Equal(new double[] { 10, 11, 12 }, Enumerable.Range(0, 3).Select(j => bathymetry.Values[1, j]));
+        }
+
         [Fact]
         public void AStationarySwanRunReadsTheConvertedBottomLevelAndCurrentFiles()
         {

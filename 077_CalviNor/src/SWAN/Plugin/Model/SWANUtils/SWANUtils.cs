@@ -485,11 +485,10 @@ namespace SWAN.Plugin.Model.SWANUtils
 
                         if (swanBath[j].Length > 0)
                         {
-                            // A row is treated as full once jub-1 values have been written, so a
-                            // new row starts at that point. Each text line is written whole from
-                            // currentColumn, so a line may carry more values than remain in the
-                            // row.
-                            if (currentColumn >= jub - 1)
+                            // A row is full once its jub values have been written, so a new row
+                            // starts at that point; a row may run over several text lines. Each
+                            // text line is written whole from currentColumn.
+                            if (currentColumn >= jub)
                             {
                                 i = i - 1;
                                 currentColumn = 0;
@@ -512,7 +511,7 @@ namespace SWAN.Plugin.Model.SWANUtils
                     {
                         if (swanBath[j].Length > 0)
                         {
-                            if (currentColumn >= jub - 1)
+                            if (currentColumn >= jub)
                             {
                                 currentLine = currentLine + 1;
                                 currentColumn = 0;
