@@ -98,7 +98,7 @@ namespace CalviNor.Plugins.Tools.FileConversion.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to File creation OK.\n\n.
+        ///   Looks up a localized string similar to The output file already exists. Replace it?.
         /// </summary>
         internal static string DlgConstructXYZFromETOPO_kryptonButtonGenerate_Click_1 {
             get {

@@ -224,7 +224,7 @@ namespace MOHID.Operational.UI.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to This name exist for another File Watcher.
+        ///   Looks up a localized string similar to Invalid File Watcher.
         ///Please change name property.
         /// </summary>
         public static string DlgImportFileFromDriveDetails_btnOK_Click_Invalid_File_Watcher {
@@ -342,7 +342,7 @@ namespace MOHID.Operational.UI.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Model Domain: {0} have associated with it one or more runs that are running. Please stop all runs before removing it..
+        ///   Looks up a localized string similar to The model domain must be saved before a boundary condition is added to it. Save it now?.
         /// </summary>
         public static string DlgModelDomainLocalAddOrEdit_btnAdd_Click_1 {
             get {
