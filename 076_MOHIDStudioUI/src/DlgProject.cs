@@ -17,7 +17,7 @@ namespace MOHID.Studio.UI
         private readonly ComboBox comboBoxModel = new ComboBox();
         private readonly TextBox textBoxFolder = new TextBox();
         private readonly Label labelError = new Label();
-        private bool folderEdited;
+        private string nameFolder = string.Empty;
 
         public DlgProject()
         {
@@ -44,21 +44,19 @@ namespace MOHID.Studio.UI
             var buttonOK = new Button { Text = "OK", Bounds = new Rectangle(272, 154, 75, 26) };
             var buttonCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(353, 154, 75, 26) };
 
+            // The folder follows the name only while it holds the folder made from the name (or nothing): a folder
+            // typed, pasted or browsed stays as it is.
             textBoxName.TextChanged += (sender, e) =>
             {
-                if (!folderEdited)
-                    textBoxFolder.Text = Path.Combine(global::MOHID.Studio.Configuration.Configuration.CurrentConfiguration.StudioProjectsFolder ?? string.Empty, textBoxName.Text.Trim());
+                if (textBoxFolder.Text == nameFolder)
+                    textBoxFolder.Text = nameFolder = Path.Combine(global::MOHID.Studio.Configuration.Configuration.CurrentConfiguration.StudioProjectsFolder ?? string.Empty, textBoxName.Text.Trim());
             };
-            textBoxFolder.KeyPress += (sender, e) => folderEdited = true;
             buttonBrowse.Click += (sender, e) =>
             {
                 using (var dialog = new FolderBrowserDialog { SelectedPath = textBoxFolder.Text })
                 {
                     if (dialog.ShowDialog(this) == DialogResult.OK)
-                    {
                         textBoxFolder.Text = dialog.SelectedPath;
-                        folderEdited = true;
-                    }
                 }
             };
             buttonOK.Click += buttonOK_Click;
