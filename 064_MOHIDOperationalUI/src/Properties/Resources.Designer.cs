@@ -225,7 +225,6 @@ namespace MOHID.Operational.UI.Properties {
         
         /// <summary>
         ///   Looks up a localized string similar to Invalid File Watcher.
-        ///Please change name property.
         /// </summary>
         public static string DlgImportFileFromDriveDetails_btnOK_Click_Invalid_File_Watcher {
             get {
