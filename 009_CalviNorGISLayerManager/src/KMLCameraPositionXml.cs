@@ -26,13 +26,13 @@ namespace CalviNor.GIS.LayerManager
         [XmlIgnore]
         public IList<KMLCameraPositionView> Positions
         {
-            // Returns null rather than an empty list when there are no viewpoints, and a new list
-            // otherwise, so callers adding to the result do not change the saved set.
+            // Returns a new list (empty when there are no viewpoints), so callers adding to the
+            // result do not change the saved set.
             get 
             {
                 if (positions.Count == 0)
                 {
-                    return null;
+                    return new List<KMLCameraPositionView>();
                 }
                 else
                 {
@@ -56,10 +56,10 @@ namespace CalviNor.GIS.LayerManager
             get 
             {
                 // Tests the positions list, not tours, so tours are returned only while at least
-                // one viewpoint exists.
+                // one viewpoint exists (an empty list otherwise).
                 if (positions.Count == 0)
                 {
-                    return null;
+                    return new List<KMLCameraTour>();
                 }
                 else
                 {

@@ -51,6 +51,25 @@ namespace CalviNor.Tests
             return double.Parse(parent.Elements().Single(e => e.Name.LocalName == name).Value, CultureInfo.InvariantCulture);
         }
 
+        // The camera positions dialog saves its lists even when they are empty; such a file reads back as empty lists
+        // (the dialog keeps them and adds to them), not as none.
+        [Fact]
+        public void APositionsFileSavedWithoutPositionsLoadsAsEmptyLists()
+        {
+            string positionsFile = Path.Combine(Path.GetTempPath(), "positions-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                new KMLCameraPositionXml(new List<KMLCameraPositionView>(), new List<KMLCameraTour>()).Save(positionsFile);
+                var loaded = new KMLCameraPositionXml().Load(positionsFile);
+                Assert.Empty(loaded.Positions);
+                Assert.Empty(loaded.Tours);
+            }
+            finally
+            {
+                File.Delete(positionsFile);
+            }
+        }
+
         [Fact]
         public void ATourOfTheStudiosGoogleEarthPageIsWrittenAsKmlAndHandedToTheGoogleEarthWindow()
         {

@@ -510,15 +510,15 @@ namespace CalviNor.Plugins.Modules.GoogleEarth
 
                 points = serializad.Positions;
                 // After a load, pointsForTour and points are the same list instance, unlike after
-                // adds. The new lists are bound directly, without the sortable wrapper used
-                // elsewhere. The index counter is not changed.
+                // adds. The grids are bound through the sortable wrapper, as after adds. The index
+                // counter is not changed.
                 pointsForTour = points;
                 tours = serializad.Tours;
 
-                cameraPositionBindingSource.DataSource = points;
+                cameraPositionBindingSource.DataSource = new SortableBindingList<KMLCameraPositionView>(points);
                 cameraPositionOriginBindingSource.DataSource = pointsForTour;
                 cameraPositionDestinationBindingSource.DataSource = pointsForTour;
-                cameraTourBindingSource.DataSource = tours;
+                cameraTourBindingSource.DataSource = new SortableBindingList<KMLCameraTour>(tours);
             }
         }
         #endregion
