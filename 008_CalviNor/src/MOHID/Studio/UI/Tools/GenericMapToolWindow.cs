@@ -181,7 +181,16 @@ namespace MOHID.Studio.UI.Tools
 			string ret = newTool.ValidateWindow();
 			if (string.IsNullOrEmpty(ret))
 			{
+				// A tool that closes itself while it loads (nothing to work on) is closed once it is docked:
+				// DockPanelSuite fails on a content that goes away while it is being shown, and the docking area
+				// then lays out no tool again.
+				bool closeWhenShown = false;
+				System.Windows.Forms.FormClosingEventHandler closeLater = (sender, e) => { e.Cancel = true; closeWhenShown = true; };
+				newTool.FormClosing += closeLater;
 				newTool.Show(dockPanelMain);
+				newTool.FormClosing -= closeLater;
+				if (closeWhenShown)
+					newTool.Close();
 			}
 			else
 			{
