@@ -194,7 +194,11 @@ namespace CalviNor.Tests
                 scope.Save(solution);
                 projectId = project.ID;
             }
-            Assert.Equal(string.Empty, MOHID.Studio.UI.WorkSpaceManager.Instance.SetActiveSolution(solutionName));
+            // The Studio windows other tests closed stay subscribed to the process-wide workspace: drop them (as the
+            // display clock in GoogleEarthTests).
+            foreach (string name in new[] { "SolutionChanging", "SolutionChanged" })
+                typeof(MOHID.Studio.UI.WorkSpaceManager).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .SetValue(MOHID.Studio.UI.WorkSpaceManager.Instance, null);
             // A new install: the user's wizard folder is made from the files shipped beside the program.
             string userFolder = Path.Combine(ConfigurationBase.MyDocumentsFolder, "LagrangianWizard");
             if (Directory.Exists(userFolder))
@@ -206,6 +210,7 @@ namespace CalviNor.Tests
             List<string> offered = null;
             try
             {
+                Assert.Equal(string.Empty, MOHID.Studio.UI.WorkSpaceManager.Instance.SetActiveSolution(solutionName));
                 using (var script = new UiScript(120))
                 {
                     DlgMOHIDLagrangianSimulationWizard wizard = null;
