@@ -100,10 +100,9 @@ namespace CalviNor.Shared.Business
         private void calculateBottomPolygon(GridBasedHDFFile hdfFile, ILineString cutLine, IList<IPolygon> polys,
             bool[,,] mappingMatrix, double[,,] verticalZ)
         {
-            // Sized by the upper bounds of the first two dimensions, so the arrays are one shorter
-            // than verticalZ on each axis.
-            var heightDataMin = new double[verticalZ.GetUpperBound(0), verticalZ.GetUpperBound(1)];
-            var heightDataMax = new double[verticalZ.GetUpperBound(0), verticalZ.GetUpperBound(1)];
+            // One depth range per cell column of verticalZ.
+            var heightDataMin = new double[verticalZ.GetLength(0), verticalZ.GetLength(1)];
+            var heightDataMax = new double[verticalZ.GetLength(0), verticalZ.GetLength(1)];
 
             // Upper bound of the face dimension; the top face is at this index and the top layer
             // at maxLayer - 1.

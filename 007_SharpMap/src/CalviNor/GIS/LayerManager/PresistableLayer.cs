@@ -56,7 +56,6 @@ namespace CalviNor.GIS.LayerManager
             MOHIDBasedLabelLayer,
             MohidFile,
             HDF,
-            GridBasedHDF,
             Animation,
             AnimationLayer,
             Vector,
@@ -79,6 +78,7 @@ namespace CalviNor.GIS.LayerManager
             // Other names the parts use for the same kinds (never written: the first name is).
             [XmlIgnore] HDFPolygonAnimation = HDFGridDataAnimation,
             [XmlIgnore] HDFPolygon = HDFGridDataAnimation,
+            [XmlIgnore] GridBasedHDF = HDFGridDataAnimation,
             [XmlIgnore] HDFParticles = HDFParticleAnimation,
             [XmlIgnore] GDALRaster = RasterLayerGroup,
             [XmlIgnore] Grid = FastGrid
