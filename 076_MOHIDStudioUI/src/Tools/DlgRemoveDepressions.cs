@@ -247,8 +247,8 @@ namespace MOHID.Studio.UI.Tools
 
         void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Lists the largest depressions first.
-            dTMDepressionBindingSource.DataSource = new SortableBindingList<DTMDepression>(depressions).OrderByDescending(a => a.NumberPoints);
+            // Lists the largest depressions first (as a list: Mono's BindingSource lists no item of a plain enumerable).
+            dTMDepressionBindingSource.DataSource = new SortableBindingList<DTMDepression>(depressions).OrderByDescending(a => a.NumberPoints).ToList();
             dTMDepressionBindingSource.ResetBindings(false);
 
             // BASICALLY FORCES A REFRESH OF THE MAP!!!!!!!!!!!!!!
