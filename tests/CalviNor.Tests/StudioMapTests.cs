@@ -8,9 +8,12 @@ using System.Windows.Forms;
 using CalviNor.GIS.LayerManager;
 using CalviNor.GIS.UI;
 using CalviNor.GIS.UI.AddLayers;
+using CalviNor.Shared.Business;
 using CalviNor.Shared.Domain;
+using ComponentFactory.Krypton.Toolkit;
 using GeoAPI.Geometries;
 using MOHID.Studio.UI;
+using MOHID.Studio.UI.Tools;
 using MOHID.UI.Studio;
 using NetTopologySuite.Geometries;
 using Qios.DevSuite.Components;
@@ -36,6 +39,10 @@ namespace CalviNor.Tests
 
         public void Dispose()
         {
+            var tool = GenericMapToolWindow.CurrentToolWindow;
+            if (tool != null && !tool.IsDisposed)
+                tool.Close();
+            GenericMapToolWindow.CurrentToolWindow = null;
             // The closed windows stay subscribed to the process-wide display clock: drop them (as MainWindowTests).
             typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", BindingFlags.Instance | BindingFlags.NonPublic)
                 .SetValue(CalviNor.Utils.DateTimeManager.Instance, null);
@@ -204,6 +211,158 @@ namespace CalviNor.Tests
                 Assert.Equal("depth", layer.LayerName);
                 Assert.IsType<FastGridDataLayer>(layer.Layer);
             }
+        }
+
+        /// <summary>The map pixels each of the files named in the domain's "files" draws, in the domain's "pixels".</summary>
+        private static void DrawEachFileOnItsMap()
+        {
+            var files = (string[])AppDomain.CurrentDomain.GetData("files");
+            var pixels = new int[files.Length];
+            for (int n = 0; n < files.Length; n++)
+            {
+                var layerManager = new LayerManager(true) { Map = new SharpMap.Map(new System.Drawing.Size(200, 200)) };
+                layerManager.InsertTopLayer(files[n].EndsWith(".dnt") ? LayerFactory.DrainageNetworkLayer(files[n], null) : LayerFactory.GridLayer(files[n], null));
+                layerManager.Map.ZoomToExtents();
+                using (var image = (System.Drawing.Bitmap)layerManager.Map.GetMap())
+                    for (int x = 0; x < image.Width; x++)
+                        for (int y = 0; y < image.Height; y++)
+                            if (image.GetPixel(x, y).A > 0)
+                                pixels[n]++;
+            }
+            AppDomain.CurrentDomain.SetData("pixels", pixels);
+        }
+
+        [Fact]
+        public void DrainageNetworkAndGridLayersDrawOnTheMap()
+        {
+            // Both layers draw only through OpenGL (under Xvfb, Mesa's).
+            string grid = Path.Combine(dir, "mesh.grd");
+            var mesh = Grid.BuildConstantGrid(-9.5, 38.4, 0, 0.1, 0.1, 4, 3, 4);
+            mesh.FileName = grid;
+            mesh.Save();
+            // OpenTK names the hidden window of its context after the entry assembly, which the test host lacks; in a
+            // domain named like OpenTK.dll it takes that one, as the Studio's map takes MOHID.UI.Studio.exe.
+            var domain = AppDomain.CreateDomain("map.OpenTK.dll", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData("files", new[] { FilesOfEachKind()[4].Value, grid });
+                domain.DoCallBack(DrawEachFileOnItsMap);
+                var pixels = (int[])domain.GetData("pixels");
+                Assert.True(pixels[0] > 0, "network: no pixel drawn");
+                Assert.True(pixels[1] > 0, "grid: no pixel drawn");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        /// <summary>
+        /// A 3-D MOHID results file of 2 x 4 geographic cells (0.01 degree from -9.5, 38.5) and 2 layers 10 m thick, two
+        /// instants: cell (i, j, k) holds 100 n + 10 i + j + k at instant n.
+        /// </summary>
+        private string Results3D()
+        {
+            const int I = 2, J = 4, K = 2;
+            string path = Path.Combine(dir, "hydro3d.hdf5");
+            var x = new double[I + 1, J + 1];
+            var y = new double[I + 1, J + 1];
+            for (int i = 0; i <= I; i++)
+                for (int j = 0; j <= J; j++)
+                {
+                    x[i, j] = -9.5 + 0.01 * j;
+                    y[i, j] = 38.5 + 0.01 * i;
+                }
+            var water = new int[I, J, K];
+            var faces = new double[I, J, K + 1];
+            for (int i = 0; i < I; i++)
+                for (int j = 0; j < J; j++)
+                {
+                    for (int k = 0; k < K; k++)
+                        water[i, j, k] = 1;
+                    for (int f = 0; f <= K; f++)
+                        faces[i, j, f] = 10 * (K - f);
+                }
+            using (var writer = new CalviNor.Utils.HDF.HDFWriter(path))
+            {
+                writer.WriteGrid(new Grid { ConnectionX = x, ConnectionY = y, GridType = Grid.GridTypes.Generic, Coord_tip = 4 }, null, null);
+                writer.WriteDataSet3D("/Grid", "WaterPoints3D", water);
+                for (int n = 1; n <= 2; n++)
+                {
+                    writer.WriteInstant(n, new DateTime(2023, 3, 1, n, 0, 0));
+                    writer.WriteDataSet3D("/Grid/VerticalZ", "Vertical_" + n.ToString("00000"), faces);
+                    var values = new double[I, J, K];
+                    for (int i = 0; i < I; i++)
+                        for (int j = 0; j < J; j++)
+                            for (int k = 0; k < K; k++)
+                                values[i, j, k] = 100 * n + 10 * i + j + k;
+                    writer.WriteDataSet3D("/Results/temperature", "temperature_" + n.ToString("00000"), values);
+                }
+            }
+            return path;
+        }
+
+        [Fact]
+        public void TheVerticalCutCutsAnHdfLayerAddedFromTheMapPage()
+        {
+            string results = Results3D();
+            using (var window = OpenStudio())
+            {
+                Assert.Empty(AddLayer(window, "HDF (Grid Data)", results));
+                Assert.Empty(ToolWindowHelper.ClosingMessageBoxes(() => window.OpenTool(window.GetToolByGroupSubGroupAndName("MOHID Files", "HDF Files", "Vertical Cut"))));
+                var tool = Assert.IsType<DlgVerticalCut>(GenericMapToolWindow.CurrentToolWindow);
+                try
+                {
+                    // A line drawn on the map along the second row, from its first cell to its last.
+                    var factory = new GeometryFactory();
+                    IGeometry line = factory.CreateLineString(new[] { new Coordinate(-9.4995, 38.515), new Coordinate(-9.4605, 38.515) });
+                    var layerManager = Map(window).LayerManager;
+                    if (layerManager.TransformMouseCoordinatesToWGS84 && layerManager.ProjectionInfo != null)
+                        line = DotSpatial.Projections.GeometryTransform.TransformGeometry(line, DotSpatial.Projections.KnownCoordinateSystems.Geographic.World.WGS1984, layerManager.ProjectionInfo, factory);
+                    typeof(SharpMap.Forms.MapBox).GetMethod("OnGeometryDefined", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool.MapBox, new object[] { line });
+                    Assert.Empty(ToolWindowHelper.ClosingMessageBoxes(() => ToolWindowHelper.Field<KryptonButton>(tool, "kryptonButton1").PerformClick()));
+
+                    var cut = window.dockPanelMain.Contents.OfType<DockableMapWindow>().Single(w => w.TabText == "Vertical Cut");
+                    var animation = Assert.IsType<VerticalCutPolygonAnimation>(cut.LayerManager.Layers[0].Layer);
+                    var cells = ((VerticalCutProvider)((VectorLayer)animation.Layers[0]).DataSource).MultiPolygon;
+                    Assert.Equal(Enumerable.Range(0, 4).SelectMany(j => new[] { 110.0 + j, 111 + j }), cells.Geometries.Select(c => (double)c.UserData));
+                    cut.Close();
+                }
+                finally
+                {
+                    tool.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void RemoveDepressionsListsAndRaisesThePitOfADtmAddedFromTheMapPage()
+        {
+            // A 6 x 6 cell DTM sloping from its corner (0, 0), with a pit in cell (3, 3).
+            string dtm = Path.Combine(dir, "dtm.dat"), filled = Path.Combine(dir, "filled.dat");
+            var dtmData = new GridData(Grid.BuildConstantGrid(-9.5, 38.4, 0, 0.01, 0.01, 6, 6, 4));
+            for (int i = 0; i < 6; i++)
+                for (int j = 0; j < 6; j++)
+                    dtmData.Values[i, j] = i == 3 && j == 3 ? 1 : 10 + i + j;
+            dtmData.SaveAs(dtm);
+            using (var window = OpenStudio())
+            {
+                Assert.Empty(AddLayer(window, "Grid Data", dtm));
+                window.OpenTool(window.GetToolByGroupSubGroupAndName("MOHID Files", "MOHID Land", "Remove Depressions"));
+                var tool = Assert.IsType<DlgRemoveDepressions>(GenericMapToolWindow.CurrentToolWindow);
+                var depressions = ToolWindowHelper.Field<BindingSource>(tool, "dTMDepressionBindingSource");
+                ToolWindowHelper.Field<KryptonButton>(tool, "kryptonButton2").PerformClick();
+                Assert.True(ToolWindowHelper.PumpUntil(() => depressions.Count == 1, 30), "found " + depressions.Count);
+                Assert.Equal(new[] { 3, 3 }, new[] { ((DTMDepression)depressions.Current).CenterPoint.I, ((DTMDepression)depressions.Current).CenterPoint.J });
+
+                // The listed pit raised, then the working copy saved.
+                ToolWindowHelper.Field<KryptonButton>(tool, "kryptonButtonRaise").PerformClick();
+                Assert.True(ToolWindowHelper.PumpUntil(() => depressions.Count > 0 && !ToolWindowHelper.Field<ProgressBar>(tool, "progressBarForTools").Visible, 30));
+                ToolWindowHelper.Field<KryptonTextBox>(tool, "fileNameTextBox").Text = filled;
+                Assert.Single(ToolWindowHelper.ClosingMessageBoxes(() => ToolWindowHelper.Field<KryptonButton>(tool, "kryptonButtonGenerate").PerformClick()));
+            }
+            var result = new GridData(filled);
+            Assert.True(result.Values[3, 3] > 10);
         }
 
         [Fact]
