@@ -321,8 +321,8 @@ namespace MOHID.Studio.UI.Tools
                     {
                         if (File.Exists(fileNameTextBox.Text))
                         {
-                            //it is a vector file, convert it first to a namedgeometry file
-                            string tempFile = Path.GetTempFileName();
+                            //it is a vector file, convert it first to a namedgeometry file (.xml: the extension names its format)
+                            string tempFile = Path.ChangeExtension(Path.GetTempFileName(), ".xml");
                             GeometryHandler.ConvertPolyonToNamedGeometry(fileNameTextBox.Text, tempFile);
                             var feat = new List<FeatureColumn>();
                             var n = NamedGeometryCollection.Load(tempFile);
