@@ -733,7 +733,7 @@ namespace MOHID.Studio.UI.Tools
                     MessageBox.Show("Executable to run curvilinear grids not found : \n" + p.StartInfo.FileName, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                p.StartInfo.Arguments = "\"" + configFile;
+                p.StartInfo.Arguments = "\"" + configFile + "\"";
                 p.StartInfo.RedirectStandardOutput = true;
                 p.StartInfo.RedirectStandardError = true;
                 p.StartInfo.UseShellExecute = false;
