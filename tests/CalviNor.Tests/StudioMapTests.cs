@@ -366,6 +366,75 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void DelineateWatershedAddsTheNetworkAndTheBasinOfADtmAddedFromTheMapPage()
+        {
+            // A 6 x 6 cell DTM draining north to south into the valley of column 2; the outlet at its mouth, cell (0, 2).
+            string dtm = Path.Combine(dir, "valley.dat");
+            var dtmData = new GridData(Grid.BuildConstantGrid(-9.5, 38.4, 0, 0.01, 0.01, 6, 6, 4));
+            for (int i = 0; i < 6; i++)
+                for (int j = 0; j < 6; j++)
+                    dtmData.Values[i, j] = 10 + i + 2 * Math.Abs(j - 2);
+            dtmData.SaveAs(dtm);
+            // The program beside these tests (the machine's configuration may name another folder's).
+            MOHID.Studio.Configuration.Configuration.CurrentConfiguration.BasinDelineator = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"MohidExe\x86\BasinDelineator_release_double.exe");
+            using (var window = OpenStudio())
+            {
+                var layerManager = Map(window).LayerManager;
+                Assert.Empty(AddLayer(window, "Grid Data", dtm));
+                window.OpenTool(window.GetToolByGroupSubGroupAndName("MOHID Files", "MOHID Land", "Delineate Watershed"));
+                var tool = Assert.IsType<DlgDelineateBasin>(GenericMapToolWindow.CurrentToolWindow);
+                ToolWindowHelper.Field<KryptonCheckBox>(tool, "kryptonCheckBoxDelineateBasin").Checked = true;
+                ToolWindowHelper.Field<KryptonTextBox>(tool, "kryptonTextBoxTresholdArea").Text = 3.ToString(CultureInfo.CurrentCulture);
+                IGeometry outlet = new GeometryFactory().CreatePoint(new Coordinate(-9.475, 38.405));
+                if (layerManager.TransformMouseCoordinatesToWGS84 && layerManager.ProjectionInfo != null)
+                    outlet = DotSpatial.Projections.GeometryTransform.TransformGeometry(outlet, DotSpatial.Projections.KnownCoordinateSystems.Geographic.World.WGS1984, layerManager.ProjectionInfo, new GeometryFactory());
+                typeof(SharpMap.Forms.MapBox).GetMethod("OnGeometryDefined", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tool.MapBox, new object[] { outlet });
+                Assert.Empty(ToolWindowHelper.ClosingMessageBoxes(() => ToolWindowHelper.Field<KryptonButton>(tool, "kryptonButton5").PerformClick()));
+
+                // One tree of reaches, the most drained node at the outlet; every cell drains to it.
+                var network = Assert.IsType<FastNetworkLayer>(layerManager.GetLayerByName("Drainage Network").Layer).Network;
+                Assert.True(network.Nodes.Count > 1);
+                Assert.Equal(network.Nodes.Count - 1, network.Reaches.Count);
+                var mouth = network.Nodes.OrderByDescending(n => n.DrainedArea).First();
+                Assert.Equal(new[] { 1, 3 }, new[] { mouth.GridI, mouth.GridJ });
+                var basin = (VectorLayer)layerManager.GetLayerByName("Delineation").Layer;
+                var polygon = ((NamedGeometryProvider)basin.DataSource).NamedGeometryCollection.NamedGeometries.Single().Geometry;
+                Assert.Equal(0.06 * 0.06, polygon.Area, 6);
+                tool.Close();
+            }
+        }
+
+        [Fact]
+        public void CurvilinearGridFillsAPolygonAddedFromTheMapPage()
+        {
+            // A polygon with its four corners marked (third column 1) and two more vertices on its sides.
+            string polygon = Path.Combine(dir, "bay.xy");
+            File.WriteAllLines(polygon, new[] { "<beginpolygon>", "-9.5 38.4 1", "-9.45 38.39 0", "-9.4 38.4 1", "-9.38 38.45 0", "-9.4 38.5 1", "-9.5 38.5 1", "<endpolygon>" });
+            using (var window = OpenStudio())
+            {
+                var layerManager = Map(window).LayerManager;
+                Assert.Empty(AddLayer(window, "XML Layer", polygon));
+                window.OpenTool(window.GetToolByGroupSubGroupAndName("MOHID Files", "Grid", "Curvilinear Grid"));
+                var tool = Assert.IsType<DlgConstructCurvilinearGrid>(GenericMapToolWindow.CurrentToolWindow);
+                Assert.Equal(4, ToolWindowHelper.Field<BindingSource>(tool, "namedGeometryBindingSourceRight").Count);
+                ToolWindowHelper.Field<KryptonNumericUpDown>(tool, "kryptonNumericUpDownNX").Value = 4;
+                ToolWindowHelper.Field<KryptonNumericUpDown>(tool, "kryptonNumericUpDownNY").Value = 2;
+                Assert.Empty(ToolWindowHelper.ClosingMessageBoxes(() =>
+                {
+                    ToolWindowHelper.Field<KryptonButton>(tool, "kryptonButtonbtnProcess").PerformClick();
+                    Assert.True(ToolWindowHelper.PumpUntil(() => ToolWindowHelper.Field<KryptonButton>(tool, "kryptonButtonSave").Enabled, 30));
+                }));
+
+                var grid = Assert.IsType<FastGridLayer>(layerManager.GetLayerByName("New Grid").Layer).Grid;
+                var corners = new[] { grid.ConnectionX[0, 0], grid.ConnectionY[0, 0], grid.ConnectionX[grid.IUB, grid.JUB], grid.ConnectionY[grid.IUB, grid.JUB] };
+                Assert.Equal(8, grid.IUB * grid.JUB);
+                Assert.Contains(-9.5, corners);
+                Assert.Contains(38.5, corners);
+                tool.Close();
+            }
+        }
+
+        [Fact]
         public void TheLayerListsVisibilityBoxRedrawsTheMapWithTheLayerHidden()
         {
             var layerManager = new LayerManager(true) { Map = new SharpMap.Map(new System.Drawing.Size(400, 400)) };
