@@ -184,7 +184,7 @@ namespace MOHID.Studio.Business
         /// <summary>
         /// Makes the project's exe folder ready for a run of the simulation: the folders exist and
         /// Nomfich.dat names the bathymetry and the data file of each module (and, for modules that have them, the results
-        /// and final files). With continuous, the final files of the previous simulation are the initial
+        /// and final files), as does the simulation's data file Nomfich_&lt;simulation&gt;.dat. With continuous, the final files of the previous simulation are the initial
         /// ones of this run. Unless keepResults, the results of an earlier run of this simulation are
         /// deleted first.
         /// </summary>
@@ -229,6 +229,8 @@ namespace MOHID.Studio.Business
                 }
             }
             File.WriteAllLines(Path.Combine(project.ExeDirectory, NomfichFileName), nomfich);
+            // The simulation's own copy among its data files, from which the near shore simulator runs each window.
+            File.WriteAllLines(Path.Combine(project.DataDirectory, Path.GetFileNameWithoutExtension(NomfichFileName) + "_" + simulation.SimulationID + ".dat"), nomfich);
         }
 
         /// <summary>
