@@ -1205,12 +1205,12 @@ namespace CalviNor.Models.NearShoreSimulation.NumericalModel
                 if (!lineNomFich.StartsWith("IN_BATIM"))
                 {
                     // Each nomfich line is taken as "KEY : path\file"; the directory part runs
-                    // from two characters after the first colon up to the last backslash and is
-                    // swapped for the run folder. A line with no colon or no backslash gives a
+                    // from two characters after the first colon up to the last directory separator
+                    // and is swapped for the run folder. A line with no colon or no separator gives a
                     // negative length here and Substring throws, ending the whole chain as an
                     // unknown error.
                     int strIndFileNameOnFilePath = lineNomFich.IndexOf(":") + 2;
-                    int strLastIndFileNameOnFilePath = lineNomFich.LastIndexOf("\\");
+                    int strLastIndFileNameOnFilePath = lineNomFich.LastIndexOf(Path.DirectorySeparatorChar);
                     string strPathFileOnNomfich = lineNomFich.Substring(strIndFileNameOnFilePath, strLastIndFileNameOnFilePath - strIndFileNameOnFilePath);
                     // Replace swaps every occurrence of the old directory in the line, not only
                     // the path segment.
@@ -1256,9 +1256,7 @@ namespace CalviNor.Models.NearShoreSimulation.NumericalModel
                         File.Delete(handler);
                     }
 
-                    // GroupBy yields IGrouping, which does not implement IList, so this cast gives
-                    // null.
-                    Shared.Business.HDFFileHandler.MergeHDFFiles(sameFields as IList<string>, handler, IsLatLon(workingDir, bathymetry));
+                    Shared.Business.HDFFileHandler.MergeHDFFiles(sameFields.ToList(), handler, IsLatLon(workingDir, bathymetry));
                 }
             }
 
@@ -1275,7 +1273,7 @@ namespace CalviNor.Models.NearShoreSimulation.NumericalModel
                         File.Delete(handler);
                     }
 
-                    Shared.Business.TimeSeriesHandler.MergeTimeSeries(sameFields as IList<string>, handler);
+                    Shared.Business.TimeSeriesHandler.MergeTimeSeries(sameFields.ToList(), handler);
                 }
             }
             // Copy last sim files fin* (not hdf) - for possible future continuation of sim outside of NSS
