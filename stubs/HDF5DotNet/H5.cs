@@ -26,13 +26,17 @@ namespace HDF5DotNet
 
         public enum CreateMode : uint { ACC_TRUNC = 2, ACC_EXCL = 4 }
 
+        // A Windows separator (\) in a file name is read as this system's one, as MONO_IOMAP=all does for the
+        // program's own file calls (which the HDF5 library does not go through).
         public static H5FileId open(string filename, OpenMode mode)
         {
+            filename = filename.Replace('\\', System.IO.Path.DirectorySeparatorChar);
             return new H5FileId(Native.Check(Native.H5Fopen(filename, (uint)mode, 0), "H5Fopen " + filename));
         }
 
         public static H5FileId create(string filename, CreateMode mode)
         {
+            filename = filename.Replace('\\', System.IO.Path.DirectorySeparatorChar);
             return new H5FileId(Native.Check(Native.H5Fcreate(filename, (uint)mode, 0, 0), "H5Fcreate " + filename));
         }
 
