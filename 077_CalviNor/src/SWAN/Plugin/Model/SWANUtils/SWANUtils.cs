@@ -178,11 +178,11 @@ namespace SWAN.Plugin.Model.SWANUtils
                 sb.AppendLine("\n" + coordType);
 
 
-                // This is the relative path written into the SWAN file; the next line gives the
-                // real path where the grid file is written on disk.
-                var coordinateFile= Path.Combine(@"..\GD\DT\", (Path.GetFileNameWithoutExtension(outputFile) + "_Grid" + ".grd"));
+                // The SWAN file names the grid and bottom files where they are written (in a SWAN
+                // project, its General Data folder).
                 var coordinateFilePath = Path.Combine(Path.GetDirectoryName(outputFile), (Path.GetFileNameWithoutExtension(outputFile) + "_Grid" + ".grd"));
-                var bathymetryFile = Path.Combine(@"..\GD\DT\", (Path.GetFileName(outputFile)));
+                var coordinateFile = coordinateFilePath;
+                var bathymetryFile = outputFile;
 
                 // SWAN idla value: 1 is used when rows are written top row first, and 3 when they
                 // are written bottom row first; the loops below follow the same order.
@@ -2205,8 +2205,9 @@ namespace SWAN.Plugin.Model.SWANUtils
                     }
                     // if value has spaces inside needs to give error
 
-                    // if filename
-                    if (!vecLines[j].StartsWith("$") && (vecLines[j].Contains("'")))
+                    // if filename (a READ command's file is read whole between its quotes, so it
+                    // may have spaces, as the project's General Data folder has)
+                    if (!vecLines[j].StartsWith("$") && !vecLines[j].StartsWith("READ") && (vecLines[j].Contains("'")))
                     {
                         var fileNameInSWAN = GetFileNameFromLine(vecLines[j], true);
 
