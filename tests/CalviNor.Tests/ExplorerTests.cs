@@ -17,7 +17,8 @@ namespace CalviNor.Tests
     // The explorer (076) in MOHID Studio's main window (061): a solution opened in it shows its projects and
     // simulations; Insert Simulation copies the last simulation's modules, whose data files open in the
     // editor; the main window's Project page inserts modules into a simulation made in the explorer and runs it
-    // through the model's program (the stand-in of MohidExe/x86), which writes the simulation's results.
+    // through the model's program (the stand-in of MohidExe/x86), which writes the simulation's results; a near
+    // shore simulation runs SWAN and MOHID Water (stand-ins) in turn, window by window, and merges their results.
     [Collection("Database")]
     public class ExplorerTests : IDisposable
     {
@@ -41,12 +42,16 @@ namespace CalviNor.Tests
         /// <summary>A new solution with a MOHID Water project in root (a 3 x 2 cell bathymetry); with modules, simulation 1 holding them.</summary>
         private string SaveSolution(params string[] modules)
         {
+            return SaveSolution(new NumericalModel(NumericalModel.ModelTypes.MohidWater), modules);
+        }
+
+        private string SaveSolution(NumericalModel model, params string[] modules)
+        {
             string name = "Explorer " + Guid.NewGuid().ToString("N");
             string bathymetry = Path.Combine(root, "Bathymetry.dat");
             new GridData(Grid.BuildConstantGrid(0, 0, 0, 100, 100, 3, 2, 5)).SaveAs(bathymetry);
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
             {
-                var model = new NumericalModel(NumericalModel.ModelTypes.MohidWater);
                 scope.Save(model);
                 var project = new Project(model) { Name = "Estuary", RootDirectory = root, DTMFile = bathymetry };
                 if (modules.Length > 0)
@@ -77,6 +82,46 @@ namespace CalviNor.Tests
         private static ToolStripMenuItem Item(Control control, string name)
         {
             return (ToolStripMenuItem)control.ContextMenuStrip.Items.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Inserts simulation 1 into the solution's project in the explorer and, through the Project page's Modules item,
+        /// the modules into it; its Model file is set to two hours from 2024-06-01 in steps of an hour. Gives the Run item.
+        /// </summary>
+        private QRibbonItem InsertSimulationWithModules(MainForm2 studio, ExplorerWindow explorer, UiScript script, params string[] modules)
+        {
+            var tree = UiScript.Find<TreeView>(explorer, "treeView1");
+            var projectNode = tree.Nodes[0].Nodes.OfType<ProjectTreeNode>().Single();
+            tree.SelectedNode = projectNode;
+            Item(tree, "toolStripMenuItemInsertSimulation").PerformClick();
+            var simulationNode = projectNode.Nodes.OfType<SimulationTreeNode>().Single();
+            Assert.Empty(simulationNode.Nodes);
+            tree.SelectedNode = simulationNode;
+
+            var page = studio.qRibbonMain.Controls.OfType<QRibbonPage>().Single(p => p.Text == "Project");
+            var items = page.Items.Single(p => p.Title == "Simulation").Items.OfType<QRibbonItem>().ToList();
+            script.Step(() =>
+            {
+                var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Name == "DlgSimulationModules" && f.Visible);
+                if (dialog == null)
+                    return false;
+                var list = UiScript.Find<CheckedListBox>(dialog, "checkedListBoxModules");
+                foreach (var name in modules)
+                    list.SetItemChecked(list.Items.IndexOf(name), true);
+                UiScript.Click(dialog, "buttonOK");
+                return true;
+            }).Step(() => !Application.OpenForms.OfType<Form>().Any(f => f.Name == "DlgSimulationModules"));
+            items.Single(i => i.Title == "Modules").PerformClick();
+            Assert.Null(script.Error);
+            Assert.Equal(modules.OrderBy(m => m), simulationNode.Nodes.OfType<ModuleTreeNode>().Select(n => n.Module.Name).OrderBy(m => m));
+
+            var module = new MohidWaterModel().Modules.Single(m => m.Name == "Model");
+            var model = (CalviNor.Models.MohidWater.NumericalModel.Modules.ModuleModel)module.GetObjectFromFile(Path.Combine(root, "data", "Model_1.dat"), null);
+            model.Start = new DateTime(2024, 6, 1);
+            model.End = new DateTime(2024, 6, 1, 2, 0, 0);
+            model.Dt = 3600;
+            module.WriteObjectToFile(model, Path.Combine(root, "data", "Model_1.dat"));
+            return items.Single(i => i.Title == "Run");
         }
 
         [Fact]
@@ -190,40 +235,8 @@ namespace CalviNor.Tests
             {
                 var explorer = Open(studio, solution);
                 explorer.SimulationFinished += (sender, ok) => succeeded = ok;
-                var tree = UiScript.Find<TreeView>(explorer, "treeView1");
-                var projectNode = tree.Nodes[0].Nodes.OfType<ProjectTreeNode>().Single();
-                tree.SelectedNode = projectNode;
-                Item(tree, "toolStripMenuItemInsertSimulation").PerformClick();
-                var simulationNode = projectNode.Nodes.OfType<SimulationTreeNode>().Single();
-                Assert.Empty(simulationNode.Nodes);
-                tree.SelectedNode = simulationNode;
-
-                var page = studio.qRibbonMain.Controls.OfType<QRibbonPage>().Single(p => p.Text == "Project");
-                var items = page.Items.Single(p => p.Title == "Simulation").Items.OfType<QRibbonItem>().ToList();
-                script.Step(() =>
-                {
-                    var dialog = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Name == "DlgSimulationModules" && f.Visible);
-                    if (dialog == null)
-                        return false;
-                    var modules = UiScript.Find<CheckedListBox>(dialog, "checkedListBoxModules");
-                    modules.SetItemChecked(modules.Items.IndexOf("Model"), true);
-                    modules.SetItemChecked(modules.Items.IndexOf("Hydrodynamic"), true);
-                    UiScript.Click(dialog, "buttonOK");
-                    return true;
-                }).Step(() => !Application.OpenForms.OfType<Form>().Any(f => f.Name == "DlgSimulationModules"));
-                items.Single(i => i.Title == "Modules").PerformClick();
-                Assert.Null(script.Error);
-                Assert.Equal(new[] { "Model", "Hydrodynamic" }, simulationNode.Nodes.OfType<ModuleTreeNode>().Select(n => n.Module.Name));
-
-                // Two hours of simulation.
-                var module = new MohidWaterModel().Modules.Single(m => m.Name == "Model");
-                var model = (CalviNor.Models.MohidWater.NumericalModel.Modules.ModuleModel)module.GetObjectFromFile(Path.Combine(root, "data", "Model_1.dat"), null);
-                model.Start = new DateTime(2024, 6, 1);
-                model.End = new DateTime(2024, 6, 1, 2, 0, 0);
-                model.Dt = 3600;
-                module.WriteObjectToFile(model, Path.Combine(root, "data", "Model_1.dat"));
-
-                items.Single(i => i.Title == "Run").PerformClick();
+                var run = InsertSimulationWithModules(studio, explorer, script, "Model", "Hydrodynamic");
+                run.PerformClick();
                 script.Pump(() => succeeded.HasValue);
                 Assert.True(succeeded);
                 foreach (var form in Application.OpenForms.OfType<Form>().Where(f => f.Text.StartsWith("Model log")).ToList())
@@ -234,6 +247,38 @@ namespace CalviNor.Tests
             Assert.True(File.Exists(Path.Combine(root, "res", "Hydrodynamic_1.fin")));
             using (var results = CalviNor.Shared.Business.HDFFileHandler.LoadGridBasedHDFFile(Path.Combine(root, "res", "Hydrodynamic_1.hdf5"), "/Results", false))
                 Assert.Equal(3, results.Instants.Count);
+        }
+
+        [Fact]
+        public void ANearShoreSimulationMadeInTheExplorerRunsSwanAndMohidWaterWindowByWindowAndWritesTheirResults()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            string solution = SaveSolution(new NumericalModel(NumericalModel.ModelTypes.Other) { ModelName = "Near Shore Simulator" });
+            bool? succeeded = null;
+            using (var studio = new MainForm2 { WindowState = FormWindowState.Normal })
+            using (var script = new UiScript())
+            {
+                var explorer = Open(studio, solution);
+                explorer.SimulationFinished += (sender, ok) => succeeded = ok;
+                var run = InsertSimulationWithModules(studio, explorer, script, "Model", "Hydrodynamic", "WaterProperties", "InterfaceSedimentWater", "Waves", "SWAN", "Sediment");
+                // Two windows of an hour; the SWAN bottom converted from the bathymetry into the project's General Data
+                // folder, as the SWAN tool converts it for the simulation's SWAN file.
+                File.AppendAllText(Path.Combine(root, "data", "Model_1.dat"), "SIM_INTERVAL : 3600" + Environment.NewLine);
+                string bottom = Path.Combine(root, "General Data", "Digital Terrain", "Bathymetry.bty");
+                Directory.CreateDirectory(Path.GetDirectoryName(bottom));
+                Assert.Equal("", SWAN.Plugin.Model.SWANUtils.SWANUtils.ConvertMOHIDBathymToSWAN(Path.Combine(root, "Bathymetry.dat"), true, bottom, Path.Combine(root, "data", "SWAN_1.dat")));
+
+                run.PerformClick();
+                script.Pump(() => succeeded.HasValue);
+                foreach (var form in Application.OpenForms.OfType<Form>().Where(f => f.Text.StartsWith("Model log")).ToList())
+                    form.Close();
+                WorkSpaceManager.Instance.CloseCurrentSolution();
+            }
+            Assert.EndsWith("Successfully finished NearShore Simulator", File.ReadAllText(Path.Combine(root, "exe", "ModelLog_1")));
+            // Each window's results merged into the simulation's.
+            foreach (var results in new[] { "Hydrodynamic_1.hdf5", "SWAN_1.hdf5" })
+                using (var merged = CalviNor.Shared.Business.HDFFileHandler.LoadGridBasedHDFFile(Path.Combine(root, "res", results), "/Results", false))
+                    Assert.Equal(3, merged.Instants.Count);
         }
     }
 }
