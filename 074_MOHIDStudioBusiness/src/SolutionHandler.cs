@@ -184,9 +184,9 @@ namespace MOHID.Studio.Business
         /// <summary>
         /// Makes the project's exe folder ready for a run of the simulation: the folders exist and
         /// Nomfich.dat names the bathymetry and the data file of each module (and, for modules that have them, the results
-        /// and final files), as does the simulation's data file Nomfich_&lt;simulation&gt;.dat. With continuous, the final files of the previous simulation are the initial
-        /// ones of this run. Unless keepResults, the results of an earlier run of this simulation are
-        /// deleted first.
+        /// and final files), as does the simulation's data file Nomfich_&lt;simulation&gt;.dat. With continuous, the final
+        /// files of the previous simulation are the initial ones of this run. Unless keepResults, the results of an
+        /// earlier run of this simulation are deleted first.
         /// </summary>
         public static void PrepareProjectExecution(ISessionScope scope, Simulation simulation, bool continuous, bool keepResults)
         {
