@@ -78,7 +78,8 @@ namespace CalviNor.Tests
             var saved = new List<KMLCameraPositionView>
             {
                 new KMLCameraPositionView("P01", 42.20, -8.80, 1500, AltitudeMode.RelativeToGround, 45, 0, 10),
-                new KMLCameraPositionView("P02", 42.25, -8.70, 800, AltitudeMode.Absolute, 60, 5, 200)
+                new KMLCameraPositionView("P02", 42.25, -8.70, 800, AltitudeMode.Absolute, 60, 5, 200),
+                new KMLCameraPositionView("P03", 42.30, -8.60, 900, AltitudeMode.Absolute, 60, 5, 200)
             };
             new KMLCameraPositionXml(saved, new List<KMLCameraTour>()).Save(positionsFile);
             var before = new HashSet<string>(Directory.GetFiles(ModuleForm.ServerRootFolder));
@@ -98,6 +99,12 @@ namespace CalviNor.Tests
 
                     AnswerFileDialog(Field<OpenFileDialog>(dialog, "loadFileDialogXml"), positionsFile);
                     dialog.GetType().GetMethod("buttonSpecHeaderGroupLoadCameraPositions_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                    // Delete takes the selected loaded position out of the grid (it left a blank row) and the tour's lists.
+                    Field<BindingSource>(dialog, "cameraPositionBindingSource").Position = 2;
+                    Field<KryptonButton>(dialog, "kryptonButtonDeletePosition").PerformClick();
+                    Assert.Equal(new[] { "P01", "P02" }, Field<DataGridView>(dialog, "kryptonDataGridViewCameraPositions").Rows.Cast<DataGridViewRow>()
+                        .Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
+                    Assert.Equal(new[] { "P01", "P02" }, Field<ComboBox>(dialog, "kryptonComboBoxCameraPositionTo").Items.Cast<KMLCameraPositionView>().Select(p => p.Name));
 
                     // A 7 s flight from P01 to P02 over 10:00-10:30 on 1 May 2024.
                     Field<ComboBox>(dialog, "kryptonComboBoxCameraPositionFrom").SelectedIndex = 0;
@@ -107,6 +114,8 @@ namespace CalviNor.Tests
                     Field<DateTimePicker>(dialog, "kryptonDateTimePickerEndDate").Value = new DateTime(2024, 5, 1, 10, 30, 0);
                     Field<KryptonButton>(dialog, "kryptonButtonTourAdd").PerformClick();
                     Field<KryptonButton>(dialog, "kryptonButtonPreviewTour").PerformClick();
+                    Field<KryptonButton>(dialog, "kryptonButtonDeleteTour").PerformClick();
+                    Assert.Empty(Field<DataGridView>(dialog, "kryptonDataGridViewToursPositions").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow));
                 }
                 // The closed windows stay subscribed to the process-wide display clock: drop them (as MainWindowTests).
                 typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", BindingFlags.Instance | BindingFlags.NonPublic)

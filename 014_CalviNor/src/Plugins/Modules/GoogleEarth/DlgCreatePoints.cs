@@ -212,10 +212,10 @@ namespace CalviNor.Plugins.Modules.GoogleEarth
         private void kryptonButtonDeleteTour_Click(object sender, EventArgs e)
         {
             KMLCameraTour tour = cameraTourBindingSource.Current as KMLCameraTour;
-            // The tour is removed from the backing list and from the binding source, because the
-            // binding source wraps a copy list.
-            tours.Remove(tour);
+            // The tour is removed through the binding source, which wraps tours, so the grid drops
+            // its row.
             cameraTourBindingSource.Remove(tour);
+            tours.Remove(tour);
         }
 
         //Evento Click para eliminar todas la posiciones
@@ -299,14 +299,14 @@ namespace CalviNor.Plugins.Modules.GoogleEarth
         /// <param name="camera">Camara eliminada</param>
         private void removePosition(KMLCameraPositionView camera)
         {
+            cameraPositionBindingSource.Remove(camera);
             this.points.Remove(camera);
             this.pointsForTour.Remove(camera);
             OriginString.Items.Remove(camera.Name);
             DestinationString.Items.Remove(camera.Name);
 
-            cameraPositionOriginBindingSource.Remove(camera);
-            cameraPositionDestinationBindingSource.Remove(camera);
-            cameraPositionBindingSource.Remove(camera);
+            cameraPositionOriginBindingSource.ResetBindings(false);
+            cameraPositionDestinationBindingSource.ResetBindings(false);
         }
 
         /// <summary>
