@@ -246,6 +246,7 @@ namespace CalviNor.Plugins.Tools.FileConversion
 
 		private void DlgExtractXYZFromETOPO_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			LayerManager.LayerListChanged -= new EventHandler<LayerManagerEvent>(LayerManager_LayerListChanged);
 			if (presistableLayerBindingSourcePolys.List.Count > 0)
 			{
 				presistableLayerBindingSourcePolys.CurrentChanged -= new EventHandler(presistableLayerBindingSourcePolys_CurrentChanged);

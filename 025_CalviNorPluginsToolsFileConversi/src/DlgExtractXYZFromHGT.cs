@@ -260,6 +260,7 @@ namespace CalviNor.Plugins.Tools.FileConversion
 
         private void DlgExtractXYZFromETOPO_FormClosing(object sender, FormClosingEventArgs e)
         {
+            LayerManager.LayerListChanged -= LayerManager_LayerListChanged;
             if (presistableLayerBindingSourcePolys.List.Count>0)
                 presistableLayerBindingSourcePolys.CurrentChanged -= presistableLayerBindingSourcePolys_CurrentChanged;
             // Detach only when checked, mirroring the subscription made in

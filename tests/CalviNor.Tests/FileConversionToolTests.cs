@@ -629,6 +629,32 @@ namespace CalviNor.Tests
             }
         }
 
+        // XYZ from HGT closed, then Construct Named Points opened: the closed tool no longer follows the map's layers
+        // (it answered the new tool's temporary layer and failed inside that tool's Load, breaking the docking area).
+        [Fact]
+        public void AToolOpenedAfterXYZFromHGTIsClosedLoadsAndDocks()
+        {
+            var errors = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += record;
+            try
+            {
+                LayerManager lm;
+                using (var studio = Studio(out lm))
+                {
+                    OpenToolWindow<DlgExtractXYZFromHGT>(studio.GetToolByGroupSubGroupAndName("File Conversion", "Online Data", "XYZ from HGT"), studio).Close();
+                    var points = OpenToolWindow<DlgConstructNamedPoints>(studio.GetToolByGroupSubGroupAndName("MOHID Files", "Geometry Layers", "Construct Named Points"), studio);
+                    Assert.Empty(errors);
+                    Assert.Same(studio.dockPanelMain, points.DockPanel);
+                    points.Close();
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= record;
+            }
+        }
+
         [Fact]
         public void RasterPixelsFromTheMinimumValueOnAreExtractedToAnXYZLayer()
         {
