@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -105,6 +106,9 @@ namespace CalviNor.Tests
             try
             {
                 window.WindowState = FormWindowState.Normal;
+                // The map loader (started by the constructor) adds its layers on a worker thread while Load walks the
+                // layer list; the test shows the window once it is done, so that Load never meets a list being changed.
+                PumpUntil(() => !Field<BackgroundWorker>(window, "mapLoader").IsBusy);
                 window.Show();
                 // The loader's completion makes the vessel layer the query layer.
                 PumpUntil(() => gis.MapWindow.MapControl.CurrentQueryLayer != null);
