@@ -28,6 +28,12 @@ namespace CalviNor.Plugins.Server.CoastalRiskCalculator
             // in effect when the plugin is constructed.
             this.logger.Debug("Coastal Risk Plugin - Job Cron Expression set to: " + this.CronExpression);
 
+            // A new configuration folder gets the coast zones and the three-mile zone shipped in Storage beside the
+            // server (019's build puts them there), in the folder its KML path names.
+            string shipped = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Storage");
+            if (!System.IO.File.Exists(Configuration.CurrentConfiguration.PathToFileKml) && System.IO.Directory.Exists(shipped))
+                CalviNor.Utils.FileHandler.CopyDirectories(shipped, System.IO.Path.GetDirectoryName(Configuration.CurrentConfiguration.PathToFileKml));
+
             // Load List of Active Locations from kml File.
             if (System.IO.File.Exists(Configuration.CurrentConfiguration.PathToFileKml))
             {
