@@ -54,11 +54,12 @@ namespace CalviNor.LogicalTests.UI
             base.btnOK_Click(sender, e);
         }
 
-        protected static KryptonComboBox ComboBox(object dataSource, object selected)
+        protected KryptonComboBox ComboBox(object dataSource, object selected)
         {
             KryptonComboBox comboBox = new KryptonComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             comboBox.DataSource = dataSource;
-            comboBox.HandleCreated += (s, e) => { if (selected != null) comboBox.SelectedItem = selected; };
+            // Once shown: Mono's binding, made as the dialog shows, selects the first item.
+            Shown += (s, e) => { if (selected != null) comboBox.SelectedItem = selected; };
             return comboBox;
         }
 

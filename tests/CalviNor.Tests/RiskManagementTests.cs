@@ -323,6 +323,35 @@ namespace CalviNor.Tests
             }
         }
 
+        [Fact]
+        public void EditingADayOfWeekTestShowsItsDayAndARenameKeepsIt()
+        {
+            var test = new DayOfWeekTest { Name = "day " + Guid.NewGuid(), DayOfWeek = DayOfWeekTypes.Saturday };
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                scope.Save(test);
+
+            // As the list's Edit opens it, on the list's scope: only the name is changed, then OK.
+            object shown = null;
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(false))
+            using (var dialog = new CalviNor.LogicalTests.UI.DlgLogicalDayOfWeekAddOrEdit(scope, scope.Session.Get<DayOfWeekTest>(test.ID)))
+            using (var script = new UiScript())
+            {
+                script.Step(() => dialog.Visible)
+                    .Step(() =>
+                    {
+                        shown = ToolWindowHelper.Field<ComboBox>(dialog, "day").SelectedItem;
+                        ToolWindowHelper.Field<TextBox>(dialog, "nameTextBox").Text = test.Name + " renamed";
+                        UiScript.Click(dialog, "btnOK");
+                    })
+                    .Step(() => !dialog.Visible);
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                Assert.Null(script.Error);
+            }
+            Assert.Equal(DayOfWeekTypes.Saturday, shown);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+                Assert.Equal(DayOfWeekTypes.Saturday, scope.Session.Get<DayOfWeekTest>(test.ID).DayOfWeek);
+        }
+
         private static TimeSeries NewSeries(ISessionScope scope, params Tuple<DateTime, double>[] values)
         {
             var parameter = new Parameter("level " + Guid.NewGuid().ToString("N"));
