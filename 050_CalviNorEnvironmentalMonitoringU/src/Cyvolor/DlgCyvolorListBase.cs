@@ -52,9 +52,19 @@ namespace CalviNor.EnvironmentalMonitoring.UI
         {
             grid.Columns.Add(new DataGridViewComboBoxColumn
             {
-                HeaderText = header, DataPropertyName = property, Width = width, DataSource = choices, DisplayMember = displayMember,
+                CellTemplate = new ChoiceCell(), HeaderText = header, DataPropertyName = property, Width = width, DataSource = choices, DisplayMember = displayMember,
                 ValueType = typeof(object), DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox
             });
+        }
+
+        /// <summary>Mono commits a drop-down's shown text, not the chosen object: this cell takes the item chosen.</summary>
+        private class ChoiceCell : DataGridViewComboBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                var box = DataGridView.EditingControl as ComboBox;
+                return box != null ? box.SelectedItem : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
         }
 
         protected void CheckColumn(string header, string property)
