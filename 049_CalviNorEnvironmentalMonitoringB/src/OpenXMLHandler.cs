@@ -295,7 +295,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business{
                                 double depth = Convert.ToDouble(values[7]);
                                 double lat = Convert.ToDouble(values[8]);
                                 double lon = Convert.ToDouble(values[9]);
-                                ret.Add(new TimeSeriesImportedFromXLSView(date, val, depth, lat, lon));
+                                ret.Add(new TimeSeriesImportedFromXLSView(date, val, lat, lon, depth));
                             }
                             catch (Exception ex)
                             {

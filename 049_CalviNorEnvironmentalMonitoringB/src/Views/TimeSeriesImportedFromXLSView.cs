@@ -22,7 +22,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business.Views
             Depth = depth;
         }
 
-        public TimeSeriesImportedFromXLSView(DateTime date, double value, double depth, double latitude, double longitude) : this(date, value, depth)
+        public TimeSeriesImportedFromXLSView(DateTime date, double value, double latitude, double longitude, double depth) : this(date, value, depth)
         {
             Latitude = latitude;
             Longitude = longitude;
