@@ -92,7 +92,7 @@ namespace CalviNor.EnvironmentalMonitoring.UI
             string param = ((Parameter)parameterBindingSource.Current).DisplayName; ;
             string numericDisplayFormat = ((Parameter)parameterBindingSource.Current).NumericDisplayFormat;
             string ms = ((MonitoringStation)monitoringStationBindingSource.Current).Name;
-            string tsType = TimeSeries.GetStringTypesValue(((KeyValuePair<TimeSeries.TimeSeriesTypes, string>)timeSeries_TimeSeriesTypesBindingSource.Current).Value);
+            string tsType = TimeSeries.GetStringTypesValue(((KeyValuePair<TimeSeries.TimeSeriesTypes, string>)timeSeries_TimeSeriesTypesBindingSource.Current).Key.ToString());
 
             // The date and time pickers are merged into one timestamp. For example, 2010-01-15
             // from the date picker plus 14:30 from the time picker gives 2010-01-15 14:30.

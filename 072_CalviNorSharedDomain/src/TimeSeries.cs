@@ -173,6 +173,7 @@ namespace CalviNor.Shared.Domain
                 case "Surface":
                     return "Superfície";
                 case "Not Define":
+                case "NotDefine":
                     return "Não definido";
                 default:
                     return "Desconhecido";
