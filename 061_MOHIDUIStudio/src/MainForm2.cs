@@ -189,6 +189,8 @@ namespace MOHID.UI.Studio
                     error = BDManagerBaseClassNH.ValidateDatabaseExistence() ? string.Empty : "The database does not exist.";
                 if (!string.IsNullOrEmpty(error))
                     logger.Error("Database not ready: " + error);
+                // The stored parameters, which the modules look up by name (the Action Server and Garsaza console load them too).
+                CalviNor.Shared.Business.ParameterManager.Instance.InitDefault();
             }
             catch (Exception ex)
             {
