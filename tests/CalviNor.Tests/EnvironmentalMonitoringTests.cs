@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using CalviNor.EnvironmentalMonitoring.Business;
 using CalviNor.EnvironmentalMonitoring.Business.Views;
 using CalviNor.EnvironmentalMonitoring.Domain;
+using CalviNor.Shared.Business;
 using CalviNor.Shared.DAL;
 using CalviNor.Shared.Domain;
 using NPOI.SS.UserModel;
@@ -355,6 +356,167 @@ namespace CalviNor.Tests
                 Assert.Equal(Sampled.Date, campaign.DateTimeCampaignStart);
                 Assert.Equal(Sampled.Date.AddDays(2), campaign.DateTimeCampaignEnd);
             }
+        }
+
+        [Fact]
+        public void AParameterChosenInTheDropDownCellOfTheCyvolorParametersIsStored()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var first = new Parameter("level " + tag, "Level " + tag, "m");
+                scope.Save(first);
+                scope.Save(new Parameter("flow " + tag, "Flow " + tag, "m3/s"));
+                scope.Save(new CyvolorParameter(1, "first " + tag) { Parameter = first });
+            }
+            using (var dialog = new CalviNor.EnvironmentalMonitoring.UI.DlgCyvolorParameter())
+            using (var script = new UiScript())
+            {
+                var grid = ToolWindowHelper.Field<DataGridView>(dialog, "grid");
+                var add = dialog.Controls.Find("panel1", true).Single().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Add");
+                script.Step(() => dialog.Visible)
+                    .Step(() => add.PerformClick())
+                    .Step(() =>
+                    {
+                        DataGridViewRow row = grid.Rows[grid.Rows.Count - 1];
+                        ((CyvolorParameter)row.DataBoundItem).CyvolorID = 2;
+                        ((CyvolorParameter)row.DataBoundItem).CyvolorName = "second " + tag;
+                        // As the user picks it: the cell's drop-down, then another row.
+                        grid.CurrentCell = row.Cells[2];
+                        grid.BeginEdit(true);
+                        var box = (ComboBox)grid.EditingControl;
+                        box.SelectedItem = box.Items.Cast<Parameter>().Single(p => p.Name == "flow " + tag);
+                        grid.CurrentCell = grid.Rows[0].Cells[0];
+                        Assert.Equal(0, grid.CurrentCell.RowIndex);
+                    })
+                    .Step(() => UiScript.Click(dialog, "btnOK"))
+                    .Step(() => !dialog.Visible || script.Messages.Count > 0);
+                dialog.ShowDialog();
+                Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+                Assert.Null(script.Error);
+                Assert.Empty(script.Messages);
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+                Assert.Equal("flow " + tag, new CalviNor.EnvironmentalMonitoring.DAL.EnvironmentalMonitoringDAL(scope).CyvolorParameter.GetAll().Single(c => c.CyvolorName == "second " + tag).Parameter.Name);
+        }
+
+        /// <summary>A parameter, a water-quality station and a field campaign around Sampled, stored.</summary>
+        private static Tuple<Parameter, MonitoringStation, FieldCampaign> StoredParameterStationAndCampaign(string tag)
+        {
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var parameter = new Parameter("ph " + tag, "pH " + tag, "-", true, "N2");
+                var station = new MonitoringStation("Ponto " + tag, MonitoringStationTypes.WaterQualityMonitoringPoint, new NetTopologySuite.Geometries.Point(-8.6, 41.1));
+                var campaign = new FieldCampaign("Campaign " + tag, Sampled.Date, Sampled.Date.AddDays(5));
+                scope.Save(parameter);
+                scope.Save(station);
+                scope.Save(campaign);
+                return Tuple.Create(parameter, station, campaign);
+            }
+        }
+
+        [Fact]
+        public void ABoatCruiseSheetsPositionsAndDepthsAreStoredInTheirFields()
+        {
+            var stored = StoredParameterStationAndCampaign(Guid.NewGuid().ToString("N").Substring(0, 8));
+            // From row 8 on: year, month, day, hour, minute, second, value, latitude, longitude, depth.
+            string path = Path.Combine(folder, "cruise.xlsx");
+            var workbook = new XSSFWorkbook();
+            IRow row = workbook.CreateSheet("Cruzeiro").CreateRow(7);
+            double[] cells = { 2021, 3, 10, 9, 30, 0, 7.2, 41.15, -8.65, 3.5 };
+            for (int c = 0; c < cells.Length; c++)
+                row.CreateCell(c).SetCellValue(cells[c]);
+            using (var stream = File.Create(path))
+                workbook.Write(stream);
+
+            // As DlgImportXlsValuesBoatCruise reads and saves it.
+            var values = new ExcelHandler().LoadFromXLSBoatCruiseValues(path);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                EnvironmentalMonitoringHandler.SaveImportedValuesFromXLS(scope, values, stored.Item1, new SharedDAL(scope).MonitoringStation.GetByID(stored.Item2.ID));
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var value = Assert.Single(Assert.Single(new SharedDAL(scope).MonitoringStation.GetByID(stored.Item2.ID).MovingTimeSeries).Values);
+                Assert.Equal(new[] { 41.15, -8.65, 3.5 }, new[] { value.Latitude, value.Longitude, value.Depth });
+            }
+        }
+
+        [Fact]
+        public void AValueTypedByHandIsStoredAsTheChosenType()
+        {
+            var stored = StoredParameterStationAndCampaign(Guid.NewGuid().ToString("N").Substring(0, 8));
+            using (var dialog = new CalviNor.EnvironmentalMonitoring.UI.DlgTimeSeriesValuesInsert())
+            using (var script = new UiScript())
+            {
+                Func<string, ComboBox> combo = name => ToolWindowHelper.Field<ComboBox>(dialog, name);
+                script.Step(() => dialog.Visible)
+                    .Step(() =>
+                    {
+                        combo("fieldCampaignKryptonComboBox").SelectedItem = combo("fieldCampaignKryptonComboBox").Items.Cast<FieldCampaign>().Single(c => c.ID == stored.Item3.ID);
+                        combo("parameterKryptonComboBox").SelectedItem = combo("parameterKryptonComboBox").Items.Cast<Parameter>().Single(p => p.ID == stored.Item1.ID);
+                        combo("monitoringStationKryptonComboBox").SelectedItem = combo("monitoringStationKryptonComboBox").Items.Cast<MonitoringStation>().Single(m => m.ID == stored.Item2.ID);
+                        var types = combo("timeSeries_TimeSeriesTypesBindingSourceKryptonComboBoxTypes");
+                        types.SelectedItem = types.Items.Cast<KeyValuePair<TimeSeries.TimeSeriesTypes, string>>().Single(t => t.Key == TimeSeries.TimeSeriesTypes.Bottom);
+                        ToolWindowHelper.Field<DateTimePicker>(dialog, "kryptonDateTimePickerDate").Value = Sampled.Date;
+                        ToolWindowHelper.Field<TextBox>(dialog, "kryptonTextBoxValue").Text = "7.5";
+                        UiScript.Click(dialog, "btnAdd");
+                    })
+                    .Step(() => UiScript.Click(dialog, "kryptonButtonSave"))
+                    .Step(() => UiScript.Click(dialog, "btnOK"))
+                    .Step(() => !dialog.Visible);
+                dialog.ShowDialog();
+                Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+                Assert.Null(script.Error);
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                TimeSeries series = Assert.Single(new SharedDAL(scope).MonitoringStation.GetByID(stored.Item2.ID).TimeSeries);
+                Assert.Equal(TimeSeries.TimeSeriesTypes.Bottom, series.TimeSeriesType);
+                Assert.Equal(7.5, Assert.Single(series.Values).Value);
+            }
+        }
+
+        [Fact]
+        public void TheStudioFindsTheStoredParametersOfATorreniaProfile()
+        {
+            // Two parameters of the profile's columns, stored under display names of their own.
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                foreach (string name in new[] { "temperature", "ph" })
+                {
+                    var parameter = new SharedDAL(scope).Parameter.GetByName(name) ?? new Parameter(name, name);
+                    parameter.DisplayName = "TORRENIA " + name;
+                    scope.SaveOrUpdate(parameter);
+                }
+            // A new Studio's parameters are those its start reads.
+            ParameterManager.Instance.CleanParameters();
+            using (var window = new MainForm2())
+            {
+                window.Show();
+                Application.DoEvents();
+            }
+            typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(CalviNor.Utils.DateTimeManager.Instance, null);
+            // The new profile layout (third sheet, from row 3): number, -, depth, date, -, temperature, pH.
+            string path = Path.Combine(folder, "profile.xlsx");
+            var workbook = new XSSFWorkbook();
+            workbook.CreateSheet("1");
+            workbook.CreateSheet("2");
+            IRow row = workbook.CreateSheet("Perfil").CreateRow(2);
+            row.CreateCell(0).SetCellValue(1);
+            row.CreateCell(2).SetCellValue(2.5);
+            row.CreateCell(3).SetCellValue(Sampled.ToString("yyyy-MM-dd HH:mm"));
+            row.CreateCell(5).SetCellValue(15.5);
+            row.CreateCell(6).SetCellValue(7.1);
+            using (var stream = File.Create(path))
+                workbook.Write(stream);
+
+            // As DlgTorreniaImportXlsProfile reads and checks it.
+            var values = new ExcelHandlerTORRENIA().LoadProfileFromXLS(path, "Ponto", new FieldCampaign("Spring", Sampled.Date, Sampled.Date.AddDays(5)));
+            Assert.Equal(new[] { "TORRENIA temperature", "TORRENIA ph" }, values.Select(v => v.ParameterName));
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+                Assert.Null(EnvironmentalMonitoringHandler.CheckAllDataFromProfileXLSParse(scope, values));
         }
     }
 }
