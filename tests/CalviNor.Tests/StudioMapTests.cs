@@ -351,18 +351,28 @@ namespace CalviNor.Tests
                 window.OpenTool(window.GetToolByGroupSubGroupAndName("MOHID Files", "MOHID Land", "Remove Depressions"));
                 var tool = Assert.IsType<DlgRemoveDepressions>(GenericMapToolWindow.CurrentToolWindow);
                 var depressions = ToolWindowHelper.Field<BindingSource>(tool, "dTMDepressionBindingSource");
-                ToolWindowHelper.Field<KryptonButton>(tool, "kryptonButton2").PerformClick();
+                Click(tool, "kryptonButton2");
                 Assert.True(ToolWindowHelper.PumpUntil(() => depressions.Count == 1, 30), "found " + depressions.Count);
                 Assert.Equal(new[] { 3, 3 }, new[] { ((DTMDepression)depressions.Current).CenterPoint.I, ((DTMDepression)depressions.Current).CenterPoint.J });
 
                 // The listed pit raised, then the working copy saved.
-                ToolWindowHelper.Field<KryptonButton>(tool, "kryptonButtonRaise").PerformClick();
+                Click(tool, "kryptonButtonRaise");
                 Assert.True(ToolWindowHelper.PumpUntil(() => depressions.Count > 0 && !ToolWindowHelper.Field<ProgressBar>(tool, "progressBarForTools").Visible, 30));
                 ToolWindowHelper.Field<KryptonTextBox>(tool, "fileNameTextBox").Text = filled;
-                Assert.Single(ToolWindowHelper.ClosingMessageBoxes(() => ToolWindowHelper.Field<KryptonButton>(tool, "kryptonButtonGenerate").PerformClick()));
+                Assert.Single(ToolWindowHelper.ClosingMessageBoxes(() => Click(tool, "kryptonButtonGenerate")));
             }
             var result = new GridData(filled);
             Assert.True(result.Values[3, 3] > 10);
+        }
+
+        /// <summary>Presses a button of the tool as a user can: its middle lies in the tool's pane, on its own group.</summary>
+        private static void Click(Form tool, string name)
+        {
+            var button = ToolWindowHelper.Field<KryptonButton>(tool, name);
+            Control group = button.Parent.Parent, pane = group.Parent;
+            var middle = pane.PointToClient(button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2)));
+            Assert.True(pane.ClientRectangle.Contains(middle) && pane.GetChildAtPoint(middle) == group, name + " is out of reach");
+            button.PerformClick();
         }
 
         [Fact]
