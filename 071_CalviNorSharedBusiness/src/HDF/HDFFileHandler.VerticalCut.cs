@@ -208,7 +208,8 @@ namespace CalviNor.Shared.Business
                 double dx = (b.X - a.X) * scaleX, dy = (b.Y - a.Y) * scaleY, metres = Math.Sqrt(dx * dx + dy * dy);
                 if (metres == 0)
                     continue;
-                int steps = Math.Max(1, (int)Math.Ceiling(Math.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y)) / step));
+                // Whole steps, though a file's float32 corners make a segment of 4 steps 4.00006 of them.
+                int steps = Math.Max(1, (int)Math.Ceiling(Math.Sqrt((b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y)) / step * (1 - 1e-4)));
                 for (int n = 0; n < steps; n++)
                 {
                     double t = (n + 0.5) / steps;
