@@ -258,9 +258,9 @@ namespace CalviNor.VTK.Business
             grid.SetExtent(gridData.Grid.JLB, gridData.Grid.JUB - 1, gridData.Grid.ILB, gridData.Grid.IUB - 1, 1, 1);
             grid.Update();
             vtkDoubleArray cellData = vtkDoubleArray.New();
-             for (int j = 0; j < gridData.Grid.JUB; j++)
+             for (int i = 0; i < gridData.Grid.IUB; i++)
              {
-                 for (int i = 0; i < gridData.Grid.IUB; i++)
+                 for (int j = 0; j < gridData.Grid.JUB; j++)
                  {
                      if (gridData.Mapping[i, j])
                      {

@@ -9,7 +9,7 @@ namespace CalviNor.Tests
 {
     // 040's VTK export (025's export dialog): a constant-spacing grid data becomes a legacy ASCII VTK file
     // of structured points, one point per cell, with the cell values (scaled by the invert factor, -99 on
-    // land) as point data; a grid of another type is not written.
+    // land) as point data in row order (x, the column, fastest); a grid of another type is not written.
     public class VTKWriterTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "calvinor-vtk-" + Guid.NewGuid().ToString("N"));
@@ -27,11 +27,11 @@ namespace CalviNor.Tests
         [Fact]
         public void AConstantSpacingGridIsWrittenAsStructuredPoints()
         {
-            var gridData = new GridData(Grid.BuildConstantGrid(100, 200, 0, 50, 25, 3, 2, 5));
-            for (int i = 0; i < 2; i++)
-                for (int j = 0; j < 3; j++)
+            var gridData = new GridData(Grid.BuildConstantGrid(100, 200, 0, 50, 25, 5, 4, 5));
+            for (int i = 0; i < 4; i++)
+                for (int j = 0; j < 5; j++)
                     gridData.Values[i, j] = 10 * i + j;
-            gridData.Mapping[1, 2] = false;
+            gridData.Mapping[3, 4] = false;
             string file = Path.Combine(folder, "depth.vtk");
 
             VTKWriter.WriteGridDataToVTK(gridData, file, -1);
@@ -40,13 +40,13 @@ namespace CalviNor.Tests
             Assert.Equal("# vtk DataFile Version 3.0", lines[0]);
             Assert.Equal("ASCII", lines[2]);
             Assert.Contains("DATASET STRUCTURED_POINTS", lines);
-            Assert.Contains("DIMENSIONS 3 2 1", lines);
+            Assert.Contains("DIMENSIONS 5 4 1", lines);
             Assert.Contains("SPACING 50 25 0", lines);
             Assert.Contains("ORIGIN 100 200 0", lines);
-            Assert.Contains("POINT_DATA 6", lines);
+            Assert.Contains("POINT_DATA 20", lines);
             var values = lines.SkipWhile(l => !l.StartsWith("LOOKUP_TABLE")).Skip(1)
                 .SelectMany(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).Select(double.Parse).ToList();
-            Assert.Equal(new double[] { 0, -10, -1, -11, -2, 99 }, values);
+            Assert.Equal(Enumerable.Range(0, 20).Select(n => n == 19 ? 99.0 : -(10 * (n / 5) + n % 5)), values);
         }
 
         [Fact]
