@@ -603,8 +603,6 @@ namespace CalviNor.Tests
                 var window = OpenToolWindow<DlgExtractXYZFromHGT>(new ExtractXYZFromHGT(), studio);
                 string xyz = Path.Combine(dir, "srtm.xyz");
                 UiScript.Find<KryptonTextBox>(window, "kryptonTextBoxXYZ").Text = xyz;
-                UiScript.Find<KryptonTextBox>(window, "kryptonTextBox3").Text = "0";
-                UiScript.Find<KryptonTextBox>(window, "kryptonTextBox4").Text = "0";
 
                 SetArea(window, -10, -7, 37, 39);
                 UiScript.Click(window, "kryptonButtonGenerate");
