@@ -265,7 +265,7 @@ namespace MOHID.Studio.Business
             solutionName = UniqueNameGenerator.GenerateUniqueName(Path.GetFileNameWithoutExtension(zipFile), ExistingSolutionNames());
             try
             {
-                new FastZip().ExtractZip(zipFile, folder, null);
+                new FastZip { CreateEmptyDirectories = true }.ExtractZip(zipFile, folder, null);
                 var projectFiles = Directory.GetFiles(folder, "*" + ProjectFileExtension, SearchOption.AllDirectories);
                 if (projectFiles.Length == 0)
                     return "The file " + Path.GetFileName(zipFile) + " holds no MOHID Studio project.";
