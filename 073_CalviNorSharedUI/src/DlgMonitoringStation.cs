@@ -61,7 +61,7 @@ namespace CalviNor.Shared.UI
         {
             using (var dialog = new DlgMonitoringStationAddOrEdit(scope, null))
                 if (dialog.ShowDialog(this) == DialogResult.OK)
-                    bindingSource.Add(dialog.MonitoringStation);
+                    stations.Add(dialog.MonitoringStation);
         }
 
         private void btnEdit_Click(object sender, EventArgs e)

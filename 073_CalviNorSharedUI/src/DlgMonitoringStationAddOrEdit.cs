@@ -72,7 +72,8 @@ namespace CalviNor.Shared.UI
             Controls.Add(buttons);
 
             textBoxName.Text = this.station.Name;
-            comboBoxType.SelectedValue = this.station.StationType;
+            // Set once bound (Mono's binding resets a selection made before the form shows).
+            Load += (sender, e) => comboBoxType.SelectedValue = this.station.StationType;
             if (this.station.Location != null)
             {
                 numericLongitude.Value = (decimal)Math.Max(-180, Math.Min(180, this.station.Location.Coordinate.X));
