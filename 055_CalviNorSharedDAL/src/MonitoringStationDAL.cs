@@ -41,6 +41,8 @@ namespace CalviNor.Shared.DAL
 
         public IList<MonitoringStation> GetByTimeSeriesParameterSortByName(Parameter parameter)
         {
+            if (parameter == null)
+                return new List<MonitoringStation>();
             return Scope.Session.CreateQuery("from MonitoringStation ms where ms.ID in " +
                     "(select ts.MonitoringStation.ID from TimeSeries ts where ts.Parameter = :parameter) order by ms.Name")
                 .SetEntity("parameter", parameter).List<MonitoringStation>();
