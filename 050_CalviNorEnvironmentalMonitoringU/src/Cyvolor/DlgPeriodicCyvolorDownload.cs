@@ -47,7 +47,8 @@ namespace CalviNor.EnvironmentalMonitoring.UI
 
         protected override bool CanRemove(PeriodicCyvolorDownload item)
         {
-            return MessageBox.Show(Resources.DlgPeriodicCyvolorDownload_btnRemove_Click_Do_you_want_to_remove_this_Download_Cyvolor_parameter_,
+            return MessageBox.Show(string.Format(Resources.DlgPeriodicCyvolorDownload_btnRemove_Click_Do_you_want_to_remove_this_Download_Cyvolor_parameter_,
+                    item.CyvolorMonitoringStation.Name + " - " + item.CyvolorParameter.CyvolorName),
                 Resources.DlgPeriodicCyvolorDownload_btnRemove_Click_Remove_download_cyvolor_parameter, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
         }
 
