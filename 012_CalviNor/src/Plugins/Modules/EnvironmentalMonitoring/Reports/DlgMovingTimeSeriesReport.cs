@@ -93,7 +93,7 @@ namespace CalviNor.Plugins.Modules.EnvironmentalMonitoring.Reports
                     .ToList();
 
                 if (monitoringStations.Count > 0)
-                    this.monitoringStationBindingSource.DataSource = monitoringStations.OrderBy(m => m.Name);
+                    this.monitoringStationBindingSource.DataSource = monitoringStations.OrderBy(m => m.Name).ToList();
                 else
                     this.monitoringStationBindingSource.Clear();
             }
