@@ -185,8 +185,12 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                 var stations = new BindingList<MonitoringStation>(new SharedDAL(session).MonitoringStation.GetSortByName());
                 Open(new DlgMonitoringStation(session, stations));
             }
-            if (layerManager != null)
-                layerManager.ForceRefresh(true, true);
+            if (layerManager == null)
+                return;
+            // The stations layer reads the stations again (an edited position moves its point).
+            foreach (var layer in layerManager.BusinessObjectLayers)
+                ((SharpMap.Layers.IBusinessObjectLayer)layer.Layer).DoRefreshObjects();
+            layerManager.ForceRefresh(true, true);
         }
 
         /// <summary>Shows the stations marked to be shown on the map as the "Monitoring Stations" layer, or takes it off.</summary>
