@@ -133,7 +133,7 @@ namespace MOHID.UI.Studio
         private void setMapTool(Tools tool)
         {
             // A query needs a query layer: the layer selected in the map's list, when it can be queried.
-            if (tool == Tools.Query && mapWindow.MapControl.CurrentQueryLayer == null && mapWindow.CurrentLayer != null && mapWindow.CurrentLayer.IsQueryable)
+            if (tool == Tools.Query && mapWindow.CurrentLayer != null && mapWindow.CurrentLayer.IsQueryable)
                 mapWindow.MapControl.SetQueryLayer(mapWindow.CurrentLayer);
             mapWindow.SetAvtiveTool(tool);
             qRibbonItemMapPan.Checked = tool == Tools.Pan;
