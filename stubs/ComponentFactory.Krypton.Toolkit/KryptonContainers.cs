@@ -34,14 +34,14 @@ namespace ComponentFactory.Krypton.Toolkit
         public void EndInit() { }
 
         /// <summary>
-        /// A control whose data bindings were added before it was put in the panel gets the panel's binding
-        /// context now: .NET attaches such bindings on parenting, Mono only when a binding context is created
-        /// later, which does not happen once the form has one.
+        /// A control whose data bindings (or a list control whose data source) were set before it was put in
+        /// the panel gets the panel's binding context now: .NET attaches such bindings on parenting, Mono only
+        /// when a binding context is created later, which does not happen once the form has one.
         /// </summary>
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
-            if (e.Control.DataBindings.Count > 0 && BindingContext != null)
+            if ((e.Control.DataBindings.Count > 0 || (e.Control as ListControl)?.DataSource != null) && BindingContext != null)
                 e.Control.BindingContext = BindingContext;
         }
 

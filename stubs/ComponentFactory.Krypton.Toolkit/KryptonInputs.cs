@@ -52,6 +52,17 @@ namespace ComponentFactory.Krypton.Toolkit
         }
 
         /// <summary>
+        /// The items of a data source's new list, selected at the list's position as .NET selects them (Mono
+        /// selects only a list of one, and a longer list's current item then shows as a blank box).
+        /// </summary>
+        protected override void SetItemsCore(System.Collections.IList value)
+        {
+            base.SetItemsCore(value);
+            if (DataManager != null && SelectedIndex == -1)
+                SelectedIndex = DataManager.Position;
+        }
+
+        /// <summary>
         /// The selected item's ValueMember property, or the item itself where it has none (as .NET reads it); a
         /// Binding to SelectedValue of a combo filled with plain values then works under Mono too, whose own fails.
         /// </summary>
