@@ -405,7 +405,7 @@ namespace CalviNor.Tests
         }
 
         [Fact]
-        public void CurvilinearGridFillsAPolygonAddedFromTheMapPage()
+        public void CurvilinearGridFillsAPolygonAddedFromTheMapPageThatFloodRiskClipsWith()
         {
             // A polygon with its four corners marked (third column 1) and two more vertices on its sides.
             string polygon = Path.Combine(dir, "bay.xy");
@@ -430,7 +430,15 @@ namespace CalviNor.Tests
                 Assert.Equal(8, grid.IUB * grid.JUB);
                 Assert.Contains(-9.5, corners);
                 Assert.Contains(38.5, corners);
+
+                // Save Grid adds the grid and its polygon (styled as the polygon kind); Process Flood Risk clips with that kind.
+                ToolWindowHelper.AnswerFileDialog(ToolWindowHelper.Field<SaveFileDialog>(tool, "saveFileDialog1"), Path.Combine(dir, "bay.grd"));
+                ToolWindowHelper.ClosingMessageBoxes(() => ToolWindowHelper.Field<KryptonButton>(tool, "kryptonButtonSave").PerformClick());
+                Assert.NotNull(layerManager.GetLayerByName("bay_ConvertedPoly"));
                 tool.Close();
+                window.OpenTool(window.GetToolByGroupSubGroupAndName("MOHID Files", "Grid Data", "Process Flood Risk"));
+                var clip = ToolWindowHelper.Field<BindingSource>(GenericMapToolWindow.CurrentToolWindow, "presistableLayerBindingSourcePolys");
+                Assert.Contains(layerManager.Layers.Single(l => l.FileName == polygon), clip.Cast<PresistableLayer>());
             }
         }
 

@@ -274,7 +274,6 @@ namespace CalviNor.GIS.LayerManager
                     return new VectorLayer(saved.LayerName, new ShapeFile(fileName));
                 case PresistableLayer.LayerTypes.Geometry:
                 case PresistableLayer.LayerTypes.GeometryLayer:
-                case PresistableLayer.LayerTypes.Polygon:
                 case PresistableLayer.LayerTypes.PolygonLayer:
                 case PresistableLayer.LayerTypes.VectorLayer:
                     RequireFile(fileName);

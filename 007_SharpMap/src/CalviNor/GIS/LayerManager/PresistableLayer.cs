@@ -35,7 +35,6 @@ namespace CalviNor.GIS.LayerManager
             VectorLayerSquareStyle,
             PolygonLayer,
             AreaLayer,
-            Polygon,
             Shape,
             ShapeFile,
             Geometry,
@@ -81,7 +80,8 @@ namespace CalviNor.GIS.LayerManager
             [XmlIgnore] GridBasedHDF = HDFGridDataAnimation,
             [XmlIgnore] HDFParticles = HDFParticleAnimation,
             [XmlIgnore] GDALRaster = RasterLayerGroup,
-            [XmlIgnore] Grid = FastGrid
+            [XmlIgnore] Grid = FastGrid,
+            [XmlIgnore] Polygon = Geometry
         }
 
         /// <summary>Suffix of the label layers the map window creates for a layer.</summary>

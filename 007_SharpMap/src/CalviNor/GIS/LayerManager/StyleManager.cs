@@ -137,8 +137,8 @@ namespace CalviNor.GIS.LayerManager
         }
 
         /// <summary>
-        /// Only ShapeFile and MOHIDBasedVectorLayer produce styles. Every other layer type gets an
-        /// empty list, never null.
+        /// Only ShapeFile, Geometry (also named Polygon) and MOHIDBasedVectorLayer produce styles.
+        /// Every other layer type gets an empty list, never null.
         /// </summary>
         public List<LayerStyle> GetByLayerType(PresistableLayer.LayerTypes layerType)
         {
@@ -152,6 +152,7 @@ namespace CalviNor.GIS.LayerManager
                     break;
                 case PresistableLayer.LayerTypes.HDFNetworkCollection:
                     break;
+                case PresistableLayer.LayerTypes.Geometry:
                 case PresistableLayer.LayerTypes.ShapeFile:
                     foreach (LayerStyle style in SimpleVectorLayerStyles)
                     {
