@@ -145,6 +145,9 @@ namespace MOHID.UI.Studio
         /// <summary>The features found by a query (one block of column values each), or that none was found.</summary>
         private void mapBox_MapQueried(FeatureDataTable data)
         {
+            // Only the Map page's Query tool is answered here; a tool's own pick on the map is the tool's.
+            if (!qRibbonItemMapQuery.Checked || mapWindow.MapBox.ActiveTool != Tools.Query)
+                return;
             if (data == null || data.Rows.Count == 0)
             {
                 MessageBox.Show(this, Properties.Resources.MainForm2_mapBox_MapQueried_No_information_found_in_the_area_seleccted_, Properties.Resources.MainForm2_mapBox_MapQueried_Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
