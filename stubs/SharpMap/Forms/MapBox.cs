@@ -283,7 +283,8 @@ namespace SharpMap.Forms
                 case Tools.DrawLine:
                 case Tools.GeometryDefine:
                 case Tools.DrawPolygon:
-                    vertices.Add(world);
+                    // A double click's second mouse-up (Clicks 2, raised after OnDoubleClick ended the geometry) adds none.
+                    if (e.Clicks < 2) vertices.Add(world);
                     Invalidate();
                     break;
             }
@@ -293,7 +294,7 @@ namespace SharpMap.Forms
         {
             base.OnDoubleClick(e);
             if (map == null || vertices.Count == 0) return;
-            // The clicks of the double click each added a vertex: drop repeats.
+            // The double click's first click added a vertex where the last one may stand: drop repeats.
             var points = new List<Coordinate>();
             foreach (var c in vertices)
                 if (points.Count == 0 || !points[points.Count - 1].Equals2D(c)) points.Add(c);
