@@ -308,6 +308,8 @@ namespace CalviNor.GIS.LayerManager
             var group = new LayerGroup(layerName);
             foreach (var file in existing)
                 group.Layers.Add(new GdalRasterLayerCachingProxy(new GdalRasterLayer(Path.GetFileNameWithoutExtension(file), file)));
+            // The group is in its rasters' projection (the first that gives one).
+            group.Proj4Projection = group.Layers.Select(l => l.Proj4Projection).FirstOrDefault(p => !string.IsNullOrEmpty(p));
             return group;
         }
 
