@@ -41,9 +41,48 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>A combo box; like the other Krypton controls it takes BeginInit/EndInit from designer code.</summary>
     public class KryptonComboBox : ComboBox, ISupportInitialize
     {
+        private bool picking, committed;
+
         public void BeginInit() { }
 
         public void EndInit() { }
+
+        /// <summary>
+        /// A pick by the user (in the drop-down list or with the keys) raises SelectionChangeCommitted before
+        /// SelectedIndexChanged, as .NET does, so that what its handlers write (a binding's WriteValue) is there for
+        /// the SelectedIndexChanged handlers and the bound list's CurrentChanged: Mono raised it after them for a pick
+        /// in the list and not at all for one with the keys, and a panel chosen by the pick showed the one before.
+        /// </summary>
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            if ((picking || DroppedDown) && !committed)
+            {
+                committed = true;
+                base.OnSelectionChangeCommitted(e);
+            }
+            base.OnSelectedIndexChanged(e);
+        }
+
+        /// <summary>Mono's own call after a pick in the list, once the pick has raised it, is dropped.</summary>
+        protected override void OnSelectionChangeCommitted(EventArgs e)
+        {
+            if (!committed)
+                base.OnSelectionChangeCommitted(e);
+            committed = DroppedDown;
+        }
+
+        protected override void OnDropDownClosed(EventArgs e)
+        {
+            committed = false;
+            base.OnDropDownClosed(e);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            picking = true;
+            try { base.OnKeyDown(e); }
+            finally { picking = false; committed = false; }
+        }
 
         protected override void OnBindingContextChanged(EventArgs e)
         {
@@ -81,11 +120,20 @@ namespace ComponentFactory.Krypton.Toolkit
 
         /// <summary>
         /// The binding context of the form it is in (none while it is in none): as a container, Mono's up-down
-        /// would make its own at once and check the bindings the designer adds against still empty sources.
+        /// would make its own at once and check the bindings the designer adds against still empty sources. It is
+        /// asked of the nearest container: Mono's Parent.BindingContext keeps the context it read in every control
+        /// on the way up, and a control holding one passes none on to its children when their container (a wizard
+        /// step shown in its form) is created, so their bindings never attached.
         /// </summary>
         public override BindingContext BindingContext
         {
-            get { return bindingContext ?? (Parent != null ? Parent.BindingContext : null); }
+            get
+            {
+                Control container = Parent;
+                while (container != null && !(container is ContainerControl))
+                    container = container.Parent;
+                return bindingContext ?? (container != null ? container.BindingContext : null);
+            }
             set { bindingContext = value; base.BindingContext = value; }
         }
 
@@ -93,6 +141,21 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             NestedBindings.Split(this);
             base.OnBindingContextChanged(e);
+        }
+
+        /// <summary>
+        /// Setting the text ends the up-down's own change of it, as in .NET, also when the text stays the same (no
+        /// TextChanged): Mono kept the change open and took the user's next edit for it, so a single typed digit
+        /// (a wind speed of 8 over 5) was never read into Value.
+        /// </summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                base.Text = value;
+                ChangingText = false;
+            }
         }
     }
 

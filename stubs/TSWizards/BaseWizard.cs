@@ -64,16 +64,18 @@ namespace TSWizards
 
             panelStep = new Panel { Name = "panelStep", Location = new Point(0, 64), Size = new Size(500, 260), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
 
-            panelButtons = new Panel { Name = "panelButtons", Dock = DockStyle.Bottom, Size = new Size(500, 44) };
+            // The buttons flow from the right end of the strip, whatever width the derived form gives the wizard
+            // and wherever its designer places them (positions set for another base size fell outside the form).
+            panelButtons = new FlowLayoutPanel { Name = "panelButtons", Dock = DockStyle.Bottom, Size = new Size(500, 44), FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(0, 5, 5, 0) };
             back = new WizardButton { Name = "back", Text = "Back", Size = new Size(90, 25), Location = new Point(210, 8), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             next = new WizardButton { Name = "next", Text = "Next", Size = new Size(90, 25), Location = new Point(306, 8), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             cancel = new WizardButton { Name = "cancel", Text = "Cancel", Size = new Size(90, 25), Location = new Point(402, 8), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             back.Click += (s, e) => OnBackClicked(e);
             next.Click += (s, e) => OnNextClicked(e);
             cancel.Click += (s, e) => OnCancelClicked(e);
-            panelButtons.Controls.Add(back);
-            panelButtons.Controls.Add(next);
             panelButtons.Controls.Add(cancel);
+            panelButtons.Controls.Add(next);
+            panelButtons.Controls.Add(back);
 
             ClientSize = new Size(500, 368);
             Controls.Add(panelStep);
