@@ -966,9 +966,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                         }
                         else if (SimulationSpillSettings.SpillSubstance.Type == SpillSubstance.SubstanceType.ChemicalSpill)
                         {
-                            // The chemical amount is divided directly by its density, with no 1000
-                            // factor.
-                            origin.PointVolume = SimulationSpillSettings.SpillAmountValue / SimulationSpillSettings.SpillChemicalSubstance.ProductDensity.PropertyValue;
+                            origin.PointVolume = SimulationSpillSettings.SpillAmountValue * 1000 / SimulationSpillSettings.SpillChemicalSubstance.ProductDensity.PropertyValue;
                         }
 
                         origin.NumberParticles = (int)SimulationSpillSettings.SpillParticles;
