@@ -257,13 +257,37 @@ namespace CalviNor.Tests
                             var p = step8.MapBox.Map.WorldToImage(new GeoAPI.Geometries.Coordinate(-9.7, 38.6), true);
                             typeof(SharpMap.Forms.MapBox).GetMethod("OnMouseUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                                 .Invoke(step8.MapBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(p.X), (int)Math.Round(p.Y), 0) });
+                            // The amount of 1000 is in tons.
+                            var units = Field<KryptonComboBox>(step8, "kryptonComboBoxAmountUnits");
+                            units.SelectedItem = "tons";
+                            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                                .Invoke(units, new object[] { EventArgs.Empty });
                             return true;
                         })
                         .Step(next("MOHIDLagrangianSimulation_Step8"))
                         .Step(next("MOHIDLagrangianSimulation_Step3"))
                         .Step(next("MOHIDLagrangianSimulation_Step4"))
+                        .Step(() =>
+                        {
+                            // The user types a wind speed of 8 over the 5 shown and leaves the field for Next.
+                            var step5 = wizard.GetCurrentStep as MOHIDLagrangianSimulation_Step5;
+                            if (step5 == null)
+                                return false;
+                            TextBox speed = Field<KryptonNumericUpDown>(step5, "kryptonNumericUpDownIntensity").Controls.OfType<TextBox>().Single();
+                            speed.Focus();
+                            speed.Text = "8";
+                            UiScript.Find<Button>(wizard, "next").Focus();
+                            return true;
+                        })
                         .Step(next("MOHIDLagrangianSimulation_Step5"))
                         .Step(next("MOHIDLagrangianSimulation_Step6"))
+                        .Step(() =>
+                        {
+                            var step9 = wizard.GetCurrentStep as MOHIDLagrangianSimulation_Step9;
+                            if (step9 != null)
+                                Field<KryptonCheckBox>(step9, "kryptonCheckBoxSedimentation").Checked = false;
+                            return step9 != null;
+                        })
                         .Step(next("MOHIDLagrangianSimulation_Step9"))
                         .Step(next("MOHIDLagrangianSimulation_Step10"))
                         .Step(() => explorer.Executed != null);
@@ -296,6 +320,10 @@ namespace CalviNor.Tests
                 Assert.Equal(28, origin.LagrangianOil.API);
                 Assert.Equal(40, origin.LagrangianOil.ViscCinRef);
                 Assert.Equal(70, origin.LagrangianOil.MaxWaterContent);
+                // The typed wind speed, the unticked sedimentation and 1000 t of the oil (145320.5 / (API + 131.5) kg/m3) in m3.
+                Assert.False(origin.LagrangianOil.OilSedimentation);
+                Assert.Equal(1000 * 1000 / (145320.5 / (28 + 131.5)), origin.PointVolume, 6);
+                Assert.Matches(@"NAME\s*:\s*wind modulus[^<]*DEFAULTVALUE\s*:\s*8\s", File.ReadAllText(file("Atmosphere")));
                 // The shipped coast line marks the land of the Lisbon coast in the bathymetry around the spill.
                 var bathymetry = new GridData(simulation.SpecificDtmFile);
                 var depths = bathymetry.Values.Cast<double>().ToList();
