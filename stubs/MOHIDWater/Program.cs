@@ -5,8 +5,10 @@
 // "<data file name>.hdf5" in ROOT_SRT for a data file with properties. The fields are held at their
 // DEFAULTVALUE (0 when a property has none; the Hydrodynamic file gives water level, velocity U and V) from
 // START to END at the module's OUTPUT_TIME step (DT without one). Each final file keyword (OUT_FIN,
-// <prefix>_FIN) gets a final-state file. It ends printing "Program Mohid Water successfully terminated";
-// a missing input is printed and the exit code is 1.
+// <prefix>_FIN) gets a final-state file. The Lagrangian results also hold the Oil Arrival Time and Oil Beaching
+// Time of its particles (Lagrangian.cs), exported with EXPORT_ARRIVAL_BEACH_TIMES : 1 as the grid data files
+// OilArrivalTimes_1.dat and OilBeachingTimes_1.dat in ROOT_SRT. It ends printing "Program Mohid Water
+// successfully terminated"; a missing input is printed and the exit code is 1.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -40,7 +42,8 @@ namespace MOHIDWater
                     var module = KeywordFile.Load(data.Value);
                     string hdf = ResultsFile(pairs, data.Key, "_HDF", "OUT_DESF");
                     var fields = Fields(data.Key, module);
-                    if (hdf == null && fields.Count > 0 && !pairs.Any(p => p.Key.EndsWith("_HDF") || p.Key == "OUT_DESF"))
+                    var spill = data.Key == "PARTIC_DATA" ? Lagrangian.Run(module, grid, start, end, Module(pairs, "IN_DAD3D"), Module(pairs, "SURF_DAT")) : null;
+                    if (hdf == null && (fields.Count > 0 || spill != null) && !pairs.Any(p => p.Key.EndsWith("_HDF") || p.Key == "OUT_DESF"))
                         hdf = Path.Combine(root, Path.GetFileNameWithoutExtension(data.Value) + ".hdf5");
                     if (hdf != null)
                     {
@@ -50,8 +53,18 @@ namespace MOHIDWater
                         for (var t = start; t <= end; t = t.AddSeconds(seconds))
                             instants.Add(t);
                         var values = fields.ToDictionary(f => f.Key, f => (Func<int, double[,]>)(n => Constant(grid, f.Value)));
+                        if (spill != null)
+                        {
+                            values["Oil Arrival Time"] = n => Lagrangian.Until(spill.Arrival, (instants[n] - start).TotalSeconds);
+                            values["Oil Beaching Time"] = n => Lagrangian.Until(spill.Beaching, (instants[n] - start).TotalSeconds);
+                        }
                         MohidHdf.Write(hdf, grid, instants, values);
                         Console.WriteLine("Results written: " + hdf);
+                    }
+                    if (spill != null && module.Get("EXPORT_ARRIVAL_BEACH_TIMES") == "1")
+                    {
+                        Lagrangian.WriteGridData(nomfich.Get("IN_BATIM"), Path.Combine(root, "OilArrivalTimes_1.dat"), spill.Arrival);
+                        Lagrangian.WriteGridData(nomfich.Get("IN_BATIM"), Path.Combine(root, "OilBeachingTimes_1.dat"), spill.Beaching);
                     }
                     string fin = ResultsFile(pairs, data.Key, "_FIN", "OUT_FIN");
                     if (fin != null)
@@ -65,6 +78,13 @@ namespace MOHIDWater
                 Console.WriteLine("Program Mohid Water error: " + ex.Message);
                 return 1;
             }
+        }
+
+        /// <summary>The data file of a module, or null when Nomfich.dat names none.</summary>
+        private static KeywordFile Module(IList<KeyValuePair<string, string>> pairs, string key)
+        {
+            var pair = pairs.FirstOrDefault(p => p.Key == key);
+            return pair.Value != null && File.Exists(pair.Value) ? KeywordFile.Load(pair.Value) : null;
         }
 
         private static string Required(KeywordFile nomfich, string key)
