@@ -20,13 +20,21 @@ namespace MOHID.Operational.UI
 
         private void DlgOperationalConfiguration_Load(object sender, EventArgs e)
         {
-            configurationPropertyGrid.SelectedObject = Configuration.Configuration.CurrentConfiguration;
+            // The grid edits a copy: only OK puts the edit in the configuration in use.
+            configurationPropertyGrid.SelectedObject = Copy(Configuration.Configuration.CurrentConfiguration, new Configuration.Configuration());
         }
 
         protected override void btnOK_Click(object sender, EventArgs e)
         {
-            ((Configuration.Configuration)configurationPropertyGrid.SelectedObject).Save();
+            Copy((Configuration.Configuration)configurationPropertyGrid.SelectedObject, Configuration.Configuration.CurrentConfiguration).Save();
             base.btnOK_Click(sender, e);
+        }
+
+        private static Configuration.Configuration Copy(Configuration.Configuration from, Configuration.Configuration to)
+        {
+            foreach (System.ComponentModel.PropertyDescriptor property in System.ComponentModel.TypeDescriptor.GetProperties(from))
+                property.SetValue(to, property.GetValue(from));
+            return to;
         }
 
         private void InitializeComponent()
