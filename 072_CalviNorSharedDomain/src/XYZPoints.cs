@@ -26,10 +26,11 @@ namespace CalviNor.Shared.Domain
             // stay that way.
             Minimum = double.MaxValue;
             Maximum = double.MinValue;
-            // All points update the shared Minimum and Maximum from parallel threads.
             Parallel.ForEach(this.Geometries.Cast<IPoint>(), point => {
+                lock (this) {
                 Minimum = Math.Min(Minimum, point.Z);
                 Maximum = Math.Max(Maximum, point.Z);
+                }
             });
         }
 

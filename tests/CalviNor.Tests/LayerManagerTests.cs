@@ -157,6 +157,23 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void XYZLayer_RangeIsItsPointsMinimumAndMaximumEveryTime()
+        {
+            // Many points, z 10 to 60 in shuffled order, each end once: a range gathered by threads without a lock loses an end now and then.
+            const int n = 100000;
+            var f = new GeometryFactory();
+            string file = Path.Combine(dir, "soundings.xyz");
+            new XYZPoints(Enumerable.Range(0, n).Select(i => (IPoint)f.CreatePoint(new Coordinate(-9 + i * 1e-5, 38.5, 10 + 50.0 * (i * 7919L % n) / (n - 1)))).ToArray()).SaveAs(file);
+            for (int run = 0; run < 10; run++)
+            {
+                var layer = LayerFactory.XYZLayer(file, null);
+                Assert.Equal(new[] { 10.0, 60.0 }, new[] { layer.Feature.Minimum, layer.Feature.Maximum });
+                var style = Assert.IsType<GradientLayerStyle>(layer.LayerStyle);
+                Assert.Equal(new[] { 10.0, 60.0 }, new[] { style.MinValue, style.MaxValue });
+            }
+        }
+
+        [Fact]
         public void MonitoringStationsKml_HasEachStationAtItsCoordinates()
         {
             var f = new GeometryFactory();
