@@ -134,8 +134,8 @@ namespace CalviNor.GIS.UI
                     int maxNumberOfInstants = 0;
                     // Every time-based layer widens the combined range. A layer whose MinInstant
                     // or MaxInstant has no value leaves that bound unchanged. The controller is
-                    // enabled only when at least one time-based layer exists, and that enabled
-                    // state is what decides which branch runs below.
+                    // enabled only when at least one time-based layer exists, and the branch below
+                    // runs when one does (not read back from Enabled, which a modal dialog clears).
                     foreach (ITimeBasedAnimation layer in this.LayerManager.TimeBasedLayers)
                     {
                         this.ucDisplayDateTimeController1.Enabled = true;
@@ -151,7 +151,7 @@ namespace CalviNor.GIS.UI
                         this.ucDisplayDateTimeController1.Enabled = true;
                     }
 
-                    if (this.ucDisplayDateTimeController1.Enabled)
+                    if (this.LayerManager.TimeBasedLayers.Count > 0)
                     {
                         CalviNor.Utils.DateTimeManager.Instance.VirtualTime = minInstant;
                         CalviNor.Utils.DateTimeManager.Instance.MinDisplayTime = minInstant;
