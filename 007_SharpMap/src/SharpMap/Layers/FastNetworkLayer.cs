@@ -162,6 +162,11 @@ namespace SharpMap.Layers
       GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
       GL.Color4(svls.LineColor);
       GL.DrawArrays(BeginMode.Quads, 0, _nElements);
+      // A quad narrower than a pixel (a narrower map, e.g. beside a docked tool window) covers few or no pixel
+      // centres and breaks up or vanishes; its edges drawn as lines keep every reach at least a pixel wide.
+      GL.PolygonMode(MaterialFace.FrontAndBack, PolygonMode.Line);
+      GL.DrawArrays(BeginMode.Quads, 0, _nElements);
+      GL.PolygonMode(MaterialFace.FrontAndBack, PolygonMode.Fill);
 
       GL.PopClientAttrib();
 
