@@ -225,6 +225,10 @@ namespace CalviNor.GIS.UI
             int width = Math.Max(16, view.Width), height = Math.Max(16, view.Height);
             int top = string.IsNullOrEmpty(view.Title) && string.IsNullOrEmpty(view.SubTitle) ? 0 : 60;
             var map = source.Clone();
+            // The picture's own north arrow and scale bar take the place of the map's (they would lie over them).
+            foreach (var decoration in map.Decorations.Where(d => view.ShowNorthArrow && d is SharpMap.Rendering.Decoration.NorthArrow
+                || view.ShowHorizontalScale && d is SharpMap.Rendering.Decoration.ScaleBar.ScaleBar).ToList())
+                map.Decorations.Remove(decoration);
             map.Size = new Size(width, height - top);
             map.ZoomToBox(source.Envelope);
             var image = new Bitmap(width, height);
@@ -250,7 +254,7 @@ namespace CalviNor.GIS.UI
                     g.FillRectangle(Brushes.White, width - size.Width - 12, top + 4, size.Width + 8, size.Height + 4);
                     g.DrawString(time, font, text, width - size.Width - 8, top + 6);
                 }
-                if (view.ShowNorthArrow) DrawNorthArrow(g, view.NorthArrowX, view.NorthArrowY, font);
+                if (view.ShowNorthArrow) DrawNorthArrow(g, view.NorthArrowX, view.NorthArrowY, font, map);
                 if (view.ShowHorizontalScale) DrawScale(g, map, view, font);
                 var legend = Legend;
                 if (legend != null)
@@ -312,11 +316,18 @@ namespace CalviNor.GIS.UI
             }
         }
 
-        static void DrawNorthArrow(Graphics g, int x, int y, Font font)
+        /// <summary>An arrow pointing north, turned about (x, y) as the map's rotation (MapTransform) turns the map.</summary>
+        static void DrawNorthArrow(Graphics g, int x, int y, Font font, SharpMap.Map map)
         {
+            var state = g.Save();
+            var rotation = map.MapTransform.Elements;
+            g.TranslateTransform(x, y);
+            g.RotateTransform((float)(Math.Atan2(rotation[1], rotation[0]) * 180 / Math.PI));
+            g.TranslateTransform(-x, -y);
             var arrow = new[] { new PointF(x, y - 25), new PointF(x + 10, y + 10), new PointF(x, y + 3), new PointF(x - 10, y + 10) };
             g.FillPolygon(Brushes.Black, arrow);
             g.DrawString("N", font, Brushes.Black, x - 5, y - 42);
+            g.Restore(state);
         }
 
         /// <summary>A scale bar HorizontalScaleSize pixels long labelled with its length (km for geographic maps).</summary>
