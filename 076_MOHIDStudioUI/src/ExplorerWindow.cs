@@ -433,9 +433,7 @@ namespace MOHID.Studio.UI
             var fileWatcher = new FileSystemWatcher();
             fileWatcher.Path = directory;
             fileWatcher.Filter = "*.*";
-            // LastAccess is included along with Size. Merely reading a file can therefore raise
-            // Changed and trigger a list refresh.
-            fileWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Size | NotifyFilters.LastAccess;
+            fileWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Size;
             // Events may be raised from the moment this line runs, before IncludeSubdirectories
             // and the handlers are set. Until the handlers are attached, any early event goes
             // unhandled.
@@ -529,7 +527,7 @@ namespace MOHID.Studio.UI
 
                 if (Directory.Exists(e.FullPath))
                 {
-                    // For "Changed" notifications on a directory, a size or access change of its
+                    // For "Changed" notifications on a directory, a size change of its
                     // contents is assumed. For renames, the folder tree is rebuilt. The same
                     // handler serves Changed and Renamed, so e.ChangeType tells them apart.
                     if (e.ChangeType != WatcherChangeTypes.Changed && folderWatcher.Path.Contains("General Data"))

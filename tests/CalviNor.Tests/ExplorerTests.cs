@@ -157,6 +157,34 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void AGeneralDataFolderSelectedInTheExplorerListsItsFilesAndRaisesNoRefreshOfItsOwn()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            string solution = SaveSolution();
+            Directory.CreateDirectory(Path.Combine(root, "General Data", "Digital Terrain"));
+            File.Copy(Path.Combine(root, "Bathymetry.dat"), Path.Combine(root, "General Data", "Digital Terrain", "Bathymetry.dat"));
+            using (var studio = new MainForm2 { WindowState = FormWindowState.Normal })
+            using (var script = new UiScript())
+            {
+                var explorer = Open(studio, solution);
+                var tree = UiScript.Find<TreeView>(explorer, "treeView1");
+                var generalData = tree.Nodes[0].Nodes.OfType<ProjectTreeNode>().Single().Nodes.OfType<GeneralDataFolderTreeNode>().Single();
+                tree.SelectedNode = generalData.Nodes.OfType<GeneralDataFolderTreeNode>().Single(n => n.Text == "Digital Terrain");
+                var list = (BindingSource)UiScript.Find<DataGridView>(explorer, "fileViewKryptonDataGridView").DataSource;
+                Assert.Equal("Bathymetry.dat", list.Cast<MOHID.Studio.Business.Views.FileView>().Single().FileName);
+
+                // Listing the folder (an access under inotify) must not start another listing (the watchers are
+                // muted after a few, so that a failing run ends).
+                int refreshes = 0;
+                list.ListChanged += (sender, e) => explorer.FileWatchersEnabled = ++refreshes < 10;
+                var until = DateTime.Now.AddSeconds(2);
+                script.Pump(() => DateTime.Now > until);
+                Assert.Equal(0, refreshes);
+                WorkSpaceManager.Instance.CloseCurrentSolution();
+            }
+        }
+
+        [Fact]
         public void TheExplorersSaveButtonWritesTheEditorShownOfTheOpenModuleFiles()
         {
             Assert.Equal(string.Empty, db.SetupError);
