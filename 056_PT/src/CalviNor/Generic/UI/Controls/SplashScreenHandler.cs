@@ -196,8 +196,17 @@ namespace CalviNor.Generic.UI.Controls
                 // closes; signalling after it would deadlock the launcher.
                 splashLock.Set();
                 // Runs a message loop on this thread for the splash form only, apart from the main
-                // application's loop.
-                Application.Run(SplashScreen);
+                // application's loop. Under Mono that loop also takes in the X events of the main
+                // thread's windows and now and then throws while that thread changes them; it runs
+                // again while the form is open, or the next Invoke would wait for ever.
+                while (SplashScreen != null)
+                    try
+                    {
+                        Application.Run(SplashScreen);
+                    }
+                    catch
+                    {
+                    }
             }
             catch
             {
