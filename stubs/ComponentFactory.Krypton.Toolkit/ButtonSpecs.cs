@@ -18,7 +18,7 @@ namespace ComponentFactory.Krypton.Toolkit
         private PaletteRelativeEdgeAlign _edge = PaletteRelativeEdgeAlign.Far;
         private ButtonEnabled _enabled = ButtonEnabled.Container;
 
-        /// <summary>Raised when anything that shows changes, so the header redraws the button.</summary>
+        /// <summary>Raised when anything that shows changes (Enabled set to what it is is no change), so the header redraws the button.</summary>
         internal event EventHandler Changed;
 
         public event EventHandler Click;
@@ -28,7 +28,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public string ToolTipBody { get { return _toolTipBody; } set { _toolTipBody = value ?? string.Empty; OnChanged(); } }
         public PaletteButtonSpecStyle Type { get { return _type; } set { _type = value; OnChanged(); } }
         public PaletteRelativeEdgeAlign Edge { get { return _edge; } set { _edge = value; OnChanged(); } }
-        public ButtonEnabled Enabled { get { return _enabled; } set { _enabled = value; OnChanged(); } }
+        public ButtonEnabled Enabled { get { return _enabled; } set { if (_enabled != value) { _enabled = value; OnChanged(); } } }
         public string UniqueName { get; set; } = Guid.NewGuid().ToString("N").ToUpperInvariant();
 
         internal void PerformClick()
