@@ -1,6 +1,6 @@
 // Stand-in for ICSharpCode.TextEditor (not served): the text editor control MOHID Studio's module
 // file window (076 ModulePropertiesForm) uses. It shows and edits plain text in a TextBox: load and
-// save a file, insert/remove through its Document, selections, cut/copy/paste, undo/redo. No syntax
+// save a file, insert/remove through its Document, selections (Ctrl+A all), cut/copy/paste, undo/redo. No syntax
 // highlighting and no folding display (foldings are computed, not drawn). Selection lengths are
 // read as SelectedText.Length: Mono's TextBox.SelectionLength miscounts line breaks.
 using System;
@@ -41,6 +41,12 @@ namespace ICSharpCode.TextEditor
                 if (!e.Handled && e.Control && e.KeyCode == Keys.Z)
                 {
                     Undo();
+                    e.SuppressKeyPress = true;
+                }
+                else if (!e.Handled && e.Control && e.KeyCode == Keys.A)
+                {
+                    // Mono's SelectAll selects nothing when the text ends with a line break.
+                    textBox.Select(0, textBox.TextLength);
                     e.SuppressKeyPress = true;
                 }
             };
