@@ -30,7 +30,7 @@ namespace SWAN
                 {
                     var t = Tokens(line);
                     if (t[0].StartsWith("CGRID"))
-                        points = t[1].StartsWith("CURV") ? (Int(t[2]) + 1) * (Int(t[3]) + 1) : (Int(t[6]) + 1) * (Int(t[7]) + 1);
+                        points = t[1].StartsWith("CURV") ? (Int(t[2]) + 1) * (Int(t[3]) + 1) : (Int(t[7]) + 1) * (Int(t[8]) + 1);
                     else if (t[0].StartsWith("READ"))
                     {
                         foreach (var name in Quoted(line))
