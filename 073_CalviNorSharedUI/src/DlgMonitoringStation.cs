@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using CalviNor.EnvironmentalMonitoring.Domain;
 using CalviNor.Shared.Domain;
 using CalviNor.Shared.UI.Properties;
 using PT.FrameworkIntegration.DAL;
@@ -82,6 +83,13 @@ namespace CalviNor.Shared.UI
             var selected = grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).OfType<MonitoringStation>().ToList();
             if (selected.Count == 0)
                 return;
+            // As the CYVOLOR stations list: a station a periodic download uses cannot be removed.
+            var used = selected.OfType<CyvolorMonitoringStation>().FirstOrDefault(s => s.ID != 0 && scope.Session.QueryOver<PeriodicCyvolorDownload>().Where(d => d.CyvolorMonitoringStation == s).RowCount() > 0);
+            if (used != null)
+            {
+                MessageBox.Show("The station '" + used.Name + "' is used by a periodic download.", Resources.DlgMonitoringStation_btnRemove_Click_Remove_Monitoring_Station, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             if (MessageBox.Show(Resources.DlgMonitoringStation_btnRemove_Click_Do_you_want_to_remove_the_selected_Monitoring_Stations_,
                     Resources.DlgMonitoringStation_btnRemove_Click_Remove_Monitoring_Station, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
@@ -94,6 +102,9 @@ namespace CalviNor.Shared.UI
                     scope.Delete(station);
                 bindingSource.Remove(station);
             }
+            // Mono takes the rows' properties from the first row's type (a CYVOLOR station has more), and the grid keeps each column's place among them from when it was bound: bind it again.
+            grid.DataSource = null;
+            grid.DataSource = bindingSource;
         }
     }
 }

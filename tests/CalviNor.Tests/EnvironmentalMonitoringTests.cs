@@ -359,7 +359,7 @@ namespace CalviNor.Tests
         }
 
         [Fact]
-        public void AParameterChosenInTheDropDownCellOfTheCyvolorParametersIsStored()
+        public void AParameterChosenInTheDropDownCellOfTheCyvolorParametersIsStoredAndAnUnpickedDropDownKeepsItsValue()
         {
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
@@ -386,6 +386,9 @@ namespace CalviNor.Tests
                         grid.BeginEdit(true);
                         var box = (ComboBox)grid.EditingControl;
                         box.SelectedItem = box.Items.Cast<Parameter>().Single(p => p.Name == "flow " + tag);
+                        // Then the first row's drop-down, left without a pick.
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((CyvolorParameter)r.DataBoundItem).CyvolorName == "first " + tag).Cells[2];
+                        grid.BeginEdit(true);
                         grid.CurrentCell = grid.Rows[0].Cells[0];
                         Assert.Equal(0, grid.CurrentCell.RowIndex);
                     })
@@ -398,7 +401,11 @@ namespace CalviNor.Tests
             }
 
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
-                Assert.Equal("flow " + tag, new CalviNor.EnvironmentalMonitoring.DAL.EnvironmentalMonitoringDAL(scope).CyvolorParameter.GetAll().Single(c => c.CyvolorName == "second " + tag).Parameter.Name);
+            {
+                var parameters = new CalviNor.EnvironmentalMonitoring.DAL.EnvironmentalMonitoringDAL(scope).CyvolorParameter.GetAll();
+                Assert.Equal("flow " + tag, parameters.Single(c => c.CyvolorName == "second " + tag).Parameter.Name);
+                Assert.Equal("level " + tag, parameters.Single(c => c.CyvolorName == "first " + tag).Parameter.Name);
+            }
         }
 
         /// <summary>A parameter, a water-quality station and a field campaign around Sampled, stored.</summary>

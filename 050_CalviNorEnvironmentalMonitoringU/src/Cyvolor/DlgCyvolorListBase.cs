@@ -57,13 +57,21 @@ namespace CalviNor.EnvironmentalMonitoring.UI
             });
         }
 
-        /// <summary>Mono commits a drop-down's shown text, not the chosen object: this cell takes the item chosen.</summary>
+        /// <summary>Mono commits a drop-down's shown text, not the chosen object: this cell takes the item chosen.
+        /// Mono does not set the drop-down to the cell's value when editing starts: this cell does, so a drop-down closed without a pick
+        /// keeps the value (also one that is not in the list: with no item chosen, the cell's value stays).</summary>
         private class ChoiceCell : DataGridViewComboBoxCell
         {
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                ((ComboBox)DataGridView.EditingControl).SelectedItem = GetValue(rowIndex);
+            }
+
             public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
             {
                 var box = DataGridView.EditingControl as ComboBox;
-                return box != null ? box.SelectedItem : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+                return box != null ? box.SelectedItem ?? GetValue(RowIndex) : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
             }
         }
 
