@@ -90,13 +90,14 @@ namespace CalviNor.Shared.Business
 
     public void AddParameterToDatabase(ISessionScope scope, Parameter parameter)
     {
-        // Only unsaved parameters (ID 0) may be added; a saved one would be inserted into the
-        // cache twice.
+        // Only unsaved parameters (ID 0) may be added; one the cache already holds (GetByName's
+        // unsaved ones) is not added to it again.
         if (parameter.ID != 0)
             throw new System.InvalidOperationException("This should not happen!");
 
         scope.Save(parameter);
-        parameters.Add(parameter);
+        if (!parameters.Contains(parameter))
+            parameters.Add(parameter);
     }
 
     private Parameter createParameter( string name )

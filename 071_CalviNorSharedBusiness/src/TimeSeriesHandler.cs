@@ -43,7 +43,7 @@ namespace CalviNor.Shared.Business
 
             var parameter = newSeries.Parameter;
             if (parameter.ID == 0)
-                parameter = ParameterManager.Instance.CheckParameterExistence(sc, parameter);
+                ParameterManager.Instance.AddParameterToDatabase(sc, parameter);
 
             var series = station.TimeSeries.FirstOrDefault(ts => ts.Parameter.ID == parameter.ID
                 && ts.TimeSeriesType == newSeries.TimeSeriesType

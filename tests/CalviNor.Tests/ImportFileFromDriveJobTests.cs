@@ -88,6 +88,33 @@ namespace CalviNor.Tests
             }
         }
 
+        /// <summary>
+        /// The Action Server's File Watcher plugin: its job, with the data its JobDetail carries, fired at once on a
+        /// scheduler of the test (the plugin schedules it on its cron).
+        /// </summary>
+        private void RunFileWatcherPlugin()
+        {
+            var plugin = new FileWatcherPlugin();
+            var listener = new ImportFileExecutionListener("File Watcher test");
+            var done = new ManualResetEventSlim();
+            listener.JobExecutionStatusChanged += (s, e) =>
+            {
+                if (e.ListerernStatus == ImportFileExecutionListenerEventArgs.ListerernStatuses.WasExecuted) done.Set();
+            };
+            IScheduler scheduler = new StdSchedulerFactory(new NameValueCollection { { "quartz.scheduler.instanceName", "File Watcher test " + tag } }).GetScheduler().Result;
+            try
+            {
+                scheduler.ListenerManager.AddJobListener(listener, KeyMatcher<JobKey>.KeyEquals(plugin.JobDetail.Key));
+                scheduler.Start().Wait();
+                scheduler.ScheduleJob(plugin.JobDetail, TriggerBuilder.Create().StartNow().Build()).Wait();
+                Assert.True(done.Wait(TimeSpan.FromSeconds(120)), "the watcher job did not run");
+            }
+            finally
+            {
+                scheduler.Shutdown(true).Wait();
+            }
+        }
+
         [Fact]
         public void AnHdf5FileDroppedIntoTheWatchedFolderIsMovedToStorageAndIndexedWithItsDatasets()
         {
@@ -166,27 +193,7 @@ namespace CalviNor.Tests
             MOHIDTimeSeriesReader.WriteTimeSeries("Buoy " + tag, new NetTopologySuite.Geometries.Point(-9.4, 38.6), new Parameter("salinity" + tag, "salinity" + tag), null,
                 new[] { new TimeSeriesValue(t0, 35.1), new TimeSeriesValue(t0.AddHours(1), 35.3), new TimeSeriesValue(t0.AddHours(3), 35.2) }, file);
 
-            // The Action Server's File Watcher plugin: its job, with the data its JobDetail carries, fired at once on a
-            // scheduler of the test (the plugin schedules it on its cron).
-            var plugin = new FileWatcherPlugin();
-            var listener = new ImportFileExecutionListener("File Watcher test");
-            var done = new ManualResetEventSlim();
-            listener.JobExecutionStatusChanged += (s, e) =>
-            {
-                if (e.ListerernStatus == ImportFileExecutionListenerEventArgs.ListerernStatuses.WasExecuted) done.Set();
-            };
-            IScheduler scheduler = new StdSchedulerFactory(new NameValueCollection { { "quartz.scheduler.instanceName", "File Watcher test " + tag } }).GetScheduler().Result;
-            try
-            {
-                scheduler.ListenerManager.AddJobListener(listener, KeyMatcher<JobKey>.KeyEquals(plugin.JobDetail.Key));
-                scheduler.Start().Wait();
-                scheduler.ScheduleJob(plugin.JobDetail, TriggerBuilder.Create().StartNow().Build()).Wait();
-                Assert.True(done.Wait(TimeSpan.FromSeconds(120)), "the watcher job did not run");
-            }
-            finally
-            {
-                scheduler.Shutdown(true).Wait();
-            }
+            RunFileWatcherPlugin();
 
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
             {
@@ -197,6 +204,27 @@ namespace CalviNor.Tests
                 Assert.Equal(new[] { t0, t0.AddHours(1), t0.AddHours(3) }, series.Values.Select(v => v.Instant));
                 Assert.Equal(new[] { 35.1, 35.3, 35.2 }, series.Values.Select(v => v.Value));
                 Assert.Contains(new OperationalDAL(scope).ImportedFile.GetAll(), x => x.FullFileName == file);
+            }
+        }
+
+        [Fact]
+        public void TwoFilesOfAParameterNotYetInTheDatabaseDroppedOneAfterTheOtherBothImport()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                scope.Save(new ImportFileFromDrive("*.srm") { Directory = Path.Combine(root, "in"), FilterByCreationDate = 24 });
+            var t0 = new DateTime(2021, 5, 3, 0, 0, 0);
+            foreach (int hour in new[] { 0, 1 })
+            {
+                MOHIDTimeSeriesReader.WriteTimeSeries("Buoy " + tag, new NetTopologySuite.Geometries.Point(-9.4, 38.6), new Parameter("temperature" + tag, "temperature" + tag), null,
+                    new[] { new TimeSeriesValue(t0.AddHours(hour), 15 + hour) }, In("buoy" + hour + ".srm"));
+                RunFileWatcherPlugin();
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var station = new SharedDAL(scope).MonitoringStation.GetByNameAndType("Buoy " + tag, MonitoringStation.MonitoringStationTypes.Station);
+                Assert.Equal(new[] { 15.0, 16.0 }, Assert.Single(station.TimeSeries).Values.Select(v => v.Value));
             }
         }
 
