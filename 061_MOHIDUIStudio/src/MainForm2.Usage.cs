@@ -7,9 +7,9 @@ namespace MOHID.UI.Studio
 {
     /// <summary>
     /// The usage reports of the main window: the licence manager's (to the Action Server stored in the database,
-    /// else the REST API of appSetting DEFAULT_API_URL) and BigBrother's (to that REST API), when the window has
-    /// loaded and when it closes (closeApplication), and BigBrother's periodic one every UsageReportMinutes while
-    /// it runs. Each carries the minutes of use so far.
+    /// else the REST API of appSetting DEFAULT_API_URL), once when the window has loaded and once when it closes
+    /// (closeApplication), and BigBrother's periodic one every UsageReportMinutes while it runs. Each carries the
+    /// minutes of use so far.
     /// </summary>
     public partial class MainForm2
     {
@@ -30,11 +30,10 @@ namespace MOHID.UI.Studio
             usageReportTimer = new Timer { Interval = UsageReportMinutes * 60 * 1000 };
             usageReportTimer.Tick += (sender, e) => BigBrother.ReportUsagePeriodic(ApplicationName, UsageMinutes);
             usageReportTimer.Start();
-            BigBrother.ReportUsageStartup(ApplicationName);
             CalviNor.LicenseManager.LicenseManager.Instance.ReportUsageStartup(ApplicationName);
         }
 
-        /// <summary>The shutdown reports, sent once the window closes (closeApplication, on both ways out).</summary>
+        /// <summary>The shutdown report, sent once the window closes (closeApplication, on both ways out).</summary>
         private void ReportUsageShutDown()
         {
             if (usageReportTimer == null)
@@ -50,8 +49,6 @@ namespace MOHID.UI.Studio
             {
                 logger.Error("Error reporting the usage", ex);
             }
-            // BigBrother's report is sent before this returns (the licence manager's goes on its own task).
-            BigBrother.ReportUsageShutDown(ApplicationName, UsageMinutes);
         }
     }
 }

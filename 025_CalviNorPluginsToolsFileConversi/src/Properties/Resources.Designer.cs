@@ -526,7 +526,7 @@ namespace CalviNor.Plugins.Tools.FileConversion.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to .
+        ///   Looks up a localized string similar to No file name given.
         /// </summary>
         internal static string DlgExtractXYZFromRasterTool_kryptonButtonRun_Click_ {
             get {
@@ -544,7 +544,7 @@ namespace CalviNor.Plugins.Tools.FileConversion.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Raster is not loaded!.
+        ///   Looks up a localized string similar to The output file already exists. Replace it?.
         /// </summary>
         internal static string DlgExtractXYZFromRasterTool_kryptonButtonRun_Click_3 {
             get {
