@@ -213,5 +213,24 @@ namespace CalviNor.Tests
             Assert.Equal(ModelEngineExitStatus.EXECUTION_FAILED, model.ModelEngine.ExitStatus);
             Assert.Contains("bottom.bot", model.ModelEngine.ModelLog);
         }
+
+        [Fact]
+        public void TheDefaultSwanCommandFilesRunIsConvertedWithItsBottomInTheExeFolder()
+        {
+            string exe = Path.Combine(folder, "exe"), res = Path.Combine(folder, "res"), data = Path.Combine(folder, "SWAN_1.dat");
+            Directory.CreateDirectory(exe);
+            Directory.CreateDirectory(res);
+            SWANModel.CreateDefaultModuleDataFile(data, "SWAN");
+            // READ BOT 1 'Bathymetry.bot': a bare name, read from the folder SWAN runs in; 11 x 11 points.
+            File.WriteAllLines(Path.Combine(exe, "Bathymetry.bot"), Enumerable.Repeat(string.Join(" ", Enumerable.Repeat("10", 11)), 11));
+            File.WriteAllLines(Path.Combine(exe, "Nomfich.dat"), new[] { "ROOT_SRT : " + res + Path.DirectorySeparatorChar, "SWAN_DAT : " + data });
+
+            var model = new SWANModel();
+            model.ModelEngine.Executable = model.DefaultExecutable;
+            model.ModelEngine.ExecuteEngine(exe, 1);
+
+            Assert.Equal(ModelEngineExitStatus.NO_ERRORS, model.ModelEngine.ExitStatus);
+            Assert.True(File.Exists(Path.Combine(res, "SWAN_1.hdf5")));
+        }
     }
 }

@@ -363,7 +363,7 @@ namespace SWAN.Plugin.Model.SWANUtils
                     if (!Path.IsPathRooted(fileNameInSWAN))
                     {
                         //check if file is in the same as
-                        var folder = fileNameInSWAN.Substring(fileNameInSWAN.IndexOf(@"\"));
+                        var folder = fileNameInSWAN.Substring(Math.Max(0, fileNameInSWAN.IndexOf(@"\")));
                         if (!gdFile.Contains(folder))
                             readInSamePath = false;
                     }
@@ -423,8 +423,8 @@ namespace SWAN.Plugin.Model.SWANUtils
                             var coordFile = fileNameInSWAN_2;
                             if (!Path.IsPathRooted(fileNameInSWAN_2))
                             {
-                                var folder = fileNameInSWAN.Substring(fileNameInSWAN.IndexOf(@"\"));
-                                var folder2 = fileNameInSWAN_2.Substring(fileNameInSWAN_2.IndexOf(@"\"));
+                                var folder = fileNameInSWAN.Substring(Math.Max(0, fileNameInSWAN.IndexOf(@"\")));
+                                var folder2 = fileNameInSWAN_2.Substring(Math.Max(0, fileNameInSWAN_2.IndexOf(@"\")));
                                 
                                 // The coordinate file path is built by putting the coordinate
                                 // file's relative tail in place of the bathymetry tail within
