@@ -408,6 +408,62 @@ namespace CalviNor.Tests
             }
         }
 
+        [Fact]
+        public void AnEmptyDropDownCellOpenedAndLeftWithoutAPickAfterAnotherRowsPickStaysEmpty()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var parameter = new Parameter("level " + tag, "Level " + tag, "m");
+                scope.Save(parameter);
+                var cyvolorParameter = new CyvolorParameter(1, "level " + tag) { Parameter = parameter };
+                scope.Save(cyvolorParameter);
+                scope.Save(new FlowConverter("first " + tag, 1, 1, 0));
+                scope.Save(new FlowConverter("rating " + tag, 2, 1.5, 0.5));
+                foreach (string name in new[] { "picked " + tag, "unpicked " + tag })
+                {
+                    var station = new CyvolorMonitoringStation(name, 1, "1") { StationType = MonitoringStationTypes.Hidro };
+                    scope.Save(station);
+                    scope.Save(new PeriodicCyvolorDownload(station, cyvolorParameter));
+                }
+            }
+            using (var dialog = new CalviNor.EnvironmentalMonitoring.UI.DlgPeriodicCyvolorDownload())
+            using (var script = new UiScript())
+            {
+                var grid = ToolWindowHelper.Field<DataGridView>(dialog, "grid");
+                Func<string, DataGridViewCell> converterCell = name => grid.Rows.Cast<DataGridViewRow>()
+                    .Single(r => ((PeriodicCyvolorDownload)r.DataBoundItem).CyvolorMonitoringStation.Name == name).Cells[5];
+                script.Step(() => dialog.Visible)
+                    .Step(() =>
+                    {
+                        // A flow converter other than the list's first picked in one row, then another row's empty cell opened, its list dropped and closed, and left.
+                        grid.CurrentCell = converterCell("picked " + tag);
+                        grid.BeginEdit(true);
+                        var box = (ComboBox)grid.EditingControl;
+                        box.SelectedItem = box.Items.Cast<FlowConverter>().Single(c => c.Name == "rating " + tag);
+                        grid.CurrentCell = converterCell("unpicked " + tag);
+                        grid.BeginEdit(true);
+                        box = (ComboBox)grid.EditingControl;
+                        box.DroppedDown = true;
+                        box.DroppedDown = false;
+                        grid.CurrentCell = grid.Rows[0].Cells[2];
+                    })
+                    .Step(() => UiScript.Click(dialog, "btnOK"))
+                    .Step(() => !dialog.Visible || script.Messages.Count > 0);
+                dialog.ShowDialog();
+                Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+                Assert.Null(script.Error);
+                Assert.Empty(script.Messages);
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var downloads = new CalviNor.EnvironmentalMonitoring.DAL.EnvironmentalMonitoringDAL(scope).PeriodicCyvolorDownload.GetAll();
+                Assert.Equal("rating " + tag, downloads.Single(d => d.CyvolorMonitoringStation.Name == "picked " + tag).FlowConverter.Name);
+                Assert.Null(downloads.Single(d => d.CyvolorMonitoringStation.Name == "unpicked " + tag).FlowConverter);
+            }
+        }
+
         /// <summary>A parameter, a water-quality station and a field campaign around Sampled, stored.</summary>
         private static Tuple<Parameter, MonitoringStation, FieldCampaign> StoredParameterStationAndCampaign(string tag)
         {

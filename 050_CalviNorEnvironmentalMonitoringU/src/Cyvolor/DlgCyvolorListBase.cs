@@ -59,12 +59,15 @@ namespace CalviNor.EnvironmentalMonitoring.UI
 
         /// <summary>Mono commits a drop-down's shown text, not the chosen object: this cell takes the item chosen.
         /// Mono does not set the drop-down to the cell's value when editing starts: this cell does, so a drop-down closed without a pick
-        /// keeps the value (also one that is not in the list: with no item chosen, the cell's value stays).</summary>
+        /// keeps the value (also none, or one that is not in the list: with no item chosen, the cell's value stays).
+        /// Mono, when the drop-down's item is cleared, moves its list's position to the first item (no item is taken as 0), which chooses that item
+        /// when another row's pick had moved the position: this cell sets the value twice, and the second clearing leaves no item chosen.</summary>
         private class ChoiceCell : DataGridViewComboBoxCell
         {
             public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
             {
                 base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                ((ComboBox)DataGridView.EditingControl).SelectedItem = GetValue(rowIndex);
                 ((ComboBox)DataGridView.EditingControl).SelectedItem = GetValue(rowIndex);
             }
 
