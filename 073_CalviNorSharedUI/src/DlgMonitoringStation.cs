@@ -60,7 +60,7 @@ namespace CalviNor.Shared.UI
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            using (var dialog = new DlgMonitoringStationAddOrEdit(scope, null))
+            using (var dialog = new DlgMonitoringStationAddOrEdit(scope, null, stations))
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                     stations.Add(dialog.MonitoringStation);
         }
@@ -73,7 +73,7 @@ namespace CalviNor.Shared.UI
                 MessageBox.Show(Resources.DlgMonitoringStation_btnEdit_Click_Please_select_the_row_to_edit_, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            using (var dialog = new DlgMonitoringStationAddOrEdit(scope, station))
+            using (var dialog = new DlgMonitoringStationAddOrEdit(scope, station, stations))
                 dialog.ShowDialog(this);
             bindingSource.ResetCurrentItem();
         }
@@ -88,6 +88,13 @@ namespace CalviNor.Shared.UI
             if (used != null)
             {
                 MessageBox.Show("The station '" + used.Name + "' is used by a periodic download.", Resources.DlgMonitoringStation_btnRemove_Click_Remove_Monitoring_Station, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            // Nor one a visited point uses.
+            var visited = selected.FirstOrDefault(s => s.ID != 0 && scope.Session.QueryOver<VisitedPoint>().Where(v => v.MonitoringPoint == s).RowCount() > 0);
+            if (visited != null)
+            {
+                MessageBox.Show("The station '" + visited.Name + "' is used by a visited point.", Resources.DlgMonitoringStation_btnRemove_Click_Remove_Monitoring_Station, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             if (MessageBox.Show(Resources.DlgMonitoringStation_btnRemove_Click_Do_you_want_to_remove_the_selected_Monitoring_Stations_,

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using CalviNor.Shared.Business;
+using CalviNor.Shared.DAL;
 using CalviNor.Shared.Domain;
 using CalviNor.Shared.UI.Properties;
 using PT.FrameworkIntegration.DAL;
@@ -18,6 +20,7 @@ namespace CalviNor.Shared.UI
     {
         private readonly ISessionScope scope;
         private readonly MonitoringStation station;
+        private readonly IList<MonitoringStation> stations;
         private readonly TextBox textBoxName = new TextBox();
         private readonly ComboBox comboBoxType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly NumericUpDown numericLongitude = new NumericUpDown { Minimum = -180, Maximum = 180, DecimalPlaces = 6, Increment = 0.01m };
@@ -26,10 +29,12 @@ namespace CalviNor.Shared.UI
         private readonly ListBox listBoxTimeSeries = new ListBox();
         private readonly List<TimeSeries> removedTimeSeries = new List<TimeSeries>();
 
-        public DlgMonitoringStationAddOrEdit(ISessionScope scope, MonitoringStation station)
+        /// <param name="stations">The stations the name must differ from; none given, they are read before the station changes (a query would flush a changed one).</param>
+        public DlgMonitoringStationAddOrEdit(ISessionScope scope, MonitoringStation station, IList<MonitoringStation> stations = null)
         {
             this.scope = scope;
             this.station = station ?? new MonitoringStation();
+            this.stations = stations ?? new SharedDAL(scope).MonitoringStation.GetAll();
             Text = station == null || station.ID == 0 ? "New Monitoring Station" : "Monitoring Station";
             Icon = Icon.FromHandle(Resources.MonitoringStation16.GetHicon());
             StartPosition = FormStartPosition.CenterParent;
@@ -117,7 +122,16 @@ namespace CalviNor.Shared.UI
                 MessageBox.Show(Resources.DlgMonitoringStationAddOrEdit_btnOK_Click_Invalid_Monitoring_Station, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
+            // ObjectValidator's rule (the database's key holds the name and type): a refused name is taken back off the session's station.
+            var oldName = station.Name;
             station.Name = textBoxName.Text.Trim();
+            var error = ObjectValidator.ValidateMonitoringStation(station, stations);
+            if (error.Length > 0)
+            {
+                station.Name = oldName;
+                MessageBox.Show(error, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             station.StationType = (MonitoringStation.MonitoringStationTypes)comboBoxType.SelectedValue;
             station.Location = new NetTopologySuite.Geometries.Point((double)numericLongitude.Value, (double)numericLatitude.Value);
             station.ShowOnMap = checkBoxShowOnMap.Checked;

@@ -359,6 +359,65 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void TheStationsDialogRefusesAStationWithAnExistingNameAndTheRemovalOfAVisitedStationAndClosesSavingTheRest()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string visitedName = "Visited " + tag, newName = "New " + tag;
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var station = new MonitoringStation(visitedName, MonitoringStationTypes.WaterQualityMonitoringPoint, new NetTopologySuite.Geometries.Point(-8.6, 41.1));
+                scope.Save(station);
+                var campaign = new FieldCampaign("Campaign " + tag, Sampled.Date, Sampled.Date.AddDays(5));
+                campaign.AddVisitedPoint(new VisitedPoint(Sampled, station));
+                scope.Save(campaign);
+            }
+            // As 050's Stations button opens it: every station, in a session flushed when it closes.
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            using (var dialog = new CalviNor.Shared.UI.DlgMonitoringStation(scope, new System.ComponentModel.BindingList<MonitoringStation>(new SharedDAL(scope).MonitoringStation.GetSortByName())))
+            using (var script = new UiScript())
+            {
+                var grid = ToolWindowHelper.Field<DataGridView>(dialog, "grid");
+                Func<string, Button> button = text => dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == text);
+                Form edit = null;
+                script.Step(() => dialog.Visible)
+                    .Step(() => button("Add").BeginInvoke(new Action(button("Add").PerformClick)))
+                    .Step(() => (edit = script.Open<CalviNor.Shared.UI.DlgMonitoringStationAddOrEdit>()) != null)
+                    .Step(() =>
+                    {
+                        ToolWindowHelper.Field<TextBox>(edit, "textBoxName").Text = visitedName;
+                        edit.BeginInvoke(new Action(edit.AcceptButton.PerformClick));
+                    })
+                    .Step(() => script.Messages.Count == 1 && edit.Visible)
+                    .Step(() =>
+                    {
+                        ToolWindowHelper.Field<TextBox>(edit, "textBoxName").Text = newName;
+                        edit.BeginInvoke(new Action(edit.AcceptButton.PerformClick));
+                    })
+                    .Step(() => !edit.Visible)
+                    .Step(() =>
+                    {
+                        grid.ClearSelection();
+                        grid.Rows.Cast<DataGridViewRow>().Single(r => ((MonitoringStation)r.DataBoundItem).Name == visitedName).Selected = true;
+                        button("Remove").BeginInvoke(new Action(button("Remove").PerformClick));
+                    })
+                    .Step(() => script.Messages.Count == 2)
+                    .Step(() => button("Close").PerformClick())
+                    .Step(() => !dialog.Visible);
+                dialog.ShowDialog();
+                Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+                Assert.Null(script.Error);
+                Assert.Equal(new[] { "New Monitoring Station: A Monitoring Station with the same name already exists",
+                    "Remove monitoring station: The station '" + visitedName + "' is used by a visited point." }, script.Messages);
+            }
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var stations = new SharedDAL(scope).MonitoringStation.GetAll();
+                Assert.Single(stations, s => s.Name == visitedName);
+                Assert.Single(stations, s => s.Name == newName);
+            }
+        }
+
+        [Fact]
         public void AParameterChosenInTheDropDownCellOfTheCyvolorParametersIsStoredAndAnUnpickedDropDownKeepsItsValue()
         {
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
