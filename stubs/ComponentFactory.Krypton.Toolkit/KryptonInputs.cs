@@ -130,6 +130,16 @@ namespace ComponentFactory.Krypton.Toolkit
         private BindingContext bindingContext;
 
         /// <summary>
+        /// The text box (Mono adds it after the spin buttons) is brought to the front, so that Mono docks it last,
+        /// into the room beside the buttons, as .NET lays it out: docked first, it filled the whole up-down under the
+        /// buttons, and a right-aligned number was drawn under them and never seen (the Curvilinear Grid's four).
+        /// </summary>
+        public KryptonNumericUpDown()
+        {
+            Controls[1].BringToFront();
+        }
+
+        /// <summary>
         /// The binding context of the form it is in (none while it is in none): as a container, Mono's up-down
         /// would make its own at once and check the bindings the designer adds against still empty sources. It is
         /// asked of the nearest container: Mono's Parent.BindingContext keeps the context it read in every control
