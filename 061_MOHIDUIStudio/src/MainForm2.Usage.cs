@@ -6,10 +6,9 @@ using CalviNor.Server.RestAPIClient;
 namespace MOHID.UI.Studio
 {
     /// <summary>
-    /// The usage reports of the main window: the licence manager's (to the Action Server stored in the database,
-    /// else the REST API of appSetting DEFAULT_API_URL), once when the window has loaded and once when it closes
-    /// (closeApplication), and BigBrother's periodic one every UsageReportMinutes while it runs. Each carries the
-    /// minutes of use so far.
+    /// The usage reports of the main window, all sent through BigBrother to the REST API of appSetting
+    /// DEFAULT_API_URL: once when the window has loaded, once when it closes (closeApplication) and periodically
+    /// every UsageReportMinutes while it runs. Each carries the minutes of use so far.
     /// </summary>
     public partial class MainForm2
     {
@@ -30,10 +29,13 @@ namespace MOHID.UI.Studio
             usageReportTimer = new Timer { Interval = UsageReportMinutes * 60 * 1000 };
             usageReportTimer.Tick += (sender, e) => BigBrother.ReportUsagePeriodic(ApplicationName, UsageMinutes);
             usageReportTimer.Start();
-            CalviNor.LicenseManager.LicenseManager.Instance.ReportUsageStartup(ApplicationName);
+            BigBrother.ReportUsageStartup(ApplicationName);
         }
 
-        /// <summary>The shutdown report, sent once the window closes (closeApplication, on both ways out).</summary>
+        /// <summary>
+        /// The shutdown report, sent once the window closes (closeApplication, on both ways out). It is sent before
+        /// this returns, so Home > Exit's Environment.Exit that follows cannot cut it off.
+        /// </summary>
         private void ReportUsageShutDown()
         {
             if (usageReportTimer == null)
@@ -43,7 +45,7 @@ namespace MOHID.UI.Studio
             usageReportTimer = null;
             try
             {
-                CalviNor.LicenseManager.LicenseManager.Instance.ReportUsageShutDown(ApplicationName, UsageMinutes);
+                BigBrother.ReportUsageShutDown(ApplicationName, UsageMinutes);
             }
             catch (Exception ex)
             {
