@@ -627,6 +627,34 @@ namespace CalviNor.Tests
             }
         }
 
+        // Correction X 0.002, Y 0.001: every sample whose corrected position lies in the area is written (the samples
+        // were taken from the uncorrected box, so a strip as wide as the correction got none).
+        [Fact]
+        public void HGTPointsWhoseCorrectedPositionsLieInTheAreaAreAllExtracted()
+        {
+            Configuration.CurrentConfiguration.SRTMDirectory = SrtmTile();
+            LayerManager lm;
+            using (var studio = Studio(out lm))
+            using (var script = new UiScript())
+            {
+                var window = OpenToolWindow<DlgExtractXYZFromHGT>(new ExtractXYZFromHGT(), studio);
+                string xyz = Path.Combine(dir, "srtm.xyz");
+                UiScript.Find<KryptonTextBox>(window, "kryptonTextBoxXYZ").Text = xyz;
+                UiScript.Find<KryptonTextBox>(window, "kryptonTextBox3").Text = "0.002";
+                UiScript.Find<KryptonTextBox>(window, "kryptonTextBox4").Text = "0.001";
+                SetArea(window, -9.51, -9.49, 38.49, 38.51);
+                UiScript.Click(window, "kryptonButtonGenerate");
+                script.Pump(() => script.Messages.Count > 0);
+                window.Close();
+
+                Assert.Equal("Information: XYZ file created", script.Messages.Single());
+                // The tile's samples lie every 1/1200 degree from W010 and N38.
+                Func<double, double, double, int> inArea = (first, min, max) =>
+                    Enumerable.Range(0, 1201).Count(i => first + i / 1200.0 >= min && first + i / 1200.0 <= max);
+                Assert.Equal(inArea(-10 + 0.002, -9.51, -9.49) * inArea(38 + 0.001, 38.49, 38.51), XYZPoints.CreateFromFile(xyz).Geometries.Length);
+            }
+        }
+
         // XYZ from HGT closed, then Construct Named Points opened: the closed tool no longer follows the map's layers
         // (it answered the new tool's temporary layer and failed inside that tool's Load, breaking the docking area).
         [Fact]

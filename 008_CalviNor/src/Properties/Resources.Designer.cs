@@ -344,7 +344,7 @@ namespace CalviNor.GIS.UI.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to This tool window is already open.
+        ///   Looks up a localized string similar to Another tool window is already open: .
         /// </summary>
         internal static string GenericMapToolWindow_ShowToolWindow_1 {
             get { return ResourceManager.GetString("GenericMapToolWindow_ShowToolWindow_1", resourceCulture); }

@@ -24,14 +24,15 @@ namespace SharpMap.MOHID
         }
 
         /// <summary>
-        /// The SRTM elevation samples (WGS84) inside the box, read from the 1-degree .hgt tiles of the
-        /// directory (named like N38W009.hgt), moved by corrX/corrY; tiles that are not there are skipped.
+        /// The SRTM elevation samples (WGS84), moved by corrX/corrY, that then lie inside the box, read from the
+        /// 1-degree .hgt tiles of the directory (named like N38W009.hgt); tiles that are not there are skipped.
         /// </summary>
         public static PresistableLayer HGTLayer(string srtmDirectory, Envelope box, double corrX, double corrY,
             LayerStyle layerStyle, IList<FeatureColumn> featureColumns)
         {
             var points = new List<IPoint>();
             var factory = NetTopologySuite.Geometries.GeometryFactory.Default;
+            box = new Envelope(box.MinX - corrX, box.MaxX - corrX, box.MinY - corrY, box.MaxY - corrY);
             for (int lat = (int)Math.Floor(box.MinY); lat < Math.Ceiling(box.MaxY); lat++)
             {
                 for (int lon = (int)Math.Floor(box.MinX); lon < Math.Ceiling(box.MaxX); lon++)
