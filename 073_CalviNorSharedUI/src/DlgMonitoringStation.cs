@@ -109,6 +109,8 @@ namespace CalviNor.Shared.UI
                     scope.Delete(station);
                 bindingSource.Remove(station);
             }
+            // Written now: the session's flush at Close writes new rows before deletes, so a removed station's name given again failed the key.
+            scope.Flush();
             // Mono takes the rows' properties from the first row's type (a CYVOLOR station has more), and the grid keeps each column's place among them from when it was bound: bind it again.
             grid.DataSource = null;
             grid.DataSource = bindingSource;

@@ -138,6 +138,8 @@ namespace CalviNor.Shared.UI
             foreach (var ts in removedTimeSeries)
                 station.RemoveTimeSeries(ts);
             scope.SaveOrUpdate(station);
+            // Written now, in the user's order: the session's flush writes new rows before changed ones, so a name taken off a station and given to a new one failed the key.
+            scope.Flush();
             DialogResult = DialogResult.OK;
         }
     }
