@@ -593,7 +593,7 @@ namespace CalviNor.Tests
         }
 
         [Fact]
-        public void HGTPointsOfTheAreaAreExtracted_AndAnAreaOverFourSquareDegreesIsRefused()
+        public void HGTPointsOfTheAreaAreExtracted_AlsoWithACorrection_AndAnAreaOverFourSquareDegreesIsRefused()
         {
             Configuration.CurrentConfiguration.SRTMDirectory = SrtmTile();
             LayerManager lm;
@@ -613,9 +613,23 @@ namespace CalviNor.Tests
                 SetArea(window, -9.51, -9.49, 38.49, 38.51);
                 UiScript.Click(window, "kryptonButtonGenerate");
                 script.Pump(() => script.Messages.Count > 1);
+
+                // Correction X 0.002, Y 0.001: every sample whose corrected position lies in the area is written.
+                string corrected = Path.Combine(dir, "srtm-corrected.xyz");
+                UiScript.Find<KryptonTextBox>(window, "kryptonTextBoxXYZ").Text = corrected;
+                UiScript.Find<KryptonTextBox>(window, "kryptonTextBox3").Text = "0.002";
+                UiScript.Find<KryptonTextBox>(window, "kryptonTextBox4").Text = "0.001";
+                SetArea(window, -9.51, -9.49, 38.49, 38.51);
+                UiScript.Click(window, "kryptonButtonGenerate");
+                script.Pump(() => script.Messages.Count > 2);
                 window.Close();
 
                 Assert.Equal("Information: XYZ file created", script.Messages[1]);
+                Assert.Equal("Information: XYZ file created", script.Messages[2]);
+                // The tile's samples lie every 1/1200 degree from W010 and N38.
+                Func<double, double, double, int> inArea = (first, min, max) =>
+                    Enumerable.Range(0, 1201).Count(i => first + i / 1200.0 >= min && first + i / 1200.0 <= max);
+                Assert.Equal(inArea(-10 + 0.002, -9.51, -9.49) * inArea(38 + 0.001, 38.49, 38.51), XYZPoints.CreateFromFile(corrected).Geometries.Length);
                 var points = XYZPoints.CreateFromFile(xyz).Geometries.Cast<IPoint>().ToList();
                 Assert.NotEmpty(points);
                 Assert.All(points, p =>
@@ -624,34 +638,6 @@ namespace CalviNor.Tests
                     Assert.InRange(p.Y, 38.49, 38.51);
                     Assert.Equal(1000 * (p.Y - 38), p.Z, 0);
                 });
-            }
-        }
-
-        // Correction X 0.002, Y 0.001: every sample whose corrected position lies in the area is written (the samples
-        // were taken from the uncorrected box, so a strip as wide as the correction got none).
-        [Fact]
-        public void HGTPointsWhoseCorrectedPositionsLieInTheAreaAreAllExtracted()
-        {
-            Configuration.CurrentConfiguration.SRTMDirectory = SrtmTile();
-            LayerManager lm;
-            using (var studio = Studio(out lm))
-            using (var script = new UiScript())
-            {
-                var window = OpenToolWindow<DlgExtractXYZFromHGT>(new ExtractXYZFromHGT(), studio);
-                string xyz = Path.Combine(dir, "srtm.xyz");
-                UiScript.Find<KryptonTextBox>(window, "kryptonTextBoxXYZ").Text = xyz;
-                UiScript.Find<KryptonTextBox>(window, "kryptonTextBox3").Text = "0.002";
-                UiScript.Find<KryptonTextBox>(window, "kryptonTextBox4").Text = "0.001";
-                SetArea(window, -9.51, -9.49, 38.49, 38.51);
-                UiScript.Click(window, "kryptonButtonGenerate");
-                script.Pump(() => script.Messages.Count > 0);
-                window.Close();
-
-                Assert.Equal("Information: XYZ file created", script.Messages.Single());
-                // The tile's samples lie every 1/1200 degree from W010 and N38.
-                Func<double, double, double, int> inArea = (first, min, max) =>
-                    Enumerable.Range(0, 1201).Count(i => first + i / 1200.0 >= min && first + i / 1200.0 <= max);
-                Assert.Equal(inArea(-10 + 0.002, -9.51, -9.49) * inArea(38 + 0.001, 38.49, 38.51), XYZPoints.CreateFromFile(xyz).Geometries.Length);
             }
         }
 
