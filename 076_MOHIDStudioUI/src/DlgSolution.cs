@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MOHID.Studio.Business;
 using MOHID.Studio.Domain;
@@ -41,6 +42,15 @@ namespace MOHID.Studio.UI
             var labelName = new Label { Text = label, AutoSize = true, Location = new Point(12, 15) };
             comboBoxName.SetBounds(12, 36, 336, 24);
             comboBoxName.DropDownStyle = ComboBoxStyle.DropDown;
+            // Mono shows a drop-down combo's text in a single-line box of its own as high as the font, which cuts the
+            // cedilla of ç and the tails of g, j, p and y (.NET draws them whole); made multi-line, that box keeps the
+            // height of the combo's inside, also after the combo lays it out again.
+            var textBox = typeof(ComboBox).GetField("textbox_ctrl", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(comboBoxName) as TextBox;
+            if (textBox != null)
+            {
+                textBox.Multiline = true;
+                textBox.SizeChanged += (sender, e) => textBox.Height = comboBoxName.Height - 2 * textBox.Top;
+            }
             if (!askNewName)
                 comboBoxName.Items.AddRange(names.Cast<object>().ToArray());
             comboBoxName.Name = "comboBoxName";
