@@ -195,18 +195,42 @@ namespace CalviNor.Tests
         {
             string name = "Map workspace " + Guid.NewGuid().ToString("N").Substring(0, 8);
             string gridData = GridDataFile();
+            // An SRTM tile of 121 x 121 samples (1/120 degree apart) from W010 N38, each as high as its row from the south.
+            string srtm = Directory.CreateDirectory(Path.Combine(dir, "srtm")).FullName;
+            var tile = new byte[121 * 121 * 2];
+            for (int i = 0; i < tile.Length; i += 2)
+                tile[i + 1] = (byte)(120 - i / 2 / 121);
+            File.WriteAllBytes(Path.Combine(srtm, "N38W010.hgt"), tile);
             using (var window = OpenStudio())
             {
                 var layerManager = Map(window).LayerManager;
                 Assert.Empty(AddLayer(window, "Grid Data", gridData));
+                using (var hgt = new DlgAddHGTLayer { LayerManager = layerManager })
+                {
+                    hgt.Show();
+                    ToolWindowHelper.Field<TextBox>(hgt, "directoryTextBox").Text = srtm;
+                    ToolWindowHelper.Field<TextBox>(hgt, "west").Text = "-9.605";
+                    ToolWindowHelper.Field<TextBox>(hgt, "east").Text = "-9.395";
+                    ToolWindowHelper.Field<TextBox>(hgt, "south").Text = "38.395";
+                    ToolWindowHelper.Field<TextBox>(hgt, "north").Text = "38.605";
+                    ((Button)hgt.AcceptButton).PerformClick();
+                }
+                var added = (FastPointLayer)layerManager.GetLayerByName("SRTM").Layer;
+                Assert.Equal(25 * 25, added.XYZPoints.Geometries.Length);
                 Assert.Equal(string.Empty, WorkSpaceManager.Instance.SaveWorkSpace(name));
                 Assert.False(WorkSpaceManager.Instance.CurrentWorkSpace.Changed);
 
-                layerManager.RemoveLayer(layerManager.Layers.Single());
+                foreach (var saved in layerManager.Layers.ToList())
+                    layerManager.RemoveLayer(saved);
                 Assert.True(WorkSpaceManager.Instance.CurrentWorkSpace.Changed);
                 Assert.Equal(string.Empty, WorkSpaceManager.Instance.OpenWorkSpace(name));
 
-                var layer = Assert.Single(layerManager.Layers);
+                // The Nasa HGT layer is read again from the tile, over the same area.
+                Assert.Equal(new[] { "SRTM", "depth" }, layerManager.Layers.Select(l => l.LayerName));
+                var srtmLayer = Assert.IsType<FastPointLayer>(layerManager.GetLayerByName("SRTM").Layer);
+                Assert.Equal(added.XYZPoints.Geometries.Length, srtmLayer.XYZPoints.Geometries.Length);
+                Assert.Equal(added.Envelope, srtmLayer.Envelope);
+                var layer = layerManager.GetLayerByName("depth");
                 Assert.Equal(gridData, layer.FileName);
                 Assert.Equal("depth", layer.LayerName);
                 Assert.IsType<FastGridDataLayer>(layer.Layer);

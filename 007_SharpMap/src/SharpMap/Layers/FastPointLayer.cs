@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Linq;
 using CalviNor.GIS.LayerManager;
 using CalviNor.GIS.LayerManager.Style;
@@ -10,6 +11,7 @@ using DotSpatial.Projections;
 using GeoAPI.Geometries;
 using OpenTK.Graphics.OpenGL;
 using SharpMap.Data;
+using SharpMap.MOHID;
 
 namespace SharpMap.Layers
 {
@@ -185,15 +187,30 @@ namespace SharpMap.Layers
             ds.Tables.Add(table);
         }
 
-        /// <summary>The XYZ file of the points and their proj4 string ("file$proj4"); empty when not from a file.</summary>
+        /// <summary>
+        /// The SRTM tiles and box the points were read from, as MOHIDLayerFactory.HGTLayer reads them
+        /// ("directory$west$east$south$north$corrX$corrY"); null when not from .hgt tiles.
+        /// </summary>
+        public string HGTSource { get; set; }
+
+        /// <summary>
+        /// The XYZ file of the points and their proj4 string ("file$proj4", the file empty when not from a file),
+        /// then the HGT source if any.
+        /// </summary>
         public string ConstructorInfo
         {
-            get { return (XYZPoints == null ? string.Empty : XYZPoints.FileName) + "$" + Proj4Projection; }
+            get { return (XYZPoints == null ? string.Empty : XYZPoints.FileName) + "$" + Proj4Projection + (HGTSource == null ? string.Empty : "$" + HGTSource); }
         }
 
         public static FastPointLayer RebuildFromInfo(string layerName, string info)
         {
             var tokens = (info ?? string.Empty).Split('$');
+            if (tokens.Length > 8)
+            {
+                // HGT samples are read again from the tiles, over the same box with the same correction.
+                var v = tokens.Skip(3).Select(t => double.Parse(t, CultureInfo.InvariantCulture)).ToArray();
+                return (FastPointLayer)MOHIDLayerFactory.HGTLayer(tokens[2], new Envelope(v[0], v[1], v[2], v[3]), v[4], v[5], null, null).Layer;
+            }
             var points = XYZPoints.CreateFromFile(tokens[0]);
             var layer = new FastPointLayer(layerName, points);
             if (tokens.Length > 1 && !string.IsNullOrEmpty(tokens[1])) layer.Proj4Projection = tokens[1];

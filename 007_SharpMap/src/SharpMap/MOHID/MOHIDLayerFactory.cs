@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Brejc.DemLibrary;
 using CalviNor.GIS.LayerManager;
@@ -32,6 +33,8 @@ namespace SharpMap.MOHID
         {
             var points = new List<IPoint>();
             var factory = NetTopologySuite.Geometries.GeometryFactory.Default;
+            var source = string.Format(CultureInfo.InvariantCulture, "{0}${1:R}${2:R}${3:R}${4:R}${5:R}${6:R}",
+                srtmDirectory, box.MinX, box.MaxX, box.MinY, box.MaxY, corrX, corrY);
             box = new Envelope(box.MinX - corrX, box.MaxX - corrX, box.MinY - corrY, box.MaxY - corrY);
             for (int lat = (int)Math.Floor(box.MinY); lat < Math.Ceiling(box.MaxY); lat++)
             {
@@ -51,7 +54,7 @@ namespace SharpMap.MOHID
                         }
                 }
             }
-            var layer = new FastPointLayer("SRTM", points.ToArray(), LayerManager.WGS84_Proj4String);
+            var layer = new FastPointLayer("SRTM", points.ToArray(), LayerManager.WGS84_Proj4String) { HGTSource = source };
             var xyz = layer.XYZPoints;
             var feature = new FeatureColumn("Value", points.Count > 0 ? xyz.Minimum : 0, points.Count > 0 ? xyz.Maximum : 1);
             return new PresistableLayer(PresistableLayer.LayerTypes.XYZPointLayer, layer,
