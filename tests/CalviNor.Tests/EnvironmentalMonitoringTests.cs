@@ -468,6 +468,52 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void TheCyvolorStationsListRefusesAnExistingNameAndSavesARemovalWithANewStationOfItsName()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            long id = new Random().Next(1000, int.MaxValue - 10);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                foreach (string name in new[] { "Tramagal " + tag, "Abrantes " + tag })
+                    scope.Save(new CyvolorMonitoringStation(name, id++, "1") { StationType = MonitoringStationTypes.Hidro });
+            using (var dialog = new CalviNor.EnvironmentalMonitoring.UI.DlgCyvolorMonitoringStation())
+            using (var script = new UiScript())
+            {
+                var grid = ToolWindowHelper.Field<DataGridView>(dialog, "grid");
+                var buttons = dialog.Controls.Find("panel1", true).Single().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>();
+                CyvolorMonitoringStation added = null;
+                script.Step(() => dialog.Visible)
+                    .Step(() => buttons.Single(b => b.Text == "Add").PerformClick())
+                    .Step(() =>
+                    {
+                        added = (CyvolorMonitoringStation)grid.Rows[grid.Rows.Count - 1].DataBoundItem;
+                        added.Name = "Tramagal " + tag;
+                        added.CyvolorID = id;
+                        UiScript.Click(dialog, "btnOK");
+                    })
+                    .Step(() => script.Messages.Count == 1 && dialog.Visible)
+                    .Step(() =>
+                    {
+                        added.Name = "Abrantes " + tag;
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((CyvolorMonitoringStation)r.DataBoundItem).CyvolorID == id - 1).Cells[0];
+                        buttons.Single(b => b.Text == "Remove").BeginInvoke(new Action(buttons.Single(b => b.Text == "Remove").PerformClick));
+                    })
+                    .Step(() => script.Messages.Count == 2)
+                    .Step(() => UiScript.Click(dialog, "btnOK"))
+                    .Step(() => !dialog.Visible);
+                dialog.ShowDialog();
+                Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+                Assert.Null(script.Error);
+                Assert.Equal("CYVOLOR Monitoring Stations: A Monitoring Station with the same name already exists", script.Messages[0]);
+            }
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var stations = new CalviNor.EnvironmentalMonitoring.DAL.EnvironmentalMonitoringDAL(scope).CyvolorMonitoringStation.GetAll();
+                Assert.Single(stations, s => s.Name == "Tramagal " + tag);
+                Assert.Equal(id, Assert.Single(stations, s => s.Name == "Abrantes " + tag).CyvolorID);
+            }
+        }
+
+        [Fact]
         public void AnEmptyDropDownCellOpenedAndLeftWithoutAPickAfterAnotherRowsPickStaysEmpty()
         {
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -134,6 +134,8 @@ namespace CalviNor.EnvironmentalMonitoring.UI
             }
             foreach (T item in removed.Where(item => scope.Contains(item)))
                 scope.Delete(item);
+            // Written first: the session's flush writes new rows before deletes, so a removed row's name given to a new one failed the key.
+            scope.Flush();
             foreach (T item in items)
                 scope.SaveOrUpdate(item);
             base.btnOK_Click(sender, e);

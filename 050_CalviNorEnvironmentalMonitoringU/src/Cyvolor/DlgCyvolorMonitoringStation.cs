@@ -1,9 +1,12 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using CalviNor.EnvironmentalMonitoring.Business;
 using CalviNor.EnvironmentalMonitoring.DAL;
 using CalviNor.EnvironmentalMonitoring.Domain;
 using CalviNor.EnvironmentalMonitoring.UI.Properties;
+using CalviNor.Shared.Business;
+using CalviNor.Shared.DAL;
 using CalviNor.Shared.Domain;
 
 namespace CalviNor.EnvironmentalMonitoring.UI
@@ -11,6 +14,10 @@ namespace CalviNor.EnvironmentalMonitoring.UI
     /// <summary>The CYVOLOR (SNIRH) monitoring stations: name, code, CYVOLOR id, kind (meteorological or hydrological), position and state.</summary>
     public class DlgCyvolorMonitoringStation : DlgCyvolorListBase<CyvolorMonitoringStation>
     {
+        /// <summary>The stored stations of the other kinds, read before the rows change (a query would flush a changed row).</summary>
+        private IList<MonitoringStation> otherStations;
+        private string invalidMessage;
+
         public DlgCyvolorMonitoringStation() : base("CYVOLOR Monitoring Stations") { }
 
         protected override IList<CyvolorMonitoringStation> LoadItems(IEnvironmentalMonitoringDAL dal)
@@ -23,6 +30,7 @@ namespace CalviNor.EnvironmentalMonitoring.UI
             TextColumn("Longitude", "Longitude", 80);
             CheckColumn("Active", "Active");
             CheckColumn("Telemetric", "Telemetric");
+            otherStations = new SharedDAL(scope).MonitoringStation.GetAll().Where(s => !(s is CyvolorMonitoringStation)).ToList();
             return dal.CyvolorMonitoringStation.GetAll();
         }
 
@@ -43,14 +51,19 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                 Resources.DlgCyvolorMonitoringStation_btn_Remove_Click_, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
         }
 
+        /// <summary>A name and a CYVOLOR id, and (ObjectValidator's rule, as 073's station dialog) a name no other row or stored station has.</summary>
         protected override bool IsValid(CyvolorMonitoringStation item)
         {
-            return !string.IsNullOrWhiteSpace(item.Name) && item.CyvolorID > 0;
+            invalidMessage = !string.IsNullOrWhiteSpace(item.Name) && item.CyvolorID > 0
+                ? ObjectValidator.ValidateMonitoringStation(item, otherStations.Concat(items).ToList())
+                : Resources.DlgCyvolorMonitoringStationAddOrEdit_btnOK_Click_Invalid_CYVOLOR_Monitoring_Station;
+            return invalidMessage.Length == 0;
         }
 
+        /// <summary>The message of the row last found invalid.</summary>
         protected override string InvalidMessage
         {
-            get { return Resources.DlgCyvolorMonitoringStationAddOrEdit_btnOK_Click_Invalid_CYVOLOR_Monitoring_Station; }
+            get { return invalidMessage; }
         }
     }
 }
