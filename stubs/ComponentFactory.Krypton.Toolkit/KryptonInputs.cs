@@ -158,6 +158,23 @@ namespace ComponentFactory.Krypton.Toolkit
             set { bindingContext = value; base.BindingContext = value; }
         }
 
+        /// <summary>
+        /// A click on the spin buttons takes the focus, as in .NET: Mono's buttons left it where it was, so the
+        /// up-down never validated and a binding written then (the default) never got a value set with the arrows
+        /// alone (a Map image's Height, the Lagrangian wizard's Waxes).
+        /// </summary>
+        public override void UpButton()
+        {
+            Focus();
+            base.UpButton();
+        }
+
+        public override void DownButton()
+        {
+            Focus();
+            base.DownButton();
+        }
+
         protected override void OnBindingContextChanged(EventArgs e)
         {
             NestedBindings.Split(this);

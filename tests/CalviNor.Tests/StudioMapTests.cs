@@ -452,6 +452,47 @@ namespace CalviNor.Tests
             }
         }
 
+        /// <summary>A left click at the point, as the control's window gets it from X (button down, then up).</summary>
+        private static void MouseClick(Control control, int x, int y)
+        {
+            foreach (int msg in new[] { 0x201, 0x202 })
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(control, new object[] { Message.Create(control.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)(y << 16 | x)) });
+        }
+
+        [Fact]
+        public void TheMapImagesHeightSetWithTheUpArrowAloneIsTheSavedImagesHeight()
+        {
+            string file = Path.Combine(dir, "map.png");
+            decimal height = 0;
+            using (var window = OpenStudio())
+            using (var script = new UiScript(60))
+            {
+                Map(window).Activate();
+                Application.DoEvents();
+                var page = window.qRibbonMain.Controls.OfType<QRibbonPage>().Single(p => p.Text == "Map");
+                var image = page.Items.SelectMany(p => p.Items.OfType<QRibbonItem>()).Single(i => i.Title == "Image");
+                DlgMapImageView dialog = null;
+                script.Step(() => (dialog = script.Open<DlgMapImageView>()) != null).Step(() =>
+                {
+                    UiScript.Find<KryptonTextBox>(dialog, "kryptonTextBoxDestinationPath").Text = file;
+                    // Height's up arrow (the spin buttons: the up-down's control that is no text box), then Save Image.
+                    var upDown = UiScript.Find<KryptonNumericUpDown>(dialog, "kryptonNumericUpDown2");
+                    var spinner = upDown.Controls.Cast<Control>().Single(c => !(c is TextBox));
+                    height = upDown.Value + upDown.Increment;
+                    MouseClick(spinner, spinner.Width / 2, 2);
+                    var save = UiScript.Find<KryptonButton>(dialog, "kryptonButton4");
+                    save.BeginInvoke(new Action(() => MouseClick(save, 5, 5)));
+                }).Step(() => script.Messages.Count > 0);
+                window.BeginInvoke(new Action(() => image.PerformClick()));
+                script.Pump(() => script.Done);
+                Assert.Null(script.Error);
+                Assert.Equal(new[] { "Saved Image: Image saved with success" }, script.Messages);
+            }
+            using (var saved = System.Drawing.Image.FromFile(file))
+                Assert.Equal(height, saved.Height);
+        }
+
         [Fact]
         public void TheLayerListsVisibilityBoxRedrawsTheMapWithTheLayerHidden()
         {
