@@ -468,12 +468,12 @@ namespace CalviNor.Tests
         }
 
         [Fact]
-        public void TheCyvolorStationsListRefusesAnExistingNameAndSavesARemovalWithANewStationOfItsName()
+        public void TheCyvolorStationsListRefusesAnExistingNameAndSavesRemovedNamesGivenToOtherStations()
         {
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
             long id = new Random().Next(1000, int.MaxValue - 10);
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
-                foreach (string name in new[] { "Tramagal " + tag, "Abrantes " + tag })
+                foreach (string name in new[] { "Tramagal " + tag, "Abrantes " + tag, "Constancia " + tag })
                     scope.Save(new CyvolorMonitoringStation(name, id++, "1") { StationType = MonitoringStationTypes.Hidro });
             using (var dialog = new CalviNor.EnvironmentalMonitoring.UI.DlgCyvolorMonitoringStation())
             using (var script = new UiScript())
@@ -481,6 +481,12 @@ namespace CalviNor.Tests
                 var grid = ToolWindowHelper.Field<DataGridView>(dialog, "grid");
                 var buttons = dialog.Controls.Find("panel1", true).Single().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>();
                 CyvolorMonitoringStation added = null;
+                Func<long, DataGridViewRow> Row = cyvolorId => grid.Rows.Cast<DataGridViewRow>().Single(r => ((CyvolorMonitoringStation)r.DataBoundItem).CyvolorID == cyvolorId);
+                Action<long> Remove = cyvolorId =>
+                {
+                    grid.CurrentCell = Row(cyvolorId).Cells[0];
+                    buttons.Single(b => b.Text == "Remove").BeginInvoke(new Action(buttons.Single(b => b.Text == "Remove").PerformClick));
+                };
                 script.Step(() => dialog.Visible)
                     .Step(() => buttons.Single(b => b.Text == "Add").PerformClick())
                     .Step(() =>
@@ -494,10 +500,12 @@ namespace CalviNor.Tests
                     .Step(() =>
                     {
                         added.Name = "Abrantes " + tag;
-                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((CyvolorMonitoringStation)r.DataBoundItem).CyvolorID == id - 1).Cells[0];
-                        buttons.Single(b => b.Text == "Remove").BeginInvoke(new Action(buttons.Single(b => b.Text == "Remove").PerformClick));
+                        ((CyvolorMonitoringStation)Row(id - 3).DataBoundItem).Name = "Constancia " + tag;
+                        Remove(id - 2);
                     })
                     .Step(() => script.Messages.Count == 2)
+                    .Step(() => Remove(id - 1))
+                    .Step(() => script.Messages.Count == 3)
                     .Step(() => UiScript.Click(dialog, "btnOK"))
                     .Step(() => !dialog.Visible);
                 dialog.ShowDialog();
@@ -508,7 +516,8 @@ namespace CalviNor.Tests
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
             {
                 var stations = new CalviNor.EnvironmentalMonitoring.DAL.EnvironmentalMonitoringDAL(scope).CyvolorMonitoringStation.GetAll();
-                Assert.Single(stations, s => s.Name == "Tramagal " + tag);
+                Assert.DoesNotContain(stations, s => s.Name == "Tramagal " + tag);
+                Assert.Equal(id - 3, Assert.Single(stations, s => s.Name == "Constancia " + tag).CyvolorID);
                 Assert.Equal(id, Assert.Single(stations, s => s.Name == "Abrantes " + tag).CyvolorID);
             }
         }

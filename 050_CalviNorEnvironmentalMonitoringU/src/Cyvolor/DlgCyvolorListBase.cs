@@ -132,9 +132,16 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                 DialogResult = DialogResult.None;
                 return;
             }
+            // A flush writes new rows, then changes, then deletes, so a removed row's name given to another row failed the
+            // key: the removals are written first (the stored rows kept out of the session meanwhile), then the changes.
+            var stored = items.Where(item => scope.Contains(item)).ToList();
+            foreach (T item in stored)
+                scope.Evict(item);
             foreach (T item in removed.Where(item => scope.Contains(item)))
                 scope.Delete(item);
-            // Written first: the session's flush writes new rows before deletes, so a removed row's name given to a new one failed the key.
+            scope.Flush();
+            foreach (T item in stored)
+                scope.Update(item);
             scope.Flush();
             foreach (T item in items)
                 scope.SaveOrUpdate(item);
