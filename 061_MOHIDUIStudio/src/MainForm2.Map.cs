@@ -153,6 +153,14 @@ namespace MOHID.UI.Studio
                 MessageBox.Show(this, Properties.Resources.MainForm2_mapBox_MapQueried_No_information_found_in_the_area_seleccted_, Properties.Resources.MainForm2_mapBox_MapQueried_Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
+            // A business-object layer's own action takes the queried objects (a monitoring station opens its dialog); the layer is then read again.
+            var queryLayer = mapWindow.MapControl.CurrentQueryLayer == null ? null : mapWindow.MapControl.CurrentQueryLayer.Layer as IBusinessObjectLayer;
+            if (queryLayer != null && queryLayer.DoQueryLayerAction(data.Rows.Cast<DataRow>().Select(r => r["Object"]).ToList()))
+            {
+                queryLayer.DoRefreshObjects();
+                mapWindow.LayerManager.ForceRefresh();
+                return;
+            }
             var text = new StringBuilder();
             foreach (DataRow row in data.Rows)
             {

@@ -60,7 +60,7 @@ namespace CalviNor.Shared.UI
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            using (var dialog = new DlgMonitoringStationAddOrEdit(scope, null, stations))
+            using (var dialog = new DlgMonitoringStationAddOrEdit(scope, null))
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                     stations.Add(dialog.MonitoringStation);
         }
@@ -73,7 +73,7 @@ namespace CalviNor.Shared.UI
                 MessageBox.Show(Resources.DlgMonitoringStation_btnEdit_Click_Please_select_the_row_to_edit_, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            using (var dialog = new DlgMonitoringStationAddOrEdit(scope, station, stations))
+            using (var dialog = new DlgMonitoringStationAddOrEdit(scope, station))
                 dialog.ShowDialog(this);
             bindingSource.ResetCurrentItem();
         }

@@ -76,6 +76,9 @@ namespace CalviNor.Shared.UI
                     // The objects are copied into a BindingList; a non-station item makes Cast
                     // throw here.
                     IList<MonitoringStation> bindingList = new BindingList<MonitoringStation>(objects.Cast<MonitoringStation>().ToList());
+                    // Reattached as the single station is (an edit reads its time series).
+                    foreach (var monitoringStation in bindingList)
+                        session.Reconnect(monitoringStation);
                     form = new DlgMonitoringStation(session, bindingList);
                 }
                 // Whichever dialog was chosen is disposed once ShowDialog returns.

@@ -453,6 +453,59 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void TheMapsQueryOfAMonitoringStationOpensItsDialogWhoseEditIsStoredAndDrawn()
+        {
+            string name = "Station " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var random = new Random();
+            double x = -8 + random.NextDouble(), y = 40 + random.NextDouble();
+            long id;
+            using (var scope = PT.FrameworkIntegration.DAL.BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var station = new MonitoringStation(name, MonitoringStation.MonitoringStationTypes.WaterQuality, new Point(x, y)) { ShowOnMap = true };
+                scope.Save(station);
+                id = station.ID;
+            }
+            using (var window = OpenStudio())
+            using (var script = new UiScript(60))
+            {
+                var map = Map(window);
+                map.Activate();
+                Application.DoEvents();
+                var pages = window.qRibbonMain.Controls.OfType<QRibbonPage>().ToList();
+                Func<string, string, QRibbonItem> item = (page, title) => pages.Single(p => p.Text == page).Items.SelectMany(p => p.Items.OfType<QRibbonItem>()).Single(i => i.Title == title);
+                item("Environmental Monitoring", "Stations on Map").PerformClick();
+                var layer = map.LayerManager.GetLayerByName("Monitoring Stations");
+                Assert.Same(layer, map.CurrentLayer);
+                item("Map", "Query").PerformClick();
+
+                Form edit = null;
+                script.Step(() => (edit = script.Open<CalviNor.Shared.UI.DlgMonitoringStationAddOrEdit>()) != null)
+                    .Step(() =>
+                    {
+                        Assert.Equal(id, ((CalviNor.Shared.UI.DlgMonitoringStationAddOrEdit)edit).MonitoringStation.ID);
+                        ToolWindowHelper.Field<TextBox>(edit, "textBoxName").Text = name + " moved";
+                        ToolWindowHelper.Field<NumericUpDown>(edit, "numericLongitude").Value = (decimal)x + 0.5m;
+                        edit.AcceptButton.PerformClick();
+                    })
+                    .Step(() => !edit.Visible);
+                // A click on the station with the Query tool.
+                window.BeginInvoke(new Action(() => typeof(SharpMap.Forms.MapBox).GetMethod("Query", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(map.MapBox, new object[] { new Envelope(x - 0.001, x + 0.001, y - 0.001, y + 0.001) })));
+                script.Pump(() => script.Done);
+                Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+                Assert.Null(script.Error);
+                var drawn = ((BusinessObjectProvider<MonitoringStation>)((VectorLayer)layer.Layer).DataSource).BusinessObjects.Single(s => s.ID == id);
+                Assert.Equal(name + " moved", drawn.Name);
+            }
+            using (var scope = PT.FrameworkIntegration.DAL.BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var stored = new CalviNor.Shared.DAL.SharedDAL(scope).MonitoringStation.GetByID(id);
+                Assert.Equal(name + " moved", stored.Name);
+                Assert.Equal(x + 0.5, stored.Location.Coordinate.X, 6);
+            }
+        }
+
+        [Fact]
         public void TheLayerListsVisibilityBoxRedrawsTheMapWithTheLayerHidden()
         {
             var layerManager = new LayerManager(true) { Map = new SharpMap.Map(new System.Drawing.Size(400, 400)) };
