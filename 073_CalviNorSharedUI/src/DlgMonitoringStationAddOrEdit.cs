@@ -29,12 +29,12 @@ namespace CalviNor.Shared.UI
         private readonly ListBox listBoxTimeSeries = new ListBox();
         private readonly List<TimeSeries> removedTimeSeries = new List<TimeSeries>();
 
-        /// <param name="stations">The stations the name must differ from; none given, they are read before the station changes (a query would flush a changed one).</param>
-        public DlgMonitoringStationAddOrEdit(ISessionScope scope, MonitoringStation station, IList<MonitoringStation> stations = null)
+        public DlgMonitoringStationAddOrEdit(ISessionScope scope, MonitoringStation station)
         {
             this.scope = scope;
             this.station = station ?? new MonitoringStation();
-            this.stations = stations ?? new SharedDAL(scope).MonitoringStation.GetAll();
+            // The stations the name must differ from, read before the station changes (a query would flush a changed one).
+            stations = new SharedDAL(scope).MonitoringStation.GetAll();
             Text = station == null || station.ID == 0 ? "New Monitoring Station" : "Monitoring Station";
             Icon = Icon.FromHandle(Resources.MonitoringStation16.GetHicon());
             StartPosition = FormStartPosition.CenterParent;
