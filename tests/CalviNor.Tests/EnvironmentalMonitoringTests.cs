@@ -417,6 +417,17 @@ namespace CalviNor.Tests
             }
         }
 
+        /// <summary>Shows a SNIRH list: after the script's steps OK is pressed, and the list closes with no message.</summary>
+        private static void PressOKAndShow(Form dialog, UiScript script)
+        {
+            script.Step(() => UiScript.Click(dialog, "btnOK"))
+                .Step(() => !dialog.Visible || script.Messages.Count > 0);
+            dialog.ShowDialog();
+            Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+            Assert.Null(script.Error);
+            Assert.Empty(script.Messages);
+        }
+
         [Fact]
         public void AParameterChosenInTheDropDownCellOfTheCyvolorParametersIsStoredAndAnUnpickedDropDownKeepsItsValue()
         {
@@ -450,13 +461,8 @@ namespace CalviNor.Tests
                         grid.BeginEdit(true);
                         grid.CurrentCell = grid.Rows[0].Cells[0];
                         Assert.Equal(0, grid.CurrentCell.RowIndex);
-                    })
-                    .Step(() => UiScript.Click(dialog, "btnOK"))
-                    .Step(() => !dialog.Visible || script.Messages.Count > 0);
-                dialog.ShowDialog();
-                Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
-                Assert.Null(script.Error);
-                Assert.Empty(script.Messages);
+                    });
+                PressOKAndShow(dialog, script);
             }
 
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
@@ -561,13 +567,8 @@ namespace CalviNor.Tests
                         box.DroppedDown = true;
                         box.DroppedDown = false;
                         grid.CurrentCell = grid.Rows[0].Cells[2];
-                    })
-                    .Step(() => UiScript.Click(dialog, "btnOK"))
-                    .Step(() => !dialog.Visible || script.Messages.Count > 0);
-                dialog.ShowDialog();
-                Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
-                Assert.Null(script.Error);
-                Assert.Empty(script.Messages);
+                    });
+                PressOKAndShow(dialog, script);
             }
 
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
