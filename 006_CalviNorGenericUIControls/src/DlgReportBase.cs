@@ -114,10 +114,9 @@ namespace CalviNor.Generic.UI.Controls
             ReportViewer.RefreshReport();
         }
 
-        /// <summary>Enables (true) or disables (false) the report's choices, the period and the generate button.</summary>
+        /// <summary>Enables (true) or disables (false) the period and the generate button; the report's choices stay usable.</summary>
         protected void disablePanels(bool enabled)
         {
-            kryptonHeaderGroupGeral.Enabled = enabled;
             kryptonHeaderGroupPeriod.Enabled = enabled;
             kryptonButtonGenerateReport.Enabled = enabled;
         }

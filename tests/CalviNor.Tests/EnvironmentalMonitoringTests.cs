@@ -8,6 +8,7 @@ using CalviNor.EnvironmentalMonitoring.Business;
 using CalviNor.EnvironmentalMonitoring.Business.Views;
 using CalviNor.EnvironmentalMonitoring.Domain;
 using CalviNor.Shared.Business;
+using CalviNor.Shared.Business.Views;
 using CalviNor.Shared.DAL;
 using CalviNor.Shared.Domain;
 using NPOI.SS.UserModel;
@@ -417,15 +418,15 @@ namespace CalviNor.Tests
             }
         }
 
-        /// <summary>Shows a SNIRH list: after the script's steps OK is pressed, and the list closes with no message.</summary>
-        private static void PressOKAndShow(Form dialog, UiScript script)
+        /// <summary>Shows a SNIRH list: after the script's steps (and the messages they wait for) OK is pressed, and the list closes with no further message.</summary>
+        private static void PressOKAndShow(Form dialog, UiScript script, int messages = 0)
         {
             script.Step(() => UiScript.Click(dialog, "btnOK"))
-                .Step(() => !dialog.Visible || script.Messages.Count > 0);
+                .Step(() => !dialog.Visible || script.Messages.Count > messages);
             dialog.ShowDialog();
             Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
             Assert.Null(script.Error);
-            Assert.Empty(script.Messages);
+            Assert.True(script.Messages.Count == messages, string.Join(" | ", script.Messages));
         }
 
         [Fact]
@@ -470,6 +471,100 @@ namespace CalviNor.Tests
                 var parameters = new CalviNor.EnvironmentalMonitoring.DAL.EnvironmentalMonitoringDAL(scope).CyvolorParameter.GetAll();
                 Assert.Equal("flow " + tag, parameters.Single(c => c.CyvolorName == "second " + tag).Parameter.Name);
                 Assert.Equal("level " + tag, parameters.Single(c => c.CyvolorName == "first " + tag).Parameter.Name);
+            }
+        }
+
+        /// <summary>A parameter, its CYVOLOR parameter "level tag" and a periodic download of it at a new station of each name, saved.</summary>
+        private static CyvolorParameter StoredDownloads(ISessionScope scope, string tag, params string[] stations)
+        {
+            var parameter = new Parameter("level " + tag, "Level " + tag, "m");
+            scope.Save(parameter);
+            var cyvolorParameter = new CyvolorParameter(1, "level " + tag) { Parameter = parameter };
+            scope.Save(cyvolorParameter);
+            foreach (string name in stations)
+            {
+                var station = new CyvolorMonitoringStation(name, 1, "1") { StationType = MonitoringStationTypes.Hidro };
+                scope.Save(station);
+                scope.Save(new PeriodicCyvolorDownload(station, cyvolorParameter));
+            }
+            return cyvolorParameter;
+        }
+
+        [Fact]
+        public void TheCyvolorParametersListRefusesToRemoveAParameterADownloadUsesAndStoresTheRemovalOfAnUnusedOne()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                scope.Save(new CyvolorParameter(2, "unused " + tag) { Parameter = StoredDownloads(scope, tag, "station " + tag).Parameter });
+            using (var dialog = new CalviNor.EnvironmentalMonitoring.UI.DlgCyvolorParameter())
+            using (var script = new UiScript())
+            {
+                var grid = ToolWindowHelper.Field<DataGridView>(dialog, "grid");
+                var remove = dialog.Controls.Find("panel1", true).Single().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Remove");
+                Action<string> Remove = name =>
+                {
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((CyvolorParameter)r.DataBoundItem).CyvolorName == name).Cells[0];
+                    remove.BeginInvoke(new Action(remove.PerformClick));
+                };
+                script.Step(() => dialog.Visible)
+                    .Step(() => Remove("level " + tag))
+                    .Step(() => script.Messages.Count == 1)
+                    .Step(() => Remove("unused " + tag))
+                    .Step(() => script.Messages.Count == 2);
+                PressOKAndShow(dialog, script, 2);
+                Assert.Equal("Remove parameter: The parameter 'level " + tag + "' is used by a periodic download.", script.Messages[0]);
+            }
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var names = new CalviNor.EnvironmentalMonitoring.DAL.EnvironmentalMonitoringDAL(scope).CyvolorParameter.GetAll().Select(c => c.CyvolorName).ToList();
+                Assert.Contains("level " + tag, names);
+                Assert.DoesNotContain("unused " + tag, names);
+            }
+        }
+
+        [Fact]
+        public void TheMinMaxReportWithAFirstParameterWithoutDataLetsAnotherBePickedAndShowsItsStationsMinimumAndMaximum()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                // First by display name, and no station has a series of it.
+                scope.Save(new Parameter("0 empty " + tag, "0 empty " + tag, "m"));
+                var parameter = new Parameter("level " + tag, "Level " + tag, "m");
+                scope.Save(parameter);
+                var station = new MonitoringStation("Ponte " + tag, MonitoringStationTypes.Station, new NetTopologySuite.Geometries.Point(-8.6, 41.1));
+                scope.Save(station);
+                var series = new TimeSeries(parameter, station.Location, TimeSeries.TimeSeriesTypes.Surface);
+                foreach (double value in new[] { 3.0, 7.0, 5.0 })
+                    series.AddSeriesValue(new TimeSeriesValue(Sampled.AddHours(value), value));
+                station.AddTimeSeries(series);
+                scope.SaveOrUpdate(series);
+            }
+            using (var report = new CalviNor.Plugins.Modules.EnvironmentalMonitoring.Reports.DlgMinMaxTimeSeriesReport("MOHID"))
+            using (var script = new UiScript())
+            {
+                var parameters = ToolWindowHelper.Field<ComboBox>(report, "parameterKryptonComboBox");
+                var generate = ToolWindowHelper.Field<Button>(report, "kryptonButtonGenerateReport");
+                script.Step(() => report.Visible)
+                    .Step(() =>
+                    {
+                        Assert.StartsWith("0 ", ((Parameter)parameters.Items[0]).DisplayName);
+                        Assert.False(generate.Enabled);
+                        Assert.True(parameters.Enabled);
+                        parameters.SelectedItem = parameters.Items.Cast<Parameter>().Single(p => p.Name == "level " + tag);
+                        ToolWindowHelper.Field<DataGridView>(report, "monitoringStationKryptonDataGridView").Rows[0].Selected = true;
+                        report.StartInstant = Sampled;
+                        report.FinalInstant = Sampled.AddDays(1);
+                        generate.BeginInvoke(new Action(generate.PerformClick));
+                    })
+                    .Step(() => report.ReportViewer.LocalReport.DataSources.Count == 2 || script.Messages.Count > 0)
+                    .Step(() => report.Close());
+                report.ShowDialog();
+                Assert.False(script.TimedOut, string.Join(" | ", script.Messages));
+                Assert.Null(script.Error);
+                Assert.Empty(script.Messages);
+                var row = ((IEnumerable<StationMinMaxView>)report.ReportViewer.LocalReport.DataSources.Single(d => d.Name == "CalviNor_Shared_Business_Views_StationMinMaxView").Value).Single();
+                Assert.Equal(new[] { "Ponte " + tag + " [Surface]", "3.00", "7.00" }, new[] { row.StationName, row.MinValue, row.MaxValue });
             }
         }
 
@@ -534,18 +629,9 @@ namespace CalviNor.Tests
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
             {
-                var parameter = new Parameter("level " + tag, "Level " + tag, "m");
-                scope.Save(parameter);
-                var cyvolorParameter = new CyvolorParameter(1, "level " + tag) { Parameter = parameter };
-                scope.Save(cyvolorParameter);
                 scope.Save(new FlowConverter("first " + tag, 1, 1, 0));
                 scope.Save(new FlowConverter("rating " + tag, 2, 1.5, 0.5));
-                foreach (string name in new[] { "picked " + tag, "unpicked " + tag })
-                {
-                    var station = new CyvolorMonitoringStation(name, 1, "1") { StationType = MonitoringStationTypes.Hidro };
-                    scope.Save(station);
-                    scope.Save(new PeriodicCyvolorDownload(station, cyvolorParameter));
-                }
+                StoredDownloads(scope, tag, "picked " + tag, "unpicked " + tag);
             }
             using (var dialog = new CalviNor.EnvironmentalMonitoring.UI.DlgPeriodicCyvolorDownload())
             using (var script = new UiScript())

@@ -301,6 +301,8 @@ namespace CalviNor.Tests
             try
             {
                 manager.DashBoardAreaAtRisk = new[] { high, low };
+                // The 5 s timer can tick before the new gauges load their colours.
+                manager.ForceRefresh();
                 using (var form = new Form())
                 {
                     form.Controls.AddRange(manager.ucDashBoards.ToArray<Control>());

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using CalviNor.EnvironmentalMonitoring.DAL;
 using CalviNor.EnvironmentalMonitoring.Domain;
@@ -25,8 +26,14 @@ namespace CalviNor.EnvironmentalMonitoring.UI
             return new CyvolorParameter(0, string.Empty);
         }
 
+        /// <summary>A parameter a periodic download uses cannot be removed.</summary>
         protected override bool CanRemove(CyvolorParameter item)
         {
+            if (scope.Contains(item) && new EnvironmentalMonitoringDAL(scope).PeriodicCyvolorDownload.GetAll().Any(d => d.CyvolorParameter == item))
+            {
+                MessageBox.Show("The parameter '" + item.CyvolorName + "' is used by a periodic download.", Resources.DlgCyvolorParameter_btnRemove_Click_Remove_parameter, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
             return MessageBox.Show(string.Format(Resources.DlgCyvolorParameter_btnRemove_Click_Do_you_want_to_remove_this_Cyvolor_parameter____0___, item.CyvolorName),
                 Resources.DlgCyvolorParameter_btnRemove_Click_Remove_parameter, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
         }
