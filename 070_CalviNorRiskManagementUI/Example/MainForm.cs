@@ -75,6 +75,8 @@ namespace CalviNor.RiskManagement.Example
             {
                 panel.Controls.Clear();
                 panel.Controls.AddRange(gauges);
+                // Mono does not work the scroll bar out again for controls added to a shown panel.
+                panel.PerformLayout();
             }
         }
 

@@ -179,8 +179,11 @@ namespace CalviNor.RiskManagement.UI
             int ind = ucDashBoards.IndexOf(ucdashboard);
             if (ind >= 0 && ind < ucDashBoards.Count - 1)
             {
-                ucDashBoards.RemoveAt(ind);
-                ucDashBoards.Insert(ind + 1, ucdashboard);
+                lock (ucDashBoards)
+                {
+                    ucDashBoards.RemoveAt(ind);
+                    ucDashBoards.Insert(ind + 1, ucdashboard);
+                }
                 OnUCDashboardListChanged();
             }
         }
@@ -192,8 +195,11 @@ namespace CalviNor.RiskManagement.UI
             // Also rejects -1 (not found) and the first gauge.
             if (ind > 0)
             {
-                ucDashBoards.RemoveAt(ind);
-                ucDashBoards.Insert(ind - 1, ucdashboard);
+                lock (ucDashBoards)
+                {
+                    ucDashBoards.RemoveAt(ind);
+                    ucDashBoards.Insert(ind - 1, ucdashboard);
+                }
                 OnUCDashboardListChanged();
             }
         }
@@ -219,7 +225,8 @@ namespace CalviNor.RiskManagement.UI
         /// </summary>
         public void RemoveDashboardControl(UCDashBoard UCDashboard)
         {
-            this.ucDashBoards.Remove(UCDashboard);
+            lock (ucDashBoards)
+                this.ucDashBoards.Remove(UCDashboard);
             OnUCDashboardListChanged();
         }
 
@@ -228,7 +235,8 @@ namespace CalviNor.RiskManagement.UI
             UCDashBoard db = this.GetDashboardControlByDashboard(DashBoard);
             if (db != null)
             {
-                this.ucDashBoards.Remove(db);
+                lock (ucDashBoards)
+                    this.ucDashBoards.Remove(db);
                 db.Dispose();
                 db = null;
                 OnUCDashboardListChanged();
@@ -247,7 +255,8 @@ namespace CalviNor.RiskManagement.UI
                 }
             if (db != null)
             {
-                this.ucDashBoards.Remove(db);
+                lock (ucDashBoards)
+                    this.ucDashBoards.Remove(db);
                 db.Dispose();
                 db = null;
                 OnUCDashboardListChanged();
@@ -261,7 +270,8 @@ namespace CalviNor.RiskManagement.UI
             if (UCDashboard.DashBoard == null)
                 throw new InvalidOperationException();
 
-            ucDashBoards.Add(UCDashboard);            
+            lock (ucDashBoards)
+                ucDashBoards.Add(UCDashboard);
             this.OnUCDashboardListChanged();
         }
 
@@ -286,6 +296,13 @@ namespace CalviNor.RiskManagement.UI
             }
         }
 
+        /// <summary>The gauges as they are now: the refresh timer's thread reads them while the window's thread adds, moves and removes them, each under this lock.</summary>
+        private List<UCDashBoard> Snapshot()
+        {
+            lock (ucDashBoards)
+                return new List<UCDashBoard>(ucDashBoards);
+        }
+
         public void UpdateDashBoard(DateTime date)
         {
             if (ShowHistoricalRiskResults)
@@ -299,7 +316,7 @@ namespace CalviNor.RiskManagement.UI
             using (ISessionScope scope = BDManagerBaseClass.Instance.NewISessionScope(true))
             {
                 CalviNor.RiskManagement.DAL.IRiskManagementDAL rmDAL = new CalviNor.RiskManagement.DAL.RiskManagementDAL(scope);
-                foreach (UCDashBoard db in this.ucDashBoards)
+                foreach (UCDashBoard db in Snapshot())
                 {
                     // Re-reads each area by ID in this scope, so each refresh works on a fresh
                     // instance.
@@ -319,7 +336,7 @@ namespace CalviNor.RiskManagement.UI
                 scope.DisableAutoFlush();
 
                 CalviNor.RiskManagement.DAL.IRiskManagementDAL rmDAL = new CalviNor.RiskManagement.DAL.RiskManagementDAL(scope);
-                foreach (UCDashBoard db in this.ucDashBoards)
+                foreach (UCDashBoard db in Snapshot())
                 {
                     db.AreaAtRisk = rmDAL.AreaAtRisk.GetByID(db.AreaAtRisk.ID);
                     CalviNor.RiskManagement.Domain.RiskLevel riskLevel = CalviNor.RiskManagement.Business.RiskManagementManager.Instance.DetermineRiskLevel(db.AreaAtRisk, date);
