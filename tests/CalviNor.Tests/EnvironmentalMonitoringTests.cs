@@ -624,6 +624,68 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void TheCyvolorStationsListRefusesANewRowWithAnotherRowsIdWritingNothingAndRemovesTheSelectedRowOfTwoWithOneId()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            long id = new Random().Next(1000, int.MaxValue - 10);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                scope.Save(new CyvolorMonitoringStation("Almourol " + tag, id, "1") { StationType = MonitoringStationTypes.Hidro });
+                scope.Save(new CyvolorMonitoringStation("Pego " + tag, id + 1, "2") { StationType = MonitoringStationTypes.Hidro });
+            }
+            Func<string, int> Stored = name =>
+            {
+                using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+                    return new CalviNor.EnvironmentalMonitoring.DAL.EnvironmentalMonitoringDAL(scope).CyvolorMonitoringStation.GetAll().Count(s => s.Name == name && s.CyvolorID == (name.StartsWith("Pego") ? id + 1 : id));
+            };
+            using (var dialog = new CalviNor.EnvironmentalMonitoring.UI.DlgCyvolorMonitoringStation())
+            using (var script = new UiScript())
+            {
+                var grid = ToolWindowHelper.Field<DataGridView>(dialog, "grid");
+                var buttons = dialog.Controls.Find("panel1", true).Single().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>();
+                Action<string> Press = text => buttons.Single(b => b.Text == text).BeginInvoke(new Action(buttons.Single(b => b.Text == text).PerformClick));
+                Func<string, long, CyvolorMonitoringStation> Add = (name, cyvolorId) =>
+                {
+                    buttons.Single(b => b.Text == "Add").PerformClick();
+                    var added = (CyvolorMonitoringStation)grid.Rows[grid.Rows.Count - 1].DataBoundItem;
+                    added.Name = name;
+                    added.CyvolorID = cyvolorId;
+                    return added;
+                };
+                CyvolorMonitoringStation again = null;
+                script.Step(() => dialog.Visible)
+                    .Step(() =>
+                    {
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((CyvolorMonitoringStation)r.DataBoundItem).Name == "Pego " + tag).Cells[0];
+                        Press("Remove");
+                    })
+                    .Step(() => script.Messages.Count == 1)
+                    .Step(() =>
+                    {
+                        // Almourol entered again with its own id: refused at OK, and Pego's removal is not written.
+                        again = Add("Almourol " + tag, id);
+                        UiScript.Click(dialog, "btnOK");
+                    })
+                    .Step(() => script.Messages.Count == 2 && dialog.Visible)
+                    .Step(() =>
+                    {
+                        Assert.Equal(1, Stored("Pego " + tag));
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ReferenceEquals(r.DataBoundItem, again)).Cells[0];
+                        Press("Remove");
+                    })
+                    .Step(() => script.Messages.Count == 3)
+                    .Step(() =>
+                    {
+                        Assert.Single(grid.Rows.Cast<DataGridViewRow>(), r => ((CyvolorMonitoringStation)r.DataBoundItem).Name == "Almourol " + tag);
+                        Add("Pego " + tag, id + 1);
+                    });
+                PressOKAndShow(dialog, script, 3);
+                Assert.Equal("CYVOLOR Monitoring Stations: A Monitoring Station with the CYVOLOR ID " + id + " already exists", script.Messages[1]);
+            }
+            Assert.Equal(new[] { 1, 1 }, new[] { Stored("Almourol " + tag), Stored("Pego " + tag) });
+        }
+
+        [Fact]
         public void AnEmptyDropDownCellOpenedAndLeftWithoutAPickAfterAnotherRowsPickStaysEmpty()
         {
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -120,7 +120,8 @@ namespace CalviNor.EnvironmentalMonitoring.UI
             if (item == null || !CanRemove(item))
                 return;
             removed.Add(item);
-            items.Remove(item);
+            // The selected row itself: Remove would take the first row equal to it.
+            items.RemoveAt(grid.CurrentRow.Index);
         }
 
         protected override void btnOK_Click(object sender, EventArgs e)

@@ -51,12 +51,15 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                 Resources.DlgCyvolorMonitoringStation_btn_Remove_Click_, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
         }
 
-        /// <summary>A name and a CYVOLOR id, and (ObjectValidator's rule, as 073's station dialog) a name no other row or stored station has.</summary>
+        /// <summary>A name and a CYVOLOR id, and (ObjectValidator's rule, as 073's station dialog) a name no other row or stored station has.
+        /// A station is its CYVOLOR id (Equals), so the name rule passes a new row that has another row's id: a new row's id is one no other row has.</summary>
         protected override bool IsValid(CyvolorMonitoringStation item)
         {
             invalidMessage = !string.IsNullOrWhiteSpace(item.Name) && item.CyvolorID > 0
                 ? ObjectValidator.ValidateMonitoringStation(item, otherStations.Concat(items).ToList())
                 : Resources.DlgCyvolorMonitoringStationAddOrEdit_btnOK_Click_Invalid_CYVOLOR_Monitoring_Station;
+            if (invalidMessage.Length == 0 && !scope.Contains(item) && items.Any(other => !ReferenceEquals(other, item) && other.CyvolorID == item.CyvolorID))
+                invalidMessage = "A Monitoring Station with the CYVOLOR ID " + item.CyvolorID + " already exists";
             return invalidMessage.Length == 0;
         }
 
