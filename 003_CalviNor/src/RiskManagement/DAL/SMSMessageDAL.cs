@@ -28,11 +28,12 @@ namespace CalviNor.RiskManagement.DAL
         public SMSMessage GetMessagesNotSendFromOutbox(string phoneNumber)
         {
             // Like without wildcards matches the whole text exactly. UniqueResult returns null
-            // when nothing matches and throws when more than one outbox row matches.
+            // when nothing matches; at most one row is fetched, so several matches return one of them.
             return Scope.Session.CreateCriteria(typeof(SMSMessage))
                 .Add(Restrictions.Eq("SMSMessageType", SMSMessage.SMSMessageTypes.Outbox))
                 .Add(Restrictions.Eq("PhoneNumber", phoneNumber))
                 .Add(Restrictions.Like("Message", "PNT"))
+                .SetMaxResults(1)
                 .UniqueResult<SMSMessage>();
         }
     }
