@@ -233,7 +233,12 @@ namespace CalviNor.BDManager
 
             // SQLite paths in the connection string are made relative to the configuration folder;
             // this must happen before BuildSessionFactory so the factory opens the file there.
-            if (!IsSqlServer && !IsPgSqlServer)
+            string cfgDriverClass;
+            nHibernateConfiguration.Properties.TryGetValue("connection.driver_class", out cfgDriverClass);
+            bool cfgPgSql = cfgDriverClass == "NHibernate.Driver.NpgsqlDriver";
+            bool cfgSQLite = cfgDriverClass == "NHibernate.Driver.SQLite20Driver";
+            bool cfgSqlServer = !cfgPgSql && !cfgSQLite;
+            if (cfgSQLite)
                 nHibernateConfiguration.Properties["connection.connection_string"] = nHibernateConfiguration.Properties["connection.connection_string"].Replace("Data Source=", "Data Source=" + ConfigurationBase.ApplicationConfigurationFolder + "\\");
 
             logger.Info("BDManagerBaseClass connString " + HidePassword(nHibernateConfiguration.Properties["connection.connection_string"]));
@@ -252,11 +257,11 @@ namespace CalviNor.BDManager
             _instance = this;
             try
             {
-                if (IsSqlServer)
+                if (cfgSqlServer)
                 {
                     var sqlBasePath = Path.Combine(ConfigurationBase.ApplicationConfigurationFolder, "init.sql");
 
-                    File.WriteAllText(sqlBasePath, GenerateResetInitSQL(nHibernateConfiguration, DatabaseName));
+                    File.WriteAllText(sqlBasePath, GenerateResetInitSQL(nHibernateConfiguration, new System.Data.SqlClient.SqlConnectionStringBuilder(nHibernateConfiguration.Properties["connection.connection_string"]).InitialCatalog));
 
                     var sqlUpdatePath = Path.Combine(ConfigurationBase.ApplicationConfigurationFolder, "update.sql");
 
@@ -266,7 +271,7 @@ namespace CalviNor.BDManager
                     if (!String.IsNullOrEmpty(sqlUpdate))
                         File.WriteAllText(sqlUpdatePath, sqlUpdate);
                 }
-                else if (IsPgSqlServer)
+                else if (cfgPgSql)
                 {
                     var sqlBasePath = Path.Combine(ConfigurationBase.ApplicationConfigurationFolder, "init.sql");
 
@@ -278,7 +283,7 @@ namespace CalviNor.BDManager
                     if (!String.IsNullOrEmpty(sqlUpdate))
                         File.WriteAllText(sqlUpdatePath, sqlUpdate);
                 }
-                else if (IsSQLLite)
+                else if (cfgSQLite)
                 {
                     var sqlBasePath = Path.Combine(ConfigurationBase.ApplicationConfigurationFolder, "init.sql");
 
@@ -963,7 +968,8 @@ namespace CalviNor.BDManager
             {
                 logger.Info("UpdateSQL: Start");
 
-                var sqlUpdate = ValidateDomain(AppDomain.CurrentDomain.BaseDirectory, dataBaseName, serverName, null, null);
+                GetConnectionElements(out var userID, out var pass);
+                var sqlUpdate = ValidateDomain(AppDomain.CurrentDomain.BaseDirectory, dataBaseName, serverName, userID, pass);
                 logger.Info("UpdateSQL: Script generated");
 
                 if (sqlUpdate != string.Empty)
@@ -1378,10 +1384,8 @@ namespace CalviNor.BDManager
             // the log file; a backup with a different file layout maps the wrong logical names.
             String backupMdfFileName = (String)res.ReadFileList(server).Rows[0][0];
             String backupldfFileName = (String)res.ReadFileList(server).Rows[1][0];
-            // Path.Combine with ".mdf" treats ".mdf" as a further path segment, so the data file
-            // target becomes a file named ".mdf" inside the folder from PrimaryFilePath rather
-            // than appending an extension.
-            res.RelocateFiles.Add(new RelocateFile(backupMdfFileName, System.IO.Path.Combine(mdfFileName, ".mdf")));
+            // The data file target is "<database>.mdf" inside the folder from PrimaryFilePath.
+            res.RelocateFiles.Add(new RelocateFile(backupMdfFileName, System.IO.Path.Combine(mdfFileName, dataBase + ".mdf")));
             res.RelocateFiles.Add(new RelocateFile(backupldfFileName, ldfFileName));
             res.ReplaceDatabase = true;
 
