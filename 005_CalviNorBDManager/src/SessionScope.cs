@@ -416,7 +416,7 @@ namespace CalviNor.BDManager
                     return;
 
                 PropertyInfo propId = null;
-                foreach (PropertyInfo property in obj.GetType().GetProperties())
+                foreach (PropertyInfo property in NHibernateProxyHelper.GuessClass(obj).GetProperties())
                 {
                     object[] p = property.GetCustomAttributes(typeof(NHibernate.Mapping.Attributes.IdAttribute), true);
                     if (p.Length > 0)
@@ -424,6 +424,13 @@ namespace CalviNor.BDManager
                         propId = property;
                         break;
                     }
+                }
+
+                if (propId == null)
+                {
+                    if (Session.Contains(obj))
+                        Session.Evict(obj);
+                    return;
                 }
 
                 Object val = propId.GetValue(obj, null);
@@ -554,7 +561,8 @@ namespace CalviNor.BDManager
                     object unproxiedChild = (li.IsUninitialized ? null : li.GetImplementation());
                     property.SetValue(instance, unproxiedChild, null);
 
-                    InitializeLazyProperties(unproxiedChild);
+                    if (unproxiedChild != null)
+                        InitializeLazyProperties(unproxiedChild);
                 }
                 else
                 {
