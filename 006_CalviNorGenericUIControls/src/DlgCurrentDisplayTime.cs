@@ -77,7 +77,9 @@ namespace CalviNor.Generic.UI.Controls
                 kryptonNumericUpDown1.Value = kryptonNumericUpDown1.Minimum;
                 kryptonNumericUpDown1.Minimum = 1;
                 kryptonNumericUpDown1.Maximum = 2880; //2 Days
-                kryptonNumericUpDown1.Value = 10;
+                // The stored frequency is shown when live; an animation speed (less than a minute) shows 10.
+                int storedMinutes = DateTimeManager.Instance.DisplayStepInMs / 60000;
+                kryptonNumericUpDown1.Value = !DateTimeManager.Instance.IsVirtual && storedMinutes >= 1 && storedMinutes <= 2880 ? storedMinutes : 10;
                 kryptonNumericUpDown1.Increment = 10;
             }
         }
@@ -105,7 +107,19 @@ namespace CalviNor.Generic.UI.Controls
                 return;
             }
 
-            // The offset is parsed before anything is written, so a bad offset leaves the manager
+            double newStep;
+            try
+            {
+                newStep = NumberConverter.ConvertToDouble(kryptonTextBoxStep.Text);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("The step has invalid format.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DialogResult = DialogResult.None; //To stay on the screen
+                return;
+            }
+
+            // The offset and step are parsed before anything is written, so a bad value leaves the manager
             // untouched.
             DateTimeManager.Instance.IsVirtual = !kryptonCheckBox1.Checked;
             DateTimeManager.Instance.AutoResetTime = kryptonCheckBox2.Checked;
@@ -124,7 +138,7 @@ namespace CalviNor.Generic.UI.Controls
                 // which still fits in an int.
                 DateTimeManager.Instance.DisplayStepInMs = Convert.ToInt32(kryptonNumericUpDown1.Value)*60*1000;//minutes-->milliseconds
             }
-            DateTimeManager.Instance.DisplayStep = TimeSpan.FromSeconds(NumberConverter.ConvertToDouble(kryptonTextBoxStep.Text));
+            DateTimeManager.Instance.DisplayStep = TimeSpan.FromSeconds(newStep);
             DateTimeManager.Instance.MaxOffsetFromDisplayTime = TimeSpan.FromSeconds(newOffset);
             base.btnCancel_Click(sender, e);
         }
