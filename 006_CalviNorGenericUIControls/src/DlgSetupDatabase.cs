@@ -37,6 +37,11 @@ namespace CalviNor.Generic.UI.Controls
         private string m_ErrorCode;
 
         /// <summary>
+        /// True while a setup run is in progress (a flag, not Enabled: under Mono a form owning an open dialog reads Enabled false).
+        /// </summary>
+        private bool running;
+
+        /// <summary>
         /// Error code returned by setup DataBase function
         /// </summary>
         public string ErrorCode
@@ -77,6 +82,9 @@ namespace CalviNor.Generic.UI.Controls
         {
             kryptonLabelsClear();
             kryptonRichTextBox1.Clear();
+            running = true;
+            this.kryptonButton1.Enabled = false;
+            this.kryptonButton2.Enabled = false;
 
             ErrorCode = "Not done";
             ErrorCode = setupDataBase();
@@ -88,6 +96,8 @@ namespace CalviNor.Generic.UI.Controls
 
             // Close stays disabled until a run has been attempted, whatever its outcome.
             this.kryptonButton2.Enabled = true;
+            this.kryptonButton1.Enabled = true;
+            running = false;
         }
                                   
         private void kryptonLabelsClear()
@@ -343,8 +353,8 @@ namespace CalviNor.Generic.UI.Controls
             {
                 label.Text = "Failed!";
                 // The whole setup runs on the UI thread, so this pumps messages to repaint the
-                // label between steps. Other queued input, such as a second click on Start, is
-                // also handled at this point.
+                // label between steps. Other queued input is also handled at this point; Start and
+                // Close are disabled during a run, and closing the window is refused until it ends.
                 Application.DoEvents();
                 return false;
             }
@@ -363,6 +373,13 @@ namespace CalviNor.Generic.UI.Controls
 
         private void DlgSetupDatabase_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // A run in progress is not closed under it.
+            if (running)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             // This depends on the exact text set in Load. Closing before any run sets a non-empty
             // code, so the caller does not read a never-run dialog as success.
             if (this.kryptonRichTextBox1.Text == "Ready to start")
