@@ -82,29 +82,35 @@ namespace CalviNor.Generic.UI.Controls
         }
 
         /// <summary>
-        /// Returns an empty string on success, or "Error:" followed by the exception's full text
-        /// when the database setup throws.
+        /// Returns an empty string on success, the setup's error text when it fails, or "Error:"
+        /// followed by the exception's full text when the database setup throws.
         /// </summary>
         private string setupDataBase()
         {
             bool installResult;
+            string setupError;
             try
             {
                 // Use the right manager
                 if (BDManagerBaseClass.Instance.IsSqlServer)
                 {
-                    CalviNor.BDManager.BDManagerBaseClassNH.SetupDataBaseSQLServer(kryptonCheckBoxDeleteDB.Checked, out installResult);
+                    setupError = CalviNor.BDManager.BDManagerBaseClassNH.SetupDataBaseSQLServer(kryptonCheckBoxDeleteDB.Checked, out installResult);
                 }
                 else if (BDManagerBaseClass.Instance.IsPgSqlServer)
                 {
-                    CalviNor.BDManager.BDManagerBaseClassNH.SetupDataBasePgSQLServer(kryptonCheckBoxDeleteDB.Checked, out installResult);
+                    setupError = CalviNor.BDManager.BDManagerBaseClassNH.SetupDataBasePgSQLServer(kryptonCheckBoxDeleteDB.Checked, out installResult);
                 }
                 else
                 {
                     // Any connection that is neither SQL Server nor PostgreSQL is treated as
                     // SQLite.
-                    CalviNor.BDManager.BDManagerBaseClassNH.SetupDataBaseSQLite(kryptonCheckBoxDeleteDB.Checked, out installResult);
+                    setupError = CalviNor.BDManager.BDManagerBaseClassNH.SetupDataBaseSQLite(kryptonCheckBoxDeleteDB.Checked, out installResult);
                 }
+
+                // The setup reports a failure in the text it returns; installResult only tells
+                // whether it created the database.
+                if (!string.IsNullOrEmpty(setupError))
+                    return setupError;
 
                 // If the installation succeed then call the deploying delegate
                 if (installResult && DeployMethod != null)
