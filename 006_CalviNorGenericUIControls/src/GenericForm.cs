@@ -161,9 +161,12 @@ namespace CalviNor.Generic.UI.Controls
           }
           else
           {
-            // With OK hidden, Cancel is the only exit, and it closes the owned session without
-            // rolling back.
-            scope.CloseSession();
+            // With OK hidden, Cancel is the only exit. It commits the owned session when it acts
+            // as OK, and otherwise closes it without rolling back.
+            if (showBtnCloseAsOkBtn)
+              scope.CommitAndClose();
+            else
+              scope.CloseSession();
 
             scope.Dispose();
 
@@ -177,6 +180,10 @@ namespace CalviNor.Generic.UI.Controls
           if (ShowBtnOkCancel)
           {
             scope.RollbackWithoutClose();
+          }
+          else if (showBtnCloseAsOkBtn)
+          {
+            scope.CommitWithoutClose();
           }
         }
       }
