@@ -190,6 +190,7 @@ namespace CalviNor.Generic.UI.Controls
             }
             catch (Exception ex)
             {
+                splashLock.Set();
             }
         }
 
@@ -219,6 +220,7 @@ namespace CalviNor.Generic.UI.Controls
             }
             catch (Exception ex)
             {
+                splashLock.Set();
                 if (StartupThread.IsAlive)
                 {
                     // If closing fails, the splash thread is ended by force.
