@@ -77,6 +77,11 @@ namespace CalviNor.Generic.UI.Controls
 
     protected override void Dispose(bool disposing)
     {
+      if (disposing && !DesignMode)
+      {
+        DateTimeManager.Instance.TimeChanged -= Instance_TimeChanged;
+        DateTimeManager.Instance.DisplayTimeChanged -= Instance_DisplayTimeChanged;
+      }
       if (disposing && (components != null))
       {
         components.Dispose();
