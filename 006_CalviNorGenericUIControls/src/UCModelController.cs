@@ -45,6 +45,8 @@ namespace CalviNor.Generic.UI.Controls
     {
       set
       {
+        if (progressStatus != null)
+          progressStatus.StatusChanged -= progressStatus_StatusChanged;
         progressStatus = value;
         if (progressStatus != null)
         {
