@@ -373,7 +373,6 @@ namespace CalviNor.GIS.LayerManager
             processedBitmap.MakeTransparent();
             processedBitmap.Save(baseName, ImageFormat.Png);
 
-            image.Save(@"C:\Users\analyst\Documents\Mohid Studio\webroot\ping" + DateTime.Now.Ticks.ToString() + ".png", ImageFormat.Png);
             string overlayIconUrl = Path.Combine("http://localhost:8080/", Path.GetFileName(baseName));
             overlay.Icon = new geIcon(overlayIconUrl);
             document.Features.Add(overlay);
