@@ -16,9 +16,9 @@ namespace CalviNor.GIS.LayerManager
             if (GeoAPIGeometry is IPolygon)
             {
                 List<geCoordinates> coords = new List<geCoordinates>();
-                // Every coordinate the polygon reports goes into one outer boundary; no inner
+                // The coordinates of the polygon's shell go into the outer boundary; no inner
                 // boundary is written.
-                foreach (ICoordinate co in GeoAPIGeometry.Coordinates)
+                foreach (ICoordinate co in (GeoAPIGeometry as IPolygon).Shell.Coordinates)
                 {
                     // Y goes into the 90-degree latitude slot and X into the 180-degree longitude
                     // slot, so the input must be in geographic degrees.
