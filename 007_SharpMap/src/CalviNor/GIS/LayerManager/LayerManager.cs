@@ -760,28 +760,27 @@ namespace CalviNor.GIS.LayerManager
         }
 
         /// <summary>
-        /// Unlike GetTransformedGeometry, this always converts from WebMercator, whatever the map
-        /// projection is; it is right only when the map is in WebMercator.
+        /// Like GetTransformedGeometry, this converts from the map projection to WGS84.
         /// </summary>
         public IPoint GetTransformedPoint(IPoint worldGeo)
         {
             IPoint transformedGeom = worldGeo;
             if (TransformMouseCoordinatesToWGS84 && ProjectionInfo != null &&
                 ProjectionInfo.ToProj4String() != DotSpatial.Projections.KnownCoordinateSystems.Geographic.World.WGS1984.ToProj4String())
-                transformedGeom = DotSpatial.Projections.GeometryTransform.TransformPoint(worldGeo, GoogleMercatorToWgs84.Source, GoogleMercatorToWgs84.Target,
+                transformedGeom = DotSpatial.Projections.GeometryTransform.TransformPoint(worldGeo, ProjectionInfo, DotSpatial.Projections.KnownCoordinateSystems.Geographic.World.WGS1984,
                                                      GeometryFactory.Default);
             return transformedGeom;
         }
 
         /// <summary>
-        /// Same as GetTransformedPoint: the source is always WebMercator, not the map projection.
+        /// Same as GetTransformedPoint: the source is the map projection.
         /// </summary>
         public Coordinate GetTransformedCoordiante(Coordinate worldGeo)
         {
             Coordinate transformedGeom = worldGeo;
             if (TransformMouseCoordinatesToWGS84 && ProjectionInfo != null &&
                 ProjectionInfo.ToProj4String() != DotSpatial.Projections.KnownCoordinateSystems.Geographic.World.WGS1984.ToProj4String())
-                transformedGeom = DotSpatial.Projections.GeometryTransform.TransformCoordinate(worldGeo, GoogleMercatorToWgs84.Source, GoogleMercatorToWgs84.Target);
+                transformedGeom = DotSpatial.Projections.GeometryTransform.TransformCoordinate(worldGeo, ProjectionInfo, DotSpatial.Projections.KnownCoordinateSystems.Geographic.World.WGS1984);
             return transformedGeom;
         }
 
