@@ -88,8 +88,7 @@ namespace SharpMap.Data.Providers
         }
 
         /// <summary>
-        /// Only cells whose envelope lies wholly inside the box are returned. This is stricter than
-        /// GetGeometriesInView, which also keeps cells that only overlap the view.
+        /// Cells whose envelope intersects the box are returned, as in GetGeometriesInView.
         /// </summary>
         public void ExecuteIntersectionQuery(GeoAPI.Geometries.Envelope box, FeatureDataSet ds)
         {
@@ -113,7 +112,7 @@ namespace SharpMap.Data.Providers
                 for (int i = 0; i < Grid.IUB; ++i)
                 {
                     IPolygon poly = Grid.GetPolygon(i, j);
-                    if (box.Contains(poly.EnvelopeInternal))
+                    if (box.Intersects(poly.EnvelopeInternal))
                     {
                         SharpMap.Data.FeatureDataRow row = tbl.NewRow();
 
