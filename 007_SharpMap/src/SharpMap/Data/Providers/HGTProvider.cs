@@ -84,6 +84,7 @@ namespace SharpMap.Data.Providers
             double height = bbox.Width / 100.0;
 
             double step = Math.Min(width, height);
+            if (step <= 0) step = Math.Max(width, height) > 0 ? Math.Max(width, height) : double.PositiveInfinity;
 
             for (double latitude = GeoAPIEx.Bottom(bbox); latitude <= GeoAPIEx.Top(bbox); latitude += step)
             {
@@ -199,7 +200,7 @@ namespace SharpMap.Data.Providers
         public GeoAPI.Geometries.Envelope GetExtents()
         {
             return new GeoAPI.Geometries.Envelope(dem.Bounds.MinX,
-                dem.Bounds.MinY, dem.Bounds.MaxX, dem.Bounds.MaxY);
+                dem.Bounds.MaxX, dem.Bounds.MinY, dem.Bounds.MaxY);
         }
 
         public string ConnectionID
