@@ -138,7 +138,7 @@ namespace SharpMap.Data.Providers
                         fdr["I"] = pt.I;
                         fdr["J"] = pt.J;
                         fdr["X"] = vectorField.X[pt.I, pt.J];
-                        fdr["Y"] = vectorField.X[pt.I, pt.J];
+                        fdr["Y"] = vectorField.Y[pt.I, pt.J];
                         if (Debugger.IsAttached) Debugger.Break();
                         
 
