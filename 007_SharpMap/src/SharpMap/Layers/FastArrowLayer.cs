@@ -397,7 +397,7 @@ namespace SharpMap.Layers
 
         ~FastArrowLayer()
         {
-            Dispose();
+            Dispose(false);
         }
         #endregion
 
