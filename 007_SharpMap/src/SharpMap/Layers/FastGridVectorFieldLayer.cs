@@ -483,9 +483,9 @@ namespace SharpMap.Layers
                         else
                             modelPoint = DotSpatial.Projections.GeometryTransform.TransformCoordinate(GridVectorField.Grid.GetCenter(i, j), this.CoordinateTransformation.Source, this.CoordinateTransformation.Target);
 
-                        // Unlike the arrow branch, this branch does not test Mapping, so a barb is
-                        // drawn for every cell whose centre is in view.
-                        if (map.Envelope.Contains(modelPoint))
+                        // As in the arrow branch, cells with Mapping false are skipped, so a barb
+                        // is drawn only for mapped cells whose centre is in view.
+                        if (GridVectorField.Mapping[i, j] && map.Envelope.Contains(modelPoint))
                         {
                             // Every barb is drawn at MaxArrowSize pixels, because the symbol
                             // itself carries the speed and its length does not.
