@@ -373,8 +373,12 @@ namespace SharpMap.Layers {
                 box = GeometryTransform.TransformBox(box, CoordinateTransformation.Target, CoordinateTransformation.Source);
 
             DataColumn valueColumn = null;
-            // The Value column is added only when NetworkData is set. The loop below still
-            // dereferences NetworkData.
+            // The Value column is added only when NetworkData is set. Without NetworkData the
+            // table is returned with its columns and no rows.
+            if (this.NetworkData == null) {
+                ds.Tables.Add(dt);
+                return;
+            }
             if (this.NetworkData != null) {
                 valueColumn = new DataColumn();
                 valueColumn.DataType = Type.GetType("System.Double");
@@ -387,9 +391,9 @@ namespace SharpMap.Layers {
                 // Nodes are looked up by ID - 1, which assumes node IDs run from 1 in list order.
                 NetworkNode upNode = this.NetworkData.Network.Nodes[reach.UpStreamNodeID - 1],
                             dnNode = this.NetworkData.Network.Nodes[reach.DownStreamNodeID - 1];
-                // Only reaches whose whole envelope lies inside the box are returned. A reach that
-                // only crosses the box is left out.
-                if (box.Contains(reach.NTSLine.EnvelopeInternal)) {
+                // Reaches whose envelope intersects the box are returned, including a reach that
+                // only crosses the box.
+                if (box.Intersects(reach.NTSLine.EnvelopeInternal)) {
                     FeatureDataRow fdr = dt.NewRow();
                     fdr[0] = reach.ID;
                     fdr[1] = upNode.ID;
