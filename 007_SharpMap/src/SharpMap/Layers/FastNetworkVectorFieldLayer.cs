@@ -283,7 +283,7 @@ namespace SharpMap.Layers
                         (NodeVectorField.Network.Reaches[i].DownStreamNode.Coordinate.Y + NodeVectorField.Network.Reaches[i].UpStreamNode.Coordinate.Y) / 2);
                     row["Modulus"] = NodeVectorField.Modulus[i];
                     row["Rotation"] = NodeVectorField.Rotation[i];
-                    row["Instant"] = Instant;
+                    row["Instant"] = Instant.HasValue ? (object)Instant.Value : DBNull.Value;
                     data.AddRow(row);
                 }
 
