@@ -114,7 +114,8 @@ namespace SharpMap.Layers
                 }
 
                 // The bottom profile uses the same factors so it lines up with the data polygons.
-                // With no datasets, BottomPolygon is still null and this loop throws.
+                // With no datasets, BottomPolygon is still null and this loop is skipped.
+                if (BottomPolygon != null)
                 foreach (IGeometry geom in BottomPolygon.Geometries)
                 {
                     polygon = (IPolygon)geom;
