@@ -98,7 +98,7 @@ namespace CalviNor.GIS.UI.AddLayers
                 string name = H5L.getNameByIndex(grp_id, GroupName,
                     H5IndexType.NAME, H5IterationOrder.INCREASING, i);
 
-                H5ObjectInfo objInfo = H5O.getInfo(grp_id);
+                H5ObjectInfo objInfo = H5O.getInfoByName(grp_id, name);
                 objType = objInfo.objectType;
                 switch (objType)
                 {
