@@ -187,7 +187,7 @@ namespace CalviNor.GIS.UI
                         }
                     case GisDataItemTypes.ShapeFile:
                         {
-                            layerStyleBindingSource.DataSource = StyleManager.GetByStyleType(StyleManager.LayerStyleTypes.RasterLayerStyle);
+                            layerStyleBindingSource.DataSource = StyleManager.SimpleVectorLayerStyles;
                             break;
                         }
                     case GisDataItemTypes.Geometry:
