@@ -239,11 +239,11 @@ using System.Diagnostics;
       {
         kryptonCheckBoxGridFilter.CheckedChanged += new EventHandler(kryptonCheckBoxGridFilter_CheckedChanged);
         kryptonCheckBoxTimeFilter.CheckedChanged += new EventHandler(kryptonCheckBoxTimeFilter_CheckedChanged);
-        kryptonCheckBoxTimeFilter_CheckedChanged(null, null);
-        kryptonCheckBoxGridFilter_CheckedChanged(null, null);
-
         AddGridUpdateEvents();
         AddDateUpdateEvents();
+
+        kryptonCheckBoxTimeFilter_CheckedChanged(null, null);
+        kryptonCheckBoxGridFilter_CheckedChanged(null, null);
 
         // Only GridBased and Vectors reach here, and for those the group handler loaded the file
         // with LoadGridBasedHDFFile, so this cast is expected to succeed.
@@ -581,15 +581,19 @@ using System.Diagnostics;
       {
         layer.TemporaryLayer = true;
       }
-      // On a duplicate name the layer is not inserted and a warning is shown, and base.btnOK_Click
-      // still runs afterwards.
+      // On a duplicate name the layer is not inserted, a warning is shown, and the dialog stays
+      // open.
       if (this.LayerManager.GetLayerByName(layer.Layer.LayerName) == null)
       {
         layer.FileName = HDFFile.Path;
         this.LayerManager.InsertTopLayer(layer);
       }
       else
+      {
         MessageBox.Show(Resources.DlgAddHDFPolygonLayer_btnOK_Click_A_layer_with_the_same_name_does_already_exists, Resources.DlgAddHDFPolygonLayer_btnOK_Click_Add_Layer, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        DialogResult = System.Windows.Forms.DialogResult.None;
+        return;
+      }
 
       base.btnOK_Click(sender, e);
     }
