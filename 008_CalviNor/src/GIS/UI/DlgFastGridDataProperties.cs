@@ -336,6 +336,9 @@ namespace CalviNor.GIS.UI {
 
         private void kryptonButton3_Click(object sender, EventArgs e) {
             LayerStyle ls = layerStyleBindingSource.Current as LayerStyle;
+            if (ls == null) {
+                return;
+            }
 
             // Only Yes applies the template; No and Cancel both leave the layer as it was.
             if (MessageBox.Show("Change Layer Style to\n\r" + ls.Name + "?", "Layer Style", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes) {
