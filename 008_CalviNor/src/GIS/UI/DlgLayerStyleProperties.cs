@@ -217,6 +217,7 @@ namespace CalviNor.GIS.UI
             layer.LayerStyle.BaseLineWidth = oldStyle.BaseLineWidth;
             layer.LayerStyle.WidthRenderOption = oldStyle.WidthRenderOption;
             layer.LayerStyle.RenderInactiveReaches = oldStyle.RenderInactiveReaches;
+            layerStyleBindingSource.DataSource = layer.LayerStyle;
             layerStyleBindingSource.ResetBindings(false);
         }
 
@@ -308,6 +309,7 @@ namespace CalviNor.GIS.UI
                 layerStyle1.BaseLineWidth = layer.LayerStyle.BaseLineWidth;
                 layerStyle1.ColumnIndex = layer.LayerStyle.ColumnIndex;
                 layer.LayerStyle = layerStyle1;
+                layerStyleBindingSource.DataSource = layer.LayerStyle;
                 // The old editor is removed first, otherwise editors would stack in the panel.
                 kryptonPanel2.Controls.Clear();
                 createLayerStyleUserControl();
@@ -324,8 +326,8 @@ namespace CalviNor.GIS.UI
                 if (MessageBox.Show(string.Format(Resources.DlgFastGridDataProperties_UpdateStyleLib_Click_1, layer.LayerStyle.Name), Resources.DlgFastGridDataProperties_kryptonButton3_Click_Layer_Style, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     var index = styleManager.LayerStyles.IndexOf(styleWithName);
-                    // The layer's own style object is stored here, not a clone.
-                    styleManager.LayerStyles[index] = layer.LayerStyle;
+                    // A clone of the layer's style is stored here, not the layer's own object.
+                    styleManager.LayerStyles[index] = (LayerStyle)layer.LayerStyle.Clone();
                 }
             }
             else // Add new Style
@@ -334,8 +336,9 @@ namespace CalviNor.GIS.UI
                 {
                     // layerStyleBindingSourceAll holds a filtered copy of the library list, so the
                     // style must be added to both lists to show up in the combo box.
-                    layerStyleBindingSourceAll.Add(layer.LayerStyle);
-                    styleManager.LayerStyles.Add(layer.LayerStyle);
+                    var libraryStyle = (LayerStyle)layer.LayerStyle.Clone();
+                    layerStyleBindingSourceAll.Add(libraryStyle);
+                    styleManager.LayerStyles.Add(libraryStyle);
                     layerStyleBindingSourceAll.ResetBindings(false);
                 }
             }
