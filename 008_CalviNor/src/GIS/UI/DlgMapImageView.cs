@@ -49,6 +49,9 @@ namespace CalviNor.GIS.UI
 
         private bool mapRefreshed;
 
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         #endregion
 
         /// <summary>
@@ -258,27 +261,38 @@ namespace CalviNor.GIS.UI
                 progressWindow.progressBar1.Style = ProgressBarStyle.Marquee;
                 progressWindow.PercentageLabelVisible = false;
                 progressWindow.Show();
-                Image image = mapControl.GenerateImageWithLegends(mapImageView, realTimeManager);
-                // The scale factor is read as text; kryptonTextBox3_Validated turns values of zero
-                // or less into "1".
-                float scalef = Convert.ToSingle(kryptonTextBox3.Text);
-                // A factor other than 1 redraws onto a new bitmap: a 1280 x 720 image at 0.5
-                // becomes 640 x 360, drawn on white.
-                if (scalef != 1)
+                try
                 {
-                    Image image2 = new Bitmap((int)(image.Width * scalef), (int)(image.Height * scalef));
-                    Graphics g2 = Graphics.FromImage(image2);
-                    g2.Clear(Color.White);
-                    g2.DrawImage(image, new Rectangle(0, 0, (int)(image.Width * scalef), (int)(image.Height * scalef)));
-                    image2.Save(kryptonTextBoxDestinationPath.Text, System.Drawing.Imaging.ImageFormat.Png);
+                    Image image = mapControl.GenerateImageWithLegends(mapImageView, realTimeManager);
+                    // The scale factor is read as text; kryptonTextBox3_Validated turns values of zero
+                    // or less into "1".
+                    float scalef = Convert.ToSingle(kryptonTextBox3.Text);
+                    // A factor other than 1 redraws onto a new bitmap: a 1280 x 720 image at 0.5
+                    // becomes 640 x 360, drawn on white.
+                    if (scalef != 1)
+                    {
+                        Image image2 = new Bitmap((int)(image.Width * scalef), (int)(image.Height * scalef));
+                        Graphics g2 = Graphics.FromImage(image2);
+                        g2.Clear(Color.White);
+                        g2.DrawImage(image, new Rectangle(0, 0, (int)(image.Width * scalef), (int)(image.Height * scalef)));
+                        image2.Save(kryptonTextBoxDestinationPath.Text, System.Drawing.Imaging.ImageFormat.Png);
+                    }
+                    else
+                    {
+                        image.Save(kryptonTextBoxDestinationPath.Text, System.Drawing.Imaging.ImageFormat.Png);
+                    }
+                    MessageBox.Show(CalviNor.GIS.UI.Properties.Resources.DlgMapImageView_kryptonButtonSaveImage_Click_Image_saved_with_success, CalviNor.GIS.UI.Properties.Resources.DlgMapImageView_kryptonButtonSaveImage_Click_Saved_Image, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    imageToSave = false;
                 }
-                else
+                catch (Exception ex)
                 {
-                    image.Save(kryptonTextBoxDestinationPath.Text, System.Drawing.Imaging.ImageFormat.Png);
+                    progressWindow.Hide();
+                    MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                MessageBox.Show(CalviNor.GIS.UI.Properties.Resources.DlgMapImageView_kryptonButtonSaveImage_Click_Image_saved_with_success, CalviNor.GIS.UI.Properties.Resources.DlgMapImageView_kryptonButtonSaveImage_Click_Saved_Image, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                imageToSave = false;
-                progressWindow.Hide();
+                finally
+                {
+                    progressWindow.Hide();
+                }
             }
             else
             {
@@ -311,6 +325,17 @@ namespace CalviNor.GIS.UI
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
             IList<string> filenamelist = new List<string>();
+            string destinationPath = null, scaleText = null, gifName = null;
+            bool animatedGif = false;
+            decimal frameTime = 0;
+            Invoke((MethodInvoker)delegate
+            {
+                destinationPath = kryptonTextBoxDestinationPath.Text;
+                scaleText = kryptonTextBox3.Text;
+                animatedGif = kryptonCheckBoxAnimatedGIF.Checked;
+                frameTime = kryptonNumericUpDown9.Value;
+                gifName = kryptonTextBox2.Text;
+            });
             try
             {
                 mapRefreshed = false;
@@ -327,10 +352,11 @@ namespace CalviNor.GIS.UI
                         Console.WriteLine("Waiting for MapRefresh");
                         System.Threading.Thread.Sleep(250);
                     }
-                    string filename = Path.Combine(kryptonTextBoxDestinationPath.Text, "Image_" + dateTime + ".png");
+                    string filename = Path.Combine(destinationPath, "Image_" + dateTime + ".png");
                     Image img = mapControl.GenerateImageWithLegends(mapImageView, realTimeManager);
-                    pictureBox2.Image = (Image)img.Clone();
-                    float scalef = Convert.ToSingle(kryptonTextBox3.Text);
+                    Image preview = (Image)img.Clone();
+                    Invoke((MethodInvoker)delegate { pictureBox2.Image = preview; });
+                    float scalef = Convert.ToSingle(scaleText);
                     if (scalef != 1)
                     {
                         Image img2 = new Bitmap((int)(img.Width * scalef), (int)(img.Height * scalef));
@@ -364,7 +390,7 @@ namespace CalviNor.GIS.UI
             // Runs only when the loop ended without an exception, since the catch rethrows.
             mapControl.ResumeLayout();
 
-            if (kryptonCheckBoxAnimatedGIF.Checked)
+            if (animatedGif)
             {
                 // Create the encoder.
                 System.Windows.Media.Imaging.GifBitmapEncoder gEncoder =
@@ -375,17 +401,20 @@ namespace CalviNor.GIS.UI
                 {
                     // Repeats each file as frames to stretch its display time: 100 gives 100 / 500
                     // + 1 = 1 frame, 500 gives 2, and the 1000 maximum gives 3.
-                    int frametics = (int)kryptonNumericUpDown9.Value / 500 + 1;
+                    int frametics = (int)frameTime / 500 + 1;
                     for (int i = 0; i < frametics; i++)
                     {
                         // Initialize the image with the file path.
                         System.Drawing.Image imagesrc0 = System.Drawing.Image.FromFile(file);
+                        IntPtr hBitmap = ((System.Drawing.Bitmap)imagesrc0).GetHbitmap();
                         System.Windows.Media.Imaging.BitmapSource bitmapsrc =
                             System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-                                ((System.Drawing.Bitmap)imagesrc0).GetHbitmap(),
+                                hBitmap,
                                 IntPtr.Zero,
                                 System.Windows.Int32Rect.Empty,
                                 System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                        DeleteObject(hBitmap);
+                        imagesrc0.Dispose();
 
                         // Create a new frame from the image 
                         // and add to the encoder.
@@ -394,7 +423,7 @@ namespace CalviNor.GIS.UI
                 }
 
                 // Save the new image to the file system.
-                string path = Path.Combine(kryptonTextBoxDestinationPath.Text, kryptonTextBox2.Text);
+                string path = Path.Combine(destinationPath, gifName);
                 // FileMode.Create replaces any GIF already at that path.
                 using (FileStream stream = new FileStream(path, FileMode.Create))
                     gEncoder.Save(stream);
@@ -424,6 +453,11 @@ namespace CalviNor.GIS.UI
         {
             mapControl.mapBox.MapRefreshed -= new EventHandler(mapBox_MapRefreshed);
             progressWindow.Hide();
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             MessageBox.Show(CalviNor.GIS.UI.Properties.Resources.DlgMapImageView_bw_RunWorkerCompleted_Images_saved_with_success, CalviNor.GIS.UI.Properties.Resources.DlgMapImageView_bw_RunWorkerCompleted_Saved_Images, MessageBoxButtons.OK, MessageBoxIcon.Information);
             imageToSave = false;
         }
