@@ -164,7 +164,8 @@ namespace CalviNor.GIS.UI
             CalviNor.Utils.DateTimeManager.Instance.ResetOffSet();
             // The offset is reset first so DisplayTime is the base time, and the new offset is the
             // distance from it to MaxDisplayTime.
-            CalviNor.Utils.DateTimeManager.Instance.DisplayTimeOffSet = CalviNor.Utils.DateTimeManager.Instance.MaxDisplayTime.Value - CalviNor.Utils.DateTimeManager.Instance.DisplayTime; 
+            if (CalviNor.Utils.DateTimeManager.Instance.MaxDisplayTime.HasValue)
+                CalviNor.Utils.DateTimeManager.Instance.DisplayTimeOffSet = CalviNor.Utils.DateTimeManager.Instance.MaxDisplayTime.Value - CalviNor.Utils.DateTimeManager.Instance.DisplayTime; 
         }
 
         private void trackBar1_Scroll(object sender, EventArgs e)
