@@ -26,7 +26,7 @@ namespace CalviNor.GIS.LayerManager
                 List<geCoordinates> geCoords = new List<geCoordinates>();
                 // geCoordinates takes latitude first, so Y goes into the 90-degree angle and X
                 // into the 180-degree angle; input should be geographic degrees.
-                foreach (ICoordinate coord in GeoAPIGeometry.Coordinates)
+                foreach (ICoordinate coord in ((IPolygon)GeoAPIGeometry).ExteriorRing.Coordinates)
                     geCoords.Add(new geCoordinates(new geAngle90(coord.Y), new geAngle180(coord.X)));
 
                 geLinearRing linearRing = new geLinearRing(geCoords);
