@@ -138,9 +138,11 @@ namespace CalviNor.GoogleEarth.UI
                     imageFullPath = Path.Combine(imageDirectory, imageFilename + imageType);
                 
                 // Get a bitmap image from the image capture fire.
-                Bitmap bitmap = this.drawBorderAroundBitmap(this.geWebBrowser1.ScreenGrab());
-
-                bitmap.Save(imageFullPath);
+                using (Bitmap grab = this.geWebBrowser1.ScreenGrab())
+                using (Bitmap bitmap = this.drawBorderAroundBitmap(grab))
+                {
+                    bitmap.Save(imageFullPath);
+                }
                 // The counter advances after every save, including unnumbered single shots.
                 this.imageIndex++;
             };
