@@ -28,12 +28,12 @@ namespace CalviNor.GoogleEarth.UI
                 //change end and begin.
                 var timeSpan = (instants[0] - instants[1]).Duration();
                 // Duration() makes the gap positive in either order. With instants at 12:00 and
-                // 12:30, each frame ends 30 minutes before its own instant.
+                // 12:30, each frame ends 30 minutes after its own instant.
                 foreach (DateTime day in instants)
                 {
 
                     var startTime = day;
-                    var endTime = startTime.Add(timeSpan.Negate());
+                    var endTime = startTime.Add(timeSpan);
 
                     dynamic timePrimitive = ge.createTimeSpan("");
 
@@ -56,7 +56,7 @@ namespace CalviNor.GoogleEarth.UI
 
                 //set default map to begin
                 //reset the default times
-                var defaultEnd = instants[0].Add(timeSpan.Negate());
+                var defaultEnd = instants[0].Add(timeSpan);
                 // After stepping through all instants, the view returns to the first instant's
                 // window.
                 dynamic defaultTimePrimitive = ge.createTimeSpan("");
