@@ -28,6 +28,8 @@ namespace CalviNor.Plugins.Server.CyvolorDownloader
             if (!active)
             {
                 active = true;
+                try
+                {
                 // Expects the scheduler caller to place an IProgress<Tuple<int, string>> under the
                 // key "Progress".
                 progress = context.JobDetail.JobDataMap["Progress"] as IProgress<Tuple<int, string>>;
@@ -100,7 +102,11 @@ namespace CalviNor.Plugins.Server.CyvolorDownloader
                 }
 
                 progress.Report(new Tuple<int, string>(100, "Finished"));
-                active = false;
+                }
+                finally
+                {
+                    active = false;
+                }
             }
         }
     }
