@@ -502,8 +502,7 @@ namespace CalviNor.Plugins.Server.PelriRio
                     try
                     {
                         // FileMode.Create truncates any file that is already there. If the
-                        // transfer fails part way, the catch blocks below remove the partial file
-                        // because it was created in the last 10 minutes.
+                        // transfer fails part way, the partial file is closed and removed below.
                         writeStream = new System.IO.FileStream(destinationFile, FileMode.Create);
                     }
                     catch (Exception ex)
@@ -515,16 +514,24 @@ namespace CalviNor.Plugins.Server.PelriRio
 
                     int BytesRead;
                     byte[] buffer = new byte[2048];
-                    while (true)
+                    try
                     {
-                        BytesRead = responseStream.Read(buffer, 0, buffer.Length);
-                        if (BytesRead == 0)
-                            break;
-                        writeStream.Write(buffer, 0, BytesRead);
+                        while (true)
+                        {
+                            BytesRead = responseStream.Read(buffer, 0, buffer.Length);
+                            if (BytesRead == 0)
+                                break;
+                            writeStream.Write(buffer, 0, BytesRead);
+                        }
                     }
-                    // writeStream is not in a using block, so if Read or Write throws, it stays
-                    // open until garbage collection and can block the delete in the catch
-                    // handlers.
+                    catch
+                    {
+                        // If Read or Write throws, the stream is closed and the partial file is
+                        // removed before the error reaches the handlers below.
+                        writeStream.Dispose();
+                        CalviNor.Utils.FileHandler.DeleteFileSafe(destinationFile);
+                        throw;
+                    }
                     writeStream.Close();
                     writeStream.Dispose();
                 }
@@ -661,7 +668,7 @@ namespace CalviNor.Plugins.Server.PelriRio
                         // FTPTimeOut is read here as minutes, while downloadFromFtp hands the same
                         // value to FtpWebRequest.Timeout, which counts milliseconds; changing the
                         // setting affects both in different units.
-                        if (_semaphore.WaitOne(TimeSpan.FromMinutes(downloader.FTPTimeOut)))
+                        if (_semaphore.WaitOne(TimeSpan.FromMinutes(downloader.FTPTimeOut)) && File.Exists(destinationName))
                         {
 #region Convert To HDF5
                             string histPath = Path.Combine(downloader.StorageDirectory, modelDomainName + "_" + day + hour + ".hdf5");
@@ -773,7 +780,7 @@ namespace CalviNor.Plugins.Server.PelriRio
 
         /// <summary>
         /// Completion handler for the THREDDS download; it is the only place that releases
-        /// _semaphore, so any failure path here leaves the waiting thread to run into its timeout.
+        /// _semaphore, and it also releases it after a failed or incomplete transfer.
         /// It reads the static destinationName and progress, which the last caller of
         /// downloadFileFromIstThredds overwrote, so two downloads running at once share these
         /// fields.
@@ -789,17 +796,21 @@ namespace CalviNor.Plugins.Server.PelriRio
                 if (e.Cancelled)
                     progress.Report(new Tuple<int, string>(100, "Finished - Timeout"));
                 else
+                {
                     progress.Report(new Tuple<int, string>(100, "Finished - Error "));
+                    _semaphore.Release();
+                }
             }
             else
             {
                 // A finished download under 30 MB (31457280 = 30 * 1024 * 1024 bytes) is taken as
-                // truncated and deleted without releasing the semaphore; the waiting thread then
-                // sees WaitOne time out and calls CancelAsync.
+                // truncated and deleted; the semaphore is released and the waiting thread, finding
+                // no file, skips the conversion.
                 if (new FileInfo(destinationName).Length < 31457280)    //30MB
                 {
                     deleteDestinationFile();
                     progress.Report(new Tuple<int, string>(100, "Finished - File Incomplete"));
+                    _semaphore.Release();
                 }
                 else
                 {
