@@ -126,8 +126,8 @@ namespace CalviNor.Plugins.Server.MeteoGaliciaDownloader
 		}
 
 		/// <summary>
-		/// The first access loads the file. If the file is missing or cannot be read, defaults are
-		/// used and written over it.
+		/// The first access loads the file. If the file is missing, defaults are used and written;
+		/// if it cannot be read, defaults are used and the file is left as it is.
 		/// </summary>
 		public static MeteoGaliciaDownloadConfiguration CurrentConfiguration
 		{
@@ -147,7 +147,8 @@ namespace CalviNor.Plugins.Server.MeteoGaliciaDownloader
 				catch (Exception)
 				{
 					config = new MeteoGaliciaDownloadConfiguration();
-                    config.Save();
+					if (!File.Exists(DefaultConfigFile))
+						config.Save();
                 }
 				return config;
 			}
