@@ -164,16 +164,18 @@ namespace CalviNor.Plugins.Server.MeteoGaliciaDownloader
                                 }
                                 catch (Exception e)
                                 {
-                                    // Only the HDF5 file is removed. The .nc file stays, so later
-                                    // runs for the same slot skip both download and conversion.
+                                    // Both the HDF5 file and the .nc file are removed, so a later
+                                    // run for the same slot downloads and converts again.
                                     logger.Warn("Error converting or inserting Meteo Galicia File: " + destinationNameHDF5, e);
                                     if (File.Exists(destinationNameHDF5))
                                         File.Delete(destinationNameHDF5);
+                                    deleteDestinationFile();
+                                    throw;
                                 }
                             }
 
-                            // Reached after every completed download, because conversion errors
-                            // are caught above.
+                            // Reached after every completed download whose conversion, when
+                            // enabled, succeeded.
                             progress.Report(new Tuple<int, string>(100, "Finished - Success"));
                         }
                         else
