@@ -148,8 +148,16 @@ namespace CalviNor.Plugins.Tools.ActionServer
                 }
                 finally
                 {
-                    // Runs on every path, including after EndRemoteCall has already run above.
-                    this.EndRemoteCall();
+                    // Runs on every path while the dialog is open, including after EndRemoteCall has already run above.
+                    if (!this.IsDisposed)
+                    {
+                        this.EndRemoteCall();
+                    }
+                }
+
+                if (this.IsDisposed)
+                {
+                    return;
                 }
 
                 this.cancelClose = false;
