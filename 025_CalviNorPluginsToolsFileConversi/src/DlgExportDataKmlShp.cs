@@ -268,6 +268,9 @@ namespace CalviNor.Plugins.Tools.FileConversion
                             case ExportTypes.ShapeFile:
                                 ShapefileHandler.WriteXYZPointsToShapeFile(kryptonTextBox2.Text, pointLayer.XYZPoints);
                                 break;
+                            case ExportTypes.KML:
+                                MessageBox.Show("Not yet implemented");
+                                return;
                             case ExportTypes.VTK:
                                 MessageBox.Show("Not yet implemented");
                                 break;
