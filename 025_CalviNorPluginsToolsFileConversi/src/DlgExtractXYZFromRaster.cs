@@ -115,6 +115,10 @@ namespace CalviNor.Plugins.Tools.FileConversion
                     MessageBox.Show(Resources.DlgConstructXYZFromHGT_bw_RunWorkerCompleted_XYZ_file_created,
                         Resources.DlgConstructXYZFromHGT_bw_RunWorkerCompleted_Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
+                else if (!cts.IsCancellationRequested && !string.IsNullOrEmpty(errorCode))
+                {
+                    MessageBox.Show("Error ocurred!\n" + errorCode, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             catch (Exception ex)
             {
