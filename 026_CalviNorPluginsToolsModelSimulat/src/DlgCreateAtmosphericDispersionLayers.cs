@@ -64,10 +64,20 @@ namespace CalviNor.Plugins.Tools.ModelSimulation
                 IStudioDAL DAL = new StudioDAL(scope);
                 Simulation currentSimulation = DAL.Simulation.GetByID(this.ExplorerWindow.CurrentSimulation.ID);
 
-                // Single throws if the simulation has no module with this name or more than one,
-                // and that exception is not caught here, so the panel would stay disabled.
-                hydrodynamicFile = currentSimulation.Modules.Single(x => x.ModuleName == "Hydrodynamic").HDFFileName;
-                lagrangianFile = currentSimulation.Modules.Single(x => x.ModuleName == "Lagrangian").HDFFileName;
+                // Single throws if the simulation has no module with this name or more than one;
+                // the panel is then re-enabled and the run icon restored.
+                try
+                {
+                    hydrodynamicFile = currentSimulation.Modules.Single(x => x.ModuleName == "Hydrodynamic").HDFFileName;
+                    lagrangianFile = currentSimulation.Modules.Single(x => x.ModuleName == "Lagrangian").HDFFileName;
+                }
+                catch (InvalidOperationException ex)
+                {
+                    MessageBox.Show("Error ocurred!\n" + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    kryptonButton4.Values.Image = global::CalviNor.Plugins.Tools.ModelSimulation.Properties.Resources.Execute;
+                    kryptonHeaderGroup1.Enabled = true;
+                    return;
+                }
             }
 
             StartProgress(100);
