@@ -17,6 +17,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -283,7 +284,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation
                             updatedParticFile.WriteLine("TURB_V", TURB_V);
                             // Longitude is written before latitude (x y), the same order used for
                             // the map point.
-                            updatedParticFile.WriteLine("POSITION_COORDINATES", origin.Longitude + " " + origin.Latitude);
+                            updatedParticFile.WriteLine("POSITION_COORDINATES", origin.Longitude.ToString(CultureInfo.InvariantCulture) + " " + origin.Latitude.ToString(CultureInfo.InvariantCulture));
                             updatedParticFile.WriteLine("DEPTH_CELLS", 0);
 
                             // Each origin gets the same three odour properties, each with its own
