@@ -199,7 +199,19 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
 
                 // GetAvailableDomains runs on a pool thread. The await resumes on the captured UI
                 // context, so the lines after it update the controls and lists from that thread.
-                IList<ModelDomain> result = await Task.Factory.StartNew(() => GetAvailableDomains());
+                IList<ModelDomain> result;
+                try
+                {
+                    result = await Task.Factory.StartNew(() => GetAvailableDomains());
+                }
+                catch (Exception ex)
+                {
+                    _connectionToDBActive = false;
+                    t.kryptonLabelDBConnection.Text = "";
+                    CalviNor.Generic.UI.Controls.MessageBoxHandler.ShowErrorMessage(ex.Message,
+                                    "Hydrodynamic Model Domains");
+                    return;
+                }
 
                 t.availableMohidWaterModelDomains = result;
 
