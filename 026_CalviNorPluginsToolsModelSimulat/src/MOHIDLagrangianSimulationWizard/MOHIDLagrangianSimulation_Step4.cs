@@ -203,7 +203,17 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                     // _connectionToDBActive stops a second radio toggle from starting another load
                     // while this one is awaited. The code after the await resumes on the UI
                     // thread, so the label and the grids can be touched directly.
-                    availableMohidWaterModelDomains = await Task.Factory.StartNew<IList<ModelDomain>>(GetAvailableDomains);
+                    try
+                    {
+                        availableMohidWaterModelDomains = await Task.Factory.StartNew<IList<ModelDomain>>(GetAvailableDomains);
+                    }
+                    catch (Exception ex)
+                    {
+                        _connectionToDBActive = false;
+                        kryptonLabelDBConnection.Text = "";
+                        MessageBoxHandler.ShowErrorMessage("Could not load the MOHID Water model domains from the database. \n" + ex.Message, "Water Properties Model Domains");
+                        return;
+                    }
                     _connectionToDBActive = false;
                     kryptonLabelDBConnection.Text = "";
 
