@@ -283,9 +283,9 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
 				//verificar se os parametros existem
 				IList<string> parameterNames = operationalDAL.HDFDataset.GetByModelDomainAndTime(modelDomain, SimulationGeneralSettings.StartDate - new TimeSpan(2,0,0), SimulationGeneralSettings.EndDate + new TimeSpan(2,0,0)).Select(x => x.Parameter.Name).Distinct().ToList();
 
-				// A domain is dropped here only when neither wind component is found among the
+				// A domain is dropped here when either wind component is missing from the
 				// parameter names.
-				if (!parameterNames.Contains(ParameterManager.Instance.GetByName("wind velocity X").Name) && !parameterNames.Contains(ParameterManager.Instance.GetByName("wind velocity Y").Name))
+				if (!parameterNames.Contains(ParameterManager.Instance.GetByName("wind velocity X").Name) || !parameterNames.Contains(ParameterManager.Instance.GetByName("wind velocity Y").Name))
 				{
 					modelDomainsToRemove.Add(modelDomain);
 					continue;
