@@ -55,11 +55,11 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
             }
             else if (SimulationSpillSettings.SpillSubstance.Type == SpillSubstance.SubstanceType.SmallFloatingObject)
             {
-                // In this branch the small floating object panel is moved but is not made visible.
+                // In this branch the small floating object panel is moved and made visible.
                 kryptonHeaderGroupOilSpill.Visible = false;
                 kryptonHeaderGroupChemicalSpill.Visible = false;
                 ((Control)kryptonHeaderGroupLargeFloatingObject).Visible = false;
-                kryptonHeaderGroupSmallFloatingObject.Visible = false;
+                kryptonHeaderGroupSmallFloatingObject.Visible = true;
                 kryptonHeaderGroupHumanBody.Visible = false;
 
                 kryptonHeaderGroupSmallFloatingObject.Location = new Point(3, 78);
@@ -213,11 +213,10 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 {
                     var checkBoxCell = (DataGridViewCheckBoxCell)kryptonDataGridViewOil.Rows[row].Cells[column];
 
-                    // A value already set to true is left as is. Comparing with FalseValue is a
-                    // reference comparison on object, so a boxed false that is not that exact
-                    // instance is not treated as unchecked. The null check catches a cell that was
-                    // never set.
-                    if (checkBoxCell.Value == checkBoxCell.FalseValue || checkBoxCell.Value == null)
+                    // A value already set to true is left as is. Values are compared by value, so
+                    // any boxed false is treated as unchecked. The null check catches a cell that
+                    // was never set.
+                    if (object.Equals(checkBoxCell.Value, checkBoxCell.FalseValue) || false.Equals(checkBoxCell.Value) || checkBoxCell.Value == null)
                     {
                         checkBoxCell.Value = true;
                     }
@@ -232,7 +231,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 {
                     var checkBoxCell = (DataGridViewCheckBoxCell)kryptonDataGridViewChemical.Rows[row].Cells[column];
 
-                    if (checkBoxCell.Value == checkBoxCell.FalseValue || checkBoxCell.Value == null)
+                    if (object.Equals(checkBoxCell.Value, checkBoxCell.FalseValue) || false.Equals(checkBoxCell.Value) || checkBoxCell.Value == null)
                     {
                         checkBoxCell.Value = true;
                     }
