@@ -79,7 +79,8 @@ namespace  CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizar
                 // along with the new one.
                 File.WriteAllLines(oilCsvFile, linesOil, utf8);
 
-                oilSubstances.Add(spillOilSubstance);
+                oilSubstances = new List<SpillOilSubstance>();
+                LoadOilSustancesFromDB(oilCsvFile);
 
                 // After a save the grid shows only user-defined substances (Id > 0), while loading
                 // shows only the standard classes (Id < 0).
@@ -140,7 +141,8 @@ namespace  CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizar
 
                 File.WriteAllLines(chemicalCsvFile, linesChemical, utf8);
 
-                chemicalSubstances.Add(spillChemicalSubstance);
+                chemicalSubstances = new List<SpillChemicalSubstance>();
+                LoadChemicalSubstancesFromDB(chemicalCsvFile);
 
                 spillChemicalSubstanceBindingSource.DataSource = new SortableBindingList<SpillChemicalSubstance>(chemicalSubstances.Where(x => x.Id > 0));
 
