@@ -675,11 +675,11 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
             }
             CoordinateTransformation coordinateTransformation = LayerManager.CreateCoordinateTransformationBetweenLayers(DotSpatial.Projections.KnownCoordinateSystems.Geographic.World.WGS1984.ToProj4String(), proj4ForLayerManager);
 
+            nDataSource.NamedGeometryCollection.NamedGeometries.Clear();
             if (SimulationSpillSettings.SpillByPoints)
             {
-                // The layer collection is cleared only when the list is empty. Otherwise
-                // geometries are added without clearing first, so layer contents that are not
-                // cleared elsewhere stay next to the new ones.
+                // The layer collection is cleared before the current list is added, so the
+                // layer always shows exactly the geometries in the list.
                 if (spillPoints.Count == 0)
                 {
                     nDataSource.NamedGeometryCollection.NamedGeometries.Clear();
@@ -1035,8 +1035,8 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                                 for (int j = 0; j < coords.Count(); j += 2)
                                 {
                                     Coordinate newc = new Coordinate();
-                                    newc.Y = Convert.ToDouble(coords[j]);
-                                    newc.X = Convert.ToDouble(coords[j + 1]);
+                                    newc.Y = Convert.ToDouble(coords[j], System.Globalization.CultureInfo.InvariantCulture);
+                                    newc.X = Convert.ToDouble(coords[j + 1], System.Globalization.CultureInfo.InvariantCulture);
                                     cList.Add(newc);
                                 }
 
