@@ -306,6 +306,7 @@ namespace CalviNor.Plugins.Tools.OilMapping
                     this.kryptonButton4.Values.Image = Properties.Resources.Execute;
                     this.kryptonLabel8.Text = "Hit to start ->";
                     this.kryptonHeaderGroup1.Enabled = true;
+                    this.kryptonHeaderGroup2.Enabled = this.usageType == UsageTypes.Probalistic;
                     return;
                 }
 
@@ -325,6 +326,7 @@ namespace CalviNor.Plugins.Tools.OilMapping
                         this.kryptonButton4.Values.Image = Properties.Resources.Execute;
                         this.kryptonLabel8.Text = "Hit to start ->";
                         this.kryptonHeaderGroup1.Enabled = true;
+                        this.kryptonHeaderGroup2.Enabled = this.usageType == UsageTypes.Probalistic;
                         return;
                     }
                 }
@@ -557,6 +559,11 @@ namespace CalviNor.Plugins.Tools.OilMapping
         /// </summary>
         private async void kryptonButton7_Click_1(object sender, EventArgs e)
         {
+            if (this.runningBackgroundTask)
+            {
+                this.cts.Cancel();
+                return;
+            }
             var action = default(Action);
             string workingDir;
             var simulation = default(MOHID.Studio.Domain.Simulation);
@@ -606,16 +613,19 @@ namespace CalviNor.Plugins.Tools.OilMapping
                     if (ArrivalTimesFiles.Count() == 0)
                     {
                         MessageBox.Show("No oil arrival times files present in folder : \n" + resultOutputDirectory, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        RestorePostProcessState();
                         return;
                     }
                     if (BeachingTimesFiles.Count() == 0)
                     {
                         MessageBox.Show("No oil beaching times files present in folder : \n" + resultOutputDirectory, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        RestorePostProcessState();
                         return;
                     }
                     if (ArrivalTimesFiles.Count() != BeachingTimesFiles.Count())
                     {
                         MessageBox.Show("Different number of oil arrival and beaching times files present in folder : \n" + resultOutputDirectory, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        RestorePostProcessState();
                         return;
                     }
 
@@ -624,6 +634,7 @@ namespace CalviNor.Plugins.Tools.OilMapping
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.ToString());
+                    RestorePostProcessState();
                     return;
                 }
 
@@ -666,6 +677,13 @@ namespace CalviNor.Plugins.Tools.OilMapping
                 this.kryptonButton7.Values.Image = Properties.Resources.Execute;
                 this.kryptonLabel13.Text = "Hit to start ->";
             }
+        }
+
+        private void RestorePostProcessState()
+        {
+            EndProgress();
+            this.kryptonButton7.Values.Image = Properties.Resources.Execute;
+            this.kryptonLabel13.Text = "Hit to start ->";
         }
 
         /// <summary>
@@ -754,7 +772,7 @@ namespace CalviNor.Plugins.Tools.OilMapping
 
                 if (kryptonCheckBoxCyclicOceanData.Checked)
                 {
-                    foreach (WindCaracteristicPeriod wcp in windFrequencies.WindCaracteristicPeriods)
+                    foreach (WindCaracteristicPeriod wcp in windFrequencies.WindCaracteristicPeriods.Where(x => x.UseForAnalysis))
                     {
                         if(DateTime.Compare(wcp.StartInstant, oceanTimeI) <= 0
                            || DateTime.Compare(wcp.EndInstant, oceanTimeF) >= 0 
@@ -770,7 +788,7 @@ namespace CalviNor.Plugins.Tools.OilMapping
                         DateTime meteoYTime2 = new DateTime(year, meteoTimeF.Month, meteoTimeF.Day, meteoTimeF.Hour, meteoTimeF.Minute, meteoTimeF.Second);
 
 
-                        if (DateTime.Compare(oceanTime2, wcp.StartInstant) > 0 && DateTime.Compare(meteoTimeF, wcp.EndInstant) < 0)
+                        if (DateTime.Compare(oceanTime2, wcp.StartInstant) > 0 || DateTime.Compare(meteoYTime2, wcp.EndInstant) < 0)
                         {
                             MessageBox.Show("One or more selected periods are not covered by the oceanographic data sets", "Data status", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             return false;
