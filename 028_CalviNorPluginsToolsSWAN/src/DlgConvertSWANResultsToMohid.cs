@@ -183,8 +183,9 @@ namespace CalviNor.Plugins.Tools.SWAN
 
                         // The conversion runs on a worker thread while the session scope stays
                         // open until it completes, so simulation, project and swan remain loaded;
-                        // the folder text boxes are read on that worker thread.
-                        await Task.Factory.StartNew(() => runOK = SWANUtils.ExecutePostProcessing(project.ExeDirectory, simulation.SimulationID, swan.DataFileName, kryptonTextBoxFolderSaveHDF.Text, swan.HDFFileName, kryptonTextBoxFolderSaveTS.Text, null));
+                        // the folder text boxes are read here, before the worker thread starts.
+                        string folderHDF = kryptonTextBoxFolderSaveHDF.Text, folderTS = kryptonTextBoxFolderSaveTS.Text;
+                        await Task.Factory.StartNew(() => runOK = SWANUtils.ExecutePostProcessing(project.ExeDirectory, simulation.SimulationID, swan.DataFileName, folderHDF, swan.HDFFileName, folderTS, null));
                     }
                     // An empty return string means success; any other text is the error detail
                     // shown to the user.
