@@ -412,6 +412,14 @@ namespace CalviNor.Plugins.Tools.Visualization
                     {
                         WaterPropertiesFileName = waterPropertiesModule.HDFFileName;
                     }
+                    else
+                    {
+                        var lagrangianModule = sim.Modules.SingleOrDefault(x => x.ModuleName == "Lagrangian");
+                        if (lagrangianModule != null)
+                        {
+                            WaterPropertiesFileName = lagrangianModule.HDFFileName;
+                        }
+                    }
                 }
             }
 
@@ -988,11 +996,15 @@ namespace CalviNor.Plugins.Tools.Visualization
 
             // Values are set with handlers detached so the sub-grid is built once, by the explicit
             // call below, instead of once per box.
+            // A query that returns no cells leaves the box as it was.
             RemoveEvents();
-            xMin.Value = Math.Max(left, OriginalGrid.JLB);
-            xMax.Value = Math.Min(right, OriginalGrid.JUB);
-            yMin.Value = Math.Max(top, OriginalGrid.ILB);
-            yMax.Value = Math.Min(bottom, OriginalGrid.IUB);
+            if (data.Rows.Count > 0)
+            {
+                xMin.Value = Math.Min(Math.Max(left, OriginalGrid.JLB), xMin.Maximum);
+                xMax.Value = Math.Max(Math.Min(right, OriginalGrid.JUB), xMax.Minimum);
+                yMin.Value = Math.Min(Math.Max(top, OriginalGrid.ILB), yMin.Maximum);
+                yMax.Value = Math.Max(Math.Min(bottom, OriginalGrid.IUB), yMax.Minimum);
+            }
             AddEvents();
 
             // The tool that was active before map selection is restored once the area has been
@@ -1042,7 +1054,7 @@ namespace CalviNor.Plugins.Tools.Visualization
                             // The grid angle is in degrees and is converted to radians before the
                             // sine and cosine are applied.
                             double angleRadians = (refGrid.GridAngle) * (Math.PI) / (180);
-                            dx = dx / Math.Sin(angleRadians);
+                            dx = dx / Math.Cos(angleRadians);
                             dy = dy / Math.Cos(angleRadians);
                         }
 
