@@ -111,6 +111,8 @@ namespace CalviNor.Plugins.Tools.Visualization
         {
             // Position indexes lineLayers directly, so this relies on lineLayers being the list
             // bound at load.
+            if (presistableLayerBindingSourceLines.Position < 0)
+                return;
             namedGeometryBindingSource.DataSource = ((lineLayers[presistableLayerBindingSourceLines.Position].Layer as VectorLayer).DataSource as SharpMap.Data.Providers.NamedGeometryProvider).NamedGeometryCollection.NamedGeometries;
         }
 
@@ -213,6 +215,7 @@ namespace CalviNor.Plugins.Tools.Visualization
 
                 LayerStyle arrowStyle = null;
                 LayerStyle colorStyle = null;
+                bool failed = false;
                 try
                 {
                     // GetTempFileName creates an empty file. It is deleted so CreateVerticalFile
@@ -295,13 +298,14 @@ namespace CalviNor.Plugins.Tools.Visualization
                 {
                     // Exceptions from the background task are rethrown by the await and shown
                     // here.
+                    failed = true;
                     MessageBox.Show("Error ocurred!\n" + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
 
                
 
-                if (!cts.IsCancellationRequested)
+                if (!failed && !cts.IsCancellationRequested)
                 {
                     if (!string.IsNullOrEmpty(colorFileName))
                     {
