@@ -96,7 +96,9 @@ namespace CalviNor.Plugins.Tools.Visualization
 
                 // The build runs on a pool thread, so createWindowTask must not touch controls; it
                 // reads binding sources and config directly. Anything thrown there surfaces here
-                // when awaited, skipping the restore steps below.
+                // when awaited; the restore steps below still run.
+                try
+                {
                 await Task.Factory.StartNew(() => createWindowTask(window3D.VtkObjectManager, progressIndicator, cts.Token));
 
                 // Cancellation is only checked after the whole build finishes; createWindowTask
@@ -118,7 +120,9 @@ namespace CalviNor.Plugins.Tools.Visualization
                     window3D.VtkControl.Dispose();
                     window3D.Dispose();
                 }
-
+                }
+                finally
+                {
                 // These restore steps run on both paths so the button goes back to its start state
                 // after success or cancel.
                 kryptonLabel5.Text = "Press to create 3D window ->";
@@ -126,6 +130,7 @@ namespace CalviNor.Plugins.Tools.Visualization
                 kryptonHeaderGroup1.Enabled = true;
                 kryptonHeaderGroup4.Enabled = true;
                 EndProgress();
+                }
 
             }
 
@@ -172,7 +177,8 @@ namespace CalviNor.Plugins.Tools.Visualization
             #endregion
 
             #region Add surface 
-            if (config.ShowSurface)
+            if (config.ShowSurface && presistableLayerBindingSourceHDF.Current is PresistableLayer
+                && ((PresistableLayer)presistableLayerBindingSourceHDF.Current).Layer is HDFGridDataAnimation)
             {
                 // Current is the item selected in the surface combo box; the cast yields null if
                 // the layer is not an HDFGridDataAnimation.
@@ -207,7 +213,8 @@ namespace CalviNor.Plugins.Tools.Visualization
             #endregion
 
             #region Add volume
-            if (config.ShowVolume)
+            if (config.ShowVolume && presistableLayerBindingSourceHDFVolume.Current is PresistableLayer
+                && ((PresistableLayer)presistableLayerBindingSourceHDFVolume.Current).Layer is HDFGridDataAnimation)
             {
                 HDFGridDataAnimation volume = ((presistableLayerBindingSourceHDFVolume.Current as PresistableLayer).Layer as HDFGridDataAnimation);
 
