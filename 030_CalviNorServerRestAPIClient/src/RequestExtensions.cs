@@ -34,7 +34,7 @@ namespace CalviNor.Server.RestAPIClient
             // correct or even a character encoding.
             // https://httpd.apache.org/docs/trunk/mod/mod_authn_file.html
             return Convert.ToBase64String((username + ":" + password).
-                                                      Select(c => c > 127 ? (byte)'?' : (byte)c).
+                                                      Select(c => c > 255 ? (byte)'?' : (byte)c).
                                                       ToArray());
         }
 
