@@ -59,8 +59,8 @@ namespace CalviNor.Server.RestAPIClient
 
             var response = client.Execute<T>(request);
 
-            if ((response.ResponseStatus != RestSharp.ResponseStatus.Completed) || (response.StatusCode == System.Net.HttpStatusCode.NotFound))
-                throw new ApplicationException(response.ErrorMessage);
+            if ((response.ResponseStatus != RestSharp.ResponseStatus.Completed) || ((int)response.StatusCode < 200) || ((int)response.StatusCode > 299))
+                throw new ApplicationException(response.ErrorMessage ?? response.StatusDescription);
 
             return response.Data;
         }
