@@ -12,7 +12,7 @@ namespace CalviNor.Server.RestAPIClient
     /// <summary>
     /// Wraps Microsoft.Json DataContractJsonSerializer
     /// </summary>
-    class RestSharpDataContractJsonDeserializer
+    class RestSharpDataContractJsonDeserializer : IDeserializer
     {
         public string DateFormat { get; set; }
 
