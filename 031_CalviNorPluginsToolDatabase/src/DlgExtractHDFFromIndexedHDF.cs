@@ -100,6 +100,8 @@ namespace CalviNor.Plugins.Tool.Database
                 kryptonDateTimePicker1.Enabled = kryptonDateTimePicker2.Enabled = kryptonHeaderGroup1.Enabled = kryptonHeaderGroup4.Enabled = kryptonHeaderGroup2.Enabled = true;
                 // Both pickers are limited to the span between the first and last dataset
                 // instants.
+                kryptonDateTimePicker1.MinDate = kryptonDateTimePicker2.MinDate = DateTimePicker.MinimumDateTime;
+                kryptonDateTimePicker1.MaxDate = kryptonDateTimePicker2.MaxDate = DateTimePicker.MaximumDateTime;
                 kryptonDateTimePicker1.Value = hdfDatasets.First().DataSetInstant;
                 kryptonDateTimePicker2.Value = hdfDatasets.Last().DataSetInstant;
                 kryptonDateTimePicker1.MinDate = kryptonDateTimePicker1.Value;
