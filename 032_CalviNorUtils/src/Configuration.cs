@@ -176,10 +176,11 @@ namespace CalviNor.Utils
         private static void Serialize(string file, Configuration configuration)
         {
             XmlSerializer xSerializer = new XmlSerializer(configuration.GetType());
-            StreamWriter writer = File.CreateText(file);
-            xSerializer.Serialize(writer, configuration);
-            writer.Flush();
-            writer.Close();
+            using (StreamWriter writer = File.CreateText(file))
+            {
+                xSerializer.Serialize(writer, configuration);
+                writer.Flush();
+            }
         }
 
 
@@ -191,10 +192,11 @@ namespace CalviNor.Utils
         {
 
             XmlSerializer xSerializer = new XmlSerializer(typeof(Configuration));
-            StreamReader reader = File.OpenText(file);
-            Configuration config = (Configuration)xSerializer.Deserialize(reader);
-            reader.Close();
-            return config;
+            using (StreamReader reader = File.OpenText(file))
+            {
+                Configuration config = (Configuration)xSerializer.Deserialize(reader);
+                return config;
+            }
         }
 
 
