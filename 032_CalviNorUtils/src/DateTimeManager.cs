@@ -590,6 +590,7 @@ namespace CalviNor.Utils
             FileStream fs = null;
 
             DateTimeManager dt;
+            DateTimeManager previous = instance;
             try
             {
                 // A missing file, bad XML or an unparsable time span all land in the catch, which
@@ -609,6 +610,10 @@ namespace CalviNor.Utils
             {
                 // If this Save fails, its InvalidOperationException leaves Load and therefore the
                 // Instance getter.
+                instance = previous;
+                // The unreadable file is closed first, so that Save can overwrite it.
+                if (fs != null)
+                    fs.Close();
                 dt = new DateTimeManager();
                 dt.MaxOffsetFromDisplayTime = TimeSpan.FromHours(1);
                 dt.DisplayStepInMs = 500;
