@@ -34,7 +34,7 @@ namespace CalviNor.Utils.Presenter.UI
         {
             var presenterLayoutWindow = (from wnd in dockPanelMain.Documents.Where(wnd => wnd is PresenterLayoutWindow) select wnd as PresenterLayoutWindow).FirstOrDefault();
 
-            if (presenterLayoutWindow == null || !presenterLayoutWindow.IsDisposed)
+            if (presenterLayoutWindow == null || presenterLayoutWindow.IsDisposed)
             {
                 presenterLayoutWindow = new PresenterLayoutWindow();
             }
