@@ -103,7 +103,7 @@ namespace CalviNor.VTK.Business
                 // The point grid is one larger than the cell grid in each direction: (JUB+1) x
                 // (IUB+1) corners per level and NumberOfLayers+1 levels, so each layer of cells
                 // sits between two levels of corner points.
-                structuredGrid.SetExtent(0, gridData.Grid.JUB + 1, 0, gridData.Grid.IUB + 1, 0, gridBasedHdfFile.NumberOfLayers + 1);
+                structuredGrid.SetExtent(0, gridData.Grid.JUB, 0, gridData.Grid.IUB, 0, gridBasedHdfFile.NumberOfLayers);
 
                 vtkPoints points = vtkPoints.New();
                 // Points must be inserted with j fastest, then i, then k, because
