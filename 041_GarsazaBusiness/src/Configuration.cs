@@ -524,7 +524,7 @@ namespace Garsaza.Business
             #endregion
 
             this.ShallowWaterFactorForFishingCollision = 0.3;
-            this.ShallowWaterFactorForFishingGrounding = 0.2;
+            this.ShallowWaterFactorForFishingGrounding = 0.3;
             this.ShallowWaterFactorForFishingPortCollision = 0.7;
 
             // TimeStep is in seconds: 3 × 60 × 60 = 10800.
