@@ -26,7 +26,7 @@ namespace Garsaza.Business
         {
             // Returns one entry per folder inside each "Carta" block that gives a line geometry.
             // An error inside one block is logged and that block is skipped. Any other failure
-            // ends the whole process with exit code 1.
+            // is logged and rethrown to the caller.
             ILog log = Logger.GetLogger();
             log.Debug("KML Reader: Start");
 
@@ -138,9 +138,9 @@ namespace Garsaza.Business
             catch (Exception e)
             {
                 log.Error("Error detected on KML File parsing method. Possible cause: Is the path to the KML file correct??", e);
-                // This ends the whole process, so the caller never receives a list after this
+                // The exception is passed on to the caller, so no list is returned after this
                 // path.
-                Environment.Exit(1);
+                throw;
             }
 
             return kmlInformation;
