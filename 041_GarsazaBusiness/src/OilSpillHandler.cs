@@ -65,13 +65,13 @@ namespace Garsaza.Business
                 count++;
                 // The next count line follows the previous block: with 5 rows per block, after the
                 // first block it is 14 + 5*1 + 1 = 20.
-                int tLineNumber = 14 + (linesToRead * count) + count;
+                int tLineNumber = lineNumber + linesToRead + 1;
                 // Stops once nothing follows the count line, so a trailing empty line after the
                 // last block ends the loop.
                 if (tLineNumber + 1 >= splittedContent.Length)
                     break;
                 linesToRead = Convert.ToInt32(splittedContent[tLineNumber]);
-                lineNumber += linesToRead + 1 ;
+                lineNumber = tLineNumber;
             }
 
             IEnumerable<IGrouping<DateTime, OilSpillView>> groubedOilSpills = oilSpills.GroupBy(o => o.DateTime);
