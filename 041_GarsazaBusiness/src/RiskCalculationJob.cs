@@ -39,6 +39,8 @@ namespace Garsaza.Business
             if (!busy)
             {
                 busy = true;
+                try
+                {
 
                 activeVesselUpdate = true;
                 // The traffic download finishes before either risk step starts. Vessel risk then
@@ -59,7 +61,14 @@ namespace Garsaza.Business
                     activeGeoLocationRisk = false;
                 }
 
-                busy = false;
+                }
+                finally
+                {
+                    activeVesselUpdate = false;
+                    activeVesselRisk = false;
+                    activeGeoLocationRisk = false;
+                    busy = false;
+                }
             }
         }
 	}
