@@ -88,6 +88,19 @@ namespace Garsaza.Business
                     // Duration makes the offset absolute, so a record 5 minutes before the instant
                     // ranks the same as one 5 minutes after it.
                     tempOffSet = (vesselGeoLocationRiskTemp.DateTimeOfRisk - instant).Duration();
+                    string mmsi = vesselGeoLocationRiskTemp.VehiclePosition.Vehicle.UniqueIdentification;
+                    int index = -1;
+                    for (int i = 0; i < VesselGeoLocationRisks.Count; i++)
+                    {
+                        if (VesselGeoLocationRisks[i].MMSI == mmsi && VesselGeoLocationRisks[i].GeoLocation.Equals(vesselGeoLocationRiskTemp.GeoLocation))
+                        {
+                            index = i;
+                            break;
+                        }
+                    }
+                    geoLocationRisk = index < 0 ? null : VesselGeoLocationRisks[index];
+                    if (geoLocationRisk != null)
+                        offSet = (geoLocationRisk.DateTimeOfRisk - instant).Duration();
                     if (geoLocationRisk == null)
                     {
                         // Every record needs VehiclePosition and its Vehicle loaded, otherwise
@@ -117,7 +130,10 @@ namespace Garsaza.Business
                             offSet = tempOffSet;
                         }
                     }
-                    VesselGeoLocationRisks.Add(geoLocationRisk);
+                    if (index < 0)
+                        VesselGeoLocationRisks.Add(geoLocationRisk);
+                    else
+                        VesselGeoLocationRisks[index] = geoLocationRisk;
                 }
             }
         }
