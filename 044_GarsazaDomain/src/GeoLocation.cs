@@ -176,6 +176,10 @@ namespace Garsaza.Domain
             else
                 return false;
         }
+        public override int GetHashCode()
+        {
+            return ID.GetHashCode();
+        }
         public override string ToString()
         {
             return Name;
