@@ -177,7 +177,11 @@ namespace Garsaza.Forms
                 {
                     Configuration conf = new Configuration();
                     conf.setDefaultValues();
-                    conf.Save();
+                    if (!File.Exists(DefaultConfigFile))
+                    {
+                        config = conf;
+                        conf.Save();
+                    }
                     return conf;
                 }
 
