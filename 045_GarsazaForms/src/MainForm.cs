@@ -103,6 +103,8 @@ namespace Garsaza.Forms
 
         bool highlightGeoLocations = false;
 
+        IList<GeoLocationView> highlightedGeoLocations = new List<GeoLocationView>();
+
         VesselGeoLocationRiskImpactCollapsableWindow vesselGeoLocationRiskImpactCollapsableWindow = new VesselGeoLocationRiskImpactCollapsableWindow();
 
         #endregion private members
@@ -378,9 +380,10 @@ namespace Garsaza.Forms
 
                     IList<GeoLocationView> affectedGeoLocations = this.vesselGeoLocationRiskImpactCollapsableWindow.GetGeoLocationsToHighlight(vessels);
 
-                    // This flag stays set until analyze-vessels is unchecked, so every later call
-                    // to geoLocationSymbolProvider draws in the highlight colour, not just the
-                    // call for the affected geo locations.
+                    // This flag stays set until analyze-vessels is unchecked, and while it is set
+                    // geoLocationSymbolProvider draws only the affected geo locations in the
+                    // highlight colour.
+                    this.highlightedGeoLocations = affectedGeoLocations ?? new List<GeoLocationView>();
                     this.highlightGeoLocations = true;
                     foreach (GeoLocationView geo in affectedGeoLocations)
                     {
@@ -897,12 +900,12 @@ namespace Garsaza.Forms
             VectorStyle vectorStyle = new VectorStyle();
 
             // Normal geo locations are drawn 3 pixels wide with the configured risk colour. While
-            // highlighting is on, they are drawn 5 pixels wide in tomato.
+            // highlighting is on, the affected ones are drawn 5 pixels wide in tomato.
             int lineWidth = 3;
             double risk = geo.Value;
 
 
-            if (highlightGeoLocations)
+            if (highlightGeoLocations && highlightedGeoLocations.Contains(geo))
             {
                 lineWidth = 5;
                 vectorStyle.Line = new Pen(Color.Tomato, lineWidth);
