@@ -40,9 +40,13 @@ namespace CalviNor.CoastalRisk.Business
 
                     log.Debug("Coastal Risk Calculation Service Job - Run Lagrangian");
                     string outputPath;
-                    // Not inside a try: if this throws, the flag is never reset and every later
-                    // run is skipped.
-                    CoastalRiskHandler.RunLagrangianModel(now, Configuration.CurrentConfiguration, new System.Progress<Tuple<int,string>>(), new CancellationToken(), out outputPath);
+                    // A failure here is logged so the flag is still reset and the folder removed.
+                    try {
+                        CoastalRiskHandler.RunLagrangianModel(now, Configuration.CurrentConfiguration, new System.Progress<Tuple<int,string>>(), new CancellationToken(), out outputPath);
+                    }
+                    catch (Exception ex) {
+                        log.Error("Coastal Risk Calculation Service Job - Error #0!\n", ex);
+                    }
                 }
                 // Each risk update has its own try so a failure in one does not block the other.
                 try {
