@@ -169,12 +169,12 @@ namespace CalviNor.CoastalRisk.Business
             {
                 var vessel = position.Vehicle as Vessel;
 
-                // A position whose vehicle is not a Vessel ends the whole calculation here.
-                // Nothing is saved, and the caller gets the empty list created at the start.
+                // A position whose vehicle is not a Vessel is skipped, and the loop carries on
+                // with the other positions.
                 if (vessel == null)
                 {
                     logger.Debug("Coastal Risk Calculation: Finish (Vessel) - Reason: Vessel not found!?");
-                    return;
+                    continue;
                 }
 
                 // An exception for one vessel is logged and only that vessel is skipped. The loop
@@ -1496,7 +1496,7 @@ namespace CalviNor.CoastalRisk.Business
                         if (currentConfiguration.DetermineRiskUsingLagrangian)
                         {
                             riskXjPortCollisionModelled = Math.Max(0, risk.FrequencyIndexPortCollision + 0.5 * sensitivityIndex
-                            + 0.5 * risk.SeverityIndexPortCollisionNonModelled);
+                            + 0.5 * risk.SeverityIndexPortCollisionModelled);
                         }
                     }
 
@@ -1509,7 +1509,7 @@ namespace CalviNor.CoastalRisk.Business
                         if (currentConfiguration.DetermineRiskUsingLagrangian)
                         {
                             riskXjGroundingModelled = Math.Max(0, risk.FrequencyIndexGrounding + 0.5 * sensitivityIndex
-                            + 0.5 * risk.SeverityIndexGroundingNonModelled);
+                            + 0.5 * risk.SeverityIndexGroundingModelled);
                         }
                     }
 
@@ -1522,7 +1522,7 @@ namespace CalviNor.CoastalRisk.Business
                         if (currentConfiguration.DetermineRiskUsingLagrangian)
                         {
                             riskXjFounderingModelled = Math.Max(0, risk.FrequencyIndexFoundering + 0.5 * sensitivityIndex
-                            + 0.5 * risk.SeverityIndexFounderingNonModelled);
+                            + 0.5 * risk.SeverityIndexFounderingModelled);
                         }
                     }
 
@@ -1535,7 +1535,7 @@ namespace CalviNor.CoastalRisk.Business
                         if (currentConfiguration.DetermineRiskUsingLagrangian)
                         {
                             riskXjGroundingDuringNavigationModelled = Math.Max(0, risk.FrequencyIndexGroundingDuringNavigation + 0.5 * sensitivityIndex
-                            + 0.5 * risk.SeverityIndexGroundingDuringNavigationNonModelled);
+                            + 0.5 * risk.SeverityIndexGroundingDuringNavigationModelled);
                         }
                     }
 
@@ -1548,7 +1548,7 @@ namespace CalviNor.CoastalRisk.Business
                         if (currentConfiguration.DetermineRiskUsingLagrangian)
                         {
                             riskXjDriftGroundingModelled = Math.Max(0, risk.FrequencyIndexDriftGrounding + 0.5 * sensitivityIndex
-                            + 0.5 * risk.SeverityIndexDriftGroundingNonModelled);
+                            + 0.5 * risk.SeverityIndexDriftGroundingModelled);
                         }
                     }
 
@@ -2209,15 +2209,15 @@ namespace CalviNor.CoastalRisk.Business
                 logger.Debug("Coastal Risk Calculation: Validate HDF - No data set values found for the period defined (" + startDate.ToString("yyyy-MM-dd HH:mm") + " -> " + endDate.ToString("yyyy-MM-dd HH:mm") + "\n");
                 return false;
             }
-            // The data must start at or before startDate and end at or after endDate. This relies
-            // on the DAL returning the data sets in time order.
-            if (DateTime.Compare(dataSet[0].DataSetInstant, startDate) < 0) // if the first instant of data is less then the beggining time period
+            // The data must start at or before startDate and end at or after endDate. The list above
+            // holds only data sets inside the period, so both ends are looked up on their own.
+            if (operationalDal.HDFDataset.GetHDFDataSet(modelDomain, parameter, startDate, false) == null) // if no instant of data is at or before the beggining time period
             {
                 logger.Debug("Coastal Risk Calculation: Validate HDF - There are no values for the initial period!" +
                                  "\nFirst instant found " + dataSet[0].DataSetInstant.ToString("yyyy-MM-dd HH:mm") + " the start instant was: " + startDate.ToString("yyyy-MM-dd HH:mm") + "\n");
                 return false;
             }
-            if (DateTime.Compare(endDate, dataSet[dataSet.Count - 1].DataSetInstant) < 0) // if the last instant of data is less then the ending time period
+            if (operationalDal.HDFDataset.GetHDFDataSet(modelDomain, parameter, endDate, true) == null) // if no instant of data is at or after the ending time period
             {
                 logger.Debug("Coastal Risk Calculation: Validate HDF - There are no values for the end period!" +
                                  "\nLast instant found " + dataSet[dataSet.Count - 1].DataSetInstant.ToString("yyyy-MM-dd HH:mm") + " the start instant was: " + startDate.ToString("yyyy-MM-dd HH:mm") + "\n");
@@ -2373,6 +2373,7 @@ namespace CalviNor.CoastalRisk.Business
                 if (currentVessel == null)
                 {
                     currentVessel = new Vessel("", "", view.MMSI, view.VesselType);
+                    currentVessel.DeadWeight = view.DeadWeight;
                     vessels.Add(currentVessel);
                 }
                 else if (currentVessel.DeadWeight.Equals(0) && view.DeadWeight > 0) // Error on file: It does not contain the same cargo values to all same mmsi. This overrides with the last non 0
