@@ -682,14 +682,21 @@ namespace CalviNor.CoastalRisk.Business
         {
             var xmlSerializer = new XmlSerializer(typeof(Configuration));
             var streamReader = File.OpenText(file);
-            // DTDs are ignored and no XmlResolver is set, so a document type declaration or
-            // external entity in the file is not fetched or expanded while reading.
-            var xmlReader = XmlReader.Create(streamReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null });
-            // XmlSerializer builds the object through the parameterless constructor and then sets
-            // only the elements present in the file. Enabled is therefore false unless the file
-            // says otherwise.
-            var temp = (Configuration)xmlSerializer.Deserialize(xmlReader);
-            streamReader.Close();
+            Configuration temp;
+            try
+            {
+                // DTDs are ignored and no XmlResolver is set, so a document type declaration or
+                // external entity in the file is not fetched or expanded while reading.
+                var xmlReader = XmlReader.Create(streamReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null });
+                // XmlSerializer builds the object through the parameterless constructor and then sets
+                // only the elements present in the file. Enabled is therefore false unless the file
+                // says otherwise.
+                temp = (Configuration)xmlSerializer.Deserialize(xmlReader);
+            }
+            finally
+            {
+                streamReader.Close();
+            }
             return temp;  
         }
 
