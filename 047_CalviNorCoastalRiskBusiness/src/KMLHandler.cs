@@ -56,6 +56,8 @@ namespace CalviNor.CoastalRisk.Business
                         // folders.
                         foreach (Match itemKml in parseKML.Matches(itemKmlF.Value.Substring(5)))
                         {
+                            try
+                            {
                             var parseValue = new KMLParserView();
                             string tag1 = "<name>";
                             string tag2 = "</name>";
@@ -103,6 +105,11 @@ namespace CalviNor.CoastalRisk.Business
 
                                 kmlParseValues.Add(parseValue);
                             }
+                            }
+                            catch (Exception exItem)
+                            {
+                                log.Error("Parse KML minor error detected!", exItem);
+                            }
                         }
                     }
                     catch (Exception ex)
@@ -115,8 +122,9 @@ namespace CalviNor.CoastalRisk.Business
             catch (Exception ex)
             {
                 log.Error("Error detected on KML File parsing method. Possible cause: Is the path to the KML file correct??", ex);
-                // Any other parse failure ends the whole process, not only this call.
-                Environment.Exit(1);
+                // Any other parse failure is passed on to the caller, so stored locations are not
+                // deactivated by an unreadable file.
+                throw;
             }
             return kmlParseValues;
         }
