@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -202,7 +203,7 @@ namespace CalviNor.CoastalRisk.Business
                         if (line.Trim().StartsWith("ORIGIN_NAME"))
                             edw.WriteLine("ORIGIN_NAME", ves.Vehicle.UniqueIdentification);
                         else if (line.Trim().StartsWith("POSITION_COORDINATES"))
-                            edw.WriteLine("POSITION_COORDINATES", position.X.ToString("N6") + "  " + position.Y.ToString("N6"));
+                            edw.WriteLine("POSITION_COORDINATES", position.X.ToString("F6", CultureInfo.InvariantCulture) + "  " + position.Y.ToString("F6", CultureInfo.InvariantCulture));
                         else if (line.Trim().StartsWith("OIL_TIMESERIE"))
                             edw.WriteLine("OIL_TIMESERIE",ves.Vehicle.UniqueIdentification);
                         else
