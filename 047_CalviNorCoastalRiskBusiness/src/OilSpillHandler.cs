@@ -111,7 +111,7 @@ namespace CalviNor.CoastalRisk.Business
                     // Index of the next block's count line: each block takes its count line plus
                     // its particle lines. With blocks of 5 particles, the count lines are at 12,
                     // 18, 24 and so on.
-                    int temp = i + (numberOfLinesToParse * k + k);
+                    int temp = i + numberOfLinesToParse + 1;
 
                     // Stops when no line can follow the next count line, which also drops the
                     // trailing line from a final line break.
@@ -123,9 +123,8 @@ namespace CalviNor.CoastalRisk.Business
                     {
                         numberOfLinesToParse = Convert.ToInt32(lines[temp]);
                     }
-                    // Uses the count just read for the next block, not the one just parsed, so
-                    // this works only while every block has the same particle count.
-                    i = i + numberOfLinesToParse + 1;
+                    // Moves to the next block's count line, so block sizes may differ.
+                    i = temp;
                 }
             }
             catch (Exception ex)
