@@ -111,15 +111,18 @@ namespace CalviNor.CoastalRisk.Business
             {
                 DeadWeight = 105336;
             }
-            Double.TryParse(speedStr, out douple);
+            Double.TryParse(speedStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out douple);
             // Values below 0.001, including negatives and failed parses, become 0. Other values
             // are divided by 10, so 125 becomes 12.5.
             Speed = douple < 0.001 ? 0 : douple / 10;
 
-            Double.TryParse(courseStr, out douple);
+            Double.TryParse(courseStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out douple);
             // A course outside the range 0 up to but not including 360 becomes 0. For example, 360
             // gives 0 and 359.9 is kept.
             Course = douple >= 0.0 && douple < 360 ? douple : 0;
+
+            Int32.TryParse(heading, NumberStyles.Integer, CultureInfo.InvariantCulture, out intto);
+            Heading = intto;
 
             // Unlike the other fields, these use Parse, so a missing or malformed coordinate
             // throws and no view is built.
