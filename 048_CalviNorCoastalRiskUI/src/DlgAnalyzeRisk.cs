@@ -79,6 +79,11 @@ namespace CalviNor.CoastalRisk.UI
         /// </summary>
         private string selectedGeoLocationId = null;
 
+        /// <summary>
+        /// True while a run is in progress
+        /// </summary>
+        private bool isRunning = false;
+
         #endregion Attributes
 
         #region Constructors
@@ -153,15 +158,16 @@ namespace CalviNor.CoastalRisk.UI
                 this.selectObjectKryptonCheckButton.Checked = false;
             }
 
-            // The button image doubles as the run state. It is set to Cancel before the
-            // computation starts and back to Execute afterwards, so a click during a run requests
+            // A flag holds the run state. It is set with the Cancel image before the
+            // computation starts and cleared with the Execute image afterwards, so a click during a run requests
             // cancellation instead of starting another run.
-            if (executeKryptonButton.Values.Image == Properties.Resources.Cancel)
+            if (isRunning)
             {
                 // If cancel button is pressed
                 cts.Cancel();
 
                 executeKryptonButton.Values.Image = Properties.Resources.Execute;
+                isRunning = false;
             }
             else
             {
@@ -184,6 +190,7 @@ namespace CalviNor.CoastalRisk.UI
                 }
 
                 executeKryptonButton.Values.Image = Properties.Resources.Cancel;
+                isRunning = true;
 
                 // Progress runs on a 0 to 100 scale. Reports go from 5 up to 100 as the analysis
                 // advances.
@@ -221,6 +228,7 @@ namespace CalviNor.CoastalRisk.UI
                 }
 
                 executeKryptonButton.Values.Image = Properties.Resources.Execute;
+                isRunning = false;
 
                 this.EndProgress();
             }
@@ -427,10 +435,14 @@ namespace CalviNor.CoastalRisk.UI
                 foreach (GeoLocationView geo in businessObjectsNon.BusinessObjects)
                 {
                     // Matching is by name: a location is highlighted when its LabelProperty equals
-                    // the Name of any result. Flags are only set to true here, never to false.
+                    // the Name of any result. Locations without a match are set to false.
                     if (geoLocationToHighlight.Where(g => geo.LabelProperty == g.Name).FirstOrDefault() != null)
                     {
                         geo.IsSelected = true;
+                    }
+                    else
+                    {
+                        geo.IsSelected = false;
                     }
                 }
 
@@ -443,6 +455,10 @@ namespace CalviNor.CoastalRisk.UI
                     if (geoLocationToHighlight.Where(g => geo.LabelProperty == g.Name).FirstOrDefault() != null)
                     {
                         geo.IsSelected = true;
+                    }
+                    else
+                    {
+                        geo.IsSelected = false;
                     }
                 }
 
@@ -663,6 +679,14 @@ namespace CalviNor.CoastalRisk.UI
                 SharpMap.Data.Providers.BusinessObjectProvider<GeoLocationView> businessObjectProviderMain = (SharpMap.Data.Providers.BusinessObjectProvider<GeoLocationView>)layerImpactGeolocationNonModelled.DataSource;
 
                 foreach (GeoLocationView geo in businessObjectProviderMain.BusinessObjects)
+                {
+                    geo.IsSelected = false;
+                }
+
+                SharpMap.Layers.BusinessObjectLayer<GeoLocationView> layerImpactGeolocationModelled = (SharpMap.Layers.BusinessObjectLayer<GeoLocationView>)(LayerManager.GetLayerByName(queryLayerNameGeoLocationModelled).Layer);
+                SharpMap.Data.Providers.BusinessObjectProvider<GeoLocationView> businessObjectProviderModelled = (SharpMap.Data.Providers.BusinessObjectProvider<GeoLocationView>)layerImpactGeolocationModelled.DataSource;
+
+                foreach (GeoLocationView geo in businessObjectProviderModelled.BusinessObjects)
                 {
                     geo.IsSelected = false;
                 }
