@@ -39,6 +39,11 @@ namespace CalviNor.CoastalRisk.UI
         /// </summary>
         private Business.Configuration localCurrentConfiguration;
 
+        /// <summary>
+        /// Button image shown while a run is in progress
+        /// </summary>
+        private readonly Image cancelImage = CoastalRisk.UI.Properties.Resources.Cancel;
+
 
         /// <summary>
         /// Initializes a new instance of the <see cref="DlgRiskOnDemand"/> class.
@@ -59,7 +64,7 @@ namespace CalviNor.CoastalRisk.UI
         {
             // The button image is the run state: Cancel while a run is in progress, Execute
             // otherwise. Every exit path below resets it to Execute.
-            if (kryptonButtonDetermineRisk.Values.Image == CoastalRisk.UI.Properties.Resources.Cancel)//In the process of canceling
+            if (kryptonButtonDetermineRisk.Values.Image == cancelImage)//In the process of canceling
             {
                 cts.Cancel(); //request for cancel (this method site can also add other operations as cancelling the thread)
                 kryptonButtonDetermineRisk.Values.Image = CoastalRisk.UI.Properties.Resources.Execute; //set the button image back to execute (and available for the user
@@ -112,7 +117,7 @@ namespace CalviNor.CoastalRisk.UI
 
 
             // From here on the button cancels instead of starting a new run.
-            kryptonButtonDetermineRisk.Values.Image = CoastalRisk.UI.Properties.Resources.Cancel;
+            kryptonButtonDetermineRisk.Values.Image = cancelImage;
 
             // Progress is reported as a percentage from 0 to 100.
             this.StartProgress(100);//This is old, but we are going to use levels from 0 to 100 for the progress...
@@ -167,7 +172,7 @@ namespace CalviNor.CoastalRisk.UI
                     if (cts.IsCancellationRequested) //if the cancellation was requested (only when hitting the cancel button) it leaves the calculation
                     {
                         kryptonButtonDetermineRisk.Values.Image = CoastalRisk.UI.Properties.Resources.Execute;
-                        FileHandler.DeleteDirectory(localCurrentConfiguration.WorkingModelRootDirectory);
+                        if (kryptonCheckBoxLagrangianModel.Checked) FileHandler.DeleteDirectory(localCurrentConfiguration.WorkingModelRootDirectory);
                         EndProgress();
                         return;
                     }
@@ -188,11 +193,11 @@ namespace CalviNor.CoastalRisk.UI
                         // geo-location views.
                         globalVesselRisks = globalVesselRisks.Union(vesselRisksFromRun).ToList();
                     }
-                    FileHandler.DeleteDirectory(localCurrentConfiguration.WorkingModelRootDirectory);
+                    if (kryptonCheckBoxLagrangianModel.Checked) FileHandler.DeleteDirectory(localCurrentConfiguration.WorkingModelRootDirectory);
                     if (cts.IsCancellationRequested)//if the cancellation was requested (only when hitting the cancel button) it leaves the calculation
                     {
                         kryptonButtonDetermineRisk.Values.Image = CoastalRisk.UI.Properties.Resources.Execute;
-                        FileHandler.DeleteDirectory(localCurrentConfiguration.WorkingModelRootDirectory);
+                        if (kryptonCheckBoxLagrangianModel.Checked) FileHandler.DeleteDirectory(localCurrentConfiguration.WorkingModelRootDirectory);
                         EndProgress();
                         return;
                     }
@@ -203,7 +208,7 @@ namespace CalviNor.CoastalRisk.UI
                     // instants are discarded, and no files or layers are written.
                     MessageBox.Show("Error ocurred!\n" + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     kryptonButtonDetermineRisk.Values.Image = CoastalRisk.UI.Properties.Resources.Execute;
-                    if (Directory.Exists(localCurrentConfiguration.WorkingModelRootDirectory))
+                    if (kryptonCheckBoxLagrangianModel.Checked && Directory.Exists(localCurrentConfiguration.WorkingModelRootDirectory))
                     {
                         FileHandler.DeleteDirectory(localCurrentConfiguration.WorkingModelRootDirectory);
                     }
@@ -226,7 +231,7 @@ namespace CalviNor.CoastalRisk.UI
             if (cts.IsCancellationRequested)///if the cancellation was requested (only when hitting the cancel button) it leaves the calculation
             {
                 kryptonButtonDetermineRisk.Values.Image = CoastalRisk.UI.Properties.Resources.Execute;
-                FileHandler.DeleteDirectory(localCurrentConfiguration.WorkingModelRootDirectory);
+                if (kryptonCheckBoxLagrangianModel.Checked) FileHandler.DeleteDirectory(localCurrentConfiguration.WorkingModelRootDirectory);
                 return;
             }
 
@@ -364,7 +369,7 @@ namespace CalviNor.CoastalRisk.UI
                 LayerManager.InsertTopLayer(presistableLayerCoastRiskModel);
             }
             kryptonButtonDetermineRisk.Values.Image = CoastalRisk.UI.Properties.Resources.Execute;
-            FileHandler.DeleteDirectory(localCurrentConfiguration.WorkingModelRootDirectory);
+            if (kryptonCheckBoxLagrangianModel.Checked) FileHandler.DeleteDirectory(localCurrentConfiguration.WorkingModelRootDirectory);
         }
 
 
