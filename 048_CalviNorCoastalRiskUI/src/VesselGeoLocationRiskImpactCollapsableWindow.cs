@@ -237,7 +237,7 @@ namespace CalviNor.CoastalRisk.UI
                         colunas.Add(col.DataPropertyName);
                     }
                     TextWriter.WriteLine();
-                    foreach (CalviNor.CoastalRisk.Business.VesselGeoLocationRiskView riskView in _vesselGeoLocationRisks)
+                    foreach (CalviNor.CoastalRisk.Business.VesselGeoLocationRiskView riskView in _vesselGeoLocationRisks ?? Enumerable.Empty<VesselGeoLocationRiskView>())
                     {
                         foreach (string col in colunas)
                         {
