@@ -104,7 +104,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                     var mts = movingTimeSeriesList.Where(m => m.Parameter.DisplayName == viewItem.ParameterName && m.MonitoringStation.NameTrim == viewItem.MonitoringStationNameTrim).SingleOrDefault();
                     if (mts != null)
                     {
-                        if (null != movingTimeSeriesValuesList.Where(m => m.MovingTimeSeries == mts && m.DateTime == viewItem.Date).SingleOrDefault())
+                        if (null != movingTimeSeriesValuesList.Where(m => m.MovingTimeSeries == mts && m.DateTime == viewItem.Date).FirstOrDefault())
                         {
                             return true;
                         }
@@ -284,9 +284,9 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                 {
                     // The profile series starts at the date of the first imported row.
                     mts = new MovingTimeSeries(tsms, sharedDAL.Parameter.GetByDisplayName(viewItem.ParameterName), viewItem.Date);
-                    // This first value is created without viewItem.Depth, while values added to an
-                    // existing series below do carry the depth.
-                    mts.AddSeriesValue(new MovingTimeSeriesValue(viewItem.Date, viewItem.Value));
+                    // This first value carries viewItem.Depth, like values added to an existing
+                    // series below.
+                    mts.AddSeriesValue(new MovingTimeSeriesValue(viewItem.Date, viewItem.Value, viewItem.Depth));
                     tsms.AddMovingTimeSeries(mts);
                     movingTimeSeriesList.Add(mts);
                     scope.SaveOrUpdate(tsms);
@@ -294,10 +294,10 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                 }
                 else
                 {
-                    var mtsv = movingTimeSeriesValuesList.Where(m => m.MovingTimeSeries == mts && m.DateTime == viewItem.Date).SingleOrDefault();
+                    var mtsv = movingTimeSeriesValuesList.Where(m => m.MovingTimeSeries == mts && m.DateTime == viewItem.Date && m.Depth == viewItem.Depth).FirstOrDefault();
                     if (mtsv != null) mts.RemoveSeriesValues(mtsv);
-                    // An existing value at the same DateTime is replaced, whatever its depth. Two
-                    // depths sampled at the same instant therefore overwrite each other.
+                    // An existing value at the same DateTime and depth is replaced; other depths
+                    // sampled at the same instant are kept.
                     mts.AddSeriesValue(new MovingTimeSeriesValue(viewItem.Date, viewItem.Value, viewItem.Depth));
                     scope.SaveOrUpdate(mts);
                 }
@@ -379,7 +379,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                 }
                 else
                 {
-                    var mtsv = MovingTimeSeriesValueList.Where(s => s.MovingTimeSeries == mts && s.DateTime == viewItem.Date).SingleOrDefault();
+                    var mtsv = MovingTimeSeriesValueList.Where(s => s.MovingTimeSeries == mts && s.DateTime == viewItem.Date && s.Depth == viewItem.Depth).FirstOrDefault();
                     if (mtsv != null) mts.RemoveSeriesValues(mtsv);
                     mts.AddSeriesValue(new MovingTimeSeriesValue(viewItem.Date, viewItem.Value, viewItem.Depth, currentLatitude, currentLongitude));
                     scope.SaveOrUpdate(mts);
@@ -453,14 +453,23 @@ namespace CalviNor.EnvironmentalMonitoring.Business
 
 
         /// <summary>
-        /// Profile imports check parameter names only. Station names are not checked here, so an
-        /// unknown station shows up only when the rows are saved.
+        /// Profile imports check station names first, then parameter names. Only the first failing
+        /// group is reported.
         /// </summary>
         public static string CheckAllDataFromProfileXLSParse(ISessionScope scope, IList<MovingTimeSeriesValuesParseFromExcelView> movingTimeSeriesValueParameterStationViewFromXLS)
         {
             SharedDAL sharedDAL = new SharedDAL(scope);
 
             string wrongNames = "";
+            var monS = sharedDAL.MonitoringStation.GetByType(MonitoringStation.MonitoringStationTypes.WaterQualityMonitoringPoint);
+            foreach (string str in movingTimeSeriesValueParameterStationViewFromXLS.Select(a => a.MonitoringStationNameTrim).Distinct())
+            {
+                if (monS.Where(mstation => mstation.NameTrim == str).SingleOrDefault() == null) wrongNames = wrongNames + str + "\n";
+            }
+            if (wrongNames != "")
+            {
+                return "The following monitoring station are unknown: \n" + wrongNames + "\nPlease check the spelling (accents or white spaces) and correct them in the file. The right monitoring station name can be found in the Monitoring Station dialog.";
+            }
             var parameters = sharedDAL.Parameter.GetSortByDisplayName();
             var parameterNameList = movingTimeSeriesValueParameterStationViewFromXLS.Select(a => a.ParameterName).Distinct();
             foreach (string str in parameterNameList)
