@@ -376,8 +376,8 @@ namespace CalviNor.EnvironmentalMonitoring.Business{
                 ExcelApp = new DocumentFormat.OpenXml.ExtendedProperties.Application();
                 oldCI = System.Threading.Thread.CurrentThread.CurrentCulture;
                 // Numbers are parsed under pt-PT here, so the comma is the decimal separator. The
-                // culture is put back before SeparateProfiles runs, so that method parses with
-                // whatever culture the thread had before.
+                // culture is put back before SeparateProfiles runs, so that method parses the
+                // depths under pt-PT explicitly.
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-PT");
                 
                 using (SpreadsheetDocument doc = SpreadsheetDocument.Open(fileNameAndPath, false)) {
@@ -573,8 +573,8 @@ namespace CalviNor.EnvironmentalMonitoring.Business{
                             //if has any multiple depth measurements
                             if (timeSeriesValues.Count() > 1){
                                 // but with different description
-                                double minDescription = timeSeriesValues.Min(x => Convert.ToDouble(x.Description));
-                                double maxDescription = timeSeriesValues.Max(x => Convert.ToDouble(x.Description));
+                                double minDescription = timeSeriesValues.Min(x => Convert.ToDouble(x.Description, new CultureInfo("pt-PT")));
+                                double maxDescription = timeSeriesValues.Max(x => Convert.ToDouble(x.Description, new CultureInfo("pt-PT")));
                                 if (minDescription != maxDescription){
 
                                     MovingTimeSeries movingTimeSeries =
@@ -584,7 +584,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business{
                                     station.MovingTimeSeries.Add(movingTimeSeries);
                                     foreach (TimeSeriesValue tsv in timeSeriesValues){
 
-                                        double depth = Convert.ToDouble(tsv.Description);
+                                        double depth = Convert.ToDouble(tsv.Description, new CultureInfo("pt-PT"));
                                         movingTimeSeries.AddSeriesValue(new MovingTimeSeriesValue(timeSeriesValues.Key, tsv.Value, depth));
                                         // Every reading at the minimum depth stays, including
                                         // ties, so the series may keep more than one value for
