@@ -85,9 +85,9 @@ namespace CalviNor.EnvironmentalMonitoring.UI
         /// listener to when the button add is clicked
         /// </summary>
         private void btnAdd_Click(object sender, System.EventArgs e) {
-            // This cast yields null when no campaign is selected. In that case the period check
-            // below dereferences fc.
+            // This cast yields null when no campaign is selected. In that case nothing is added.
             FieldCampaign fc = fieldCampaignBindingSource.Current as FieldCampaign;
+            if (fc == null) return;
            
             string param = ((Parameter)parameterBindingSource.Current).DisplayName; ;
             string numericDisplayFormat = ((Parameter)parameterBindingSource.Current).NumericDisplayFormat;
@@ -101,7 +101,7 @@ namespace CalviNor.EnvironmentalMonitoring.UI
             if (!Double.TryParse(kryptonTextBoxValue.Text, out valor))
             {
                 // Text that does not parse as a number is read as a qualified value. The number
-                // before the last space-separated token is scaled by a negative power of ten so
+                // before the last space-separated token, or else the last token itself, is scaled by a negative power of ten so
                 // that the flag lives in the stored double itself: "LQ 0.003 mg" gives 0.003 *
                 // -1e+50 = -3e+47. With no such token, or an unparsable one, valor stays 0.
                 if (kryptonTextBoxValue.Text.Contains("LQ") || kryptonTextBoxValue.Text.Contains("L.Q") || kryptonTextBoxValue.Text.Contains("lq") || kryptonTextBoxValue.Text.Contains("l.q")) // quantification limit
@@ -110,7 +110,7 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                     if(aux.Length > 1)
                     {
                         double and;
-                        if(Double.TryParse(aux[aux.Length-2], out and)) valor = and * -1e+50;
+                        if(Double.TryParse(aux[aux.Length-2], out and) || Double.TryParse(aux[aux.Length-1], out and)) valor = and * -1e+50;
                     }
                 }
                 else if (kryptonTextBoxValue.Text.Contains("LD") || kryptonTextBoxValue.Text.Contains("L.D") || kryptonTextBoxValue.Text.Contains("ld") || kryptonTextBoxValue.Text.Contains("l.d")) // detection limit
@@ -122,7 +122,7 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                         // Detection limits use -1e+100, so for example 0.004 becomes -4e+97. The
                         // magnitude of the scale factor is what tells this apart from a
                         // quantification value.
-                        if (Double.TryParse(aux[aux.Length - 2], out and)) valor = and * -1e+100;
+                        if (Double.TryParse(aux[aux.Length - 2], out and) || Double.TryParse(aux[aux.Length - 1], out and)) valor = and * -1e+100;
                     }
                 }
                 else
@@ -138,10 +138,10 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                 }
             }
 
-            // The combo box scaling is applied on top of any text-derived scaling. "LQ 0.003 mg"
-            // with Quantification selected becomes 0.003 * -1e+50 * -1e+50, a positive 3e+97, no
-            // longer in the encoded range of either limit.
-            if (kryptonComboBoxLimit.SelectedItem.ToString() != Item0.ToString())
+            // The combo box scaling applies only to a plain number, so a value already scaled from
+            // its text is not scaled a second time.
+            double plainValue;
+            if (kryptonComboBoxLimit.SelectedItem.ToString() != Item0.ToString() && Double.TryParse(kryptonTextBoxValue.Text, out plainValue))
             {
                 if (kryptonComboBoxLimit.SelectedItem.ToString() == Item1.ToString()) valor *= -1e+50; // quantification
                 else if (kryptonComboBoxLimit.SelectedItem.ToString() == Item2.ToString()) valor *= -1e+100; // detection
