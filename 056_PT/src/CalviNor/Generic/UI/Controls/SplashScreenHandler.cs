@@ -210,6 +210,7 @@ namespace CalviNor.Generic.UI.Controls
             }
             catch
             {
+                splashLock.Set();
             }
         }
 
@@ -240,8 +241,9 @@ namespace CalviNor.Generic.UI.Controls
             }
             catch
             {
-                // If closing throws, the event is never set; aborting the thread is the only
-                // fallback shown here.
+                // If closing throws, the event is still set so End returns; aborting the thread is
+                // the only fallback shown here.
+                splashLock.Set();
                 if (StartupThread.IsAlive)
                 {
                     StartupThread.Abort();
