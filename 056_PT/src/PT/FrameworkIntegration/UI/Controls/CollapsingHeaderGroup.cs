@@ -56,9 +56,12 @@ namespace PT.FrameworkIntegration.UI.Controls
 
         private void buttonSpecHeaderGroup1_Click(object sender, EventArgs e)
         {
-            // Only the height changes here; the Collapsed state and the arrow set in
-            // SetInitialState are not updated.
-            Height = (!Collapsed) ? collapsedHeight : uncollapsedHeight;
+            // The arrow spec has already toggled Collapsed when Click is raised; apply the
+            // matching height and arrow.
+            Height = (Collapsed) ? collapsedHeight : uncollapsedHeight;
+            buttonSpecHeaderGroup1.Type = (Collapsed)
+                                              ? PaletteButtonSpecStyle.ArrowDown
+                                              : PaletteButtonSpecStyle.ArrowUp;
         }
 
         #endregion
