@@ -102,7 +102,9 @@ namespace CalviNor.LogicalTests.Business
         {
             // Only the time-of-day parts are compared, and both ends are inclusive. For example,
             // with a 08:00–17:00 window, 17:00:00 is inside.
-            var insidePeriod = (currentInstant.TimeOfDay >= timeOfDayTest.StartInstant.TimeOfDay && currentInstant.TimeOfDay <= timeOfDayTest.EndInstant.TimeOfDay ? true : false);
+            var insidePeriod = (timeOfDayTest.StartInstant.TimeOfDay <= timeOfDayTest.EndInstant.TimeOfDay
+                ? currentInstant.TimeOfDay >= timeOfDayTest.StartInstant.TimeOfDay && currentInstant.TimeOfDay <= timeOfDayTest.EndInstant.TimeOfDay
+                : currentInstant.TimeOfDay >= timeOfDayTest.StartInstant.TimeOfDay || currentInstant.TimeOfDay <= timeOfDayTest.EndInstant.TimeOfDay);
             // An alarm is raised when the instant's position matches the configured side: inside
             // when InsidePeriod is set, outside when it is not.
             if ((insidePeriod && timeOfDayTest.InsidePeriod) || (!insidePeriod && !timeOfDayTest.InsidePeriod))
