@@ -303,6 +303,8 @@ namespace CalviNor.LogicalTests.UI
                             scope.Delete(logicalTest);
                         scope.CommitWithoutClose();
                         this.logicalTest.Remove(logicalTest);
+                        if (logicalTestBindingSource.DataSource != this.logicalTest)
+                            logicalTestBindingSource.Remove(logicalTest);
                     }
                 }
                 catch (Exception)
