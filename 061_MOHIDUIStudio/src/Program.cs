@@ -277,8 +277,8 @@ namespace MOHID.UI.Studio
 
         private static void SendCrashReport(string message)
         {
-            // When reporting is turned off, the handler does nothing: no report, no message and no
-            // kill.
+            // When reporting is turned off, no report is sent; the error is logged and shown, and
+            // the process is ended.
             if (MOHID.Studio.Configuration.Configuration.CurrentConfiguration.SendBugReportAfterCrash)
             {
 
@@ -343,8 +343,21 @@ namespace MOHID.UI.Studio
                 }
 
                 // Kill ends the process at once, with no FormClosing handlers or finally blocks
-                // running. This only happens when crash reporting is enabled; otherwise the
-                // handler returns, and what follows depends on the thread that threw.
+                // running.
+                Process.GetCurrentProcess().Kill();
+            }
+            else
+            {
+                if (logger != null)
+                {
+                    logger.Fatal(message);
+                }
+
+                if (!Environment.HasShutdownStarted)
+                {
+                    MessageBox.Show("Sorry the application has crashed.\n" + message, "MOHID Studio has Crashed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+
                 Process.GetCurrentProcess().Kill();
             }
         }
