@@ -109,13 +109,14 @@ namespace MOHID.Operational.Business.GFS
                         DownloadGfsFile);
                     tries++;
                 }
+                bool allCompleted = downloadHelpers.All(x => x.DownloadCompleted);
                 downloadHelpers.Clear();
                 downloadHelpers = null;
                 downloadInProgress = false;
-                // Reaching the pass limit is reported as a failure and the cycle directory is
-                // removed. Directory.Delete without recursion throws IOException if files remain,
-                // which the outer catch handles.
-                if (tries == maxTries)
+                // Files still incomplete after the pass limit are reported as a failure and the
+                // cycle directory is removed. Directory.Delete without recursion throws
+                // IOException if files remain, which the outer catch handles.
+                if (!allCompleted)
                 {
                     if (Directory.Exists(baseDir))
                     {
@@ -304,10 +305,11 @@ namespace MOHID.Operational.Business.GFS
                     int day = Convert.ToInt32(atmosPath.Substring(6, 2));
                     int hour = Convert.ToInt32(atmosPath.Substring(8, 2));
                     DateTime instant = new DateTime(year, month, day, hour, 0, 0);
-                    // Files are taken in name order. Each file advances the time by 3 hours, which
+                    // Files are taken in forecast hour order (shorter names first, then name
+                    // order). Each file advances the time by 3 hours, which
                     // matches the download spacing.
                     foreach (string file in Directory.GetFiles(storageDirectory, "gfs.*")
-                         .OrderBy(x => x))
+                         .OrderBy(x => x.Length).ThenBy(x => x))
                     {
                         // air temperature
                         GridData airTemperatureData = getGridDataFromGFSFile(file, airTemp, GFSProperties.AirTemperature, pathToWgribTool, surfaceGrid);
@@ -393,6 +395,11 @@ namespace MOHID.Operational.Business.GFS
                 catch (InvalidDataException e)
                 {
                     logger.Warn("Invalid Grib File found.", e);
+                    if (hdfWriter != null)
+                    {
+                        HDFFileHandler.CloseWriter(hdfWriter);
+                        hdfWriter = null;
+                    }
                     //delete auxiliary file
                     try
                     {
@@ -410,6 +417,14 @@ namespace MOHID.Operational.Business.GFS
                     res = "Invalid Grib File found.";
                     return res;
 
+                }
+                finally
+                {
+                    if (hdfWriter != null)
+                    {
+                        HDFFileHandler.CloseWriter(hdfWriter);
+                        hdfWriter = null;
+                    }
                 }
 
                 // The writer must be closed before the temporary file is copied.
@@ -652,13 +667,13 @@ namespace MOHID.Operational.Business.GFS
                     // Shifts each row by half a turn of longitude so that the columns run from
                     // -180 instead of 0. On the 720 x 361 grid, input columns 0..359 go to
                     // 360..719 and columns 360..719 go to 0..359.
-                    if (j <= nLines - 2)
+                    if (j < nCells / 2)
                     {
-                        Iindex = (nLines - 1) + j;
+                        Iindex = (nCells / 2) + j;
                     }
                     else
                     {
-                        Iindex = j - (nLines - 1);
+                        Iindex = j - (nCells / 2);
                     }
                     res.Values[i, Iindex] = values[index];
                     res.Mapping[i, Iindex] = true;
