@@ -176,10 +176,10 @@ namespace MOHID.Operational.Business
 						sessionScope2.RollbackAndClose();
 						log.Error("Error on importing HDFs file: Rollback", e);
 						// Only removes a storage copy made in this run, never the source. After a
-						// move the copy is the only file left, so deleting it loses the file.
+						// move the copy is the only file left, so it is kept.
 						if (string.Compare(currentFile, fileName, StringComparison.InvariantCulture) != 0 &&
 							File.Exists(fileName) &&
-							(importFileConfiguration.CopyFileToStoreDirectory || importFileConfiguration.MoveFileToStoreDirectory))
+							importFileConfiguration.CopyFileToStoreDirectory)
 						{
 							FileHandler.DeleteFileSafe(fileName);
 							log.Info("Deleting file: " + fileName);
@@ -248,8 +248,14 @@ namespace MOHID.Operational.Business
 				{
 					var timeSeriesList = TimeSeriesHandler.GetFromASCIIFile(currentFile);
 
+					if (!timeSeriesList.Any())
+					{
+						log.Info("No time series found in file: " + currentFile + "\n");
+						continue;
+					}
+
 					// The storage name is prefixed with the first series' start and end dates, for
-					// example 20240101_20240107_st.txt. This throws if the file holds no series.
+					// example 20240101_20240107_st.txt. A file that holds no series is skipped.
 					string renamedFile = timeSeriesList[0].StartInstant.Value.ToString("yyyyMMdd") + "_" + timeSeriesList[0].EndInstant.Value.ToString("yyyyMMdd") + "_" + Path.GetFileName(currentFile);
 
 					using (ISessionScope sessionScope = BDManagerBaseClass.Instance.NewISessionScope(true))
