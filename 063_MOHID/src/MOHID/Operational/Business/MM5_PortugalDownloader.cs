@@ -43,6 +43,8 @@ namespace MOHID.Operational.Business
                 return Task.CompletedTask;
             }
             running = true;
+            try
+            {
             logger.Info("Starting MM5 Downloader");
             JobDataMap jData = context.MergedJobDataMap;
             ModelDomain model = null;
@@ -104,7 +106,11 @@ namespace MOHID.Operational.Business
                 }
             }
             logger.Info("Finishing MM5 Downloader");
-            running = false;
+            }
+            finally
+            {
+                running = false;
+            }
             return Task.CompletedTask;
         }
         
