@@ -319,8 +319,15 @@ namespace MOHID.Operational.Business
             string date = Path.GetFileName(targetDir);
 
             //Run the convert tool
-            if (RunConvertTool(date, Path.Combine(targetDir, "Mercator_" + date + ".hdf5"), targetDir))
-                return true;
+            try
+            {
+                if (RunConvertTool(date, Path.Combine(targetDir, "Mercator_" + date + ".hdf5"), targetDir))
+                    return true;
+            }
+            catch (Exception ex)
+            {
+                LogManager.GetLogger(typeof(MercatorDownloader)).Error("Error running convert tool", ex);
+            }
 
             return false;
 
