@@ -210,6 +210,7 @@ namespace MOHID.Operational.Business
                                 grids.Add(toStore);
                             }
                         }
+                        grids = grids.GroupBy(g => g.Instant).Select(g => g.First()).OrderBy(g => g.Instant).ToList();
                     }
                     else if (boundaryCondition.OrderedProviders[i] is ConstantValueFieldProvider)
                     {
