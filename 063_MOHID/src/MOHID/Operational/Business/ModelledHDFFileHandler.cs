@@ -359,8 +359,9 @@ namespace MOHID.Operational.Business
                             if (gridPoint == null)
                                 gridPoint = gridDataFile.Grid.GetGridPoint(localization);
 
-                            timeSeries.AddSeriesValue(new TimeSeriesValue(hdfDataSet.DataSetInstant,
-                                gridDataFile.Values[gridPoint.I, gridPoint.J]));
+                            if (gridPoint != null)
+                                timeSeries.AddSeriesValue(new TimeSeriesValue(hdfDataSet.DataSetInstant,
+                                    gridDataFile.Values[gridPoint.I, gridPoint.J]));
                         }
                         else if (hdfDataSet.Rank == 3)
                         {
@@ -370,8 +371,9 @@ namespace MOHID.Operational.Business
                             if (gridPoint == null)
                                 gridPoint = gridDataFile.Grid.GetGridPoint(localization);
 
-                            timeSeries.AddSeriesValue(new TimeSeriesValue(hdfDataSet.DataSetInstant, 
-                                gridDataFile.Values[gridPoint.I, gridPoint.J, hdf.NumberOfLayers - 1]));
+                            if (gridPoint != null)
+                                timeSeries.AddSeriesValue(new TimeSeriesValue(hdfDataSet.DataSetInstant, 
+                                    gridDataFile.Values[gridPoint.I, gridPoint.J, hdf.NumberOfLayers - 1]));
                         }
                         report++;
                         progress.Report(new Tuple<int, string>(Convert.ToInt32((report / filesCount) * 100), hdfDataSet.FullDataSetPath));
