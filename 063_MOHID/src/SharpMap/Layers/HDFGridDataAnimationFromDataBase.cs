@@ -67,12 +67,16 @@ namespace SharpMap.Layers
             lock (_lockObject)
             {
                 // The data set list is fetched on first use and refreshed at most once every ten
-                // minutes. Cached layers are named by data set ID, so they are cleared with each
-                // refresh and rebuilt from the new list.
+                // minutes. Cached layers are named by data set ID, so they are disposed and cleared
+                // with each refresh and rebuilt from the new list.
                 if (lastUpDateTime == null || lastUpDateTime < DateTime.Now.AddMinutes(-10))
                 {
                     _hdfDataSets = global::MOHID.Operational.Business.ModelledHDFFileHandler.GetDataSetsByModelDomainAndParameter(ModelDomain, ParameterName);
                     lastUpDateTime = DateTime.Now;
+                    foreach (var cachedLayer in Layers)
+                    {
+                        ((DisposableObject)cachedLayer).Dispose();
+                    }
                     Layers.Clear();
                 }
             }
@@ -192,10 +196,10 @@ namespace SharpMap.Layers
             }
         }
 
-        // NOTE: Not being observed whether the layer being removed is enabled or not.
+        // The enabled layer is never the one evicted.
         private FastGridDataLayer addLayerToCache(HDFDataSet nearestDataSet)
         {
-            lock (_cacheLocker)
+            lock (_lockObject)
             {
                 // Tries to find layer in cache
                 var newLayer = Layers.SingleOrDefault(x => x.LayerName == Convert.ToString(nearestDataSet.ID)) as FastGridDataLayer;
@@ -207,12 +211,12 @@ namespace SharpMap.Layers
 
                     if (newLayer != null)
                     {
-                        // The layer added first is evicted only when more than ten are already
-                        // cached, so the cache holds at most eleven right after an add.
+                        // The earliest-added disabled layer is evicted only when more than ten are
+                        // already cached, so the cache holds at most eleven right after an add.
                         if (Layers.Count > 10)
                         {
-                            var first = Layers.First();
-                            Layers.Remove(first);
+                            var first = Layers.FirstOrDefault(x => !x.Enabled);
+                            if (first != null) Layers.Remove(first);
                             if (first != null) ((DisposableObject)first).Dispose();
                         }
 
