@@ -162,14 +162,16 @@ namespace SharpMap.Layers
                     //cache other datasets
                     System.Threading.Tasks.Task.Factory.StartNew(() =>
                     {
-                        // Pairs X and Y by position, so both nearby lists must hold matching
-                        // instants in the same order.
+                        // Pairs each X data set with the Y data set of the same instant; X data
+                        // sets without one are skipped.
                         for (int i = 0; i < nearByDataSetsX.Count; i++)
                         {
                             // The nearest pair is already cached above.
                             if (nearByDataSetsX[i].ID != nearestDataSetX.ID)
                             {
-                                addLayerToCache(nearByDataSetsX[i], nearByDataSetsY[i]);
+                                var dataSetY = nearByDataSetsY.FirstOrDefault(y => y.DataSetInstant == nearByDataSetsX[i].DataSetInstant);
+                                if (dataSetY != null)
+                                    addLayerToCache(nearByDataSetsX[i], dataSetY);
                             }
                         }
                     });
@@ -179,7 +181,9 @@ namespace SharpMap.Layers
 
         private FastGridVectorFieldLayer addLayerToCache(HDFDataSet nearestDataSetX, HDFDataSet nearestDataSetY)
         {
-            // Background caching tasks reach the cache only through this lock, not _lockObject.
+            // Background caching tasks take _lockObject before this lock, in the same order as
+            // SetLayerVisibility.
+            lock (_lockObject)
             lock (_cacheLocker)
             {
                 // A cached layer is found by the X data set's ID, which loadLayerFromFile uses as
@@ -190,12 +194,13 @@ namespace SharpMap.Layers
                     layerFromFile = loadLayerFromFile(nearestDataSetX, nearestDataSetY);
                     if (layerFromFile != null)
                     {
-                        // Evicts the earliest-added layer once more than 10 are held, so the cache
+                        // Evicts the earliest-added disabled layer once more than 10 are held, so the cache
                         // never exceeds 11 layers.
                         if (Layers.Count > 10)
                         {
-                            var firstLayer = Layers.First();
-                            Layers.Remove(firstLayer);
+                            var firstLayer = Layers.FirstOrDefault(x => !x.Enabled);
+                            if (firstLayer != null)
+                                Layers.Remove(firstLayer);
                             if (firstLayer != null)
                                 firstLayer.Dispose();
                         }
@@ -289,7 +294,9 @@ namespace SharpMap.Layers
                         {
                             if (nearByDataSetsX[i].ID != nearestDataSetX.ID)
                             {
-                                addLayerToCache(nearByDataSetsX[i], nearByDataSetsY[i]);
+                                var dataSetY = nearByDataSetsY.FirstOrDefault(y => y.DataSetInstant == nearByDataSetsX[i].DataSetInstant);
+                                if (dataSetY != null)
+                                    addLayerToCache(nearByDataSetsX[i], dataSetY);
                             }
                         }
                     });
