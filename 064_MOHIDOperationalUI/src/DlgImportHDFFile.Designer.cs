@@ -51,7 +51,8 @@ namespace MOHID.Operational.UI
             bw_RunWorkerCompleted);
             importWorker.WorkerReportsProgress = true;
             // Run the background worker
-            importWorker.RunWorkerAsync();
+            importWorker.RunWorkerAsync(new object[] { this.kryptonTextBox1.Text, this.kryptonListBox1.Items.Cast<object>().ToList(), this.modelDomainBindingSource.Current, this.kryptonCheckBox1.Checked });
+            this.kryptonButton1.Enabled = false;
             this.kryptonHeaderGroup1.Enabled = false;
             this.kryptonHeaderGroup2.Enabled = false;
             this.kryptonHeaderGroup3.Enabled = false;
@@ -62,6 +63,7 @@ namespace MOHID.Operational.UI
         private void bw_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             this.kryptonHeaderGroup1.Enabled = true;
+            this.kryptonButton1.Enabled = true;
             this.kryptonHeaderGroup2.Enabled = true;
             this.kryptonHeaderGroup3.Enabled = true;
             this.progressBar1.Visible = false;
@@ -82,19 +84,23 @@ namespace MOHID.Operational.UI
 
             try
             {
-                double spinup = CalviNor.Utils.EnterData.ConvertToDouble(this.kryptonTextBox1.Text);
+                object[] args = (object[])e.Argument;
+                double spinup = CalviNor.Utils.EnterData.ConvertToDouble((string)args[0]);
+                var files = (System.Collections.Generic.List<object>)args[1];
+                var domain = args[2] as MOHID.Operational.Domain.ModelDomain;
+                bool extract = (bool)args[3];
                 System.ComponentModel.BackgroundWorker worker = sender as System.ComponentModel.BackgroundWorker;
                 int cnt = 0;
-                foreach (var hdfFile in kryptonListBox1.Items)
+                foreach (var hdfFile in files)
                 {
                     var hdfFileName = hdfFile as string;
-                    MOHID.Operational.Business.ModelledHDFFileHandler.InsertHDFFileIntoDB(hdfFileName, this.modelDomainBindingSource.Current as MOHID.Operational.Domain.ModelDomain, TimeSpan.FromHours(spinup));
-                    if (this.kryptonCheckBox1.Checked)
+                    MOHID.Operational.Business.ModelledHDFFileHandler.InsertHDFFileIntoDB(hdfFileName, domain, TimeSpan.FromHours(spinup));
+                    if (extract)
                     {
-                        MOHID.Operational.Business.ModelledHDFFileHandler.ExtractTimeseriesIntoDB(hdfFileName, this.modelDomainBindingSource.Current as MOHID.Operational.Domain.ModelDomain, TimeSpan.FromHours(spinup));
+                        MOHID.Operational.Business.ModelledHDFFileHandler.ExtractTimeseriesIntoDB(hdfFileName, domain, TimeSpan.FromHours(spinup));
                     }
                     cnt++;
-                    worker.ReportProgress( System.Convert.ToInt32( (double)cnt / (double)kryptonListBox1.Items.Count * 100.0), System.IO.Path.GetFileName(hdfFileName));
+                    worker.ReportProgress( System.Convert.ToInt32( (double)cnt / (double)files.Count * 100.0), System.IO.Path.GetFileName(hdfFileName));
                 }
             }
             catch(System.Exception ex)
