@@ -245,6 +245,8 @@ namespace MOHID.Operational.UI
 		private void btnEdit_Click(object sender, EventArgs e)
 		{
             BoundaryCondition bcOriginal = this.boundaryConditionBindingSource.Current as BoundaryCondition;
+			if (bcOriginal == null)
+				return;
 			if (new DlgBoundaryConditionAddOrEdit(this.scope, bcOriginal) { Editing = true }.ShowDialog() == DialogResult.OK)
             {
                 this.boundaryConditionBindingSource.ResetCurrentItem();
