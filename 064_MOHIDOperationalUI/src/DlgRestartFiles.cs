@@ -52,9 +52,11 @@ namespace MOHID.Operational.UI
             if (MessageBox.Show(Properties.Resources.DlgRestartFiles_btnRemove_Click_Remove_selected_restart_files_,
                     Properties.Resources.DlgRestartFiles_btnRemove_Click_Remove_Restart_Files, MessageBoxButtons.YesNoCancel,
                     MessageBoxIcon.Question) != DialogResult.Yes) return;
+            var restartFiles = new System.Collections.Generic.List<RestartFile>();
             foreach (DataGridViewRow dataGridViewRow in restartFileKryptonDataGridView.SelectedRows)
+                restartFiles.Add(dataGridViewRow.DataBoundItem as RestartFile);
+            foreach (var restartFile in restartFiles)
             {
-                var restartFile = dataGridViewRow.DataBoundItem as RestartFile;
 
                 // The file is detached from its domain first. A path already missing from disk is
                 // skipped, so the entry is still removed.
