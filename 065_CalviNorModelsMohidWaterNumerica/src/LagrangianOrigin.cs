@@ -387,13 +387,21 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
             {
                 if (prop.CanWrite)
                 {
-                    // The copy is shallow: LagrangianProperties, PositionCells,
-                    // PositionCoordinates and the oil and HNS objects are shared with the
-                    // original, so changing one changes both.
+                    // The copy is shallow: the oil and HNS objects and the property items are
+                    // shared with the original, so changing one changes both. The property list
+                    // and the position arrays are given their own copies below.
                     propsInfoObj[count].SetValue(obj, prop.GetValue(this, null), null);
                 }
                 count++;
             }
+
+            var clone = (LagrangianOrigin)obj;
+            if (this.LagrangianProperties != null)
+                clone.LagrangianProperties = new List<LagrangianProperty>(this.LagrangianProperties);
+            if (this.PositionCells != null)
+                clone.PositionCells = new List<int>(this.PositionCells).ToArray();
+            if (this.PositionCoordinates != null)
+                clone.PositionCoordinates = new List<double>(this.PositionCoordinates).ToArray();
 
             return obj;
         }
