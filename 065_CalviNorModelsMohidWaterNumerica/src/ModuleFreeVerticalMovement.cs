@@ -46,8 +46,9 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                     double propertyDouble = 0.0;
                     IList<double> propertyDoubles = new List<double>();
 
-                    // Read blocks are appended after the default entry, so reading a file that
-                    // also lists cohesive sediment gives two entries with that name.
+                    // A read block replaces an entry that was already present with the same name;
+                    // other blocks are appended.
+                    List<FreeVerticalMovementProperty> previousProperties = FreeVerticalMovementProperties.ToList();
                     while (inputData.ExtractBlock("<beginproperty>", "<endproperty>"))
                     {
                         // Scratch variables are shared across blocks and are only copied into
@@ -75,7 +76,9 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                         if (inputData.GetData("ML", ref propertyDouble)) { freeVerticalMovementProperty.ML = propertyDouble; }
                         if (inputData.GetData("M", ref propertyDouble)) { freeVerticalMovementProperty.M = propertyDouble; }
 
-                        FreeVerticalMovementProperties.Add(freeVerticalMovementProperty);
+                        int existingIndex = FreeVerticalMovementProperties.IndexOf(previousProperties.FirstOrDefault(p => p.Name == freeVerticalMovementProperty.Name));
+                        if (existingIndex >= 0) { FreeVerticalMovementProperties[existingIndex] = freeVerticalMovementProperty; }
+                        else { FreeVerticalMovementProperties.Add(freeVerticalMovementProperty); }
                     }
                 }
             }
