@@ -306,7 +306,7 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
             {
               origin.VarVelH = d;
             }
-            if (data.GetData("TURBV", ref str))
+            if (data.GetData("TURB_V", ref str) || data.GetData("TURBV", ref str))
             {
               origin.TurbV = str;
             }
