@@ -14,6 +14,7 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
 
         #region Gerais
         public IList<TideGauge> TideGauges { get; set; }
+        private TideGauge defaultGauge;
         #endregion
 
         #region Constructor
@@ -26,14 +27,15 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
             TideGauges = new List<TideGauge>();
             TideGauge tide = new TideGauge();
             TideGauges.Add(tide);
+            defaultGauge = tide;
         }
         
         #endregion
         
         /// <summary>
         /// Appends one gauge per gauge block to TideGauges. The default gauge from the constructor
-        /// stays in the list, so loading into a new instance gives one more gauge than the file
-        /// holds.
+        /// is removed from the list when the first gauge block is read, so loading into a new
+        /// instance gives as many gauges as the file holds.
         /// </summary>
         public string ReadFromFile(string fileName)
         {
@@ -83,6 +85,11 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                         }
                         // The new gauge starts empty of components, so only the components present
                         // in the file are kept.
+                        if (defaultGauge != null)
+                        {
+                            TideGauges.Remove(defaultGauge);
+                            defaultGauge = null;
+                        }
                         TideGauges.Add(tide);
                     }
 
