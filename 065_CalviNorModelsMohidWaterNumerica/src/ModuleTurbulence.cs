@@ -54,7 +54,7 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
 
         /// <summary>
         /// Loads the turbulence options and returns the exception message, or an empty string on
-        /// success. MODTURB and CONST_MIXING_LENGTH_HORIZONTAL are written by WriteToFile but not
+        /// success. CONST_MIXING_LENGTH_HORIZONTAL is written by WriteToFile but not
         /// read back here.
         /// </summary>
         public string ReadFromFile(string fileName)
@@ -66,8 +66,10 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                 {
                     bool tempBool = false;
                     double tempDouble = 0;
+                    string tempString = "";
                     IList<double> tempDoubleList = new List<double>();
                     
+                    if (ed.GetData("MODTURB", ref tempString)) ModTurb = tempString;
                     if (ed.GetData("MLD", ref tempBool)) Mld = tempBool;
                     if (ed.GetData("MLD_BOTTOM", ref tempBool)) MldBottom = tempBool;
                     if (ed.GetData("CONTINUOUS", ref tempBool)) Continuous = tempBool;
