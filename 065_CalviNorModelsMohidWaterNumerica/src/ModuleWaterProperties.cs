@@ -230,6 +230,7 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                         ed.SetData("REMAIN_CONSTANT", property.RemainConstant);
                         ed.SetData("ADVECTION_DIFFUSION", property.AdvectionDiffusion);
                         ed.SetData("DISCHARGES", property.Discharges);
+                        ed.SetData("SURFACE_FLUXES", property.SurfaceFluxes);
                         // A minimum of -99 or below, including the constructor default, counts as
                         // unset.
                         if (property.MinValue > -99) ed.SetData("MIN_VALUE", property.MinValue);
