@@ -99,7 +99,8 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
         #endregion
         /// <summary>
         /// Loads the general keys and the wave property blocks, and returns the exception message
-        /// or an empty string. Properties are appended to the existing list.
+        /// or an empty string. Properties are appended to the existing list; one that has the name of a
+        /// property already there replaces it.
         /// </summary>
         public string ReadFromFile(string fileName)
         {
@@ -111,6 +112,8 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                     bool tempBool = false;
                     string tempString = "";
                     IList<double> tempDoubleList = new List<double>();
+                    // A read block replaces a property that was already present with the same name.
+                    List<WavesProperty> previousProperties = WavesProperties.ToList();
 
                     if (ed.GetData("TIME_SERIE", ref tempBool)) TimeSerie = tempBool;
                     if (ed.GetData("TIME_SERIE_LOCATION", ref tempString)) TimeSeriesLocation = tempString;
@@ -123,8 +126,8 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                                                              {"wave direction"     ,"<begin_wavedirection>"   , "<end_wavedirection>"},
                                                              {"wave length"        ,"<begin_wavelength>"      , "<end_wavelength>" },
                                                              {"wave period"        ,"<begin_waveperiod>"      , "<end_waveperiod>" },
-                                                             {"radiation stress X" ,"<begin_radiationstress_x>", "<end_radiationstress_x>"},
-                                                             {"radiation stress Y" ,"<begin_radiationstress_y>", "<end_radiationstress_y>"} };
+                                                             {"radiation stress X" ,"<begin_radiationstressX>", "<end_radiationstressX>"},
+                                                             {"radiation stress Y" ,"<begin_radiationstressY>", "<end_radiationstressY>"} };
                     for (int ii = 0; ii < waveProperties.GetLength(0); ii++)
                     {
                         // Every block of one kind is read before the buffer is rewound for the
@@ -138,6 +141,7 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                             if (ed.GetData("FILENAME", ref tempString)) property.FileName = tempString;
                             if (ed.GetData("DEFAULTVALUE", ref tempDoubleList)) property.DefaultValue = tempDoubleList;
                             if (ed.GetData("REMAIN_CONSTANT", ref tempBool)) property.RemainConstant = tempBool;
+                            WavesProperties.Remove(previousProperties.FirstOrDefault(p => p.Name == property.Name));
                             WavesProperties.Add(property);
                         }
                         ed.RewindBuffer();
@@ -168,15 +172,14 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                         ed.SetData("TIME_SERIE_LOCATION", TimeSeriesLocation);
                     }
                     ed.SetData("OUTPUT_TIME", OutputTime);
-                    // SingleOrDefault throws when two properties share the name, and the save then
-                    // returns that message.
-                    bool waveDir = WavesProperties.SingleOrDefault(i => i.Name == "wave direction") != null;
+                    // Each flag is true when at least one property has the name.
+                    bool waveDir = WavesProperties.Any(i => i.Name == "wave direction");
                     ed.SetData("WAVE_DIRECTION", waveDir);
-                    bool waveHeight = WavesProperties.SingleOrDefault(i => i.Name == "wave height") != null;
+                    bool waveHeight = WavesProperties.Any(i => i.Name == "wave height");
                     ed.SetData("WAVE_HEIGHT", waveHeight);
-                    bool waveLength = WavesProperties.SingleOrDefault(i => i.Name == "wave length") != null;
+                    bool waveLength = WavesProperties.Any(i => i.Name == "wave length");
                     ed.SetData("WAVE_LENGTH", waveLength);
-                    bool wavePeriod = WavesProperties.SingleOrDefault(i => i.Name == "wave period") != null;
+                    bool wavePeriod = WavesProperties.Any(i => i.Name == "wave period");
                     ed.SetData("WAVE_PERIOD", wavePeriod);
                     ed.Save();
 
