@@ -36,6 +36,7 @@ namespace CalviNor.RiskManagement.Business
             RiskType riskType = null;
             //aux variables
             IList<string> files, dbfFiles;
+            IList<string> downloadedFiles = new List<string>();
             IList<AreaAtRisk> aaRs;
             IList<GeoReferenceBase> geos;
             IList<AreaAtRisk> aarsToAdd;
@@ -98,6 +99,7 @@ namespace CalviNor.RiskManagement.Business
                         if (fileDate > DateTime.Now.AddDays(days))
                         {
                             fTP.Download(Configuration.CurrentConfiguration.FTPDirectory + file, path, true);
+                            downloadedFiles.Add(path);
                             countFiles += 1;
                             //trato dos dados deste .dbf
                             DbaseFileReader reader = new DbaseFileReader(path);
@@ -112,7 +114,16 @@ namespace CalviNor.RiskManagement.Business
                                 // Column 0 holds the area code matched against
                                 // GeoReferenceBase.Description; column 13 holds the numeric risk
                                 // level.
-                                int riskLevel = Convert.ToInt32(row[13]);
+                                int riskLevel;
+                                try
+                                {
+                                    riskLevel = Convert.ToInt32(row[13]);
+                                }
+                                catch (Exception ex)
+                                {
+                                    log.Warn("Invalid risk level (AreaCode = " + areaCode + ").\n", ex);
+                                    continue;
+                                }
                                 // The status is dated a day and a half after the file date, e.g.
                                 // 05-03 00:00 becomes 06-03 12:00.
                                 DateTime dt = fileDate.AddDays(1.5);
@@ -133,6 +144,8 @@ namespace CalviNor.RiskManagement.Business
                                         if (aar == null)
                                         {
                                             GeoReferenceBase g = geos.Where(a => a.Description == areaCode).SingleOrDefault();
+                                            if (g == null)
+                                                throw new KeyNotFoundException("No geographic reference for area code " + areaCode);
                                             aar = new AreaAtRisk(g, riskType);
                                             aarsToAdd.Add(aar);
                                         }
@@ -170,6 +183,8 @@ namespace CalviNor.RiskManagement.Business
                     catch(Exception e)
                     {
                         log.Error("Download Failed of file " + file, e);
+                        if (File.Exists(path))
+                            File.Delete(path);
                     }
                     }
                 }
@@ -215,6 +230,10 @@ namespace CalviNor.RiskManagement.Business
             catch (Exception e)
             {
                 log.Error("Error saving data in database!", e);
+                // Local copies from this run are removed so the files are fetched again.
+                foreach (string downloaded in downloadedFiles)
+                    if (File.Exists(downloaded))
+                        File.Delete(downloaded);
             }
 
 
