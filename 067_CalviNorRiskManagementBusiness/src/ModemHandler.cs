@@ -60,15 +60,24 @@ namespace CalviNor.RiskManagement.Business
                 if (comm.IsOpen())
                 {
                         // Every message in SIM storage is read and then deleted, so each is
-                        // returned only once; if a delete throws, the whole call returns null and
-                        // the messages read so far are lost.
+                        // returned only once; if a delete throws, the error is logged and that
+                        // message stays in storage to be read again, the others are returned.
                         DecodedShortMessage[] messages = comm.ReadMessages(PhoneMessageStatus.All, "SM");
+                        var deleted = new System.Collections.Generic.List<DecodedShortMessage>();
                         foreach (DecodedShortMessage message in messages)
                         {
-                            comm.DeleteMessage(message.Index, "SM");
+                            try
+                            {
+                                comm.DeleteMessage(message.Index, "SM");
+                                deleted.Add(message);
+                            }
+                            catch (Exception deleteError)
+                            {
+                                log.Error("Error deleting message: " + deleteError.ToString());
+                            }
                         }
 
-                        return messages;
+                        return deleted.ToArray();
                 }
                 else
                 {
