@@ -78,6 +78,11 @@ namespace CalviNor.RiskManagement.Business
                 if (areaAtRisk.LastStatus == null || (areaAtRisk.LastStatus != null && DateTime.Compare(dateMessage, areaAtRisk.LastStatus.Date) > 0))
                 {
                     RiskLevel risk = riskManagementDAL.RiskLevel.GetRiskLevel(level, RiskType.RiskTypes.Urban);
+                    if (risk == null)
+                    {
+                        log.Warn("No urban risk level " + level.ToString() + " for " + arrData[1] + ".");
+                        return;
+                    }
                     areaAtRisk.AddNewState(new RiskStatus(dateMessage, risk));
                     scope.SaveOrUpdate(areaAtRisk);
 
@@ -85,9 +90,9 @@ namespace CalviNor.RiskManagement.Business
                         + "/" + DateTimeManager.Instance.Now.Year.ToString() + ": " + risk.Level.ToString() + " in " + arrData[1] + ".");
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                log.Warn("Area at Risk not found: " + arrData[1]);
+                log.Warn("Area at Risk not found: " + arrData[1], e);
             }
         }
 
