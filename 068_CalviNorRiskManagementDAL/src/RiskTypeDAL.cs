@@ -24,7 +24,7 @@ namespace CalviNor.RiskManagement.DAL
             AreaAtRisk ar = new AreaAtRisk();
             
             // Gives the statuses at one level across all dates and areas.
-            return Scope.Session.CreateQuery("select from RiskStatus rs " +
+            return Scope.Session.CreateQuery("select rs from RiskStatus rs " +
                 "where rs.RiskLevel.Level = :p")
                 .SetInt32("p",level)
                 .List<RiskStatus>();
