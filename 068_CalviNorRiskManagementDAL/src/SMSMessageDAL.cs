@@ -40,7 +40,7 @@ namespace CalviNor.RiskManagement.DAL
             ICriteria criteria = Scope.Session.CreateCriteria(typeof(SMSMessage));
             criteria.Add(Restrictions.Eq("SMSMessageType", SMSMessage.SMSMessageTypes.Outbox));
             criteria.Add(Restrictions.Eq("PhoneNumber", phoneNumber));
-            criteria.Add(Restrictions.Like("Message", "PNT"));
+            criteria.Add(Restrictions.Like("Message", "PNT", MatchMode.Anywhere));
             return criteria.UniqueResult<SMSMessage>();
         }
     }
