@@ -367,8 +367,15 @@ namespace CalviNor.RiskManagement.Domain
             XmlSerializer srz = new XmlSerializer(typeof(Configuration));
 
             StreamReader sr = File.OpenText(file);
-            Configuration ret = (Configuration)srz.Deserialize(sr);
-            sr.Close();
+            Configuration ret;
+            try
+            {
+                ret = (Configuration)srz.Deserialize(sr);
+            }
+            finally
+            {
+                sr.Close();
+            }
             return ret;
         }
 
