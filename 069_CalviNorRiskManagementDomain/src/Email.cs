@@ -38,9 +38,9 @@ namespace CalviNor.RiskManagement.Domain
             get { return message; }
             set
             {
-                // Longer text keeps its first 4000 characters; null stays null.
+                // Longer text keeps its first 3999 characters; null stays null.
                 if (value != null)
-                    message = value.Substring(0, Math.Min(value.Length, 4000));
+                    message = value.Substring(0, Math.Min(value.Length, 3999));
                 else message = value;
             }
         }
