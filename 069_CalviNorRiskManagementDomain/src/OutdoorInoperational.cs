@@ -52,9 +52,9 @@ namespace CalviNor.RiskManagement.Domain
             get { return description; }
             set
             {
-                // Longer text keeps its first 4000 characters; null stays null.
+                // Longer text keeps its first 3999 characters; null stays null.
                 if (value != null)
-                    description = value.Substring(0, Math.Min(value.Length, 4000));
+                    description = value.Substring(0, Math.Min(value.Length, 3999));
                 else description = value;
             }
         }
