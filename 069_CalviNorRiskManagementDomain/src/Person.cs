@@ -46,7 +46,7 @@ namespace CalviNor.RiskManagement.Domain
             set
             {
                 if (value != null)
-                    description = value.Substring(0, Math.Min(value.Length, 4000));
+                    description = value.Substring(0, Math.Min(value.Length, 3999));
                 else description = value;
             }
         }
