@@ -55,10 +55,10 @@ namespace CalviNor.Shared.Business
                         double x = Convert.ToDouble(lineData_[0], provider);
                         double y = Convert.ToDouble(lineData_[1], provider);
                         double h = 0.0;
-                        // The third token is only read as the height when the upper bound exceeds
-                        // 2, that is, when the line has at least four tokens. Otherwise the height
+                        // The third token is read as the height when the upper bound is at least
+                        // 2, that is, when the line has at least three tokens. Otherwise the height
                         // stays 0.0.
-                        if(lineData_.GetUpperBound(0) > 2)
+                        if(lineData_.GetUpperBound(0) >= 2)
                             h = Convert.ToDouble(lineData_[2], provider);
                         listOfCoordinates.Add(new Coordinate(x, y, h));
                         i++;
@@ -277,9 +277,7 @@ namespace CalviNor.Shared.Business
             {
                 NamedGeometryCollection collection = NamedGeometryCollection.Load(namedGeometryFile);
                 EnterData enterData = new EnterData(lineFile, System.IO.FileAccess.Write);
-                // All line strings go into this single begin/end block, one coordinate per line,
-                // with nothing between them to mark where one line ends and the next begins.
-                enterData.WriteLine("<begin_line>");
+                // Each line string goes into its own begin/end block, one coordinate per line.
 
                 // number format with a dot as decimal separator
                 System.Globalization.NumberFormatInfo provider = new System.Globalization.NumberFormatInfo();
@@ -290,6 +288,7 @@ namespace CalviNor.Shared.Business
                     if (geometry.Geometry is ILineString)
                     {
                         ILineString line = geometry.Geometry as ILineString;
+                        enterData.WriteLine("<begin_line>");
                         foreach (ICoordinate coordinate in line.Coordinates)
                         {
                             // Z is written as the third column even though the line reader ignores
@@ -298,10 +297,10 @@ namespace CalviNor.Shared.Business
                                 coordinate.Y.ToString(provider) + " "
                                 + coordinate.Z.ToString(provider));
                         }
+                        enterData.WriteLine("<end_line>");
                     }
                 }
 
-                enterData.WriteLine("<end_line>");
                 enterData.Save();
 
                 return true;
@@ -327,9 +326,8 @@ namespace CalviNor.Shared.Business
             {
                 NamedGeometryCollection collection = NamedGeometryCollection.Load(namedGeometryFile);
                 EnterData enterData = new EnterData(lineFile, System.IO.FileAccess.Write);
-                // All polygons share one block. Only the exterior ring is written, and its closing
+                // Each polygon gets its own block. Only the exterior ring is written, and its closing
                 // coordinate repeats the first one.
-                enterData.WriteLine("<beginpolygon>");
 
                 // number format with a dot as decimal separator
                 System.Globalization.NumberFormatInfo provider = new System.Globalization.NumberFormatInfo();
@@ -340,6 +338,7 @@ namespace CalviNor.Shared.Business
                     if (geometry.Geometry is IPolygon)
                     {
                         IPolygon polygon = geometry.Geometry as IPolygon;
+                        enterData.WriteLine("<beginpolygon>");
                         // Interior rings (holes) are not written.
                         foreach (ICoordinate coordinate in polygon.ExteriorRing.Coordinates)
                         {
@@ -347,10 +346,10 @@ namespace CalviNor.Shared.Business
                                 coordinate.Y.ToString(provider) + " "
                                 + coordinate.Z.ToString(provider));
                         }
+                        enterData.WriteLine("<endpolygon>");
                     }
                 }
 
-                enterData.WriteLine("<endpolygon>");
                 enterData.Save();
 
                 return true;
