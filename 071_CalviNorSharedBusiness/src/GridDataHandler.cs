@@ -221,7 +221,7 @@ namespace CalviNor.Shared.Business
             {
                 for (int j = 0; j < drainageDirection.Grid.JUB; j++)
                 {
-                    if (drainageDirection.Mapping[i, j])
+                    if (drainageDirection.Mapping[i, j] && drainageDirection.Values[i, j] != NODRAINAGE_)
                     {
                         GridPoint gridTarget = TargetPoint(drainageDirection.Values[i, j], i, j);
                         // Follows the drainage chain downstream from every mapped cell and adds
@@ -231,15 +231,12 @@ namespace CalviNor.Shared.Business
                         while (GridPointInGrid(drainageDirection.Grid, gridTarget) && drainageDirection.Mapping[gridTarget.I, gridTarget.J])
                         {
                             flowAccum.Values[gridTarget.I, gridTarget.J]++;
-                            gridTarget = TargetPoint(drainageDirection.Values[gridTarget.I, gridTarget.J], gridTarget.I, gridTarget.J);
-                            // TargetPoint returns the same cell for NODRAINAGE_, so a sink has to
-                            // be counted here and the walk stopped. Without this the while loop
-                            // would keep incrementing the sink and never end.
-                            if (GridPointInGrid(drainageDirection.Grid, gridTarget) && drainageDirection.Values[gridTarget.I, gridTarget.J] == NODRAINAGE_)
-                            {
-                                flowAccum.Values[gridTarget.I, gridTarget.J]++;
+                            // TargetPoint returns the same cell for NODRAINAGE_, so the walk stops
+                            // once a sink has been counted. Without this the while loop would keep
+                            // incrementing the sink and never end.
+                            if (drainageDirection.Values[gridTarget.I, gridTarget.J] == NODRAINAGE_)
                                 break;
-                            }
+                            gridTarget = TargetPoint(drainageDirection.Values[gridTarget.I, gridTarget.J], gridTarget.I, gridTarget.J);
                         }
 
                     }
@@ -509,7 +506,14 @@ namespace CalviNor.Shared.Business
                         }
                     }
                 }
-                depressionsID.SaveAs(@"d:\temp\depressionsID.dat");
+                try
+                {
+                    depressionsID.SaveAs(@"d:\temp\depressionsID.dat");
+                }
+                catch (Exception saveException)
+                {
+                    Console.WriteLine(saveException.ToString());
+                }
 
                 // Analyse Depression Outlets
                 bool joined = true;
@@ -707,7 +711,7 @@ namespace CalviNor.Shared.Business
 
             foreach (GridDataPoint gdp in dep.GetDepressionPoints())
             {
-                if (!gdp.Equals(dep.CenterPoint))
+                if (!gdp.Equals(dep.CenterPoint) && !flowPath.Contains(gdp))
                 {
                     double selfDistance;
                     if (dtm.Grid.GeographicCoordinates)
@@ -1442,7 +1446,8 @@ namespace CalviNor.Shared.Business
                 // over a cell the line passes through.
                 var line = NetTopologySuite.Densify.Densifier.Densify(g.Geometry, cellSize / 4) as ILineString;
 
-                var startPoint = gridData.Grid.GetGridPoint(line.StartPoint); 
+                var startPoint = line.Coordinates.Select(c => gridData.Grid.GetGridPoint(c)).FirstOrDefault(p => p != null);
+                if (startPoint == null) continue;
                 GridDataPoint gdp = gridData.GetGridDataPoint(startPoint);
                 double val = gdp.Value;
                 IList<GridDataPoint> gridDataPointValuesCareful = new List<GridDataPoint>();
