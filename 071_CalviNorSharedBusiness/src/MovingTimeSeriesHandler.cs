@@ -26,6 +26,7 @@ namespace CalviNor.Shared.Business
             count++;
           }
         }
+        scope.SaveOrUpdate( msDB );
       }
       // Number of series added, 0 when all already existed or the temporary station had none.
       return count;
