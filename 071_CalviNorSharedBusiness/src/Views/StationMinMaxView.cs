@@ -47,10 +47,10 @@ namespace CalviNor.Shared.Business.Views
         }
 
         /// <summary>
-        /// This option is a separate field from the one set by the constructor, which is the one
+        /// This option is the same field as the one set by the constructor, which is the one
         /// the formatting reads.
         /// </summary>
-        public bool ShowDetectionLimit { private get => showDetectionLimitOption; set => showDetectionLimitOption = value; }
+        public bool ShowDetectionLimit { private get => showDetectionLimit; set => showDetectionLimit = value; }
         public string NumericDisplayFormat { get => numericDisplayFormat; private set => numericDisplayFormat = value; }
 
         public string MinValue
