@@ -133,5 +133,10 @@ namespace CalviNor.EnvironmentalMonitoring.Domain
       return false;
     }
 
+    public override int GetHashCode()
+    {
+      return this.CyvolorID.GetHashCode();
+    }
+
   }  
 }
