@@ -131,15 +131,14 @@ namespace CalviNor.Shared.Domain
         public string SectionValueX
         {
             // Returns one space-separated value per point, with a trailing space. The getter
-            // formats with the current culture while the setter parses with ".", so a round trip
-            // only works where the culture uses ".".
+            // formats with the invariant culture, which matches the "." the setter parses with.
             get
             {
                 string retVal = "";
 
                 for (int i = 0; i < sectionValues.Count; i++)
                 {
-                    retVal += sectionValues[i].X.ToString() + " ";
+                    retVal += sectionValues[i].X.ToString(System.Globalization.CultureInfo.InvariantCulture) + " ";
                 }
 
                 return retVal;
@@ -169,7 +168,7 @@ namespace CalviNor.Shared.Domain
 
                 for (int i = 0; i < sectionValues.Count; i++)
                 {
-                    retVal += sectionValues[i].Y.ToString() + " ";
+                    retVal += sectionValues[i].Y.ToString(System.Globalization.CultureInfo.InvariantCulture) + " ";
                 }
 
                 return retVal;
