@@ -452,12 +452,22 @@ namespace CalviNor.Shared.Domain
         {
    
             string tmpfilename = System.IO.Path.GetTempFileName();
+            string originalFileName = fileName;
+            byte[] gridDataFile;
 
-            SaveAs(tmpfilename);
+            try
+            {
+                SaveAs(tmpfilename);
+                gridDataFile = System.IO.File.ReadAllBytes(tmpfilename);
+            }
+            finally
+            {
+                fileName = originalFileName;
+                System.IO.File.Delete(tmpfilename);
+            }
 
             int inSize = 0, midSize = 0, outSize = 0;
 
-            byte[] gridDataFile = System.IO.File.ReadAllBytes(tmpfilename);
             inSize = gridDataFile.Length;
 
             MemoryStream output = new MemoryStream(gridDataFile.Length);
