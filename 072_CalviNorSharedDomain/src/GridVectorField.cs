@@ -190,6 +190,7 @@ namespace CalviNor.Shared.Domain
         {
             minValue = double.MaxValue;
             maxValue = double.MinValue;
+            object sync = new object();
             // Every row writes the shared minValue and maxValue from its own thread.
             System.Threading.Tasks.Parallel.For(0, Grid.IUB,
                 (int i) => {
@@ -198,8 +199,11 @@ namespace CalviNor.Shared.Domain
                         if (Mapping[i, j])
                         {
                             double modulus = GetModulus(i, j);
-                            minValue = Math.Min(minValue, modulus);
-                            maxValue = Math.Max(maxValue, modulus);
+                            lock (sync)
+                            {
+                                minValue = Math.Min(minValue, modulus);
+                                maxValue = Math.Max(maxValue, modulus);
+                            }
                         }
                     }
                 });
