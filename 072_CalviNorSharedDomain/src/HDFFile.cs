@@ -316,6 +316,17 @@ namespace CalviNor.Shared.Domain
         }
 
         /// <summary>
+        /// Hash code consistent with Equals.
+        /// </summary>
+        /// <returns></returns>
+        public override int GetHashCode()
+        {
+            if (this.ID != 0)
+                return this.ID.GetHashCode();
+            return base.GetHashCode();
+        }
+
+        /// <summary>
         /// Destructor
         /// </summary>
         ~HDFFile()
