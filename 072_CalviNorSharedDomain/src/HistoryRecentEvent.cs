@@ -41,10 +41,9 @@ namespace CalviNor.Shared.Domain
             }
             set
             {
-                // Keeps at most 4000 characters, one more than the mapped length of 3999, so a
-                // 4000-character value can still exceed the column.
+                // Keeps at most 3999 characters, the mapped length of the column.
                 if (value != null)
-                    description = value.Substring(0, Math.Min(value.Length, 4000));
+                    description = value.Substring(0, Math.Min(value.Length, 3999));
                 else
                     description = value;
             }
