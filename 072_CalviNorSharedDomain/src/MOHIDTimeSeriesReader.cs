@@ -316,6 +316,8 @@ namespace CalviNor.Shared.Domain
             // line.
             List<Parameter> returnValue = new List<Parameter>();
 
+            myEnterData.RewindBuffer();
+
             bool found = myEnterData.ExtractBlock("<BeginTimeSerie>", "<EndTimeSerie>");
             if (found)
             {
