@@ -53,7 +53,7 @@ namespace CalviNor.Shared.Domain
                 string temp = "";
                 for (int i = 0; i < sectionValues.Count; i++)
                 {
-                    temp += sectionValues[i].X.ToString() + " ";
+                    temp += sectionValues[i].X.ToString(System.Globalization.CultureInfo.InvariantCulture) + " ";
                 }
                 return temp;
             }
@@ -78,7 +78,7 @@ namespace CalviNor.Shared.Domain
                 string temp = "";
                 for (int i = 0; i < sectionValues.Count; i++)
                 {
-                    temp += sectionValues[i].Y.ToString() + " ";
+                    temp += sectionValues[i].Y.ToString(System.Globalization.CultureInfo.InvariantCulture) + " ";
                 }
                 return temp;
             }
