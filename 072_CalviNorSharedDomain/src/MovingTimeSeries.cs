@@ -301,6 +301,11 @@ namespace CalviNor.Shared.Domain
                 return false;
         }
 
+        public override int GetHashCode()
+        {
+            return this.ID.GetHashCode();
+        }
+
         #endregion
     }
 }
