@@ -306,9 +306,9 @@ namespace CalviNor.Shared.Domain
                         double x = Convert.ToDouble(theItems[0], nfi);
                         double y = Convert.ToDouble(theItems[1], nfi);
                         double z = 0;
-                        // GetUpperBound(0) > 2 means at least four items, so with exactly "x y z"
-                        // Z is ignored and stays 0.
-                        if (theItems.GetUpperBound(0) > 2) z = Convert.ToDouble(theItems[2], nfi);
+                        // GetUpperBound(0) > 1 means at least three items; with only "x y"
+                        // Z stays 0.
+                        if (theItems.GetUpperBound(0) > 1) z = Convert.ToDouble(theItems[2], nfi);
                         coordinateList.Add(new Coordinate(x, y, z));
                         index++;
                     }
@@ -396,12 +396,11 @@ namespace CalviNor.Shared.Domain
 
         public static bool IsGeometryFile(string fileName)
         {
-            // Any load error counts as "not a geometry file", but an unknown extension returns
-            // null without throwing and so still counts as one.
+            // Any load error, or a null result from Load, counts as "not a geometry file".
             try
             {
                 NamedGeometryCollection ncc = NamedGeometryCollection.Load(fileName);
-                return true;
+                return ncc != null;
             }
             catch (Exception e)
             {
