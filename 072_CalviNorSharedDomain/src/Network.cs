@@ -248,9 +248,9 @@ namespace CalviNor.Shared.Domain
         {
             using (EnterData ed = new EnterData(fileName, FileAccess.Write, true))
             {
-                // Only 1 or 2 is written, so coordinate types 3 and 5 are saved as 2, and type 4
-                // as 1.
-                ed.WriteLine("COORDINATE_TYPE", ((GeographicCoordinates) ? 1 : 2));
+                // The coordinate type is written as it is, so the loader restores the same
+                // projection.
+                ed.WriteLine("COORDINATE_TYPE", coord_tip);
                 if (coord_tip == 2) ed.WriteLine("ZONE", utmZone);
                 foreach (NetworkNode node in Nodes)
                 {
