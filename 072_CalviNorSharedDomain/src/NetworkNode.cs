@@ -264,6 +264,11 @@ namespace CalviNor.Shared.Domain
                 crossSection.TopWidth = tempDouble;
                 DNet.GetData("HEIGHT", ref tempDouble);
                 crossSection.Height = tempDouble;
+                // BottomLevel is derived from the section's terrain level, so the bottom read back
+                // sets that level (bottom plus height); without BOTTOM_LEVEL it is the node's.
+                tempDouble = terrainValue - crossSection.Height;
+                DNet.GetData("BOTTOM_LEVEL", ref tempDouble);
+                crossSection.TerrainLevel = tempDouble + crossSection.Height;
                 
                 // A zero terrain level is treated as unset and rebuilt as section bottom plus
                 // height, e.g. bottom 10 and height 2.5 give 12.5.
@@ -324,7 +329,7 @@ namespace CalviNor.Shared.Domain
                 DNet.WriteLine("SING_COEF", singCoef);
 
             DNet.WriteLine("TERRAIN_LEVEL", terrainValue);
-            // BOTTOM_LEVEL is written but not read back by the file constructor.
+            // BOTTOM_LEVEL is read back by the file constructor only for trapezoidal sections.
             DNet.WriteLine("BOTTOM_LEVEL", crossSection.BottomLevel);
 
             if (crossSection.SectionType == CrossSection.CrossSectionTypes.Trapezoidal)
