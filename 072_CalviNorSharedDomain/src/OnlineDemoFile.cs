@@ -151,7 +151,7 @@ namespace CalviNor.Shared.Domain
             // A null or empty URL takes the default image without any network call.
             if (string.IsNullOrEmpty(this.ImageURL))
             {
-                this.Image = this.DEFAULT_IMAGE;
+                this.Image = this.DEFAULT_IMAGE ?? Resources.GridData;
             }
             else
             {
@@ -167,7 +167,10 @@ namespace CalviNor.Shared.Domain
 
                         using (System.IO.MemoryStream ms = new System.IO.MemoryStream(data))
                         {
-                            this.Image = Image.FromStream(ms);
+                            using (Image img = Image.FromStream(ms))
+                            {
+                                this.Image = new Bitmap(img);
+                            }
                         }
                     }
                 }
