@@ -65,7 +65,8 @@ namespace MOHID.Studio.Business
             scope.CommitWithoutClose();
 
             var fastZip = new FastZip();
-            fastZip.ExtractZip(@"C:\Users\DemoUser\Documents\MOHID\00.zip", @"E:\temp\", "");
+            var zipPath = Path.Combine(Path.GetDirectoryName(projPathToBinFile), Path.GetFileNameWithoutExtension(projPathToBinFile)) + ".zip";
+            fastZip.ExtractZip(zipPath, rootDirectory, "");
 
             return proj;
         }
