@@ -53,9 +53,9 @@ namespace MOHID.Studio.Business
 
 
                 // The attribute must be a string; commas become dots, e.g. "12,5" gives "12.5",
-                // before conversion with the current culture.
+                // before conversion with the invariant culture.
                 var strZ = ((string)fdr[ZColumnName]).Replace(",", ".");
-                double ZLevel = Convert.ToDouble(strZ);
+                double ZLevel = Convert.ToDouble(strZ, System.Globalization.CultureInfo.InvariantCulture);
                 for (int i = 0; i < ZLevels.NumPoints; i++)
                 {
 
@@ -220,8 +220,7 @@ namespace MOHID.Studio.Business
             GridData srfGridData = new GridData(grd);
 
 
-            // The bounds exclude IUB and JUB, so the last row and column are neither initialised
-            // nor filled here.
+            // Values is sized IUB by JUB, so these bounds cover every cell.
             for (int i_index = 0; i_index < grd.IUB; i_index++)
             {
                 for (int j_index = 0; j_index < grd.JUB; j_index++)
@@ -284,8 +283,8 @@ namespace MOHID.Studio.Business
                     IPoint p = grd.CenterPoint(i_index, j_index);
 
 
-                    // Throws when no geometry was collected.
-                    if (geometries[index].Contains(p))
+                    // Skipped when no geometry was collected.
+                    if (geometries.Count > 0 && geometries[index].Contains(p))
                     {
                         srfGridData.Values[i_index, j_index] = (double)geometries[index].UserData;
                     }
@@ -376,7 +375,7 @@ namespace MOHID.Studio.Business
                     IPoint p = grd.CenterPoint(i_index, j_index);
 
 
-                    if (geometries[index].Contains(p))
+                    if (geometries.Count > 0 && geometries[index].Contains(p))
                     {
                         srfGridData.Values[i_index, j_index] = (double)geometries[index].UserData;
                     }
