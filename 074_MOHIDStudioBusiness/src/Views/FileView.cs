@@ -97,11 +97,11 @@ namespace MOHID.Studio.Business.Views
                     {
                         FileInfo fileInfo = new FileInfo(FullFileName);
                         long fileSize = fileInfo.Length / 1024;
-                        // The thresholds count 1000 units but the displayed values divide by 1024,
+                        // The thresholds count 1024 units, matching the displayed values,
                         // so 1,000,000 KB shows as "976 MB".
-                        if (fileSize < 1000)
+                        if (fileSize < 1024)
                             return (fileInfo.Length / 1024).ToString() + " KB";
-                        else if (fileSize/1000 < 1000)
+                        else if (fileSize/1024 < 1024)
                             return (fileInfo.Length / 1024 / 1024).ToString() + " MB";
                         else
                             return (fileInfo.Length / 1024 / 1024 / 1024).ToString() + " GB";
