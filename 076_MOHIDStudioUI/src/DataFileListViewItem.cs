@@ -47,14 +47,21 @@ namespace MOHID.Studio.UI
             else if (group.Header == group.ListView.Groups[1].Header)
             {
                 this.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem(this, module.HDFFileName));
-                // There is no existence check here, unlike the input branch, so a missing results
-                // file makes the FileInfo.Length read below throw.
-                this.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem(this,System.IO.File.GetLastAccessTime(module.HDFFileName).ToString()));
+                // As in the input branch, a missing results file shows placeholders.
+                if (System.IO.File.Exists(module.HDFFileName))
+                {
+                    this.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem(this,System.IO.File.GetLastAccessTime(module.HDFFileName).ToString()));
 
-                System.IO.FileInfo fi = new System.IO.FileInfo(module.HDFFileName);
+                    System.IO.FileInfo fi = new System.IO.FileInfo(module.HDFFileName);
 
-                // Integer division rounds down: 5,000,000 bytes shows "4 Mb".
-                this.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem(this,(fi.Length / 1024 / 1024).ToString() + " Mb"));
+                    // Integer division rounds down: 5,000,000 bytes shows "4 Mb".
+                    this.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem(this,(fi.Length / 1024 / 1024).ToString() + " Mb"));
+                }
+                else
+                {
+                    this.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem(this, "---"));
+                    this.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem(this, "---"));
+                }
 
                 this.ImageIndex = 2;
             }
