@@ -390,7 +390,7 @@ namespace MOHID.Studio.UI
             {
                 int index = treeView1.SelectedNode.Nodes.Count - 1;
                 // Skip project nodes
-                while (treeView1.SelectedNode.Nodes[index] is ProjectTreeNode)
+                while (index >= 0 && treeView1.SelectedNode.Nodes[index] is ProjectTreeNode)
                     index--;
 
                 treeView1.SelectedNode.Nodes.Insert(index + 1, new SimulationTreeNode(sim.Project, sim));
