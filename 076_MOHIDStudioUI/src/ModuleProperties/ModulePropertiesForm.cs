@@ -281,6 +281,9 @@ namespace MOHID.Studio.UI.ModuleProperties
             {
                 for (int i = selection.StartPosition.Line; i <= selection.EndPosition.Line; i++)
                 {
+                    if (i == selection.EndPosition.Line && selection.EndPosition.Column == 0)
+                        continue;
+
                     // Only a "!" at column 0 is removed, one per call, so lines that were
                     // commented twice need two passes.
                     int idx = textEditorControl1.ActiveTextAreaControl.Document.PositionToOffset(new TextLocation(0, i));
