@@ -745,14 +745,13 @@ namespace MOHID.Studio.UI.Tools
                 {
                     p.Start();
                     StringBuilder sb = new StringBuilder();
-                    do
-                    {
-                    }
-                    while (!p.HasExited);
+                    var stdoutTask = p.StandardOutput.ReadToEndAsync();
+                    var stderrTask = p.StandardError.ReadToEndAsync();
+                    p.WaitForExit();
 
-                    // Both streams are read only after the process has exited.
-                    sb.Append(p.StandardOutput.ReadToEnd());
-                    sb.Append(p.StandardError.ReadToEnd());
+                    // Both streams are read while the process runs and collected after it exits.
+                    sb.Append(stdoutTask.Result);
+                    sb.Append(stderrTask.Result);
 
                     if (!sb.ToString().Contains("error"))
                     {
