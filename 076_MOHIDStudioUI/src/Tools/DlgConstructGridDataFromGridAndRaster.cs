@@ -169,10 +169,12 @@ namespace MOHID.Studio.UI.Tools
                 progressIndicator.ProgressChanged += new EventHandler<Tuple<int, string>>(this.progressIndicator_ProgressChanged);
 
                 PresistableLayer rasterLayer = this.presistableLayerBindingSourceXYZ.Current as PresistableLayer;
+                IList<PresistableLayer> polygonLayers = this.selectedPolygonLayers;
+                String outputFileName = fileNameTextBox.Text;
                 try
                 {
                     await Task.Factory.StartNew(() =>
-                        GenerateGridDataFromRaster(grid, fillValue, this.selectedPolygonLayers, rasterLayer, fileNameTextBox.Text, minimumValue, progressIndicator, cts.Token)
+                        GenerateGridDataFromRaster(grid, fillValue, polygonLayers, rasterLayer, outputFileName, minimumValue, progressIndicator, cts.Token)
                     );
 
                     // The result is added to the map only when the run was not cancelled and the
