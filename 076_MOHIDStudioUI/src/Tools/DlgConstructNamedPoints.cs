@@ -133,6 +133,7 @@ namespace MOHID.Studio.UI.Tools
                         points.Add(new NamedPoint(p.X, p.Y, p.Z, ng.Name));
                     }
                 }
+                refreshTempLayerDataSource();
             }
 
             // Handlers are hooked before the binding source gets its data so the first current-row
@@ -224,9 +225,12 @@ namespace MOHID.Studio.UI.Tools
             // disabled but still read.
             point.Z = NumberConverter.ConvertToDouble(kryptonTextBox1.Text);
             // X and Y are rounded to the number of decimals in the up-down control, 4 by default:
-            // 123.456789 becomes 123.4568. The name uses the count after earlier removals, so it
-            // can repeat an existing name.
-            NamedPoint p = new NamedPoint(Math.Round(point.X, (int)kryptonNumericUpDown1.Value), Math.Round(point.Y, (int)kryptonNumericUpDown1.Value), point.Z, "Point_" + (points.Count + 1).ToString());
+            // 123.456789 becomes 123.4568. The name starts from the count and skips names already
+            // in use.
+            int n = points.Count + 1;
+            while (points.Any(q => q.Name == "Point_" + n.ToString()))
+                n++;
+            NamedPoint p = new NamedPoint(Math.Round(point.X, (int)kryptonNumericUpDown1.Value), Math.Round(point.Y, (int)kryptonNumericUpDown1.Value), point.Z, "Point_" + n.ToString());
             points.Add(p);
             namedPointBindingSource.DataSource = new SortableBindingList<NamedPoint>(points);
             refreshTempLayerDataSource();
