@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using CalviNor.GIS.LayerManager;
 using CalviNor.GIS.LayerManager.Style;
@@ -185,7 +186,15 @@ namespace MOHID.Studio.UI.Tools
                 //get outlet point
                 NamedGeometryProvider p = (NamedGeometryProvider) ((VectorLayer) geoTempLayer.Layer).DataSource;
                 //find the correct point 
-                var outletGridPoint = grid.GridData.Grid.GetGridPoint(p.NamedGeometryCollection.NamedGeometries[0].Geometry as IPoint);
+                var outletPoint = p.NamedGeometryCollection.NamedGeometries.Count > 0
+                    ? p.NamedGeometryCollection.NamedGeometries[0].Geometry as IPoint
+                    : new Point(x, y);
+                var outletGridPoint = grid.GridData.Grid.GetGridPoint(outletPoint);
+                if (outletGridPoint == null)
+                {
+                    MessageBox.Show("Pick the outlet on the map, inside the grid.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
                 //write it to the file
                 //+1 is needed to correct the index of the grid point
@@ -255,19 +264,26 @@ namespace MOHID.Studio.UI.Tools
             progressBarForTools.Value = 0;
             progressBarForTools.Visible = true;
 
+            var output = new StringBuilder();
+            var error = new StringBuilder();
+            p1.OutputDataReceived += (s, a) => { if (a.Data != null) lock (output) output.AppendLine(a.Data); };
+            p1.ErrorDataReceived += (s, a) => { if (a.Data != null) lock (error) error.AppendLine(a.Data); };
             //start
             p1.Start();
+            p1.BeginOutputReadLine();
+            p1.BeginErrorReadLine();
             //wait up to 60 seconds
-            p1.WaitForExit(60000);
+            if (p1.WaitForExit(60000))
+                p1.WaitForExit();
             //write stdout
-            richTextBox1.Text = p1.StandardOutput.ReadToEnd();
-            richTextBox1.Text += p1.StandardError.ReadToEnd();
+            lock (output) richTextBox1.Text = output.ToString();
+            lock (error) richTextBox1.Text += error.ToString();
             //stop updating progress bar
             progressBarForTools.Visible = false;
             kryptonLabel3.Text = Resources.DlgDelineateBasin_kryptonButton5_Click_Status;
             // Result layers are loaded only when the program reports exit code 0. Otherwise only
             // its text output is shown.
-            if (p1.ExitCode == 0)
+            if (p1.HasExited && p1.ExitCode == 0)
             {
                 //lets open the files
                 try
