@@ -267,9 +267,16 @@ namespace MOHID.Studio.UI.Tools
                 // All inputs are read and converted on the UI thread, so the worker only gets
                 // plain values and paths.
                 var minWaterColumn = EnterData.ConvertToDouble(kryptonTextBox3.Text);
-                var minAdjacentCells = Convert.ToInt32(kryptonTextBox4.Text);
+                int minAdjacentCells;
+                if (!int.TryParse(kryptonTextBox4.Text, out minAdjacentCells))
+                    {
+                    MessageBox.Show(@"Min number of cells must be an integer.", @"Error", MessageBoxButtons.OK,
+                        MessageBoxIcon.Error);
+                    return;
+                    }
                 var RefWaterLevel = EnterData.ConvertToDouble(kryptonTextBox5.Text);
                 var polygonsSelect = kryptonRadioPolygonSelect.Checked;
+                var polygonLayers = selectedPolygonLayers;
 
                 // The session is used only to read the simulation and project. It is disposed
                 // before the long processing starts.
@@ -351,6 +358,16 @@ namespace MOHID.Studio.UI.Tools
                         }
                     }
                 outputShapeFile = Path.Combine(kryptonTextBox2.Text, "FloodAnalysis.shp");
+
+                var t = LayerManager.GetLayerByName("FloodAnalysis");
+                // GetLayerByName may find nothing. The run is blocked only when the layer found is
+                // loaded in the layer manager.
+                if (LayerManager.Layers.Contains(t))
+                    {
+                    MessageBox.Show(@"Flood Analysis layer is open in MOHID Studio. Remove it before continuing",
+                        @"Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                    }
                 if (File.Exists(outputShapeFile))
                     {
                     // FloodAnalysis.* covers every sidecar file of the old shapefile, so no stale
@@ -361,16 +378,6 @@ namespace MOHID.Studio.UI.Tools
                         {
                         File.Delete(s);
                         }
-                    }
-
-                var t = LayerManager.GetLayerByName("FloodAnalysis");
-                // GetLayerByName may find nothing. The run is blocked only when the layer found is
-                // loaded in the layer manager.
-                if (LayerManager.Layers.Contains(t))
-                    {
-                    MessageBox.Show(@"Flood Analysis layer is open in MOHID Studio. Remove it before continuing",
-                        @"Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
                     }
 
                 // The input group is locked while the task runs. The button stays enabled so it
@@ -388,7 +395,7 @@ namespace MOHID.Studio.UI.Tools
                     // the worker is rethrown here and shown in the catch.
                     await Task.Factory.StartNew(() => ProcessFloodRisk(dtmFile, outputShapeFile, waterColumnFile, velocityFile,
                         floodRiskFile, minWaterColumn, minAdjacentCells, RefWaterLevel, waterColumnFileProcessed, waterLevelFileProcessed, velocityFileProcessed,
-                        floodRiskFileProcessed, selectedPolygonLayers, polygonsSelect, IsMOHIDLandSimulation, progressIndicator));
+                        floodRiskFileProcessed, polygonLayers, polygonsSelect, IsMOHIDLandSimulation, progressIndicator));
                     // The map is refreshed only after a successful run.
                     LayerManager.ForceRefresh(true, false);
                     }
