@@ -219,9 +219,11 @@ namespace MOHID.Studio.UI.Tools
                 var gridData = ((FastGridDataLayer)((PresistableLayer)presistableLayerBindingSource.Current).Layer).GridData;
                 var outputFileName = fileNameTextBox.Text;
                 var radius = Convert.ToInt32(kryptonNumericUpDown1.Value);
-                var filterFactor = Convert.ToDouble(kryptonTextBox1.Text);
+                double filterFactor;
+                if (!double.TryParse(kryptonTextBox1.Text, out filterFactor)) filterFactor = -1;
                 var nValue = Convert.ToInt32(kryptonNumericUpDown2.Value);
-                var tValue = Convert.ToDouble(kryptonTextBoxTvalue.Text);
+                double tValue;
+                if (!double.TryParse(kryptonTextBoxTvalue.Text, out tValue)) tValue = -1;
 
                 if (kryptonRadioButtonSimple.Checked)
                 {
@@ -261,10 +263,16 @@ namespace MOHID.Studio.UI.Tools
                                 {
                                     // The list is created lazily, so polygons stays null when the
                                     // whole-grid option is chosen or no ticked layer yields a
-                                    // polygon. Only IPolygon features are added; multipolygon
-                                    // features are not.
+                                    // polygon. Multipolygon features add each of their polygons.
                                     if (polygons == null) polygons = new List<IPolygon>();
                                     polygons.Add((ff.Geometry as IPolygon));
+                                }
+                                else if (ff.Geometry as IMultiPolygon != null)
+                                {
+                                    var multi = ff.Geometry as IMultiPolygon;
+                                    if (polygons == null) polygons = new List<IPolygon>();
+                                    for (int i = 0; i < multi.NumGeometries; i++)
+                                        polygons.Add((IPolygon)multi.GetGeometryN(i));
                                 }
                             }
                         }
@@ -273,6 +281,11 @@ namespace MOHID.Studio.UI.Tools
                         // the grid is bound to.
                         count++;
                     }
+                }
+                if (kryptonRadioButton2.Checked && polygons == null)
+                {
+                    MessageBox.Show("No polygon was selected.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
                 }
                 // The input groups are locked while the task runs. The run button's group stays
                 // enabled so it can cancel.
