@@ -165,11 +165,19 @@ namespace CalviNor.VehicleTracking.Business.AISHUB
 
                     // ETA is read at fixed offsets as month, day, hour and minute, e.g. "03-15
                     // 14:30". Text shorter than 11 characters or with non-digits at those places
-                    // throws and stops the whole import.
-                    int tokens1 = Convert.ToInt32(vessel.ETA.Substring(0, 2));
-                    int tokens2 = Convert.ToInt32(vessel.ETA.Substring(3, 2));
-                    int tokens3 = Convert.ToInt32(vessel.ETA.Substring(6, 2));
-                    int tokens4 = Convert.ToInt32(vessel.ETA.Substring(9, 2));
+                    // is treated as no ETA.
+                    int tokens1 = 0, tokens2 = 0, tokens3 = 0, tokens4 = 0;
+                    try
+                    {
+                        tokens1 = Convert.ToInt32(vessel.ETA.Substring(0, 2));
+                        tokens2 = Convert.ToInt32(vessel.ETA.Substring(3, 2));
+                        tokens3 = Convert.ToInt32(vessel.ETA.Substring(6, 2));
+                        tokens4 = Convert.ToInt32(vessel.ETA.Substring(9, 2));
+                    }
+                    catch (Exception)
+                    {
+                        tokens1 = 0;
+                    }
 
                     // A month or day of zero means no ETA, and the voyage's ETA is then stored as
                     // null.
@@ -230,7 +238,7 @@ namespace CalviNor.VehicleTracking.Business.AISHUB
                         Longitude = Convert.ToDouble(vessel.LONGITUDE),
                         Latitude = Convert.ToDouble(vessel.LATITUDE),
                         Course = (vessel.HEADING < 360) ? vessel.HEADING : -99,     // 360 es si no esta disponible el rumbo
-                        Speed = (Convert.ToDouble(vessel.SOG) < 102.4) ? Convert.ToDouble(vessel.SOG) : -99,         // 102.3 es si no esta disponible la velocidad
+                        Speed = (Convert.ToDouble(vessel.SOG) < 102.3) ? Convert.ToDouble(vessel.SOG) : -99,         // 102.3 es si no esta disponible la velocidad
                         VehicleStatusType = VehiclePosition.GetTypeFromAIVDMProtocol(vessel.NAVSTAT),
                         UpdateDateTime = DateTime.Parse(vessel.TIME, EnterData.CultureInfoUS, DateTimeStyles.AssumeUniversal)
                     });
