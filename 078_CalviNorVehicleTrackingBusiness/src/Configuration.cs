@@ -218,10 +218,11 @@ namespace CalviNor.VehicleTracking.Business
                 catch (Exception)
                 {
                     // The fallback object is not stored in the cache, so every call that lands
-                    // here builds defaults and writes the file again.
+                    // here builds defaults and, when no file exists yet, writes it.
                     Configuration defaultConfig = new Configuration();
                     defaultConfig.setDefaultValues();
-                    defaultConfig.Save();
+                    if (!File.Exists(DefaultConfigFile))
+                        defaultConfig.Save();
                     return defaultConfig;
                 }
             }
