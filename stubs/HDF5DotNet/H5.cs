@@ -95,6 +95,14 @@ namespace HDF5DotNet
             Native.Check(Native.H5Oget_info2(objectId.Id, info, 1 /* H5O_INFO_BASIC */), "H5Oget_info");
             return new H5ObjectInfo((H5ObjectType)BitConverter.ToInt32(info, 16));
         }
+
+        /// <summary>Information about the object that name (relative to loc) refers to.</summary>
+        public static H5ObjectInfo getInfoByName(H5LocId loc, string name)
+        {
+            byte[] info = new byte[256];
+            Native.Check(Native.H5Oget_info_by_name2(loc.Id, name, info, 1 /* H5O_INFO_BASIC */, 0), "H5Oget_info_by_name " + name);
+            return new H5ObjectInfo((H5ObjectType)BitConverter.ToInt32(info, 16));
+        }
     }
 
     public static class H5D

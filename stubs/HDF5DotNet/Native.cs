@@ -27,6 +27,7 @@ namespace HDF5DotNet
                                                                        ulong n, byte[] name, UIntPtr size, long lapl);
 
         [DllImport(Lib)] internal static extern int H5Oget_info2(long loc, byte[] info, uint fields);
+        [DllImport(Lib)] internal static extern int H5Oget_info_by_name2(long loc, string name, byte[] info, uint fields, long lapl);
 
         [DllImport(Lib)] internal static extern long H5Dopen2(long loc, string name, long dapl);
         [DllImport(Lib)] internal static extern long H5Dcreate2(long loc, string name, long type, long space, long lcpl, long dcpl, long dapl);
