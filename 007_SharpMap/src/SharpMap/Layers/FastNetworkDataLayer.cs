@@ -405,7 +405,7 @@ namespace SharpMap.Layers {
                     fdr[5] = (upNode.CrossSection == null) ? -99 : upNode.CrossSection.TopWidth;
                     fdr[6] = (upNode.CrossSection == null) ? -99 : upNode.CrossSection.BottomWidth;
                     fdr[7] = (upNode.CrossSection == null) ? -99 : upNode.CrossSection.Height;
-                    fdr["Instant"] = this.Instant;
+                    fdr["Instant"] = this.Instant.HasValue ? (object)this.Instant.Value : DBNull.Value;
                     if (valueColumn != null)
                         fdr["Value"] = NetworkData.ReachValues[reach.ID - 1];
                     fdr.Geometry = reach.NTSLine;
