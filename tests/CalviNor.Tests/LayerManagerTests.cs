@@ -174,6 +174,45 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void MouseCoordinatesOnAUtmMap_AreConvertedFromTheMapProjection()
+        {
+            var wgs84 = DotSpatial.Projections.KnownCoordinateSystems.Geographic.World.WGS1984;
+            var utm29 = DotSpatial.Projections.ProjectionInfo.FromProj4String("+proj=utm +zone=29 +ellps=WGS84 +datum=WGS84 +units=m +no_defs");
+            var lm = new LayerManager(800, 600) { ProjectionInfo = utm29, TransformMouseCoordinatesToWGS84 = true };
+            // Lisbon, given in the map's UTM 29N metres as the mouse reports it.
+            var lisbon = new Coordinate(-9.14, 38.71);
+            var onMap = DotSpatial.Projections.GeometryTransform.TransformCoordinate(lisbon, wgs84, utm29);
+
+            var shown = lm.GetTransformedCoordiante(onMap);
+
+            Assert.Equal(lisbon.X, shown.X, 6);
+            Assert.Equal(lisbon.Y, shown.Y, 6);
+        }
+
+        [Fact]
+        public void NetworkDataLayerQuery_FindsTheReachThatCrossesASmallBox()
+        {
+            // Three nodes joined by two reaches (1 -> 2 -> 3), with a value on each reach.
+            string dnt = Path.Combine(dir, "river.dnt");
+            var text = new List<string> { "COORDINATE_TYPE : 1" };
+            double[][] nodes = { new[] { -9.0, 38.0 }, new[] { -8.9, 38.1 }, new[] { -8.8, 38.15 } };
+            for (int n = 0; n < 3; n++)
+                text.AddRange(new[] { "<BeginNode>", "ID : " + (n + 1), "COORDINATES : " + nodes[n][0].ToString(CultureInfo.InvariantCulture) + " " + nodes[n][1].ToString(CultureInfo.InvariantCulture), "TERRAIN_LEVEL : " + (30 - 10 * n), "<EndNode>" });
+            for (int r = 1; r <= 2; r++)
+                text.AddRange(new[] { "<BeginReach>", "ID : " + r, "UPSTREAM_NODE : " + r, "DOWNSTREAM_NODE : " + (r + 1), "<EndReach>" });
+            File.WriteAllLines(dnt, text);
+            var data = new NetworkData { Network = new Network(dnt), ReachValues = new List<double> { 1.5, 2.5 }, Instant = new DateTime(2024, 1, 1) };
+            var layer = new FastNetworkDataLayer("river", data);
+
+            // A click box around the middle of the first reach, smaller than the reach.
+            var found = new SharpMap.Data.FeatureDataSet();
+            layer.ExecuteIntersectionQuery(new Envelope(-8.955, -8.945, 38.045, 38.055), found);
+
+            var row = Assert.Single(found.Tables[0].Rows.Cast<System.Data.DataRow>());
+            Assert.Equal(1.5, (double)row["Value"]);
+        }
+
+        [Fact]
         public void MonitoringStationsKml_HasEachStationAtItsCoordinates()
         {
             var f = new GeometryFactory();
