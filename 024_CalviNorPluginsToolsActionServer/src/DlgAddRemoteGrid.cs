@@ -131,7 +131,15 @@ namespace CalviNor.Plugins.Tools.ActionServer
                 }
                 finally
                 {
-                    EndRemoteCall();
+                    if (!IsDisposed)
+                    {
+                        EndRemoteCall();
+                    }
+                }
+
+                if (IsDisposed)
+                {
+                    return;
                 }
 
                 cancelClose = false;
