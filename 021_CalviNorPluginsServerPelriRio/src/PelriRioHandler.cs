@@ -737,17 +737,17 @@ namespace CalviNor.Plugins.Server.PelriRio
                             }
                             catch (Exception ex)
                             {
-                                // On a failed conversion or insert, only the HDF5 output is
-                                // removed. The .nc file stays, so the check at the start of the
-                                // method stops this cycle from being retried.
+                                // On a failed conversion or insert, both the HDF5 output and the
+                                // .nc file are removed, so a later run retries this cycle.
                                 logger.Warn("Error converting or inserting MOHID File: " + histPath, ex);
                                 if (File.Exists(histPath))
                                     File.Delete(histPath);
+                                deleteDestinationFile();
+                                throw;
                             }
 #endregion
 
-                            // This reports success even when the conversion above failed and only
-                            // a warning was logged.
+                            // Reached only when the conversion and insert succeeded.
                             progress.Report(new Tuple<int, string>(100, "Finished - Success"));
                         }
                         else
