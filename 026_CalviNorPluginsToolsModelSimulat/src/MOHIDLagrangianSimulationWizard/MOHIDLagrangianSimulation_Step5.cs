@@ -221,7 +221,17 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
 				// await touches controls, so it has to resume on the UI thread. The field is
 				// replaced with a new list, so rows already in the selected list are kept unless
 				// the new list is empty.
-				availableAtmosphereModelDomains = await Task.Factory.StartNew(() => GetAvailableDomains());
+				try
+				{
+					availableAtmosphereModelDomains = await Task.Factory.StartNew(() => GetAvailableDomains());
+				}
+				catch (Exception ex)
+				{
+					_connectionToDBActive = false;
+					kryptonLabelDBConnection.Text = "";
+					MessageBoxHandler.ShowErrorMessage(ex.Message, "Atmosphere Model Domains");
+					return;
+				}
 				_connectionToDBActive = false;
 				kryptonLabelDBConnection.Text = "";
 
