@@ -194,7 +194,17 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 this.kryptonLabelDBConnection.Text = "Loading from DB...";
                 _connectionToDBActive = true;
                 var task = Task.Factory.StartNew(()=> GetAvailableDomains());
-                await task;
+                try
+                {
+                    await task;
+                }
+                catch (Exception ex)
+                {
+                    _connectionToDBActive = false;
+                    this.kryptonLabelDBConnection.Text = "";
+                    MessageBoxHandler.ShowErrorMessage(ex.Message, "Waves Model Domains");
+                    return;
+                }
                 // The field now points at a new list returned by the query. The first list, given
                 // to the grid in the constructor, is no longer used.
                 availableWavesModelDomains = task.Result;
