@@ -614,9 +614,9 @@ namespace Garsaza.Business
             {
                 try
                 {
-                    // Only a successful load is kept in config. The defaults built in the catch
-                    // below are returned but never stored, so every later read tries the file
-                    // again until one load succeeds.
+                    // A successful load is kept in config. Defaults built in the catch below are
+                    // kept only when no file exists; for an unreadable file every later read tries
+                    // the file again until one load succeeds.
                     if (config == null)
                         config = Deserialize(DefaultConfigFile);
                     return config;
@@ -624,13 +624,17 @@ namespace Garsaza.Business
                 catch (Exception )
                 {
                     // Every failure lands here: a missing file from File.OpenText, XML that does
-                    // not parse, or a root element that is not a Configuration. The defaults then
-                    // overwrite that same file, so the contents of an unreadable file are lost.
+                    // not parse, or a root element that is not a Configuration. The defaults are
+                    // written only when no file exists, so an unreadable file is left as it is.
                     Configuration newConfig = new Configuration();
                     newConfig.setDefaultValues();
                     // If writing the default file fails, that exception leaves this catch block
                     // and reaches the caller, and no configuration is returned.
-                    newConfig.Save();
+                    if (!File.Exists(DefaultConfigFile))
+                    {
+                        newConfig.Save();
+                        config = newConfig;
+                    }
                     return newConfig;
                 }
             }
