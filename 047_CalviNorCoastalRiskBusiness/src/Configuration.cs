@@ -737,8 +737,8 @@ namespace CalviNor.CoastalRisk.Business
                 }
                 catch (Exception)
                 {
-                    // Any failure to read replaces the file with a full set of defaults. A file
-                    // that is only partly broken is therefore overwritten and its values are lost.
+                    // Any failure to read gives a full set of defaults. They are written only when
+                    // no file exists, so a file that cannot be read is left as it is.
                     _config = new Configuration();
 
                     // This must run before Save, or the written file would hold null lists and
@@ -749,7 +749,7 @@ namespace CalviNor.CoastalRisk.Business
                     // exception escapes the property getter. Nothing is cached in that case,
                     // because _config is assigned before Save but the exception leaves the getter.
                     // The next call therefore tries the read again.
-                    _config.Save();
+                    if (!File.Exists(DefaultConfigFile)) _config.Save();
 
                     return _config;
                 }
