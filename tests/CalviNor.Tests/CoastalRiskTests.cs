@@ -320,5 +320,27 @@ namespace CalviNor.Tests
                 Assert.Null(RiskOf(new CoastalRiskDAL(scope).VesselRisk.GetByTimeWindow(reported, DateTime.Now), tanker));
             Assert.Empty(StoredZoneRisks(zone));
         }
+
+        // A particle (.tro) file of the drift model holds one block per output time, each a count line and its particles.
+        [Fact]
+        public void EveryParticleBlockOfADriftFileIsRead()
+        {
+            AddZone(-9.0, 3, 4, 0);
+            Func<double[], string> writeTro = masses =>
+            {
+                var text = new StringBuilder("TRO\r\nNAME : spill\r\nLATITUDE : 42.0\r\nLONGITUDE : -9.1\r\nVOLUME : 100\r\nDATE : 2021.06.02.12.00.00.\r\n"
+                    + "DENSITY : 900\r\nOIL_TYPE : crude\r\nAPI : 30\r\nINITIAL_MASS : 100\r\n\r\n\r\n");
+                for (int block = 0; block < masses.Length; block++)
+                    text.Append("1\r\n1 " + block + " 42.0 -9.01 110 0 0 0 0 0 1 900 0 0 0 0 0 0 " + masses[block] + "\r\n");
+                string file = Path.Combine(folder, Guid.NewGuid().ToString("N") + ".tro");
+                File.WriteAllText(file, text.ToString());
+                return file;
+            };
+
+            // The most mass reaching the zone at one time counts: that of the fourth block.
+            double lastBlockOnly = OilSpillHandler.ReadingFileContent(writeTro(new[] { 10.0 }), 1);
+            Assert.True(lastBlockOnly > 0);
+            Assert.Equal(1, OilSpillHandler.ReadingFileContent(writeTro(new[] { 1.0, 1.0, 1.0, 10.0 }), 1) / lastBlockOnly, 9);
+        }
     }
 }
