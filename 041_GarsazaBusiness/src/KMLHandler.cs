@@ -64,7 +64,8 @@ namespace Garsaza.Business
                             // the first "</Folder>" after its "<Folder>".
                             foreach (Match match2 in myRegex2.Matches(match.Value.Substring(5)))
                             {
-
+                                try
+                                {
 
                                 KMLParserView temp = new KMLParserView();
 
@@ -124,6 +125,11 @@ namespace Garsaza.Business
                                     temp.SocioEconomicIndexStr = result2.Split('-')[0].Substring(39).Trim();
 
                                     kmlInformation.Add(temp);
+                                }
+                                }
+                                catch (Exception exItem)
+                                {
+                                    log.Error("Parse KML minor error detected!", exItem);
                                 }
                             }
                         }
