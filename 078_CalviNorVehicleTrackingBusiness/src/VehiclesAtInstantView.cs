@@ -43,11 +43,11 @@ namespace CalviNor.VehicleTracking.Business
 
 				foreach (var item in groupByVessel)
 				{
-					// skip vessels without a valid dead weight:
-					Vessel vessel = (Vessel)(object)item.Key;
+					// skip vehicles that are no vessel and vessels without a valid dead weight:
+					Vessel vessel = item.Key as Vessel;
 					// Zero, negative or fractional dead weight all count as invalid and drop the
 					// vehicle from both lists.
-					if (vessel.DeadWeight < 1d)
+					if (vessel == null || vessel.DeadWeight < 1d)
 					{
 						continue;
 					}
