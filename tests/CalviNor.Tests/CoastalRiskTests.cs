@@ -321,6 +321,30 @@ namespace CalviNor.Tests
             Assert.Empty(StoredZoneRisks(zone));
         }
 
+        [Fact]
+        public void APositionOfAVehicleThatIsNoVesselIsSkippedAndTheVesselsAreStillRated()
+        {
+            var instant = new DateTime(2021, 6, 3, 12, 0, 0);
+            AddZone(-9.0, 3, 4, 0);
+            var buoy = new Vehicle { UniqueIdentification = "buoy " + tag };
+            buoy.AddNewPosition(new VehiclePosition(-9.4, 42.0, 0, 0, VehiclePosition.VehicleStatusTypes.Unknown, instant));
+            using (ISessionScope scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                scope.Save(buoy);
+            Vessel tanker = AddVessel(Vessel.VesselTypes.TankerTypes, 100000, -9.5, 42.0, instant);
+            try
+            {
+                IList<VesselRisk> returned;
+                CoastalRiskHandler.DetermineVesselRisk(instant, true, config, null, CancellationToken.None, out returned);
+
+                Assert.NotNull(RiskOf(StoredRisks(instant), tanker));
+            }
+            finally
+            {
+                using (ISessionScope scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                    scope.Session.Delete(scope.Session.Get<Vehicle>(buoy.ID));
+            }
+        }
+
         // A particle (.tro) file of the drift model holds one block per output time, each a count line and its particles.
         [Fact]
         public void EveryParticleBlockOfADriftFileIsRead()
