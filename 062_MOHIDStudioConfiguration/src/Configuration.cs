@@ -275,8 +275,8 @@ namespace MOHID.Studio.Configuration
         private static Configuration config = null;
         /// <summary>
         /// Loads the file once and caches the result. If reading fails, for example because the
-        /// file is missing or the XML is invalid, a default instance is returned and written over
-        /// the file. That instance is not cached, so the next access reads the newly written file.
+        /// file is missing or the XML is invalid, a default instance is returned, and written only
+        /// when no file exists. That instance is not cached, so the next access reads the file again.
         /// If that save throws, the exception leaves this getter.
         /// </summary>
         public static Configuration CurrentConfiguration
@@ -292,7 +292,8 @@ namespace MOHID.Studio.Configuration
                 catch (System.Exception)
                 {
                     Configuration c = new Configuration();
-                    c.Save();
+                    if (!File.Exists(DefaultConfigFile))
+                        c.Save();
                     return c;
                 }
             }
