@@ -135,7 +135,7 @@ namespace MOHID.Operational.Configuration
         private static Configuration config = null;
         /// <summary>
         /// Loads the file once and caches the result. If reading fails (no file yet, invalid XML), a default instance
-        /// is written over the file and returned; the next access reads that file.
+        /// is returned, and written only when no file exists; the next access reads the file again.
         /// </summary>
         public static Configuration CurrentConfiguration
         {
@@ -150,7 +150,8 @@ namespace MOHID.Operational.Configuration
                 catch (System.Exception)
                 {
                     Configuration c = new Configuration();
-                    c.Save();
+                    if (!File.Exists(DefaultConfigFile))
+                        c.Save();
                     return c;
                 }
             }
