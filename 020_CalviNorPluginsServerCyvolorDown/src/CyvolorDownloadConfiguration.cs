@@ -110,10 +110,11 @@ namespace CalviNor.Plugins.Server.CyvolorDownloader
                 }
                 catch (Exception)
                 {
-                    // Any read failure, such as malformed XML, falls back to defaults and
-                    // overwrites the file with them.
+                    // Any read failure, such as malformed XML, falls back to defaults; the file
+                    // is written only when none exists, so an unreadable one is kept.
                     config = new CyvolorDownloadConfiguration();
-                    config.Save();
+                    if (!File.Exists(DefaultConfigFile))
+                        config.Save();
                 }
 
                 return config;
