@@ -83,9 +83,10 @@ namespace CalviNor.Plugins.Server.ReportSender
                 catch (Exception)
                 {
                     // Any failure while loading or saving, such as a malformed file, falls back to
-                    // defaults and overwrites the file with them.
+                    // defaults; the file is written only when none exists, so an unreadable one is kept.
                     config = new ReportSenderConfiguration();
-                    config.Save();
+                    if (!File.Exists(DefaultConfigFile))
+                        config.Save();
                     return config;
                 }
             }
