@@ -449,9 +449,9 @@ namespace CalviNor.Plugins.Server.PelriRio {
         }
 
         /// <summary>
-        /// Any load failure rebuilds the defaults and writes them over the file, whether the file
-        /// is missing, the XML is bad or the root element is wrong. A hand-edited file with one
-        /// error loses all its settings.
+        /// Any load failure rebuilds the defaults, whether the file is missing, the XML is bad or
+        /// the root element is wrong; they are written only when no file exists, so a hand-edited
+        /// file with one error is kept.
         /// </summary>
         public static PelriRioConfiguration CurrentConfiguration {
             get {
@@ -467,7 +467,8 @@ namespace CalviNor.Plugins.Server.PelriRio {
                     // file again.
                     config = new PelriRioConfiguration();
                     config.PelriRioConfigurationInitializer();
-                    config.Save();
+                    if (!File.Exists(DefaultConfigFile))
+                        config.Save();
 
                     return config;
                 }
