@@ -303,6 +303,19 @@ namespace CalviNor.Tests
             Assert.Equal(new[] { "<beginpolygon>", "-9 38", "-8 38", "-8 39", "-9 38", "<endpolygon>" }, xyOf(xyBack));
         }
 
+        [Fact]
+        public void TwoMohidPolygonsStayTwoThroughXMLAndBack()
+        {
+            string xy = Path.Combine(dir, "boxes.xy"), xml = Path.Combine(dir, "boxes.xml"), back = Path.Combine(dir, "boxes_back.xy");
+            File.WriteAllLines(xy, new[] { "<beginpolygon>", "-9 38", "-8 38", "-8 39", "<endpolygon>",
+                "<beginpolygon>", "-7 38", "-6 38", "-6 39", "<endpolygon>" });
+            ConvertGeometryFile(new ConvertASCIItoXMLPolygonsTool(), xy, xml);
+            Assert.Equal(2, NamedGeometryCollection.Load(xml).NamedGeometries.Count);
+
+            ConvertGeometryFile(new ConvertXMLtoASCIIPolygonsTool(), xml, back);
+            Assert.Equal(2, File.ReadAllLines(back).Count(l => l.Trim() == "<beginpolygon>"));
+        }
+
         private static UiScript ExportAnimation(string folder)
         {
             var script = new UiScript();
