@@ -237,6 +237,18 @@ namespace CalviNor.Tests
             Assert.DoesNotContain("Node 1", errors);
         }
 
+        [Fact]
+        public void ATrapezoidalNodeKeepsItsBottomLevelThroughSaveAndLoad()
+        {
+            var file = Path.Combine(dir, "section.net");
+            File.WriteAllText(file, "COORDINATE_TYPE : 4\n<BeginNode>\nID : 1\nCOORDINATES : -9.2 38.8\nTERRAIN_LEVEL : 20\nCROSS_SECTION_TYPE : 1\n"
+                + "BOTTOM_LEVEL : 18.5\nBOTTOM_WIDTH : 2\nTOP_WIDTH : 6\nHEIGHT : 1.5\n<EndNode>\n");
+            var network = new Network(file);
+            Assert.Equal(18.5, network.GetNodeByID(1).MinLevel);
+            network.Save();
+            Assert.Equal(18.5, new Network(file).GetNodeByID(1).CrossSection.BottomLevel);
+        }
+
         private string SaveGrid(Grid grid)
         {
             var file = Path.Combine(dir, "grid.grd");
