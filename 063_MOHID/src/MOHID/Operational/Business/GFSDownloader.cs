@@ -60,9 +60,11 @@ namespace MOHID.Operational.Business
                 return Task.CompletedTask;
             }
             logger.Info("Starting GFS Downloader");
-            // Set only after the already-running check; if anything below throws before the reset
-            // at the end, the flag stays true and every later run returns early.
+            // Set only after the already-running check; the finally below resets it, also when
+            // anything throws.
             running = true;
+            try
+            {
 
             JobDataMap data = context.MergedJobDataMap;
             ModelDomain md = null;
@@ -116,7 +118,11 @@ namespace MOHID.Operational.Business
                 }
             }
             logger.Info("Finishing GFS Downloader");
-            running = false;
+            }
+            finally
+            {
+                running = false;
+            }
             return Task.CompletedTask;
         }
 
