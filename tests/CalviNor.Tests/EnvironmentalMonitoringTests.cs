@@ -727,6 +727,61 @@ namespace CalviNor.Tests
             }
         }
 
+        [Fact]
+        public void ABulkWorkbooksFractionalDepthsKeepTheirValueInTheProfile()
+        {
+            string path = Path.Combine(folder, "bulk-fraction.xlsx");
+            var workbook = new XSSFWorkbook();
+            ISheet sheet = workbook.CreateSheet("Dados");
+            var rows = new[]
+            {
+                new object[] { "Estação", "Profundidade", "Data", "-", "Valor", "Unidade", "Parâmetro" },
+                new object[] { "Albufeira", 0.0, 44256.0, "-", 18.0, "ºC", "temperature" },
+                // A depth typed as text, with the Portuguese decimal comma.
+                new object[] { "Albufeira", "2,5", 44256.0, "-", 16.0, "ºC", "temperature" },
+            };
+            for (int r = 0; r < rows.Length; r++)
+            {
+                IRow row = sheet.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    if (rows[r][c] is double)
+                        row.CreateCell(c).SetCellValue((double)rows[r][c]);
+                    else
+                        row.CreateCell(c).SetCellValue((string)rows[r][c]);
+                }
+            }
+            using (var stream = File.Create(path))
+                workbook.Write(stream);
+
+            FieldDataInBulkView view = new OpenXMLHandler().LoadFromXLSBulkValues(path);
+
+            MovingTimeSeries profile = Assert.Single(Assert.Single(view.MonitoringSations).MovingTimeSeries);
+            Assert.Equal(new[] { 0.0, 2.5 }, profile.Values.Select(v => v.Depth));
+        }
+
+        [Fact]
+        public void AProfileSavedTwiceKeepsOneValueAtEachDepth()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            var stored = StoredParameterStationAndCampaign(tag);
+            // As DlgTorreniaImportXlsProfile saves the rows it read: the same instant at 5 m and at the surface.
+            Func<double, double, MovingTimeSeriesValuesParseFromExcelView> row = (depth, value) =>
+                new MovingTimeSeriesValuesParseFromExcelView(stored.Item3, "pH " + tag, "Ponto " + tag, depth, Sampled, value, "N2");
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                EnvironmentalMonitoringHandler.SaveInsertedParsedValuesProfile(scope, new[] { row(5, 7.1), row(0, 7.4) });
+            // The same profile again, with corrected values: each depth's value is replaced.
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                EnvironmentalMonitoringHandler.SaveInsertedParsedValuesProfile(scope, new[] { row(5, 7.0), row(0, 7.3) });
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var values = Assert.Single(new SharedDAL(scope).MonitoringStation.GetByID(stored.Item2.ID).MovingTimeSeries).Values.OrderBy(v => v.Depth).ToList();
+                Assert.Equal(new[] { 0.0, 5 }, values.Select(v => v.Depth));
+                Assert.Equal(new[] { 7.3, 7.0 }, values.Select(v => v.Value));
+            }
+        }
+
         /// <summary>A parameter, a water-quality station and a field campaign around Sampled, stored.</summary>
         private static Tuple<Parameter, MonitoringStation, FieldCampaign> StoredParameterStationAndCampaign(string tag)
         {
@@ -807,14 +862,19 @@ namespace CalviNor.Tests
         [Fact]
         public void TheStudioFindsTheStoredParametersOfATorreniaProfile()
         {
-            // Two parameters of the profile's columns, stored under display names of their own.
+            // Two parameters of the profile's columns, stored under display names of their own, and the
+            // water-quality point the profile is taken at.
+            string point = "Ponto " + Guid.NewGuid().ToString("N").Substring(0, 8);
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
                 foreach (string name in new[] { "temperature", "ph" })
                 {
                     var parameter = new SharedDAL(scope).Parameter.GetByName(name) ?? new Parameter(name, name);
                     parameter.DisplayName = "TORRENIA " + name;
                     scope.SaveOrUpdate(parameter);
                 }
+                scope.Save(new MonitoringStation(point, MonitoringStationTypes.WaterQualityMonitoringPoint, new NetTopologySuite.Geometries.Point(-8.6, 41.1)));
+            }
             // A new Studio's parameters are those its start reads.
             ParameterManager.Instance.CleanParameters();
             using (var window = new MainForm2())
@@ -839,7 +899,7 @@ namespace CalviNor.Tests
                 workbook.Write(stream);
 
             // As DlgTorreniaImportXlsProfile reads and checks it.
-            var values = new ExcelHandlerTORRENIA().LoadProfileFromXLS(path, "Ponto", new FieldCampaign("Spring", Sampled.Date, Sampled.Date.AddDays(5)));
+            var values = new ExcelHandlerTORRENIA().LoadProfileFromXLS(path, point, new FieldCampaign("Spring", Sampled.Date, Sampled.Date.AddDays(5)));
             Assert.Equal(new[] { "TORRENIA temperature", "TORRENIA ph" }, values.Select(v => v.ParameterName));
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
                 Assert.Null(EnvironmentalMonitoringHandler.CheckAllDataFromProfileXLSParse(scope, values));
