@@ -27,12 +27,12 @@ namespace CalviNor.RiskManagement.DAL
 
         public SMSMessage GetMessagesNotSendFromOutbox(string phoneNumber)
         {
-            // Like without wildcards matches the whole text exactly. UniqueResult returns null
+            // The text matches when it contains PNT anywhere. UniqueResult returns null
             // when nothing matches; at most one row is fetched, so several matches return one of them.
             return Scope.Session.CreateCriteria(typeof(SMSMessage))
                 .Add(Restrictions.Eq("SMSMessageType", SMSMessage.SMSMessageTypes.Outbox))
                 .Add(Restrictions.Eq("PhoneNumber", phoneNumber))
-                .Add(Restrictions.Like("Message", "PNT"))
+                .Add(Restrictions.Like("Message", "PNT", MatchMode.Anywhere))
                 .SetMaxResults(1)
                 .UniqueResult<SMSMessage>();
         }
