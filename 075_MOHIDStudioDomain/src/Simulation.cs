@@ -45,8 +45,7 @@ namespace MOHID.Studio.Domain
         }
 
         /// <summary>
-        /// The column holds 3999 characters but the setter cuts at 4000, so a 4000-character text
-        /// passes the setter yet exceeds the column.
+        /// The setter cuts the text at 3999 characters, the length of the column.
         /// </summary>
         [Property(Length = 3999)]
         public virtual string Description
@@ -55,7 +54,7 @@ namespace MOHID.Studio.Domain
           set 
           {
               if (value != null)
-                  description = value.Substring(0, Math.Min(value.Length, 4000));
+                  description = value.Substring(0, Math.Min(value.Length, 3999));
               else
                   description = value; 
           }
