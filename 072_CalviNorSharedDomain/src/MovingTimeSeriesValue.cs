@@ -177,8 +177,8 @@ namespace CalviNor.Shared.Domain
             get { return description; }
             set
             {
-                // Keeps at most the first 4000 characters. Null is stored as null.
-                if (value != null) description = value.Substring(0, Math.Min(value.Length, 4000));
+                // Keeps at most the first 3999 characters. Null is stored as null.
+                if (value != null) description = value.Substring(0, Math.Min(value.Length, 3999));
                 else description = value;
             }
         }
