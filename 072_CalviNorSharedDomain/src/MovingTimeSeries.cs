@@ -102,7 +102,7 @@ namespace CalviNor.Shared.Domain
             get { return description; }
             set
             {
-                if (value != null) description = value.Substring(0, Math.Min(value.Length, 4000));
+                if (value != null) description = value.Substring(0, Math.Min(value.Length, 3999));
                 else description = value;
             }
         }
