@@ -71,6 +71,20 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void TheTideAndFreeVerticalMovementDefaultFilesReadBackWithTheirOwnEntriesOnly()
+        {
+            string tideFile = Path.Combine(folder, "Tide_1.dat");
+            Module("Tide").CreateDefaultFile("Tide", tideFile);
+            var tide = Assert.IsType<ModuleTide>(Module("Tide").GetObjectFromFile(tideFile, null));
+            Assert.Single(tide.TideGauges);
+
+            string fvmFile = Path.Combine(folder, "FreeVerticalMovement_1.dat");
+            Module("FreeVerticalMovement").CreateDefaultFile("FreeVerticalMovement", fvmFile);
+            var fvm = Assert.IsType<ModuleFreeVerticalMovement>(Module("FreeVerticalMovement").GetObjectFromFile(fvmFile, null));
+            Assert.Equal(new[] { "cohesive sediment" }, fvm.FreeVerticalMovementProperties.Select(p => p.Name));
+        }
+
+        [Fact]
         public void TheInterfaceModulesWriteTheirBlocksAndReadThemBack()
         {
             string airFile = Path.Combine(folder, "InterfaceWaterAir_1.dat");
