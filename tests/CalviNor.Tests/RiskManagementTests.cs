@@ -247,6 +247,57 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void ARiskFileRowWhoseAreaCodeIsUnknownDoesNotKeepTheOtherRowsFromBeingStored()
+        {
+            string code = "C" + Guid.NewGuid().ToString("N").Substring(0, 5).ToUpperInvariant();
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                IRiskManagementDAL dal = new RiskManagementDAL(scope);
+                if (dal.RiskType.GetByType(RiskType.RiskTypes.Urban) == null)
+                {
+                    var urban = new RiskType { Description = "Urban", TypeOfRisk = RiskType.RiskTypes.Urban };
+                    for (int level = 1; level <= 5; level++)
+                        urban.AddNewStateLevel(new RiskLevel("Urban " + level, level, null));
+                    scope.Save(urban);
+                }
+                scope.Save(new GeoReferenceBase("County " + code, code, GeoReferenceBase.GeoReferenceBaseTypes.Counties, null));
+            }
+
+            DateTime yesterday = DateTime.Now.Date.AddDays(-1);
+            string served = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "rm-ftp-" + code)).FullName;
+            string storage = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "rm-files-" + code)).FullName;
+            // The first row names an area that has no geographic reference.
+            WriteRiskFile(Path.Combine(served, "rcm_stats24_" + yesterday.ToString("dd-MM-yyyy") + ".dbf"),
+                Tuple.Create("X" + code.Substring(1), 2), Tuple.Create(code, 3));
+            foreach (string cpg in Directory.GetFiles(served, "*.cpg"))
+                File.Delete(cpg);
+
+            int port = FreePort();
+            RiskConfiguration config = RiskConfiguration.CurrentConfiguration;
+            string host = config.FTPHost, user = config.FTPUsername, password = config.FTPPassword, directory = config.FTPDirectory, storageDirectory = config.FTPStorageDirectory;
+            Process server = StartFtpServer(served, port);
+            try
+            {
+                SetFtp("127.0.0.1:" + port, "anonymous", "rm@localhost.test", "/", storage);
+                Assert.True(FTPHandler.FetchFTPFiles(-7));
+            }
+            finally
+            {
+                SetFtp(host, user, password, directory, storageDirectory);
+                server.Kill();
+                server.WaitForExit();
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                IRiskManagementDAL dal = new RiskManagementDAL(scope);
+                AreaAtRisk area = dal.AreaAtRisk.GetAreaAtRiskByAreaCode(code, dal.RiskType.GetByType(RiskType.RiskTypes.Urban));
+                Assert.NotNull(area);
+                Assert.Equal(3, area.RiskStatusList.Single().RiskLevel.Level);
+            }
+        }
+
+        [Fact]
         public void TheServersOutboxPluginSendsTheQueuedSMSThroughTheModemOnItsScheduleAndMarksThemSent()
         {
             string number = "+35196" + Guid.NewGuid().ToString("N").Substring(0, 7);
@@ -448,6 +499,28 @@ namespace CalviNor.Tests
                     row.Add(i * 1.5);
                 row.Add(level);
                 writer.Write(row);
+            }
+        }
+
+        /// <summary>A risk statistics table of several rows (area code, level).</summary>
+        private static void WriteRiskFile(string file, params Tuple<string, int>[] rows)
+        {
+            var header = new DbaseFileHeader();
+            header.AddColumn("CODE", 'C', rows.Max(r => r.Item1.Length), 0);
+            for (int i = 1; i < 13; i++)
+                header.AddColumn("STAT" + i, 'N', 8, 2);
+            header.AddColumn("RISK", 'N', 2, 0);
+            using (var writer = new DbaseFileWriter(file))
+            {
+                writer.Write(header);
+                foreach (var r in rows)
+                {
+                    var row = new List<object> { r.Item1 };
+                    for (int i = 1; i < 13; i++)
+                        row.Add(i * 1.5);
+                    row.Add(r.Item2);
+                    writer.Write(row);
+                }
             }
         }
 
