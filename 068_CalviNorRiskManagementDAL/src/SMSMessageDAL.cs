@@ -32,8 +32,8 @@ namespace CalviNor.RiskManagement.DAL
         }
 
         /// <summary>
-        /// Finds the unsent outbox message to this number whose text matches the pattern; it throws
-        /// if more than one message matches.
+        /// Finds the unsent outbox message to this number whose text matches the pattern; when
+        /// several match, one of them is returned.
         /// </summary>
         public SMSMessage GetMessagesNotSendFromOutbox(string phoneNumber)
         {
@@ -41,6 +41,7 @@ namespace CalviNor.RiskManagement.DAL
             criteria.Add(Restrictions.Eq("SMSMessageType", SMSMessage.SMSMessageTypes.Outbox));
             criteria.Add(Restrictions.Eq("PhoneNumber", phoneNumber));
             criteria.Add(Restrictions.Like("Message", "PNT", MatchMode.Anywhere));
+            criteria.SetMaxResults(1);
             return criteria.UniqueResult<SMSMessage>();
         }
     }
