@@ -61,9 +61,9 @@ namespace MOHID.Studio.UI
             get { return progressStatus; }
             set 
             {
-                // The handler is added each time a non-null status is assigned, and it is never
-                // removed from the previous one. Assigning the same status twice means every
-                // change is handled twice.
+                // The handler is removed from the previous status before it is added to the new one.
+                if (progressStatus != null)
+                    progressStatus.StatusChanged -= progressStatus_StatusChanged;
                 progressStatus = value;
                 if (progressStatus != null)
                 {
@@ -156,6 +156,8 @@ namespace MOHID.Studio.UI
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (progressStatus != null)
+                progressStatus.StatusChanged -= progressStatus_StatusChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();
