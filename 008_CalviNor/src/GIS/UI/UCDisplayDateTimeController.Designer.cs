@@ -6,6 +6,12 @@ namespace CalviNor.GIS.UI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && !DesignMode)
+            {
+                CalviNor.Utils.DateTimeManager.Instance.DisplayTimeChanged -= Instance_DisplayTimeChanged;
+                CalviNor.Utils.DateTimeManager.Instance.TimerStarted -= Instance_TimerStarted;
+                CalviNor.Utils.DateTimeManager.Instance.TimerStopped -= Instance_TimerStopped;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
