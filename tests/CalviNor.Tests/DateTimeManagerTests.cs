@@ -53,6 +53,56 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void AConfigFileWithAnUnreadableStepLoadsTheDefaults()
+        {
+            var instance = typeof(DateTimeManager).GetField("instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            object current = instance.GetValue(null);
+            string file = DateTimeManager.DefaultConfigFile;
+            string saved = System.IO.File.Exists(file) ? System.IO.File.ReadAllText(file) : null;
+            try
+            {
+                System.IO.File.WriteAllText(file, "<?xml version=\"1.0\"?>\n<DateTimeManager><IsVirtual>true</IsVirtual><DisplayStep>one hour</DisplayStep></DateTimeManager>");
+                instance.SetValue(null, null);
+                DateTimeManager loaded = DateTimeManager.Load();
+                Assert.Equal(500, loaded.DisplayStepInMs);
+                Assert.Equal(TimeSpan.FromHours(1), loaded.MaxOffsetFromDisplayTime);
+            }
+            finally
+            {
+                instance.SetValue(null, current);
+                if (saved != null)
+                    System.IO.File.WriteAllText(file, saved);
+                else
+                    System.IO.File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void TheDisplayTimeDialogShowsTheStoredLiveUpdateFrequency()
+        {
+            var dtm = DateTimeManager.Instance;
+            int interval = dtm.DisplayStepInMs;
+            dtm.InitializeRealTimeSystem();
+            dtm.DisplayStepInMs = 30 * 60 * 1000;
+            try
+            {
+                using (var dlg = new CalviNor.Generic.UI.Controls.DlgCurrentDisplayTime())
+                {
+                    dlg.Show();
+                    object frequency = typeof(CalviNor.Generic.UI.Controls.DlgCurrentDisplayTime)
+                        .GetField("kryptonNumericUpDown1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(dlg);
+                    Assert.Equal(30m, (decimal)frequency.GetType().GetProperty("Value").GetValue(frequency, null));
+                    dlg.Close();
+                }
+            }
+            finally
+            {
+                dtm.IsVirtual = true;
+                dtm.DisplayStepInMs = interval;
+            }
+        }
+
+        [Fact]
         public void EveryTickRaisesTimeChanged()
         {
             var dtm = DateTimeManager.Instance;
