@@ -518,6 +518,34 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void AMapImageThatCannotBeWrittenIsToldAndTheDialogStaysUsable()
+        {
+            // A folder already has the file's name, so the image cannot be written there.
+            string file = Directory.CreateDirectory(Path.Combine(dir, "taken.png")).FullName;
+            using (var window = OpenStudio())
+            using (var script = new UiScript(60))
+            {
+                Map(window).Activate();
+                Application.DoEvents();
+                var page = window.qRibbonMain.Controls.OfType<QRibbonPage>().Single(p => p.Text == "Map");
+                var image = page.Items.SelectMany(p => p.Items.OfType<QRibbonItem>()).Single(i => i.Title == "Image");
+                DlgMapImageView dialog = null;
+                script.Step(() => (dialog = script.Open<DlgMapImageView>()) != null).Step(() =>
+                {
+                    UiScript.Find<KryptonTextBox>(dialog, "kryptonTextBoxDestinationPath").Text = file;
+                    var save = UiScript.Find<KryptonButton>(dialog, "kryptonButton4");
+                    save.BeginInvoke(new Action(() => save.PerformClick()));
+                }).Step(() => script.Messages.Count > 0)
+                  .Step(() => dialog.Visible && !ToolWindowHelper.Field<Form>(dialog, "progressWindow").Visible);
+                window.BeginInvoke(new Action(() => image.PerformClick()));
+                script.Pump(() => script.Done);
+                Assert.Null(script.Error);
+                Assert.False(script.TimedOut);
+                Assert.StartsWith("Map Image: ", script.Messages.Single());
+            }
+        }
+
+        [Fact]
         public void TheMapsQueryOfAMonitoringStationOpensItsDialogWhoseEditIsStoredAndDrawn()
         {
             string name = "Station " + Guid.NewGuid().ToString("N").Substring(0, 8);
