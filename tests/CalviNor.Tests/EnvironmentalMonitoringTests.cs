@@ -177,7 +177,8 @@ namespace CalviNor.Tests
                 new object[] { "Estação", "Profundidade", "Data", "-", "Valor", "Unidade", "Parâmetro" },
                 new object[] { stationName, 0.0, 44256.0, "-", 18.0, "ºC", temperature },
                 new object[] { stationName, 5.0, 44256.0, "-", 16.0, "ºC", temperature },
-                new object[] { stationName, 10.0, 44256.0, "-", 15.0, "ºC", temperature },
+                // A depth typed as text, with the Portuguese decimal comma.
+                new object[] { stationName, "10,5", 44256.0, "-", 15.0, "ºC", temperature },
                 new object[] { stationName, 0.0, 44257.0, "-", 17.0, "ºC", temperature },
                 new object[] { stationName, 0.0, 44256.0, "-", 8.0, "mg/l", oxygen },
             };
@@ -205,7 +206,7 @@ namespace CalviNor.Tests
             MovingTimeSeries profile = Assert.Single(parsed.MovingTimeSeries);
             Assert.Equal(temperature, profile.Parameter.Name);
             Assert.Equal(day, profile.Date);
-            Assert.Equal(new[] { 0.0, 5, 10 }, profile.Values.Select(v => v.Depth));
+            Assert.Equal(new[] { 0.0, 5, 10.5 }, profile.Values.Select(v => v.Depth));
             Assert.Equal(new[] { 18.0, 16, 15 }, profile.Values.Select(v => v.Value));
             TimeSeries series = parsed.TimeSeries.Single(ts => ts.Parameter.Name == temperature);
             Assert.Equal(new[] { day, day.AddDays(1) }, series.Values.Select(v => v.Instant));
@@ -725,39 +726,6 @@ namespace CalviNor.Tests
                 Assert.Equal("rating " + tag, downloads.Single(d => d.CyvolorMonitoringStation.Name == "picked " + tag).FlowConverter.Name);
                 Assert.Null(downloads.Single(d => d.CyvolorMonitoringStation.Name == "unpicked " + tag).FlowConverter);
             }
-        }
-
-        [Fact]
-        public void ABulkWorkbooksFractionalDepthsKeepTheirValueInTheProfile()
-        {
-            string path = Path.Combine(folder, "bulk-fraction.xlsx");
-            var workbook = new XSSFWorkbook();
-            ISheet sheet = workbook.CreateSheet("Dados");
-            var rows = new[]
-            {
-                new object[] { "Estação", "Profundidade", "Data", "-", "Valor", "Unidade", "Parâmetro" },
-                new object[] { "Albufeira", 0.0, 44256.0, "-", 18.0, "ºC", "temperature" },
-                // A depth typed as text, with the Portuguese decimal comma.
-                new object[] { "Albufeira", "2,5", 44256.0, "-", 16.0, "ºC", "temperature" },
-            };
-            for (int r = 0; r < rows.Length; r++)
-            {
-                IRow row = sheet.CreateRow(r);
-                for (int c = 0; c < rows[r].Length; c++)
-                {
-                    if (rows[r][c] is double)
-                        row.CreateCell(c).SetCellValue((double)rows[r][c]);
-                    else
-                        row.CreateCell(c).SetCellValue((string)rows[r][c]);
-                }
-            }
-            using (var stream = File.Create(path))
-                workbook.Write(stream);
-
-            FieldDataInBulkView view = new OpenXMLHandler().LoadFromXLSBulkValues(path);
-
-            MovingTimeSeries profile = Assert.Single(Assert.Single(view.MonitoringSations).MovingTimeSeries);
-            Assert.Equal(new[] { 0.0, 2.5 }, profile.Values.Select(v => v.Depth));
         }
 
         [Fact]

@@ -148,14 +148,7 @@ namespace CalviNor.Tests
         public void TheNetworkLocationToolWritesTheNodesNearestTheClicks()
         {
             // Three nodes joined by two reaches (1 -> 2 -> 3).
-            string dnt = Path.Combine(dir, "river.dnt");
-            var text = new List<string> { "COORDINATE_TYPE : 4" };
-            double[][] nodes = { new[] { -9.0, 38.0 }, new[] { -8.9, 38.1 }, new[] { -8.8, 38.15 } };
-            for (int n = 0; n < 3; n++)
-                text.AddRange(new[] { "<BeginNode>", "ID : " + (n + 1), "COORDINATES : " + nodes[n][0].ToString(CultureInfo.InvariantCulture) + " " + nodes[n][1].ToString(CultureInfo.InvariantCulture), "TERRAIN_LEVEL : " + (30 - 10 * n), "<EndNode>" });
-            for (int r = 1; r <= 2; r++)
-                text.AddRange(new[] { "<BeginReach>", "ID : " + r, "UPSTREAM_NODE : " + r, "DOWNSTREAM_NODE : " + (r + 1), "<EndReach>" });
-            File.WriteAllLines(dnt, text);
+            string dnt = ToolTestFiles.River(dir, 4);
             layerManager.InsertTopLayer(LayerFactory.DrainageNetworkLayer(dnt, null));
             string output = Path.Combine(dir, "NodeTimeSeries.dat");
 

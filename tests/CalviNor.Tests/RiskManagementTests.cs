@@ -205,7 +205,8 @@ namespace CalviNor.Tests
             string storage = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "rm-files-" + code)).FullName;
             string daily = "rcm_stats24_" + yesterday.ToString("dd-MM-yyyy") + ".dbf";
             string old = "rcm_stats24_" + yesterday.AddDays(-9).ToString("dd-MM-yyyy") + ".dbf";
-            WriteRiskFile(Path.Combine(served, daily), code, 3);
+            // The daily file's first row names an area that has no geographic reference.
+            WriteRiskFile(Path.Combine(served, daily), Tuple.Create("X" + code.Substring(1), 2), Tuple.Create(code, 3));
             WriteRiskFile(Path.Combine(served, old), code, 5);
             WriteRiskFile(Path.Combine(served, "rcm_statsobs_" + yesterday.ToString("dd-MM-yyyy") + ".dbf"), code, 5);
             // The server holds the tables only (the writer adds a code-page file beside each).
@@ -243,57 +244,6 @@ namespace CalviNor.Tests
                 RiskStatus status = area.RiskStatusList.Single();
                 Assert.Equal(yesterday.AddDays(1.5), status.Date);
                 Assert.Equal(3, status.RiskLevel.Level);
-            }
-        }
-
-        [Fact]
-        public void ARiskFileRowWhoseAreaCodeIsUnknownDoesNotKeepTheOtherRowsFromBeingStored()
-        {
-            string code = "C" + Guid.NewGuid().ToString("N").Substring(0, 5).ToUpperInvariant();
-            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
-            {
-                IRiskManagementDAL dal = new RiskManagementDAL(scope);
-                if (dal.RiskType.GetByType(RiskType.RiskTypes.Urban) == null)
-                {
-                    var urban = new RiskType { Description = "Urban", TypeOfRisk = RiskType.RiskTypes.Urban };
-                    for (int level = 1; level <= 5; level++)
-                        urban.AddNewStateLevel(new RiskLevel("Urban " + level, level, null));
-                    scope.Save(urban);
-                }
-                scope.Save(new GeoReferenceBase("County " + code, code, GeoReferenceBase.GeoReferenceBaseTypes.Counties, null));
-            }
-
-            DateTime yesterday = DateTime.Now.Date.AddDays(-1);
-            string served = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "rm-ftp-" + code)).FullName;
-            string storage = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "rm-files-" + code)).FullName;
-            // The first row names an area that has no geographic reference.
-            WriteRiskFile(Path.Combine(served, "rcm_stats24_" + yesterday.ToString("dd-MM-yyyy") + ".dbf"),
-                Tuple.Create("X" + code.Substring(1), 2), Tuple.Create(code, 3));
-            foreach (string cpg in Directory.GetFiles(served, "*.cpg"))
-                File.Delete(cpg);
-
-            int port = FreePort();
-            RiskConfiguration config = RiskConfiguration.CurrentConfiguration;
-            string host = config.FTPHost, user = config.FTPUsername, password = config.FTPPassword, directory = config.FTPDirectory, storageDirectory = config.FTPStorageDirectory;
-            Process server = StartFtpServer(served, port);
-            try
-            {
-                SetFtp("127.0.0.1:" + port, "anonymous", "rm@localhost.test", "/", storage);
-                Assert.True(FTPHandler.FetchFTPFiles(-7));
-            }
-            finally
-            {
-                SetFtp(host, user, password, directory, storageDirectory);
-                server.Kill();
-                server.WaitForExit();
-            }
-
-            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
-            {
-                IRiskManagementDAL dal = new RiskManagementDAL(scope);
-                AreaAtRisk area = dal.AreaAtRisk.GetAreaAtRiskByAreaCode(code, dal.RiskType.GetByType(RiskType.RiskTypes.Urban));
-                Assert.NotNull(area);
-                Assert.Equal(3, area.RiskStatusList.Single().RiskLevel.Level);
             }
         }
 
@@ -486,20 +436,7 @@ namespace CalviNor.Tests
         /// <summary>A risk statistics table as the files have it: the area code first, the level in column 13.</summary>
         private static void WriteRiskFile(string file, string code, int level)
         {
-            var header = new DbaseFileHeader();
-            header.AddColumn("CODE", 'C', code.Length, 0);
-            for (int i = 1; i < 13; i++)
-                header.AddColumn("STAT" + i, 'N', 8, 2);
-            header.AddColumn("RISK", 'N', 2, 0);
-            using (var writer = new DbaseFileWriter(file))
-            {
-                writer.Write(header);
-                var row = new List<object> { code };
-                for (int i = 1; i < 13; i++)
-                    row.Add(i * 1.5);
-                row.Add(level);
-                writer.Write(row);
-            }
+            WriteRiskFile(file, Tuple.Create(code, level));
         }
 
         /// <summary>A risk statistics table of several rows (area code, level).</summary>

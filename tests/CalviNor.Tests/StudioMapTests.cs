@@ -82,14 +82,7 @@ namespace CalviNor.Tests
             stations.SaveAs(xml);
 
             // Three nodes joined by two reaches (1 -> 2 -> 3).
-            string dnt = Path.Combine(dir, "river.dnt");
-            var text = new List<string> { "COORDINATE_TYPE : 1" };
-            double[][] nodes = { new[] { -9.0, 38.0 }, new[] { -8.9, 38.1 }, new[] { -8.8, 38.15 } };
-            for (int n = 0; n < 3; n++)
-                text.AddRange(new[] { "<BeginNode>", "ID : " + (n + 1), "COORDINATES : " + nodes[n][0].ToString(CultureInfo.InvariantCulture) + " " + nodes[n][1].ToString(CultureInfo.InvariantCulture), "TERRAIN_LEVEL : " + (30 - 10 * n), "<EndNode>" });
-            for (int r = 1; r <= 2; r++)
-                text.AddRange(new[] { "<BeginReach>", "ID : " + r, "UPSTREAM_NODE : " + r, "DOWNSTREAM_NODE : " + (r + 1), "<EndReach>" });
-            File.WriteAllLines(dnt, text);
+            string dnt = ToolTestFiles.River(dir);
 
             return new List<KeyValuePair<string, string>>
             {
@@ -485,9 +478,11 @@ namespace CalviNor.Tests
         }
 
         [Fact]
-        public void TheMapImagesHeightSetWithTheUpArrowAloneIsTheSavedImagesHeight()
+        public void TheMapImagesHeightSetWithTheUpArrowAloneIsTheSavedImagesHeightAndASaveThatCannotBeWrittenIsTold()
         {
             string file = Path.Combine(dir, "map.png");
+            // A folder already has this file's name, so an image cannot be written there.
+            string taken = Directory.CreateDirectory(Path.Combine(dir, "taken.png")).FullName;
             decimal height = 0;
             using (var window = OpenStudio())
             using (var script = new UiScript(60))
@@ -507,42 +502,23 @@ namespace CalviNor.Tests
                     MouseClick(spinner, spinner.Width / 2, 2);
                     var save = UiScript.Find<KryptonButton>(dialog, "kryptonButton4");
                     save.BeginInvoke(new Action(() => MouseClick(save, 5, 5)));
-                }).Step(() => script.Messages.Count > 0);
-                window.BeginInvoke(new Action(() => image.PerformClick()));
-                script.Pump(() => script.Done);
-                Assert.Null(script.Error);
-                Assert.Equal(new[] { "Saved Image: Image saved with success" }, script.Messages);
-            }
-            using (var saved = System.Drawing.Image.FromFile(file))
-                Assert.Equal(height, saved.Height);
-        }
-
-        [Fact]
-        public void AMapImageThatCannotBeWrittenIsToldAndTheDialogStaysUsable()
-        {
-            // A folder already has the file's name, so the image cannot be written there.
-            string file = Directory.CreateDirectory(Path.Combine(dir, "taken.png")).FullName;
-            using (var window = OpenStudio())
-            using (var script = new UiScript(60))
-            {
-                Map(window).Activate();
-                Application.DoEvents();
-                var page = window.qRibbonMain.Controls.OfType<QRibbonPage>().Single(p => p.Text == "Map");
-                var image = page.Items.SelectMany(p => p.Items.OfType<QRibbonItem>()).Single(i => i.Title == "Image");
-                DlgMapImageView dialog = null;
-                script.Step(() => (dialog = script.Open<DlgMapImageView>()) != null).Step(() =>
+                }).Step(() => script.Messages.Count > 0).Step(() =>
                 {
-                    UiScript.Find<KryptonTextBox>(dialog, "kryptonTextBoxDestinationPath").Text = file;
+                    UiScript.Find<KryptonTextBox>(dialog, "kryptonTextBoxDestinationPath").Text = taken;
                     var save = UiScript.Find<KryptonButton>(dialog, "kryptonButton4");
                     save.BeginInvoke(new Action(() => save.PerformClick()));
-                }).Step(() => script.Messages.Count > 0)
+                }).Step(() => script.Messages.Count > 1)
                   .Step(() => dialog.Visible && !ToolWindowHelper.Field<Form>(dialog, "progressWindow").Visible);
                 window.BeginInvoke(new Action(() => image.PerformClick()));
                 script.Pump(() => script.Done);
                 Assert.Null(script.Error);
                 Assert.False(script.TimedOut);
-                Assert.StartsWith("Map Image: ", script.Messages.Single());
+                Assert.Equal(2, script.Messages.Count);
+                Assert.Equal("Saved Image: Image saved with success", script.Messages[0]);
+                Assert.StartsWith("Map Image: ", script.Messages[1]);
             }
+            using (var saved = System.Drawing.Image.FromFile(file))
+                Assert.Equal(height, saved.Height);
         }
 
         [Fact]

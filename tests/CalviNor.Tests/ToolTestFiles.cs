@@ -6,6 +6,20 @@ namespace CalviNor.Tests
     // Files the tool tests start from.
     internal static class ToolTestFiles
     {
+        /// <summary>A drainage network file: three nodes joined by two reaches (1 -> 2 -> 3), terrain 30, 20 and 10.</summary>
+        public static string River(string dir, int coordinateType = 1)
+        {
+            string dnt = System.IO.Path.Combine(dir, "river.dnt");
+            var text = new System.Collections.Generic.List<string> { "COORDINATE_TYPE : " + coordinateType };
+            double[][] nodes = { new[] { -9.0, 38.0 }, new[] { -8.9, 38.1 }, new[] { -8.8, 38.15 } };
+            for (int n = 0; n < 3; n++)
+                text.AddRange(new[] { "<BeginNode>", "ID : " + (n + 1), "COORDINATES : " + nodes[n][0].ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + nodes[n][1].ToString(System.Globalization.CultureInfo.InvariantCulture), "TERRAIN_LEVEL : " + (30 - 10 * n), "<EndNode>" });
+            for (int r = 1; r <= 2; r++)
+                text.AddRange(new[] { "<BeginReach>", "ID : " + r, "UPSTREAM_NODE : " + r, "DOWNSTREAM_NODE : " + (r + 1), "<EndReach>" });
+            System.IO.File.WriteAllLines(dnt, text);
+            return dnt;
+        }
+
         /// <summary>
         /// A MOHID HDF results file (as HDFLayerTests writes it): 2 x 3 cells of 0.5 x 0.25 degrees from (-9, 38),
         /// all water, two hourly instants from 2022-06-01 of temperature = 10 n + i + 0.5 j, and a bathymetry when asked.
