@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Text;
 using System.Xml.Serialization;
 using CalviNor.Utils;
 using CalviNor.VehicleTracking.DAL;
@@ -94,8 +95,8 @@ namespace CalviNor.VehicleTracking.Business.MarineTraffic
         }
 
         /// <summary>
-        /// The first line is a header. Each row is split on plain commas, so a quoted field with a
-        /// comma in it shifts every later column. Fields 9, 11 and 12 are read but never used.
+        /// The first line is a header. Each row is split on commas outside double quotes, so a quoted
+        /// field may hold a comma. Fields 9, 11 and 12 are read but never used.
         /// </summary>
         public static void ConvertFile(string fileName)
         {
@@ -105,7 +106,7 @@ namespace CalviNor.VehicleTracking.Business.MarineTraffic
                 IVehicleTrackingDAL dal = new VehicleTrackingDAL(scope);
                 for (int i = 1; i < lines.Count(); ++i) // first is header
                 {
-                    string[] columns = lines[i].Split(',');
+                    string[] columns = SplitCsvLine(lines[i]);
 
                     string mmsi = columns[0];
                     double latitude = EnterData.ConvertToDouble(columns[1]);
@@ -171,9 +172,7 @@ namespace CalviNor.VehicleTracking.Business.MarineTraffic
                             vessel.Name = name;
                             vessel.MMSI = mmsi;
                             vessel.IMO = imo;
-                            // DateCreated is overwritten on every update, so it ends up holding
-                            // the time of the last import, not of creation.
-                            vessel.DateCreated = DateTime.Now;
+                            // DateCreated keeps the value set when the vessel was first stored.
                             vessel.DateUpdated = timestamp;
                             vessel.VesselType = vesselType;
                             vessel.Length = length;
@@ -256,6 +255,36 @@ namespace CalviNor.VehicleTracking.Business.MarineTraffic
                 }
 
             }
+        }
+
+        private static string[] SplitCsvLine(string line)
+        {
+            List<string> fields = new List<string>();
+            StringBuilder current = new StringBuilder();
+            bool inQuotes = false;
+            for (int i = 0; i < line.Length; i++)
+            {
+                char c = line[i];
+                if (c == '"')
+                {
+                    if (inQuotes && i + 1 < line.Length && line[i + 1] == '"')
+                    {
+                        current.Append('"');
+                        i++;
+                    }
+                    else
+                        inQuotes = !inQuotes;
+                }
+                else if (c == ',' && !inQuotes)
+                {
+                    fields.Add(current.ToString());
+                    current.Length = 0;
+                }
+                else
+                    current.Append(c);
+            }
+            fields.Add(current.ToString());
+            return fields.ToArray();
         }
     }
 }
