@@ -28,7 +28,7 @@ namespace CalviNor.XYGraph.UI
                     axisBindingSource.DataSource = axises;
                 }
                 else
-                    axisBindingSource.Clear();
+                    axisBindingSource.DataSource = null;
             }
         }
 
