@@ -765,17 +765,17 @@ namespace CalviNor.Plugins.Tools.OilMapping
                     return false;
                 }
 
-                DateTime meteoTimeI = modelBalDataset.First().DataSetInstant;
-                DateTime meteoTimeF = modelBalDataset.Last().DataSetInstant; 
-                DateTime oceanTimeI = modelMeteoDataset.First().DataSetInstant; 
-                DateTime oceanTimeF = modelMeteoDataset.Last().DataSetInstant;
+                DateTime oceanTimeI = modelBalDataset.First().DataSetInstant;
+                DateTime oceanTimeF = modelBalDataset.Last().DataSetInstant; 
+                DateTime meteoTimeI = modelMeteoDataset.First().DataSetInstant; 
+                DateTime meteoTimeF = modelMeteoDataset.Last().DataSetInstant;
 
                 if (kryptonCheckBoxCyclicOceanData.Checked)
                 {
                     foreach (WindCaracteristicPeriod wcp in windFrequencies.WindCaracteristicPeriods.Where(x => x.UseForAnalysis))
                     {
-                        if(DateTime.Compare(wcp.StartInstant, oceanTimeI) <= 0
-                           || DateTime.Compare(wcp.EndInstant, oceanTimeF) >= 0 
+                        if(DateTime.Compare(wcp.StartInstant, meteoTimeI) <= 0
+                           || DateTime.Compare(wcp.EndInstant, meteoTimeF) >= 0 
                             )
                         {
                             MessageBox.Show("One or more selected periods are not covered by the meteorological data sets", "Data status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -784,11 +784,11 @@ namespace CalviNor.Plugins.Tools.OilMapping
                         int year = wcp.StartInstant.Year;
                         int yearF = wcp.EndInstant.Year;
 
-                        DateTime oceanTime2 = new DateTime(year, meteoTimeI.Month, meteoTimeI.Day,meteoTimeI.Hour,meteoTimeI.Minute,meteoTimeI.Second);
-                        DateTime meteoYTime2 = new DateTime(year, meteoTimeF.Month, meteoTimeF.Day, meteoTimeF.Hour, meteoTimeF.Minute, meteoTimeF.Second);
+                        DateTime oceanStartInYear = new DateTime(year, oceanTimeI.Month, oceanTimeI.Day,oceanTimeI.Hour,oceanTimeI.Minute,oceanTimeI.Second);
+                        DateTime oceanEndInYear = new DateTime(year, oceanTimeF.Month, oceanTimeF.Day, oceanTimeF.Hour, oceanTimeF.Minute, oceanTimeF.Second);
 
 
-                        if (DateTime.Compare(oceanTime2, wcp.StartInstant) > 0 || DateTime.Compare(meteoYTime2, wcp.EndInstant) < 0)
+                        if (DateTime.Compare(oceanStartInYear, wcp.StartInstant) > 0 || DateTime.Compare(oceanEndInYear, wcp.EndInstant) < 0)
                         {
                             MessageBox.Show("One or more selected periods are not covered by the oceanographic data sets", "Data status", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             return false;
@@ -806,15 +806,15 @@ namespace CalviNor.Plugins.Tools.OilMapping
 
                     // The bounds are exclusive. A period that starts exactly at the first dataset
                     // instant, or ends exactly at the last one, counts as not covered.
-                    if (DateTime.Compare(firstStart, oceanTimeI) <= 0
-                       || DateTime.Compare(lastEnd, oceanTimeF) >= 0
+                    if (DateTime.Compare(firstStart, meteoTimeI) <= 0
+                       || DateTime.Compare(lastEnd, meteoTimeF) >= 0
                         )
                     {
                         MessageBox.Show("The selected periods are not covered by the meteorological data sets ", "Data status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
                     }
 
-                    if (DateTime.Compare(meteoTimeI, firstStart) <= 0 && DateTime.Compare(meteoTimeF, lastEnd) >= 0)
+                    if (DateTime.Compare(oceanTimeI, firstStart) <= 0 && DateTime.Compare(oceanTimeF, lastEnd) >= 0)
                     {
                         MessageBox.Show("Meteo and ocean data is consistent for the selected periods", "Data status", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
