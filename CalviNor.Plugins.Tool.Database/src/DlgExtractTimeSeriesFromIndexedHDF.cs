@@ -251,9 +251,9 @@ namespace CalviNor.Plugins.Tool.Database
                 {
                     // The point takes X first. The Lon box gives X and the Lat box gives Y, the
                     // same order refreshTempLayerDataSource uses when writing them.
-                    double dlat = EnterData.ConvertToDouble(kryptonTextBoxLon.Text);
-                    double dlon = EnterData.ConvertToDouble(kryptonTextBoxLat.Text);
-                    coordinate = new NetTopologySuite.Geometries.Point(dlat, dlon);
+                    double lon = EnterData.ConvertToDouble(kryptonTextBoxLon.Text);
+                    double lat = EnterData.ConvertToDouble(kryptonTextBoxLat.Text);
+                    coordinate = new NetTopologySuite.Geometries.Point(lon, lat);
                 }
                 catch (Exception)
                 {
