@@ -195,8 +195,6 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 this.kryptonLabelDBConnection.Text = "Loading from DB...";
                 _connectionToDBActive = true;
 
-                var t = this;
-
                 // GetAvailableDomains runs on a pool thread. The await resumes on the captured UI
                 // context, so the lines after it update the controls and lists from that thread.
                 IList<ModelDomain> result;
@@ -207,16 +205,16 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 catch (Exception ex)
                 {
                     _connectionToDBActive = false;
-                    t.kryptonLabelDBConnection.Text = "";
+                    this.kryptonLabelDBConnection.Text = "";
                     CalviNor.Generic.UI.Controls.MessageBoxHandler.ShowErrorMessage(ex.Message,
                                     "Hydrodynamic Model Domains");
                     return;
                 }
 
-                t.availableMohidWaterModelDomains = result;
+                this.availableMohidWaterModelDomains = result;
 
                 _connectionToDBActive = false;
-                t.kryptonLabelDBConnection.Text = "";
+                this.kryptonLabelDBConnection.Text = "";
 
                 if (this.availableMohidWaterModelDomains.Count == 0)
                 {
@@ -240,14 +238,14 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
 
             // Only MohidWater domains are considered, ordered by name. That order is the one the
             // available grid shows.
-            var v = operationalDAL.ModelDomain.GetAll()
+            var domains = operationalDAL.ModelDomain.GetAll()
                         .Where(x => x.ModelType == ModelDomain.ModelTypes.MohidWater)
                         .OrderBy(x => x.Name).ToList();
 
-            // vCopy collects the domains to drop. They are removed after the loop because v cannot
-            // be changed while it is being enumerated.
-            IList<ModelDomain> vCopy = new List<ModelDomain>();
-            foreach (ModelDomain md in v)
+            // domainsToRemove collects the domains to drop. They are removed after the loop because
+            // domains cannot be changed while it is being enumerated.
+            IList<ModelDomain> domainsToRemove = new List<ModelDomain>();
+            foreach (ModelDomain md in domains)
             {
                 GridData md_gd = md.ModelGridData;
                 GridPoint gp_spillCoords = null;
@@ -255,7 +253,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 // is dropped.
                 if(md_gd == null )
                 {
-                    vCopy.Add(md);
+                    domainsToRemove.Add(md);
                     continue;
                 }
                 else
@@ -267,7 +265,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 // there is below -55.
                 if (gp_spillCoords == null || md_gd.GetGridDataPoint(gp_spillCoords).Value < -55)
                 {
-                    vCopy.Add(md);
+                    domainsToRemove.Add(md);
                     continue;
                 }
 
@@ -283,7 +281,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 // DateTime.MinValue, so the domain is dropped.
                 if (initiaInstant > SimulationGeneralSettings.StartDate || lastInstant < SimulationGeneralSettings.EndDate)
                 {
-                    vCopy.Add(md);                    
+                    domainsToRemove.Add(md);                    
                     continue;
                 }
                 else
@@ -299,14 +297,14 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                     // Either one alone keeps it.
                     if  (!parameters.Contains(ParameterManager.Instance.GetByName("velocity U").Name)
                          && !parameters.Contains(ParameterManager.Instance.GetByName("velocity V").Name) )
-                        vCopy.Add(md);
+                        domainsToRemove.Add(md);
                 }
             }
 
-            foreach (ModelDomain md in vCopy)
-                v.Remove(md);
+            foreach (ModelDomain md in domainsToRemove)
+                domains.Remove(md);
 
-            return v;            
+            return domains;            
         }
 
         /// <summary>
