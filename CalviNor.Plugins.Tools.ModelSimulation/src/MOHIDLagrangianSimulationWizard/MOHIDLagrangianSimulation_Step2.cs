@@ -189,9 +189,9 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
 
         private void OnCheckBoxCheckedChanged(object sender, EventArgs e)
         {
-            ComponentFactory.Krypton.Toolkit.KryptonCheckBox comboBox = sender as ComponentFactory.Krypton.Toolkit.KryptonCheckBox;
+            ComponentFactory.Krypton.Toolkit.KryptonCheckBox checkBox = sender as ComponentFactory.Krypton.Toolkit.KryptonCheckBox;
 
-            IEnumerable<Binding> bindings = comboBox.DataBindings.Cast<Binding>();
+            IEnumerable<Binding> bindings = checkBox.DataBindings.Cast<Binding>();
 
             foreach (Binding bind in bindings)
             {
