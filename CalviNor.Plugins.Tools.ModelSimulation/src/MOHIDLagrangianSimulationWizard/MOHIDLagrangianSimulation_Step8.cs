@@ -709,16 +709,16 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 }
                 else
                 {
-                    foreach (NamedPolygon point in spillPolygons)
+                    foreach (NamedPolygon polygon in spillPolygons)
                     {
                        if (coordinateTransformation == null)
                         {
-                            nDataSource.AddNamedGeometry(new NamedGeometry(point.Name, point.Polygon));
+                            nDataSource.AddNamedGeometry(new NamedGeometry(polygon.Name, polygon.Polygon));
                         }
                         else
                         {
-                            IPolygon pointToAdd = GeometryTransform.TransformPolygon(point.Polygon, coordinateTransformation.Source, coordinateTransformation.Target, GeometryFactory.Default);
-                            nDataSource.AddNamedGeometry(new NamedGeometry(point.Name, pointToAdd));
+                            IPolygon polygonToAdd = GeometryTransform.TransformPolygon(polygon.Polygon, coordinateTransformation.Source, coordinateTransformation.Target, GeometryFactory.Default);
+                            nDataSource.AddNamedGeometry(new NamedGeometry(polygon.Name, polygonToAdd));
                         }
                     }
                 }
@@ -747,13 +747,13 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                     {
                         if (SimulationSpillSettings.SpillByPoints)
                         {
-                            var selectedStop = item.DataBoundItem as NamedPoint;
-                            spillPoints.Remove(selectedStop);
+                            var selectedPoint = item.DataBoundItem as NamedPoint;
+                            spillPoints.Remove(selectedPoint);
                         }
                         else
                         {
-                            var selectedStop = item.DataBoundItem as NamedPolygon;
-                            spillPolygons.Remove(selectedStop);
+                            var selectedPolygon = item.DataBoundItem as NamedPolygon;
+                            spillPolygons.Remove(selectedPolygon);
                         }
                     }
                     refreshDataSources();
@@ -824,8 +824,8 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                             }
                             else
                             {
-                                IPolygon pointToAdd = GeometryTransform.TransformPolygon(geom.Geometry as IPolygon, coordinateTransformation.Source, coordinateTransformation.Target, GeometryFactory.Default);
-                                spillPolygons.Add(new NamedPolygon(pointToAdd, geom.Name));
+                                IPolygon polygonToAdd = GeometryTransform.TransformPolygon(geom.Geometry as IPolygon, coordinateTransformation.Source, coordinateTransformation.Target, GeometryFactory.Default);
+                                spillPolygons.Add(new NamedPolygon(polygonToAdd, geom.Name));
                             }
                         }
                         else if (geom.Geometry is MultiPolygon)
@@ -846,8 +846,8 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                                     }
                                     else
                                     {
-                                        IPolygon pointToAdd = GeometryTransform.TransformPolygon(multiGeom as IPolygon, coordinateTransformation.Source, coordinateTransformation.Target, GeometryFactory.Default);
-                                        spillPolygons.Add(new NamedPolygon(pointToAdd, geom.Name + (spillPolygons.Count + 1).ToString()));
+                                        IPolygon polygonToAdd = GeometryTransform.TransformPolygon(multiGeom as IPolygon, coordinateTransformation.Source, coordinateTransformation.Target, GeometryFactory.Default);
+                                        spillPolygons.Add(new NamedPolygon(polygonToAdd, geom.Name + (spillPolygons.Count + 1).ToString()));
                                     }
                                 }
                             }
