@@ -351,11 +351,11 @@ namespace CalviNor.Plugins.Tools.SWAN
                             this.slice = 0;
                         }
 
-                        IList<string> availableHydroProp = hdfFile.HDFDataSets.Select(x => x.Parameter.Name).Distinct().ToList();
+                        IList<string> availableAtmosphereProp = hdfFile.HDFDataSets.Select(x => x.Parameter.Name).Distinct().ToList();
 
                         foreach (var item in atmoAvaiProp)
                         {
-                            if (availableHydroProp.Contains(item.HDFPropertyName))
+                            if (availableAtmosphereProp.Contains(item.HDFPropertyName))
                             {
                                 this.atmosphereProps.Add(item);
                             }
