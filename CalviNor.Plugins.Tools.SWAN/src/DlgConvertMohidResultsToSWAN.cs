@@ -490,9 +490,9 @@ namespace CalviNor.Plugins.Tools.SWAN
                 base.progressIndicator.ProgressChanged += new EventHandler<Tuple<int, string>>(this.progressIndicator_ProgressChanged);
                 try
                 {
-                    // An empty runOK means success. A non-empty value from one conversion stops
-                    // the later groups, which run only while runOK is still empty.
-                    string runOK = "";
+                    // An empty runError means success. A non-empty value from one conversion stops
+                    // the later groups, which run only while runError is still empty.
+                    string runError = "";
 
                     if (this.selectedHydroProps.Any())
                     {
@@ -513,12 +513,12 @@ namespace CalviNor.Plugins.Tools.SWAN
                             // back to the form before the next group or message box.
                             await Task.Factory.StartNew(() =>
                             {
-                                return runOK = SWANUtils.ConvertMOHIDResultsToSWAN(config);
+                                return runError = SWANUtils.ConvertMOHIDResultsToSWAN(config);
                             });
                         }
                     }
 
-                    if (string.IsNullOrEmpty(runOK) && this.selectedAtmosphereProps.Any())
+                    if (string.IsNullOrEmpty(runError) && this.selectedAtmosphereProps.Any())
                     {
                         //Start Atmosphere Conversion
 
@@ -533,12 +533,12 @@ namespace CalviNor.Plugins.Tools.SWAN
 
                             await Task.Factory.StartNew(() =>
                             {
-                                return runOK = SWANUtils.ConvertMOHIDResultsToSWAN(config);
+                                return runError = SWANUtils.ConvertMOHIDResultsToSWAN(config);
                             });
                         }
                     }
 
-                    if (string.IsNullOrEmpty(runOK) && this.selectedSedimentProps.Any())
+                    if (string.IsNullOrEmpty(runError) && this.selectedSedimentProps.Any())
                     {
                         //Start Sediment Conversion
 
@@ -553,12 +553,12 @@ namespace CalviNor.Plugins.Tools.SWAN
 
                             await Task.Factory.StartNew(() =>
                             {
-                                return runOK = SWANUtils.ConvertMOHIDResultsToSWAN(config);
+                                return runError = SWANUtils.ConvertMOHIDResultsToSWAN(config);
                             });
                         }
                     }
 
-                    if (string.IsNullOrEmpty(runOK))
+                    if (string.IsNullOrEmpty(runError))
                     {
                         // The same target folder is shown on the panel label, so change both
                         // together.
@@ -566,7 +566,7 @@ namespace CalviNor.Plugins.Tools.SWAN
                     }
                     else
                     {
-                        MessageBox.Show("Convert finished with error: " + runOK, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("Convert finished with error: " + runError, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 catch (Exception ex)

@@ -169,7 +169,7 @@ namespace CalviNor.Plugins.Tools.SWAN
                 progressIndicator.ProgressChanged += progressIndicator_ProgressChanged;
                 try
                 {
-                    string runOK = string.Empty;
+                    string runError = string.Empty;
 
                     using (var scope = PT.FrameworkIntegration.DAL.BDManagerBaseClass.Instance.NewISessionScope(false))
                     {
@@ -185,14 +185,14 @@ namespace CalviNor.Plugins.Tools.SWAN
                         // open until it completes, so simulation, project and swan remain loaded;
                         // the folder text boxes are read here, before the worker thread starts.
                         string folderHDF = kryptonTextBoxFolderSaveHDF.Text, folderTS = kryptonTextBoxFolderSaveTS.Text;
-                        await Task.Factory.StartNew(() => runOK = SWANUtils.ExecutePostProcessing(project.ExeDirectory, simulation.SimulationID, swan.DataFileName, folderHDF, swan.HDFFileName, folderTS, null));
+                        await Task.Factory.StartNew(() => runError = SWANUtils.ExecutePostProcessing(project.ExeDirectory, simulation.SimulationID, swan.DataFileName, folderHDF, swan.HDFFileName, folderTS, null));
                     }
                     // An empty return string means success; any other text is the error detail
                     // shown to the user.
-                    if (string.IsNullOrEmpty(runOK))
+                    if (string.IsNullOrEmpty(runError))
                         MessageBox.Show("Convert finished successfully!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     else
-                        MessageBox.Show("Convert finished with errors. " + runOK, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("Convert finished with errors. " + runError, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 catch (Exception ex)
                 {
