@@ -350,9 +350,9 @@ namespace CalviNor.Utils
             {
                 // Raises DisplayTimeChanged only on a real change. StepForward, StepBackward and
                 // ResetOffSet all report through here.
-                TimeSpan oldDisplayTime = displayTimeOffSet;
+                TimeSpan oldDisplayTimeOffSet = displayTimeOffSet;
                 displayTimeOffSet = value;
-                if (!oldDisplayTime.Equals(displayTimeOffSet))
+                if (!oldDisplayTimeOffSet.Equals(displayTimeOffSet))
                     OnDisplayTimeChanged();
             }
         }
