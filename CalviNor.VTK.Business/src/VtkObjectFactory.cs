@@ -94,11 +94,11 @@ namespace CalviNor.VTK.Business
                 // /Grid/VerticalZ.
                 string verticalDataSetName = "/Grid/VerticalZ/Vertical_" + layerName.Substring(layerName.LastIndexOf('_') + 1) ;
 
-                var verticalimensions = reader.ReadDataSet3D_D(verticalDataSetName);
+                var verticalZ = reader.ReadDataSet3D_D(verticalDataSetName);
 
                 var waterPoints3D = reader.ReadDataSet3D_B("/Grid/WaterPoints3D");
 
-                var dimensions = reader.ReadDataSet3D_D(layerName);
+                var values = reader.ReadDataSet3D_D(layerName);
 
                 // The point grid is one larger than the cell grid in each direction: (JUB+1) x
                 // (IUB+1) corners per level and NumberOfLayers+1 levels, so each layer of cells
@@ -134,7 +134,7 @@ namespace CalviNor.VTK.Business
                                         if (waterPoints3D[i + m, j + n, Math.Min(k, gridBasedHdfFile.NumberOfLayers - 1)])
                                         {
                                             count++;
-                                            z += verticalimensions[i + m, j + n, k];
+                                            z += verticalZ[i + m, j + n, k];
                                         }
                                     }
                                 }
@@ -172,7 +172,7 @@ namespace CalviNor.VTK.Business
                         {
                             if (waterPoints3D[i, j, k])
                             {
-                                scalars.InsertNextValue(dimensions[i, j, k]);
+                                scalars.InsertNextValue(values[i, j, k]);
                             }
                             else
                             {
