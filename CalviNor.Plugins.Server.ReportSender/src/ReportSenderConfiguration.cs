@@ -32,27 +32,27 @@ namespace CalviNor.Plugins.Server.ReportSender
 
         private static void Serialize(String file, ReportSenderConfiguration configuration)
         {
-            var s = new XmlSerializer(configuration.GetType());
+            var serializer = new XmlSerializer(configuration.GetType());
 
-            using (var w = File.CreateText(file))
+            using (var writer = File.CreateText(file))
             {
-                s.Serialize(w, configuration);
-                w.Flush();
-                w.Close();
+                serializer.Serialize(writer, configuration);
+                writer.Flush();
+                writer.Close();
             }
         }
 
         private static ReportSenderConfiguration Deserialize(String file)
         {
-            var p = new XmlSerializer(typeof(ReportSenderConfiguration));
-            ReportSenderConfiguration c;
+            var serializer = new XmlSerializer(typeof(ReportSenderConfiguration));
+            ReportSenderConfiguration configuration;
 
-            using (var o = File.OpenText(file))
+            using (var reader = File.OpenText(file))
             {
-                c = (ReportSenderConfiguration)p.Deserialize(o);
-                o.Close();
+                configuration = (ReportSenderConfiguration)serializer.Deserialize(reader);
+                reader.Close();
             }
-            return c;
+            return configuration;
         }
 
         public void Save()
