@@ -46,10 +46,10 @@ namespace CalviNor.Plugins.Tools.ModelSimulation
                 {
                     IOperationalDAL dalOperational = new OperationalDAL(session);
 
-                    // Only models whose ModelType is 4 or 9 are listed. The query projects to
+                    // Only MM5 and WRF model domains are listed. The query projects to
                     // names, so the list holds strings and the combo's "Name" members resolve
                     // against those strings.
-                    modelDomainBindingSource.DataSource = dalOperational.ModelDomain.GetAllQueryable().Where(x => (int)x.ModelType == 4 || (int)x.ModelType == 9).Select(x => x.Name);
+                    modelDomainBindingSource.DataSource = dalOperational.ModelDomain.GetAllQueryable().Where(x => x.ModelType == ModelDomain.ModelTypes.MM5 || x.ModelType == ModelDomain.ModelTypes.WRF).Select(x => x.Name);
                 }
 
                 // Close the tool if no atmospheric model is available
