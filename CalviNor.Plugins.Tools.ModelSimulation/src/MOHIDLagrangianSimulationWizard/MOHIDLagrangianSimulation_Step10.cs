@@ -298,8 +298,8 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
 
                 // numCellsX / 2 is integer division. An odd cell count would therefore shift the
                 // grid half a cell off centre.
-                minLon = SimulationSpillSettings.SpillCenter.X - ((numCellsX / 2) * (double)lonStepInDegrees);
-                minLat = SimulationSpillSettings.SpillCenter.Y - ((numCellsY / 2) * (double)latStepInDegrees);
+                minLon = SimulationSpillSettings.SpillCenter.X - ((numCellsX / 2) * lonStepInDegrees);
+                minLat = SimulationSpillSettings.SpillCenter.Y - ((numCellsY / 2) * latStepInDegrees);
                 // The grid is always in geographic WGS84. The coastline is transformed to this
                 // system further down so that clipping and masking match.
                 CalviNor.Shared.Domain.Grid gridData = Grid.BuildConstantGrid(minLon, minLat, 0, lonStepInDegrees, latStepInDegrees, numCellsX, numCellsY, 4, -999);
@@ -969,7 +969,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                             origin.PointVolume = SimulationSpillSettings.SpillAmountValue * 1000 / SimulationSpillSettings.SpillChemicalSubstance.ProductDensity.PropertyValue;
                         }
 
-                        origin.NumberParticles = (int)SimulationSpillSettings.SpillParticles;
+                        origin.NumberParticles = SimulationSpillSettings.SpillParticles;
                     }
 
                     // A depth of exactly 0 means surface emission. Any other depth is given from
