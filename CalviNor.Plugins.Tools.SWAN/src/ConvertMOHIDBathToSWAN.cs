@@ -43,7 +43,7 @@ namespace CalviNor.Plugins.Tools.SWAN
 
             // The "as" casts give null when an argument has another type, so the window receives
             // null instead of an exception being thrown; mainWindow itself must not be null.
-            GenericMapToolWindow.ShowToolWindow((GenericMapToolWindow)new DlgConvertMohidBathymetryToSWAN(),
+            GenericMapToolWindow.ShowToolWindow(new DlgConvertMohidBathymetryToSWAN(),
                         layerManager as CalviNor.GIS.LayerManager.LayerManager,
                         mapControl as CalviNor.GIS.UI.MapControl,
                         mainWindow.dockPanelMain,

@@ -43,7 +43,7 @@ namespace CalviNor.Plugins.Tools.SWAN
         {
             // Arguments of the wrong type become null through "as" and are passed on as null
             // rather than failing here.
-            GenericMapToolWindow.ShowToolWindow((GenericMapToolWindow)new DlgConvertMohidResultsToSWAN(),
+            GenericMapToolWindow.ShowToolWindow(new DlgConvertMohidResultsToSWAN(),
                         layerManager as CalviNor.GIS.LayerManager.LayerManager,
                         mapControl as CalviNor.GIS.UI.MapControl,
                         mainWindow.dockPanelMain,

@@ -37,7 +37,7 @@ namespace CalviNor.Plugins.Tools.SWAN
         {
             // Mismatched argument types reach the window as null through "as" instead of throwing
             // here.
-            GenericMapToolWindow.ShowToolWindow((GenericMapToolWindow)new DlgConvertSWANResultsToMohid(),
+            GenericMapToolWindow.ShowToolWindow(new DlgConvertSWANResultsToMohid(),
                         layerManager as CalviNor.GIS.LayerManager.LayerManager,
                         mapControl as CalviNor.GIS.UI.MapControl,
                         mainWindow.dockPanelMain,
