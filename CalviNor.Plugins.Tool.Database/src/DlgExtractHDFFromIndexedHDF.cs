@@ -57,7 +57,7 @@ namespace CalviNor.Plugins.Tool.Database
 
         private void DlgExtractHDFFromIndexedHDF_Load(object sender, EventArgs e)
         {
-            var modelDomains = ((MOHID.Operational.DAL.IOperationalDAL)new MOHID.Operational.DAL.OperationalDAL(scope)).ModelDomain.GetAll();
+            var modelDomains = new MOHID.Operational.DAL.OperationalDAL(scope).ModelDomain.GetAll();
 
             // With no domains the dialog cancels and returns before any binding is set up.
             if (modelDomains.Count == 0)
@@ -92,7 +92,7 @@ namespace CalviNor.Plugins.Tool.Database
         /// </summary>
         private void modelDomainBindingSource_CurrentChanged(object sender, EventArgs e)
         {
-            var hdfDatasets = ((MOHID.Operational.DAL.IOperationalDAL)new MOHID.Operational.DAL.OperationalDAL(scope)).HDFDataset.GetByModelDomain(modelDomainBindingSource.Current as MOHID.Operational.Domain.ModelDomain);
+            var hdfDatasets = new MOHID.Operational.DAL.OperationalDAL(scope).HDFDataset.GetByModelDomain(modelDomainBindingSource.Current as MOHID.Operational.Domain.ModelDomain);
 
             kryptonCheckedListBox1.Items.Clear();
             if (hdfDatasets.Count > 0)
