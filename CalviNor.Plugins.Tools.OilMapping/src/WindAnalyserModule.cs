@@ -29,10 +29,8 @@ namespace CalviNor.Plugins.Tools.OilMapping
             dataFile.AppendLine("!");
             dataFile.AppendLine("!");
 
-            var s = Resources.WindFrequencyAnalyser;
-
             // A CRLF follows the template text so the closing "!" lines start on their own line.
-            dataFile.Append(s + "\r\n");
+            dataFile.Append(Resources.WindFrequencyAnalyser + "\r\n");
             dataFile.AppendLine("!");
             dataFile.AppendLine("!For more information about MOHID please visit MOHID's forum: http://www.mohid.com/forum/");
             dataFile.AppendLine("!Copyright (C) 2013. Sample Hydro Ltd, http://www.samplehydro.example");
