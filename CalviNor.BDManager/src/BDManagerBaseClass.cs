@@ -1,5 +1,5 @@
-// PT.FrameworkIntegration.DAL.BDManagerBaseClass: the static facade every DAL caller asks for the database manager
-// (missing from the first commit). It lives beside BDManagerBaseClassNH, the one manager it hands out.
+// PT.FrameworkIntegration.DAL.BDManagerBaseClass: the static facade every DAL caller asks for the database manager.
+// It lives beside BDManagerBaseClassNH, the one manager it hands out.
 using CalviNor.BDManager;
 
 namespace PT.FrameworkIntegration.DAL

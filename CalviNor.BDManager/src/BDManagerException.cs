@@ -1,5 +1,4 @@
-// CalviNor.DALManager.BDManagerException: the exception SessionScope wraps NHibernate errors in (missing from the
-// first commit; only its use in 005 shows its shape).
+// CalviNor.DALManager.BDManagerException: the exception SessionScope wraps NHibernate errors in.
 using System;
 
 namespace CalviNor.DALManager

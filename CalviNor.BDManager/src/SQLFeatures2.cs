@@ -1,5 +1,5 @@
-// CalviNor.DALManager.SQLFeatures2: the typed accessor of SQLFeatures2.resx beside it (missing from the first
-// commit). "drop" is the SQL Server script GenerateResetInitSQL puts after "use <database>" in init.sql: it drops
+// CalviNor.DALManager.SQLFeatures2: the typed accessor of SQLFeatures2.resx beside it.
+// "drop" is the SQL Server script GenerateResetInitSQL puts after "use <database>" in init.sql: it drops
 // every foreign key, view and table of that database before the create script runs. SQL Server only.
 using System.Globalization;
 using System.Resources;

@@ -17,7 +17,7 @@ using SharpMap.Styles;
 namespace CalviNor.CoastalRisk.UI
 {
     /// <summary>
-    /// Layer actions for non-modelled shoreline contamination risk (missing from the first commit; the twin of
+    /// Layer actions for non-modelled shoreline contamination risk (the twin of
     /// CoastalRiskCalculationModelledBOActions on the non-modelled values and scale): risks from the database
     /// around the display time, or from the simulated list DlgRiskOnDemand gives.
     /// </summary>

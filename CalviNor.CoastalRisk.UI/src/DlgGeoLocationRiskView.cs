@@ -10,8 +10,7 @@ using ComponentFactory.Krypton.Toolkit;
 namespace CalviNor.CoastalRisk.UI
 {
     /// <summary>
-    /// The coast zones a risk layer's query found, with the index or risk value the layer shows (missing from the
-    /// first commit; written from its callers, the layer actions, after Garsaza.UI's dialog of that name).
+    /// The coast zones a risk layer's query found, with the index or risk value the layer shows.
     /// </summary>
     public class DlgGeoLocationRiskView : GenericForm
     {

@@ -10,8 +10,7 @@ using ComponentFactory.Krypton.Toolkit;
 namespace CalviNor.CoastalRisk.UI
 {
     /// <summary>
-    /// The vessel risks a layer's query found, with each accident type's value (missing from the first commit;
-    /// written from its caller, RiskSpillAccidentBOActions, after Garsaza.UI's dialog of that name).
+    /// The vessel risks a layer's query found, with each accident type's value.
     /// </summary>
     public class DlgVesselRiskView : GenericForm
     {

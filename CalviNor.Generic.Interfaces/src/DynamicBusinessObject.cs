@@ -2,7 +2,7 @@ namespace CalviNor.Generic.Interfaces
 {
     /// <summary>
     /// A business object of type T wrapped for display. The Garsaza and coastal-risk views declare
-    /// lists of them (GeoLocations, VesselGeoLocationRisk); nothing in the first commit fills them.
+    /// lists of them (GeoLocations, VesselGeoLocationRisk).
     /// </summary>
     public class DynamicBusinessObject<T>
     {

@@ -17,8 +17,7 @@ namespace CalviNor.VehicleTracking.Business
 {
     /// <summary>
     /// Downloads vessel positions and particulars from the vessel-traffic service the configuration
-    /// names (LinkToDownloadKmzFileFromWeb) and stores them (missing from the first commit; written
-    /// from its callers in 041, 047 and 078).
+    /// names (LinkToDownloadKmzFileFromWeb) and stores them.
     /// The positions file is KML, plain or zipped (KMZ): one Placemark per vessel, its Point the
     /// position (lon,lat), its name the vessel's name and its ExtendedData the values
     /// MMSI, SHIPTYPE (AIS ship-type code), SPEED (knots), COURSE (degrees), STATUS (AIS

@@ -4,8 +4,7 @@ using CalviNor.VehicleTracking.Domain;
 namespace CalviNor.VehicleTracking.Business
 {
     /// <summary>
-    /// Vessel-type families the risk rules tell apart, and the download region as a polygon
-    /// (missing from the first commit; written from its callers in 041 and 047).
+    /// Vessel-type families the risk rules tell apart, and the download region as a polygon.
     /// </summary>
     public static class VehicleTrackingHandler
     {

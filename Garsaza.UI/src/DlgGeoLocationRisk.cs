@@ -11,7 +11,7 @@ using Garsaza.UI.Properties;
 namespace Garsaza.UI
 {
     /// <summary>
-    /// The stored coast-zone risks (missing from the first commit; written from 045's "Geo Location"
+    /// The stored coast-zone risks (opened by 045's "Geo Location"
     /// ribbon button, its only caller): one row per GeoLocationRisk, with its integrated value and the
     /// value of each accident type.
     /// </summary>

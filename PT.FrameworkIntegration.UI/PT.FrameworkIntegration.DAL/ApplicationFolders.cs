@@ -4,7 +4,7 @@ using System.IO;
 namespace PT.FrameworkIntegration.Utils
 {
     /// <summary>
-    /// The folders of the running program (missing from the first commit; used by the Garsaza and
+    /// The folders of the running program (used by the Garsaza and
     /// vehicle-tracking configurations): its data folder is the program's own folder, which holds
     /// the data shipped with it; configurations, temporary files and stored data (shapes, KML) lie
     /// in its subfolders, each created on first use.

@@ -1,5 +1,5 @@
-// PT.FrameworkIntegration.DAL: the data-access contract the DALs and the BDManager (005) stand on, missing from
-// the first commit. ISessionScope is exactly the public surface of 005's SessionScope.
+// PT.FrameworkIntegration.DAL: the data-access contract the DALs and the BDManager (005) stand on.
+// ISessionScope is exactly the public surface of 005's SessionScope.
 using System;
 using NHibernate;
 

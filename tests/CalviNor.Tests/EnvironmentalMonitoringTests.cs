@@ -22,7 +22,7 @@ using MonitoringStationTypes = CalviNor.Shared.Domain.MonitoringStation.Monitori
 namespace CalviNor.Tests
 {
     // Environmental monitoring (049, as 050's dialogs use it): a laboratory workbook read through the Excel automation
-    // the first commit wrote it for (here over the Excel stand-in), and the parsed values saved under their station and
+    // it was written for (here over the Excel stand-in), and the parsed values saved under their station and
     // field campaign.
     [Collection("Database")]
     public class EnvironmentalMonitoringTests : IDisposable

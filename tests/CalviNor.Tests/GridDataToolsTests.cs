@@ -23,7 +23,7 @@ using static CalviNor.Tests.ToolWindowHelper;
 
 namespace CalviNor.Tests
 {
-    // The grid data tools of the Studio's "MOHID Files" ribbon (076) whose dialogs the first commit lacked, opened
+    // The grid data tools of the Studio's "MOHID Files" ribbon (076), opened
     // from their ribbon items: grid data from XYZ points and from a shapefile, the operator, boxes, river burn-in,
     // the porous media soil IDs, the cross-section edit of picked network nodes, and Process Flood Risk.
     [Collection("Database")]

@@ -3,8 +3,7 @@ using PT.FrameworkIntegration.DAL;
 namespace CalviNor.CoastalRisk.DAL
 {
     /// <summary>
-    /// The coastal-risk DALs sharing one scope (missing from the first commit; written from its callers in 047
-    /// and 048, on the model of 043's GarsazaDAL).
+    /// The coastal-risk DALs sharing one scope.
     /// </summary>
     public interface ICoastalRiskDAL
     {

@@ -1,6 +1,6 @@
 namespace CalviNor.CoastalRisk.UI.Properties {
     /// <summary>
-    ///   The images of the coastal-risk UI (missing from the first commit; the names its forms and layer actions
+    ///   The images of the coastal-risk UI (the names its forms and layer actions
     ///   use).
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]

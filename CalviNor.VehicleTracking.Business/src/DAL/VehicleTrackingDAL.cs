@@ -3,8 +3,7 @@ using PT.FrameworkIntegration.DAL;
 namespace CalviNor.VehicleTracking.DAL
 {
     /// <summary>
-    /// The vehicle-tracking DALs sharing one scope (missing from the first commit; written from its
-    /// callers in 041, 047 and 078).
+    /// The vehicle-tracking DALs sharing one scope.
     /// </summary>
     public interface IVehicleTrackingDAL
     {

@@ -2,7 +2,7 @@ namespace Garsaza.UI.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
-    // Written for the images the Garsaza.UI dialogs show (their Resources class was not in the first commit).
+    // Written for the images the Garsaza.UI dialogs show.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]

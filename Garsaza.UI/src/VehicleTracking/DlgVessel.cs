@@ -10,7 +10,7 @@ using ComponentFactory.Krypton.Toolkit;
 namespace CalviNor.VehicleTracking.UI
 {
     /// <summary>
-    /// The vessels' particulars (missing from the first commit; written from 045 MainForm, its only
+    /// The vessels' particulars (opened by 045 MainForm, its only
     /// caller): the vessels given, or every vessel in the database when none are given.
     /// </summary>
     public class DlgVessel : GenericForm

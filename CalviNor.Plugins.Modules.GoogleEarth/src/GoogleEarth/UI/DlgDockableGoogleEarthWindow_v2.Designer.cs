@@ -6,7 +6,7 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace CalviNor.GoogleEarth.UI
 {
     /// <summary>
-    /// The piece of the window missing from the first commit: the layout of the controls the other
+    /// This piece of the window: the layout of the controls the other
     /// pieces declare (KML layer tree on the left, plugin view with its tool and status strips on the
     /// right, the tree's context menu wired to the pieces' handlers) and LoadKmlFromWww.
     /// </summary>

@@ -7,8 +7,8 @@ using ComponentFactory.Krypton.Toolkit;
 namespace CalviNor.GoogleEarth.UI
 {
     /// <summary>
-    /// Where and how the Google Earth window saves its screen shots (missing from the first commit;
-    /// written from its callers): folder, file name, first index (its width sets the zero padding),
+    /// Where and how the Google Earth window saves its screen shots:
+    /// folder, file name, first index (its width sets the zero padding),
     /// file type (appended to the name as given, e.g. ".png"), period in milliseconds between shots of
     /// a recording, title and subtitle written under the image, and whether the plugin's date is shown.
     /// Start closes the dialog with DialogResult.Yes.

@@ -13,7 +13,7 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace CalviNor.Plugins.Modules.GoogleEarth
 {
     /// <summary>
-    /// The Google Earth module (missing from the first commit), found by MOHID Studio like its other modules.
+    /// The Google Earth module, found by MOHID Studio like its other modules.
     /// Like the Oil Mapping module it lends its ribbon page to the main window: "Google Earth" docks the Google
     /// Earth window as a document, "Camera Tours" docks DlgCreatePoints beside it. ServerRootFolder is the
     /// folder of KML files the window fetches from http://localhost:8080/ (MyDocuments/webroot), where the

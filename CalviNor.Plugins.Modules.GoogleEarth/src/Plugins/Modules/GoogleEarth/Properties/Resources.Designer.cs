@@ -2,8 +2,7 @@ namespace CalviNor.Plugins.Modules.GoogleEarth.Properties {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
-    // Written for the texts and images the Google Earth module's windows use (its Resources class was not in
-    // the first commit).
+    // Written for the texts and images the Google Earth module's windows use.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
