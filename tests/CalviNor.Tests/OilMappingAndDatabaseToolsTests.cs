@@ -31,13 +31,13 @@ namespace CalviNor.Tests
     // mapping's post-processing) and the database tools (031) over the operational database: indexing an HDF file, a
     // grid and a vector layer of the indexed data sets, their export to one HDF and the time series of a point.
     [Collection("Database")]
-    public class Tools027031Tests : IDisposable
+    public class OilMappingAndDatabaseToolsTests : IDisposable
     {
         private readonly DatabaseFixture db;
         private readonly string dir = Path.Combine(Path.GetTempPath(), "calvinor-t27-" + Guid.NewGuid().ToString("N"));
         private readonly string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        public Tools027031Tests(DatabaseFixture db)
+        public OilMappingAndDatabaseToolsTests(DatabaseFixture db)
         {
             this.db = db;
             Directory.CreateDirectory(dir);
