@@ -76,12 +76,12 @@ namespace CalviNor.Shared.Business
                         if (!mappingMatrix[index.I, index.J, layer]) continue;
 
                         var coordinates = new List<Coordinate>();
-                        coordinates.Add(transfromedCoordinate(place, -verticalZ[index.I, index.J, layer]));
-                        coordinates.Add(transfromedCoordinate(place, -verticalZ[index.I, index.J, layer + 1]));
-                        coordinates.Add(transfromedCoordinate(place + i.Length,
+                        coordinates.Add(toCoordinate(place, -verticalZ[index.I, index.J, layer]));
+                        coordinates.Add(toCoordinate(place, -verticalZ[index.I, index.J, layer + 1]));
+                        coordinates.Add(toCoordinate(place + i.Length,
                             -verticalZ[index.I, index.J, layer + 1]));
-                        coordinates.Add(transfromedCoordinate(place + i.Length, -verticalZ[index.I, index.J, layer]));
-                        coordinates.Add(transfromedCoordinate(place, -verticalZ[index.I, index.J, layer]));
+                        coordinates.Add(toCoordinate(place + i.Length, -verticalZ[index.I, index.J, layer]));
+                        coordinates.Add(toCoordinate(place, -verticalZ[index.I, index.J, layer]));
 
                         var newPoly = new Polygon(new LinearRing(coordinates.ToArray()));
                         // The cell's value travels in UserData for colouring.
@@ -164,20 +164,20 @@ namespace CalviNor.Shared.Business
                     if (mappingMatrix[index.I, index.J, maxLayer - 1])
                     {
                         // Mapped column: filled from the padded base up to the seabed.
-                        coordinates.Add(transfromedCoordinate(place, baseDataMin));
-                        coordinates.Add(transfromedCoordinate(place, heightDataMin[index.I, index.J]));
-                        coordinates.Add(transfromedCoordinate(place + i.Length, heightDataMin[index.I, index.J]));
-                        coordinates.Add(transfromedCoordinate(place + i.Length, baseDataMin));
-                        coordinates.Add(transfromedCoordinate(place, baseDataMin));
+                        coordinates.Add(toCoordinate(place, baseDataMin));
+                        coordinates.Add(toCoordinate(place, heightDataMin[index.I, index.J]));
+                        coordinates.Add(toCoordinate(place + i.Length, heightDataMin[index.I, index.J]));
+                        coordinates.Add(toCoordinate(place + i.Length, baseDataMin));
+                        coordinates.Add(toCoordinate(place, baseDataMin));
                     }
                     else
                     {
                         // Unmapped column: filled over the whole padded range, hiding it as land.
-                        coordinates.Add(transfromedCoordinate(place, baseDataMin));
-                        coordinates.Add(transfromedCoordinate(place, baseDataMax));
-                        coordinates.Add(transfromedCoordinate(place + i.Length, baseDataMax));
-                        coordinates.Add(transfromedCoordinate(place + i.Length, baseDataMin));
-                        coordinates.Add(transfromedCoordinate(place, baseDataMin));
+                        coordinates.Add(toCoordinate(place, baseDataMin));
+                        coordinates.Add(toCoordinate(place, baseDataMax));
+                        coordinates.Add(toCoordinate(place + i.Length, baseDataMax));
+                        coordinates.Add(toCoordinate(place + i.Length, baseDataMin));
+                        coordinates.Add(toCoordinate(place, baseDataMin));
                     }
 
                     listCells.Add(new Polygon(new LinearRing(coordinates.ToArray())));
@@ -188,7 +188,7 @@ namespace CalviNor.Shared.Business
             BottomPolygon = new MultiPolygon(listCells.ToArray());
         }
 
-        private Coordinate transfromedCoordinate(double x, double y)
+        private Coordinate toCoordinate(double x, double y)
         {
             return new Coordinate(x, y);
         }
