@@ -136,8 +136,8 @@ namespace MOHID.Studio.UI.Tools
                 vl.DataSource.Close();
                 }
 
-            var impressistabledLayers = LayerManager.GetLayerByType(PresistableLayer.LayerTypes.Unknown);
-            foreach (var presistableLayer in impressistabledLayers)
+            var unknownTypeLayers = LayerManager.GetLayerByType(PresistableLayer.LayerTypes.Unknown);
+            foreach (var presistableLayer in unknownTypeLayers)
                 {
                 if (presistableLayer.Layer is VectorLayer)
                     {
