@@ -148,8 +148,7 @@ namespace CalviNor.Shared.Business
     {
         get
         {
-            IList<Parameter> lista = new List<Parameter>();
-            return lista;
+            return new List<Parameter>();
 
         }
     }

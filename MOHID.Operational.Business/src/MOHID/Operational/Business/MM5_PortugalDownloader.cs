@@ -232,8 +232,7 @@ namespace MOHID.Operational.Business
             }
             catch (Exception)
             {
-                var op = new MM5_PortugalDownloader();
-                return op;
+                return new MM5_PortugalDownloader();
             }
         }
 

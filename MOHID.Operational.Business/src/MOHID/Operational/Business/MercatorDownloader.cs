@@ -404,8 +404,7 @@ namespace MOHID.Operational.Business
             }
             catch (Exception)
             {
-                var op = new MercatorDownloader();
-                return op;
+                return new MercatorDownloader();
             }
         }
 

@@ -221,9 +221,7 @@ namespace MOHID.Operational.Business
             }
             catch (Exception ex)
             {
-                var retVal = new WRF_LisboaDownloader();
-                
-                return retVal;
+                return new WRF_LisboaDownloader();
             }
         }
 
