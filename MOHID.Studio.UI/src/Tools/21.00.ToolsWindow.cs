@@ -278,7 +278,7 @@ namespace MOHID.Studio.UI.Tools
         /// </summary>
         public override void InitializeTool(GenericMainForm mainWindow, object layerManager, object mapControl, object explorerWindow)
         {
-            DlgConstructNamedPoints tool = new DlgConstructNamedPoints(false, (string)null);
+            DlgConstructNamedPoints tool = new DlgConstructNamedPoints(false, null);
             GenericMapToolWindow.ShowToolWindow(tool, (CalviNor.GIS.LayerManager.LayerManager)layerManager, (CalviNor.GIS.UI.MapControl)mapControl, mainWindow.dockPanelMain, (IExplorerWindowAPI)explorerWindow);
         }
 
@@ -301,7 +301,7 @@ namespace MOHID.Studio.UI.Tools
         /// </summary>
         public override void InitializeTool(GenericMainForm mainWindow, object layerManager, object mapControl, object explorerWindow)
         {
-            DlgConstructNamedPoints tool = new DlgConstructNamedPoints(true, (string)null);
+            DlgConstructNamedPoints tool = new DlgConstructNamedPoints(true, null);
             GenericMapToolWindow.ShowToolWindow(tool, (CalviNor.GIS.LayerManager.LayerManager)layerManager, (CalviNor.GIS.UI.MapControl)mapControl, mainWindow.dockPanelMain, (IExplorerWindowAPI)explorerWindow);
         }
 
