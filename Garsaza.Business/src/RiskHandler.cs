@@ -598,10 +598,10 @@ namespace Garsaza.Business
                         // the score. For example, 0.2 × 18520 m / 1852 = 2 index points.
                         distance_Factor[inx_vesselRisk] = (fcd_coef * GPSUtility.CalculateDistanceBetweenGPSCoordinates(vesselRisk.VehiclePosition.GeoPosition, location.Geometry.Centroid)) / 1852;
 
-                        // Deep records fill the collision, port collision and grounding slots.
-                        // Shallow records fill the collision, foundering, drift grounding and
+                        // ShallowWater records fill the collision, port collision and grounding slots.
+                        // DeepWater records fill the collision, foundering, drift grounding and
                         // grounding-during-navigation slots. Every other slot is set to 0.
-                        if ((vesselRisk.VesselPositionType == VesselRisk.VesselPositionTypes.Deep))
+                        if ((vesselRisk.VesselPositionType == VesselRisk.VesselPositionTypes.ShallowWater))
                         {
                             frequencyIndexCollisionShipToShip[inx_vesselRisk] = vesselRisk.FrequencyIndexCollisionShipToShip;
                             frequencyIndexPortCollision[inx_vesselRisk] = vesselRisk.FrequencyIndexPortCollision;
@@ -628,7 +628,7 @@ namespace Garsaza.Business
                             cfb_coef_PS[inx_vesselRisk] = 0;
                         }
 
-                        else if ((vesselRisk.VesselPositionType == VesselRisk.VesselPositionTypes.Shallow))
+                        else if ((vesselRisk.VesselPositionType == VesselRisk.VesselPositionTypes.DeepWater))
                         {
                             frequencyIndexCollisionShipToShip[inx_vesselRisk] = vesselRisk.FrequencyIndexCollisionShipToShip;
                             frequencyIndexPortCollision[inx_vesselRisk] = 0;
@@ -1029,7 +1029,7 @@ namespace Garsaza.Business
 
                         distance_Factor[inx_vesselRisk] = (fcd_coef * GPSUtility.CalculateDistanceBetweenGPSCoordinates(vesselRisk.VehiclePosition.GeoPosition, location.Geometry.Centroid)) / 1852;
 
-                        if ((vesselRisk.VesselPositionType == VesselRisk.VesselPositionTypes.Deep))
+                        if ((vesselRisk.VesselPositionType == VesselRisk.VesselPositionTypes.ShallowWater))
                         {
                             frequencyIndexCollisionShipToShip[inx_vesselRisk] = vesselRisk.FrequencyIndexCollisionShipToShip;
                             frequencyIndexPortCollision[inx_vesselRisk] = vesselRisk.FrequencyIndexPortCollision;
@@ -1053,7 +1053,7 @@ namespace Garsaza.Business
                             cfb_coef_PS[inx_vesselRisk] = 0;
                         }
 
-                        else if ((vesselRisk.VesselPositionType == VesselRisk.VesselPositionTypes.Shallow))
+                        else if ((vesselRisk.VesselPositionType == VesselRisk.VesselPositionTypes.DeepWater))
                         {
                             frequencyIndexCollisionShipToShip[inx_vesselRisk] = vesselRisk.FrequencyIndexCollisionShipToShip;
                             frequencyIndexPortCollision[inx_vesselRisk] = 0;
@@ -1368,7 +1368,7 @@ namespace Garsaza.Business
 
                         distance_Factor[inx_vesselRisk] = (fcd_coef * GPSUtility.CalculateDistanceBetweenGPSCoordinates(vesselRisk.VehiclePosition.GeoPosition, location.Geometry.Centroid)) / 1852;
 
-                        if ((vesselRisk.VesselPositionType == VesselRisk.VesselPositionTypes.Deep))
+                        if ((vesselRisk.VesselPositionType == VesselRisk.VesselPositionTypes.ShallowWater))
                         {
                             frequencyIndexCollisionShipToShip[inx_vesselRisk] = vesselRisk.FrequencyIndexCollisionShipToShip;
                             frequencyIndexPortCollision[inx_vesselRisk] = vesselRisk.FrequencyIndexPortCollision;
@@ -1392,7 +1392,7 @@ namespace Garsaza.Business
                             cfb_coef_PS[inx_vesselRisk] = 0;
                         }
 
-                        else if ((vesselRisk.VesselPositionType == VesselRisk.VesselPositionTypes.Shallow))
+                        else if ((vesselRisk.VesselPositionType == VesselRisk.VesselPositionTypes.DeepWater))
                         {
                             frequencyIndexCollisionShipToShip[inx_vesselRisk] = vesselRisk.FrequencyIndexCollisionShipToShip;
                             frequencyIndexPortCollision[inx_vesselRisk] = 0;

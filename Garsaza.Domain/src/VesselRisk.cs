@@ -18,10 +18,8 @@ namespace Garsaza.Domain
         /// <summary>
         /// NotDefined is never set by either constructor in this class. It only appears on
         /// instances built through the parameterless constructor or loaded with that stored value.
-        /// Deep and Shallow are the names Garsaza.Business gives them; its Deep branch reads what the
-        /// ShallowWater constructor fills, so Deep is ShallowWater and Shallow is DeepWater.
         /// </summary>
-        public enum VesselPositionTypes { DeepWater, ShallowWater, NotDefined, Deep = ShallowWater, Shallow = DeepWater }
+        public enum VesselPositionTypes { DeepWater, ShallowWater, NotDefined }
 
         private long id;
         /// <summary>
