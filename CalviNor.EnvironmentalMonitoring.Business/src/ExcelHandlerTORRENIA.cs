@@ -462,14 +462,14 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                                     Convert.ToString(stringValues[ParameterColumnMatrix[parameter] - 1]).Contains("L.Q") ||
                                     Convert.ToString(stringValues[ParameterColumnMatrix[parameter] - 1]).Contains("lq") ||
                                     Convert.ToString(stringValues[ParameterColumnMatrix[parameter] - 1]).Contains("l.q"))
-                                    value *= -1e+50;
+                                    value *= TimeSeriesValue.LimitOfQuantification;
                                 else if (Convert.ToString(stringValues[ParameterColumnMatrix[parameter] - 1]).Contains("LD") ||
                                         Convert.ToString(stringValues[ParameterColumnMatrix[parameter] - 1]).Contains("L.D") ||
                                         Convert.ToString(stringValues[ParameterColumnMatrix[parameter] - 1]).Contains("ld") ||
                                         Convert.ToString(stringValues[ParameterColumnMatrix[parameter] - 1]).Contains("l.d"))
-                                    value *= -1e+100;
+                                    value *= TimeSeriesValue.LimitOfDetection;
                                 else if (Convert.ToString(stringValues[ParameterColumnMatrix[parameter] - 1]).Contains(">"))
-                                    value *= -1e+150;
+                                    value *= TimeSeriesValue.LimitAbove;
 
                                 // This runs after the qualifier step and parses the cell again
                                 // with any comma replaced by a dot, so for sar the stored value is
@@ -619,14 +619,14 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                                     stringValues[ParameterColumnMatrixNewFormat[parameter] - 1].Contains("L.Q") ||
                                     stringValues[ParameterColumnMatrixNewFormat[parameter] - 1].Contains("lq") ||
                                     stringValues[ParameterColumnMatrixNewFormat[parameter] - 1].Contains("l.q"))
-                                    value *= -1e+50;
+                                    value *= TimeSeriesValue.LimitOfQuantification;
                                 else if (stringValues[ParameterColumnMatrixNewFormat[parameter] - 1].Contains("LD") ||
                                         stringValues[ParameterColumnMatrixNewFormat[parameter] - 1].Contains("L.D") ||
                                         stringValues[ParameterColumnMatrixNewFormat[parameter] - 1].Contains("ld") ||
                                         stringValues[ParameterColumnMatrixNewFormat[parameter] - 1].Contains("l.d"))
-                                    value *= -1e+100;
+                                    value *= TimeSeriesValue.LimitOfDetection;
                                 else if (stringValues[ParameterColumnMatrixNewFormat[parameter] - 1].Contains(">"))
-                                    value *= -1e+150;
+                                    value *= TimeSeriesValue.LimitAbove;
 
                                 log.Debug("Value Readed: " + value.ToString());
 

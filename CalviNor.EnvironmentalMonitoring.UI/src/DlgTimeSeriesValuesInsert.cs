@@ -110,7 +110,7 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                     if(aux.Length > 1)
                     {
                         double and;
-                        if(Double.TryParse(aux[aux.Length-2], out and) || Double.TryParse(aux[aux.Length-1], out and)) valor = and * -1e+50;
+                        if(Double.TryParse(aux[aux.Length-2], out and) || Double.TryParse(aux[aux.Length-1], out and)) valor = and * TimeSeriesValue.LimitOfQuantification;
                     }
                 }
                 else if (kryptonTextBoxValue.Text.Contains("LD") || kryptonTextBoxValue.Text.Contains("L.D") || kryptonTextBoxValue.Text.Contains("ld") || kryptonTextBoxValue.Text.Contains("l.d")) // detection limit
@@ -122,7 +122,7 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                         // Detection limits use -1e+100, so for example 0.004 becomes -4e+97. The
                         // magnitude of the scale factor is what tells this apart from a
                         // quantification value.
-                        if (Double.TryParse(aux[aux.Length - 2], out and) || Double.TryParse(aux[aux.Length - 1], out and)) valor = and * -1e+100;
+                        if (Double.TryParse(aux[aux.Length - 2], out and) || Double.TryParse(aux[aux.Length - 1], out and)) valor = and * TimeSeriesValue.LimitOfDetection;
                     }
                 }
                 else
@@ -133,7 +133,7 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                     if (aux.Length > 1)
                     {
                         double and;
-                        if (Double.TryParse(aux[1], out and)) valor = and * -1e+150; ;
+                        if (Double.TryParse(aux[1], out and)) valor = and * TimeSeriesValue.LimitAbove; ;
                     }
                 }
             }
@@ -143,9 +143,9 @@ namespace CalviNor.EnvironmentalMonitoring.UI
             double plainValue;
             if (kryptonComboBoxLimit.SelectedItem.ToString() != Item0.ToString() && Double.TryParse(kryptonTextBoxValue.Text, out plainValue))
             {
-                if (kryptonComboBoxLimit.SelectedItem.ToString() == Item1.ToString()) valor *= -1e+50; // quantification
-                else if (kryptonComboBoxLimit.SelectedItem.ToString() == Item2.ToString()) valor *= -1e+100; // detection
-                else valor *= -1e+150; // greater than
+                if (kryptonComboBoxLimit.SelectedItem.ToString() == Item1.ToString()) valor *= TimeSeriesValue.LimitOfQuantification; // quantification
+                else if (kryptonComboBoxLimit.SelectedItem.ToString() == Item2.ToString()) valor *= TimeSeriesValue.LimitOfDetection; // detection
+                else valor *= TimeSeriesValue.LimitAbove; // greater than
             }
 
             // verify if the data inserted is in the range of the field campaign
