@@ -161,7 +161,7 @@ namespace CalviNor.CoastalRisk.Business
 
                     if (min != null)
                     {
-                        particle.GeoLocationAssociated = min.g as GeoLocation;
+                        particle.GeoLocationAssociated = min.g;
                     }
                 }
 
