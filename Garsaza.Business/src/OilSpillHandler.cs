@@ -78,8 +78,8 @@ namespace Garsaza.Business
             var groups = from g in groubedOilSpills select new { Date = g.Key, Group = g };
             
             foreach(var group in groups) {
-                foreach (OilSpillView icebergView in group.Group)
-                    Console.WriteLine(icebergView.Depth);
+                foreach (OilSpillView oilSpillView in group.Group)
+                    Console.WriteLine(oilSpillView.Depth);
             }
             
         }
@@ -99,10 +99,10 @@ namespace Garsaza.Business
                 System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex("\\s+");
                 tLineContent = r.Replace(tLineContent, " ");
 
-                string[] icebergParameters = tLineContent.Split(' ');
+                string[] fields = tLineContent.Split(' ');
 
-                oilSpills.Add(new OilSpillView(icebergParameters[0], date, icebergParameters[1], icebergParameters[2], icebergParameters[3],
-                    icebergParameters[16], icebergParameters[4], icebergParameters[6], icebergParameters[10], icebergParameters[11], icebergParameters[15]));
+                oilSpills.Add(new OilSpillView(fields[0], date, fields[1], fields[2], fields[3],
+                    fields[16], fields[4], fields[6], fields[10], fields[11], fields[15]));
             }
         }
     }
