@@ -109,8 +109,8 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                     string[] aux = kryptonTextBoxValue.Text.Split(' ');
                     if(aux.Length > 1)
                     {
-                        double and;
-                        if(Double.TryParse(aux[aux.Length-2], out and) || Double.TryParse(aux[aux.Length-1], out and)) valor = and * TimeSeriesValue.LimitOfQuantification;
+                        double limitValue;
+                        if(Double.TryParse(aux[aux.Length-2], out limitValue) || Double.TryParse(aux[aux.Length-1], out limitValue)) valor = limitValue * TimeSeriesValue.LimitOfQuantification;
                     }
                 }
                 else if (kryptonTextBoxValue.Text.Contains("LD") || kryptonTextBoxValue.Text.Contains("L.D") || kryptonTextBoxValue.Text.Contains("ld") || kryptonTextBoxValue.Text.Contains("l.d")) // detection limit
@@ -118,11 +118,11 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                     string[] aux = kryptonTextBoxValue.Text.Split(' ');
                     if (aux.Length > 1)
                     {
-                        double and;
+                        double limitValue;
                         // Detection limits use -1e+100, so for example 0.004 becomes -4e+97. The
                         // magnitude of the scale factor is what tells this apart from a
                         // quantification value.
-                        if (Double.TryParse(aux[aux.Length - 2], out and) || Double.TryParse(aux[aux.Length - 1], out and)) valor = and * TimeSeriesValue.LimitOfDetection;
+                        if (Double.TryParse(aux[aux.Length - 2], out limitValue) || Double.TryParse(aux[aux.Length - 1], out limitValue)) valor = limitValue * TimeSeriesValue.LimitOfDetection;
                     }
                 }
                 else
@@ -132,8 +132,8 @@ namespace CalviNor.EnvironmentalMonitoring.UI
                     string[] aux = kryptonTextBoxValue.Text.Split(' ');
                     if (aux.Length > 1)
                     {
-                        double and;
-                        if (Double.TryParse(aux[1], out and)) valor = and * TimeSeriesValue.LimitAbove; ;
+                        double limitValue;
+                        if (Double.TryParse(aux[1], out limitValue)) valor = limitValue * TimeSeriesValue.LimitAbove; ;
                     }
                 }
             }
