@@ -31,20 +31,20 @@ namespace CalviNor.CoastalRisk.Business
             , string statusStr, string speedStr, string longitude, string latitude
             , string courseStr, string heading, string dt)
         {
-            Double douple = 0;
-            Int32 intto = 0;
+            Double parsedDouble = 0;
+            Int32 parsedInt = 0;
             MMSI = mmsi;
-            // A failed parse leaves intto at 0, which falls through to the MMSI lists. Type 3 or
+            // A failed parse leaves parsedInt at 0, which falls through to the MMSI lists. Type 3 or
             // 30–39 gives PleasureCrafts, 7 or 70–79 gives CargoVessels, and 8 or 80–89 gives
             // Tankers. The MMSI lists are checked only when the type code matched none of these.
-            Int32.TryParse(shipType, out intto);
-            if ((intto == 3) || (30 <= intto && intto < 40))
+            Int32.TryParse(shipType, out parsedInt);
+            if ((parsedInt == 3) || (30 <= parsedInt && parsedInt < 40))
                 VesselType = VesselTypes.PleasureCrafts;
             else
-            if ((intto == 7) || (70 <= intto && intto < 80))
+            if ((parsedInt == 7) || (70 <= parsedInt && parsedInt < 80))
                 VesselType = VesselTypes.CargoVessels; // "Cargo vessels";
             else
-            if ((intto == 8) || (80 <= intto && intto < 90))
+            if ((parsedInt == 8) || (80 <= parsedInt && parsedInt < 90))
                 VesselType = VesselTypes.Tankers; // "Tankers";
             else
             if ((mmsi == "236544000") ||
@@ -78,8 +78,8 @@ namespace CalviNor.CoastalRisk.Business
                 VesselType = VesselTypes.Other;
 
             // Parsed as an integer, so text with a decimal point fails and gives 0.
-            Int32.TryParse(deadWeight, out intto);
-            DeadWeight = intto;
+            Int32.TryParse(deadWeight, out parsedInt);
+            DeadWeight = parsedInt;
 
             // For these MMSIs a fixed dead weight replaces the reported one.
             if (mmsi == "538003323")
@@ -111,18 +111,18 @@ namespace CalviNor.CoastalRisk.Business
             {
                 DeadWeight = 105336;
             }
-            Double.TryParse(speedStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out douple);
+            Double.TryParse(speedStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedDouble);
             // Values below 0.001, including negatives and failed parses, become 0. Other values
             // are divided by 10, so 125 becomes 12.5.
-            Speed = douple < 0.001 ? 0 : douple / 10;
+            Speed = parsedDouble < 0.001 ? 0 : parsedDouble / 10;
 
-            Double.TryParse(courseStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out douple);
+            Double.TryParse(courseStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedDouble);
             // A course outside the range 0 up to but not including 360 becomes 0. For example, 360
             // gives 0 and 359.9 is kept.
-            Course = douple >= 0.0 && douple < 360 ? douple : 0;
+            Course = parsedDouble >= 0.0 && parsedDouble < 360 ? parsedDouble : 0;
 
-            Int32.TryParse(heading, NumberStyles.Integer, CultureInfo.InvariantCulture, out intto);
-            Heading = intto;
+            Int32.TryParse(heading, NumberStyles.Integer, CultureInfo.InvariantCulture, out parsedInt);
+            Heading = parsedInt;
 
             // Unlike the other fields, these use Parse, so a missing or malformed coordinate
             // throws and no view is built.
