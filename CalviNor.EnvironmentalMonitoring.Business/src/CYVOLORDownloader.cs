@@ -37,7 +37,7 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                 // with the data request.
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(host));
                 httpWebRequest.CookieContainer = new CookieContainer(); // Enable cookies
-                using (WebResponse homePage = httpWebRequest.GetResponse()) { string xxx = new StreamReader(homePage.GetResponseStream()).ReadToEnd(); }
+                using (WebResponse homePage = httpWebRequest.GetResponse()) { new StreamReader(homePage.GetResponseStream()).ReadToEnd(); }
                 CookieContainer cookies = httpWebRequest.CookieContainer;
  
                 httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
