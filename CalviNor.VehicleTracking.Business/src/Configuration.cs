@@ -14,7 +14,7 @@ namespace CalviNor.VehicleTracking.Business
     public class Configuration
     {
         private string vesselDownloadCronExpression;
-        private int vesselDownllodTimerInterval;
+        private int vesselPositionUpdateInterval;
         private int threadSleepTimeAfterDownloadRequest;
         private int vesselPropertiesUpdateInterval;
         private string linkToDownloadKmzFileFromWeb;
@@ -50,8 +50,8 @@ namespace CalviNor.VehicleTracking.Business
 
         public int VesselPositionUpdateInterval
         {
-            get { return vesselDownllodTimerInterval; }
-            set { vesselDownllodTimerInterval = value; }
+            get { return vesselPositionUpdateInterval; }
+            set { vesselPositionUpdateInterval = value; }
         }
 
         public int ThreadSleepTimeAfterDownloadRequest
