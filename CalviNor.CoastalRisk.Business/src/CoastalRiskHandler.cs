@@ -2436,7 +2436,7 @@ namespace CalviNor.CoastalRisk.Business
             {
                 // A null result means the request failed. The vessel keeps its file data but is
                 // still counted and delayed.
-                VesselView vesselView = DownloadVehicleInfo.GetVesselPropertiesFromMartineTraffic(vessel.MMSI);
+                VesselView vesselView = DownloadVehicleInfo.GetVesselPropertiesFromMarineTraffic(vessel.MMSI);
                 Vessel toSaveVessel = vessels.Where(vs => vs.MMSI == vessel.MMSI).FirstOrDefault();
                 if (toSaveVessel != null)
                 {

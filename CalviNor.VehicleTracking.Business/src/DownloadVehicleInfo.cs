@@ -116,7 +116,7 @@ namespace CalviNor.VehicleTracking.Business
                 IVehicleTrackingDAL dal = new VehicleTrackingDAL(scope);
                 foreach (Vessel vessel in dal.Vessel.GetAll().Where(v => v.NextVesselPropertiesUpdateDateTime <= dateDownload))
                 {
-                    VesselView view = GetVesselPropertiesFromMartineTraffic(vessel.MMSI);
+                    VesselView view = GetVesselPropertiesFromMarineTraffic(vessel.MMSI);
                     if (view != null)
                     {
                         vessel.Name = view.Name ?? vessel.Name;
@@ -146,7 +146,7 @@ namespace CalviNor.VehicleTracking.Business
         }
 
         /// <summary>The particulars on the vessel's page, or null when the page cannot be had.</summary>
-        public static VesselView GetVesselPropertiesFromMartineTraffic(string mmsi)
+        public static VesselView GetVesselPropertiesFromMarineTraffic(string mmsi)
         {
             try
             {
