@@ -80,11 +80,11 @@ namespace SharpMap.Data.Providers
         {
             Collection <IGeometry> result = new Collection<IGeometry>();
 
-            double width = bbox.Height / 100.0;
-            double height = bbox.Width / 100.0;
+            double height = bbox.Height / 100.0;
+            double width = bbox.Width / 100.0;
 
-            double step = Math.Min(width, height);
-            if (step <= 0) step = Math.Max(width, height) > 0 ? Math.Max(width, height) : double.PositiveInfinity;
+            double step = Math.Min(height, width);
+            if (step <= 0) step = Math.Max(height, width) > 0 ? Math.Max(height, width) : double.PositiveInfinity;
 
             for (double latitude = GeoAPIEx.Bottom(bbox); latitude <= GeoAPIEx.Top(bbox); latitude += step)
             {
