@@ -52,7 +52,7 @@ namespace CalviNor.GIS.LayerManager
         /// <summary>
         /// Leaves Duration at zero and the type at FlyToPosition.
         /// </summary>
-        public KMLCameraPositionView(string name, double latitude, double longitude, double altitude, AltitudeMode altitudeMode, double tilt, double range, double heading)
+        public KMLCameraPositionView(string name, double latitude, double longitude, double altitude, AltitudeMode altitudeMode, double tilt, double roll, double heading)
         {
             Name = name;
             Latitude = latitude;
@@ -60,7 +60,7 @@ namespace CalviNor.GIS.LayerManager
             Altitude = altitude;
             AltitudeMode = altitudeMode;
             Tilt = tilt;
-            Roll = range;
+            Roll = roll;
             Heading = heading;
         }
 

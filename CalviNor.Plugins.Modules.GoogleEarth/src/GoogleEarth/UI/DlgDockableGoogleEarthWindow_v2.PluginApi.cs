@@ -46,10 +46,10 @@ namespace CalviNor.GoogleEarth.UI
 
         public void SetCameraViewPosition(double latitude, double longitude,
             double altitude, AltitudeMode altitudeMode, double heading,
-            double tilt, double range)
+            double tilt, double roll)
         {
             KmlHelpers.CreateCameraViewPosition(ge, latitude, longitude, altitude: altitude,
-                altitudeMode: altitudeMode, heading: heading, tilt: tilt, roll: range, setView: true);
+                altitudeMode: altitudeMode, heading: heading, tilt: tilt, roll: roll, setView: true);
         }
 
         public void SetGEDate(DateTime? dateTimeStart, DateTime? dateTimeEnd)

@@ -22,7 +22,7 @@ namespace CalviNor.GIS.LayerManager {
             double altitude,
             AltitudeMode altitudeMode,
             double tilt,
-            double range,
+            double roll,
             double heading ) {
 
             this.Name = name;
@@ -31,7 +31,7 @@ namespace CalviNor.GIS.LayerManager {
             this.Altitude = altitude;
             this.AltitudeMode = altitudeMode;
             this.Tilt = tilt;
-            this.Roll = range;
+            this.Roll = roll;
             this.Heading = heading;
         }
 
