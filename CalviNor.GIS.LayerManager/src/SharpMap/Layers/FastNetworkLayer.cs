@@ -35,8 +35,8 @@ namespace SharpMap.Layers
     #region Private Members
 
     private CalviNor.GIS.LayerManager.Style.LayerStyle layerStyle = null;
-    private CalviNor.Shared.Domain.Network value;
-    public CalviNor.Shared.Domain.Network Network { get { return value; } set { this.value = value; } }
+    private CalviNor.Shared.Domain.Network network;
+    public CalviNor.Shared.Domain.Network Network { get { return network; } set { this.network = value; } }
 
     private int _baseVertexBufferID = 0;
     private int _outlineVertexBufferID = 0;
