@@ -363,15 +363,15 @@ namespace CalviNor.BDManager
             }
             catch (ReflectionTypeLoadException ex)
             {
-                var stringBuilder = string.Empty;
+                var loaderErrors = string.Empty;
                 int num = 0;
 
                 foreach (Exception e in ex.LoaderExceptions)
                 {
                     num++;
-                    stringBuilder += ("Exception " + num + ": " + e.Message + "\n");
+                    loaderErrors += ("Exception " + num + ": " + e.Message + "\n");
                 }
-                logger.Error("ReflectionTypeLoadException " + stringBuilder);
+                logger.Error("ReflectionTypeLoadException " + loaderErrors);
             }
             catch (Exception e)
             {
