@@ -47,7 +47,7 @@ namespace CalviNor.BDManager
         /// Creates a new NHibernate Session and starts a transaction.  
         /// </summary>        
         public SessionScope()
-            : this(true, "baseFactoryName")
+            : this(true, BDManagerBaseClassNH.DEFAULT_FACTORY_NAME)
         { }
         #endregion
 
@@ -71,7 +71,7 @@ namespace CalviNor.BDManager
         /// With useTransaction false, no transaction is begun here or after a commit, and each
         /// Flush writes directly.
         /// </summary>
-        public SessionScope(bool useTransaction, String namedSessionFactory = "baseFactoryName")
+        public SessionScope(bool useTransaction, String namedSessionFactory = BDManagerBaseClassNH.DEFAULT_FACTORY_NAME)
         {
             this.useTransaction = useTransaction;
             this.sessionFactoryName = namedSessionFactory;
