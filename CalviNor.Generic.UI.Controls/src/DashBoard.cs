@@ -401,7 +401,7 @@ namespace CalviNor.Generic.UI.Controls
                 // panel1. Left of centre gives 0 to 90 degrees. Right of centre gives a negative
                 // arctangent, and adding 180 lifts it to 90 to 180. For example, a click at (0,
                 // Height) gives 0, so Value is 0.
-                double angulo = Math.Atan((panel1.Height - e.Y) / (double)(panel1.Width / 2d - e.X));
+                double angulo = Math.Atan((panel1.Height - e.Y) / (panel1.Width / 2d - e.X));
                 angle = (float)((angulo * 180) / Math.PI);
                 if (e.X > panel1.Width / 2d)
                     angle += 180;

@@ -603,10 +603,10 @@ namespace SharpMap.Layers
             // A filled head is 0.2 of the scale wide on each side, and the other types are 0.3.
             float fArrowScale = arrowType == 0 ? 0.2f : 0.3f;
 
-            p3.X = pp.X + (float)(0 * fScale);
-            p3.Y = pp.Y - (float)(fArrowScale * fScale);
-            p4.X = pp.X + (float)(0 * fScale);
-            p4.Y = pp.Y + (float)(fArrowScale * fScale);
+            p3.X = pp.X + 0 * fScale;
+            p3.Y = pp.Y - fArrowScale * fScale;
+            p4.X = pp.X + 0 * fScale;
+            p4.Y = pp.Y + fArrowScale * fScale;
 
 
             // Set up rotation

@@ -160,10 +160,10 @@ namespace SharpMap.Layers
             // Head half-width: with scale 10 it is 2 px for type 0 and 3 px otherwise. The head
             // runs from the centre to the tip.
             float x = arrowType == 0 ? 0.2f : 0.3f;
-            Rightpoint.X = pp.X + (float)(0 * poslength);
-            Rightpoint.Y = pp.Y - (float)(x * poslength);
-            MiddleRight.X = pp.X + (float)(0 * poslength);
-            MiddleRight.Y = pp.Y + (float)(x * poslength);
+            Rightpoint.X = pp.X + 0 * poslength;
+            Rightpoint.Y = pp.Y - x * poslength;
+            MiddleRight.X = pp.X + 0 * poslength;
+            MiddleRight.Y = pp.Y + x * poslength;
 
             Matrix mx = new Matrix();
             mx.RotateAt((float)Rotation, pp, MatrixOrder.Append);

@@ -681,7 +681,7 @@ using System.Diagnostics;
       // step. Convert.ToInt32 on a decimal rounds to nearest with ties to even, so 25 instants
       // with step 2 gives 12, and 1 instant with step 3 gives 0. It also overwrites
       // numberOfInstants for the memory estimate.
-      numberOfInstants = Convert.ToInt32(HDFFile.Instants.Count(x => x.CompareTo(start) >= 0 && x.CompareTo(end) <= 0) / (decimal)kryptonNumericUpDownSkipStep.Value);
+      numberOfInstants = Convert.ToInt32(HDFFile.Instants.Count(x => x.CompareTo(start) >= 0 && x.CompareTo(end) <= 0) / kryptonNumericUpDownSkipStep.Value);
 
       // An empty selection is reported here. btnOK_Click treats false as a reason to stay open,
       // while kryptonDate_ValueChanged only shows the message.

@@ -344,7 +344,7 @@ namespace CalviNor.GIS.UI {
             if (MessageBox.Show("Change Layer Style to\n\r" + ls.Name + "?", "Layer Style", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes) {
                 // The layer gets a clone, so later edits to the layer's style leave the template
                 // in the list unchanged.
-                LayerStyle lp = (LayerStyle)ls.Clone();
+                LayerStyle lp = ls.Clone();
                 // The template's column index is set on the clone explicitly.
                 lp.ColumnIndex = ls.ColumnIndex;
                 layer.LayerStyle = lp;

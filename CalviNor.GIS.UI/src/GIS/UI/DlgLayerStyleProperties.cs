@@ -159,7 +159,7 @@ namespace CalviNor.GIS.UI
         {
             // The old style is cloned before it is replaced, so that the shared settings below can
             // be copied onto the new default style.
-            var oldStyle = layer.LayerStyle.Clone() as LayerStyle;
+            var oldStyle = layer.LayerStyle.Clone();
             kryptonPanel2.Controls.Clear();
             // Types with no branch below, such as Arrow, keep the current style object, but the
             // editor is still rebuilt.
@@ -305,7 +305,7 @@ namespace CalviNor.GIS.UI
             {
                 // The library entry is cloned so later edits to the layer do not change it.
                 // BaseLineWidth and ColumnIndex stay from the layer's own style.
-                var layerStyle1 = (LayerStyle)layerStyle.Clone();
+                var layerStyle1 = layerStyle.Clone();
                 layerStyle1.BaseLineWidth = layer.LayerStyle.BaseLineWidth;
                 layerStyle1.ColumnIndex = layer.LayerStyle.ColumnIndex;
                 layer.LayerStyle = layerStyle1;
@@ -327,7 +327,7 @@ namespace CalviNor.GIS.UI
                 {
                     var index = styleManager.LayerStyles.IndexOf(styleWithName);
                     // A clone of the layer's style is stored here, not the layer's own object.
-                    styleManager.LayerStyles[index] = (LayerStyle)layer.LayerStyle.Clone();
+                    styleManager.LayerStyles[index] = layer.LayerStyle.Clone();
                 }
             }
             else // Add new Style
@@ -336,7 +336,7 @@ namespace CalviNor.GIS.UI
                 {
                     // layerStyleBindingSourceAll holds a filtered copy of the library list, so the
                     // style must be added to both lists to show up in the combo box.
-                    var libraryStyle = (LayerStyle)layer.LayerStyle.Clone();
+                    var libraryStyle = layer.LayerStyle.Clone();
                     layerStyleBindingSourceAll.Add(libraryStyle);
                     styleManager.LayerStyles.Add(libraryStyle);
                     layerStyleBindingSourceAll.ResetBindings(false);

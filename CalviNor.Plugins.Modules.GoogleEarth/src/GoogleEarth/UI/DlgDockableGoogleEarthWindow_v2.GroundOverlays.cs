@@ -94,7 +94,7 @@ namespace CalviNor.GoogleEarth.UI
 
                         ge.getTime().setTimePrimitive(timePrimitiveEnd);
 
-                        Thread.Sleep((int)this.googleEarthMapRefreshRate);
+                        Thread.Sleep(this.googleEarthMapRefreshRate);
 
                         foreach (var day in instants)
                         {

@@ -95,7 +95,7 @@ namespace CalviNor.GIS.LayerManager
                 token.ThrowIfCancellationRequested();
                 string name = FriendlyName(friendlyNames, parameters[n]);
                 Report(progress, n * 100 / parameters.Count, "Loading " + name + "...");
-                var style = styleManager == null ? null : styleManager.GetByName(name) ?? (LayerStyle)styleManager.GetDefaultParticleStyle().Clone();
+                var style = styleManager == null ? null : styleManager.GetByName(name) ?? styleManager.GetDefaultParticleStyle().Clone();
                 var layer = HDFParticleCollection(lagrangianFile, parameters[n], useLatLon, style, "/Results", proj4);
                 AddResultLayer(layerManager, layer, name, useLatLon, replace);
             }

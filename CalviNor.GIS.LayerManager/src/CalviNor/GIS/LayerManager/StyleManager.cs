@@ -87,7 +87,7 @@ namespace CalviNor.GIS.LayerManager
             {
                 // SimpleVectorLayerStyles returns a fresh list, so appending theme styles here
                 // never adds them to LayerStyles twice.
-                List<LayerStyle> list = (List<LayerStyle>)this.SimpleVectorLayerStyles;
+                List<LayerStyle> list = this.SimpleVectorLayerStyles;
                 foreach (LayerStyle item in this.themeVectorLayerStyles)
                 {
                     list.Add(item);
