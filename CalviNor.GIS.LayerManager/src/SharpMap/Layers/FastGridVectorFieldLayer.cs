@@ -572,9 +572,9 @@ namespace SharpMap.Layers
                             double Modulus = GridVectorField.GetModulus(i, j);
                             double Rotation = GridVectorField.GetRotation(i, j);
                             double Size = getArrowPixelSize(GridVectorField.GetModulus(i, j), style);
-                            // The arrow type is passed as its integer value. DrawOneArrow treats 0
-                            // as a filled head, 1 as an open head and anything else as a barb.
-                            DrawOneArrow(g, point, borderPen, b, Convert.ToSingle(Size), Modulus, Rotation, (int)style.ArrowType);
+                            // DrawOneArrow treats FilledHead as a filled head, NonFilledHead as an
+                            // open head and anything else as a barb.
+                            DrawOneArrow(g, point, borderPen, b, Convert.ToSingle(Size), Modulus, Rotation, style.ArrowType);
                         }
                 }
             }
@@ -587,7 +587,7 @@ namespace SharpMap.Layers
         #endregion
 
         #region private methods
-        private void DrawOneArrow(Graphics g, PointF pp, Pen Pen, Brush brush, float scale, double Modulus, double Rotation, int arrowType)
+        private void DrawOneArrow(Graphics g, PointF pp, Pen Pen, Brush brush, float scale, double Modulus, double Rotation, ArrowLayerStyle.ArrowTypes arrowType)
         {
             PointF p1 = pp;
             PointF p2 = pp;
@@ -601,7 +601,7 @@ namespace SharpMap.Layers
             p2.X = pp.X + fScale;
 
             // A filled head is 0.2 of the scale wide on each side, and the other types are 0.3.
-            float fArrowScale = arrowType == 0 ? 0.2f : 0.3f;
+            float fArrowScale = arrowType == ArrowLayerStyle.ArrowTypes.FilledHead ? 0.2f : 0.3f;
 
             p3.X = pp.X + 0 * fScale;
             p3.Y = pp.Y - fArrowScale * fScale;
@@ -616,12 +616,12 @@ namespace SharpMap.Layers
             myMatrix.RotateAt((float)Rotation, pp, MatrixOrder.Append);
             
             g.Transform = myMatrix;
-            if (arrowType == 0 || arrowType == 1)
+            if (arrowType == ArrowLayerStyle.ArrowTypes.FilledHead || arrowType == ArrowLayerStyle.ArrowTypes.NonFilledHead)
             {
                 g.DrawLine(Pen, p1, p2);
                 g.DrawLine(Pen, p3, p2);
                 g.DrawLine(Pen, p4, p2);
-                if (arrowType == 0)
+                if (arrowType == ArrowLayerStyle.ArrowTypes.FilledHead)
                 {
 
                     // Brushes.Transparent is compared by reference, so only that exact static
