@@ -172,7 +172,7 @@ namespace CalviNor.GIS.UI
                     // A new scale bar starts with a light grey background and a 2-pixel black
                     // border at full opacity.
                     SharpMap.Rendering.Decoration.ScaleBar.ScaleBar scalebar = new SharpMap.Rendering.Decoration.ScaleBar.ScaleBar();
-                    scalebar.BarUnit = 6;
+                    scalebar.BarUnit = (int)SharpMap.Rendering.Decoration.ScaleBar.Unit.Kilometer;
                     scalebar.ScaleText = ScaleBarLabelText.RepresentativeFractionValue;
                     scalebar.RoundedEdges = false;
                     scalebar.BackgroundColor = Color.LightGray;
@@ -281,9 +281,9 @@ namespace CalviNor.GIS.UI
                 // MapUnit depends on whether the selected system is geographic, so the scale bar
                 // is measured in the right map units.
                 if (this.LayerManager.IsGeographic)
-                    this.LayerManager.ScaleBar.MapUnit = 7;//ölçekleme için
+                    this.LayerManager.ScaleBar.MapUnit = (int)SharpMap.Rendering.Decoration.ScaleBar.Unit.Degree;//ölçekleme için
                 else
-                    this.LayerManager.ScaleBar.MapUnit = 1;
+                    this.LayerManager.ScaleBar.MapUnit = (int)SharpMap.Rendering.Decoration.ScaleBar.Unit.Meter;
                 // BarUnit is an int, so the boxed Unit from the combo is unboxed first and then
                 // converted.
                 this.LayerManager.ScaleBar.BarUnit = (int)(SharpMap.Rendering.Decoration.ScaleBar.Unit)this.kryptonComboBoxScaleBarUnits.SelectedItem;

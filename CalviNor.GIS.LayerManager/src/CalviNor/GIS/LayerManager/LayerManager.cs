@@ -586,11 +586,11 @@ namespace CalviNor.GIS.LayerManager
                 if (this.ScaleBar!=null)
                 {
                     // ScaleBar units depend on whether the map projection is lat/lon; only the
-                    // values 7 and 1 are set here.
+                    // units Degree and Meter are set here.
                     if (IsGeographic)
-                        this.ScaleBar.MapUnit = 7;
+                        this.ScaleBar.MapUnit = (int)SharpMap.Rendering.Decoration.ScaleBar.Unit.Degree;
                     else
-                        this.ScaleBar.MapUnit = 1;
+                        this.ScaleBar.MapUnit = (int)SharpMap.Rendering.Decoration.ScaleBar.Unit.Meter;
                 }
 
                
