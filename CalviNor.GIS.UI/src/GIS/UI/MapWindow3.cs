@@ -645,8 +645,7 @@ namespace CalviNor.GIS.UI
                 DateTime maxInstant = DateTime.MinValue;
                 foreach (var selectedLayer in selectdLayers)
                 {
-                    var layer = selectedLayer;
-                    var animation = layer.Layer as GIS.LayerManager.ITimeBasedAnimation;
+                    var animation = selectedLayer.Layer as GIS.LayerManager.ITimeBasedAnimation;
 
                     if (animation.MinInstant.HasValue && animation.MinInstant.Value < minInstant)
                         minInstant = animation.MinInstant.Value;

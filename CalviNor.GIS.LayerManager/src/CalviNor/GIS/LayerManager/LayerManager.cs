@@ -965,9 +965,8 @@ namespace CalviNor.GIS.LayerManager
                 while (Layers.Count > 0)
                     RemoveLayer(Layers[0], true, true);
                 
-                foreach (LayerHelper lho in AllLayersAvailable)
+                foreach (LayerHelper lh in AllLayersAvailable)
                 {
-                    LayerHelper lh = lho;
                     lh.LayerSelected = false;
                 }
                 LayerManager lmtmp = Load(xmlFile);
@@ -984,9 +983,8 @@ namespace CalviNor.GIS.LayerManager
                         AddLayer(persistableLayer, false);
                     }
                 }
-                foreach (LayerHelper lho in AllLayersAvailable)
+                foreach (LayerHelper lh in AllLayersAvailable)
                 {
-                    LayerHelper lh = lho;
                     if (GetLayerByName(lh.LayerName) != null)
                         lh.LayerSelected = true;
                 }
