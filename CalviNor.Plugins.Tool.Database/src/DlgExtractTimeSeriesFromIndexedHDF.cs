@@ -117,11 +117,6 @@ namespace CalviNor.Plugins.Tool.Database
                 // Set values for dates?
                 if (allDataSets.Count > 0)
                 {
-                    // Set on every domain change that has datasets, so the range resets to the new
-                    // domain's span.
-                    kryptonDateTimePicker1.Value = allDataSets.First().DataSetInstant;
-                    kryptonDateTimePicker2.Value = allDataSets.Last().DataSetInstant;
-
                     // The pickers are first widened to the full DateTimePicker range (1753-01-01
                     // to 9998-12-31) and only then narrowed. Narrowing straight from the previous
                     // domain's range could set a MinDate above the current MaxDate, which throws.
@@ -129,6 +124,11 @@ namespace CalviNor.Plugins.Tool.Database
                     kryptonDateTimePicker1.MaxDate = new DateTime(9998, 12, 31);
                     kryptonDateTimePicker2.MinDate = new DateTime(1753, 1, 1);
                     kryptonDateTimePicker2.MaxDate = new DateTime(9998, 12, 31);
+
+                    // Set on every domain change that has datasets, so the range resets to the new
+                    // domain's span.
+                    kryptonDateTimePicker1.Value = allDataSets.First().DataSetInstant;
+                    kryptonDateTimePicker2.Value = allDataSets.Last().DataSetInstant;
 
                     // Both pickers end up bounded by the same range, so the start and end can't
                     // leave it. This range is the first and last dataset instant in the order the
