@@ -235,7 +235,7 @@ namespace CalviNor.Plugins.Tools.Visualization
                         HDFGridDataAnimation hdfLayer = layer.Layer as HDFGridDataAnimation;
                         colorFileName = hdfLayer.FileName;
                         parameterName = hdfLayer.ParameterName;
-                        colorStyle = hdfLayer.LayerStyle.Clone() as LayerStyle;
+                        colorStyle = hdfLayer.LayerStyle.Clone();
                         // The cloned style, not the source layer's, carries the non-compute-point
                         // settings into the new window.
                         colorStyle.DrawNonComputePoints = kryptonCheckBox1.Checked;
@@ -254,7 +254,7 @@ namespace CalviNor.Plugins.Tools.Visualization
                         HDFVectorAnimation hdfLayer = layer.Layer as HDFVectorAnimation;
                         arrowsFileName = hdfLayer.FileName;
                         arrowParameter = hdfLayer.ParameterName;
-                        arrowStyle = hdfLayer.LayerStyle.Clone() as LayerStyle;
+                        arrowStyle = hdfLayer.LayerStyle.Clone();
                         if (!configSet && !string.IsNullOrEmpty(layer.Layer.Proj4Projection))
                         {
                             var info = ProjectionInfo.FromProj4String(layer.Layer.Proj4Projection);

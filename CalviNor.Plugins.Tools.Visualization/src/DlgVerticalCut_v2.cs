@@ -508,7 +508,7 @@ namespace CalviNor.Plugins.Tools.Visualization
                         // Styles are cloned so changes made for the cut window, such as the
                         // non-compute point settings, do not alter the style of the source layer
                         // on the main map.
-                        colorStyle = (LayerStyle)pl.LayerStyle.Clone();
+                        colorStyle = pl.LayerStyle.Clone();
                         colorStyle.DrawNonComputePoints = kryptonCheckBox1.Checked;
                         colorStyle.NonComputePointsColor = System.Drawing.Color.DarkGray;
                     }
@@ -523,7 +523,7 @@ namespace CalviNor.Plugins.Tools.Visualization
                         arrowsFileName = hdfgda.FileName;
                         arrowParameter = hdfgda.ParameterName;
                         arrowRootGroup = pl.GetHDFRootGroup();
-                        arrowStyle = (LayerStyle)pl.LayerStyle.Clone();
+                        arrowStyle = pl.LayerStyle.Clone();
                     }
                     string particleFileName = string.Empty;
                     string particleParameterName = string.Empty;
@@ -536,7 +536,7 @@ namespace CalviNor.Plugins.Tools.Visualization
                         particleFileName = hdfgda.FileName;
                         particleParameterName = hdfgda.ParameterName;
                         particleRootGroup = pl.GetHDFRootGroup();
-                        particleStyle = (LayerStyle)pl.LayerStyle.Clone();
+                        particleStyle = pl.LayerStyle.Clone();
                     }
                     // Y boxes hold rows (I), X boxes hold columns (J) and Z boxes hold layers (K),
                     // so the axes are swapped when copied into the configuration.

@@ -978,7 +978,7 @@ namespace MOHID.Studio.UI.Tools
             {
                 // The saved grid and polygon are added as regular layers at index 1, but only if
                 // no layer with the same name already exists.
-                PresistableLayer pl = LayerFactory.GridLayer(grd.FileName, presistableLayer.LayerStyle.Clone() as LayerStyle);
+                PresistableLayer pl = LayerFactory.GridLayer(grd.FileName, presistableLayer.LayerStyle.Clone());
                 if (LayerManager.GetLayerByName(pl.LayerName) == null)
                 {
                     base.LayerManager.InsertLayer(1, pl);

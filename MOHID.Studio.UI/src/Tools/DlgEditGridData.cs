@@ -632,7 +632,7 @@ namespace MOHID.Studio.UI.Tools
 
                     // pretty hacky !!!
                     PresistableLayer current = LayerFactory.GridDataLayer(saveFileDialog1.FileName);
-                    current.LayerStyle = ((presistableLayerBindingSource.Current as PresistableLayer).LayerStyle.Clone() as LayerStyle);
+                    current.LayerStyle = (presistableLayerBindingSource.Current as PresistableLayer).LayerStyle.Clone();
                     LayerManager.AddLayer(current);
 
                     // remember index before cleaning binding

@@ -176,7 +176,7 @@ namespace MOHID.Studio.UI.Tools
                 File.Copy(fgdl.GridData.FileName, fileNameTextBox.Text, true);
                 newDTMLayer = LayerFactory.GridDataLayer(fileNameTextBox.Text);
 
-                newDTMLayer.LayerStyle = currentPersistableLayer.LayerStyle.Clone() as LayerStyle;
+                newDTMLayer.LayerStyle = currentPersistableLayer.LayerStyle.Clone();
 
                 base.LayerManager.InsertLayer(1, newDTMLayer);
             }
@@ -405,7 +405,7 @@ namespace MOHID.Studio.UI.Tools
 
                 PresistableLayer currentPersistableLayer = presistableLayerBindingSource.Current as PresistableLayer;
 
-                pl.LayerStyle = (LayerStyle)currentPersistableLayer.LayerStyle.Clone();
+                pl.LayerStyle = currentPersistableLayer.LayerStyle.Clone();
 
                 base.LayerManager.InsertTopLayer(pl);
 
