@@ -515,13 +515,11 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                         // this, the Excel process can stay alive after closeExcel.
                         if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
                         range = null;
-                        // The culture saved in oldCI is set back at the end of every row, so rows
-                        // after the first are converted under that restored culture.
-                        System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
                         GC.Collect();
                         GC.WaitForPendingFinalizers();
                         row++;
                     }
+                    System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
 
                 }
                 catch (Exception e)
@@ -663,11 +661,11 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                         if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range); 
                         range = null;
                         log.Debug("XLS Parse: Step 5 (Finish line)");
-                        System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
                         GC.Collect();
                         GC.WaitForPendingFinalizers();
                         row++;
                     }
+                    System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
 
                 }
                 catch (Exception e)
@@ -799,11 +797,11 @@ namespace CalviNor.EnvironmentalMonitoring.Business
 
                         if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
                         range = null;
-                        System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
                         GC.Collect();
                         GC.WaitForPendingFinalizers();
                         row++;
                     }
+                    System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
 
                 }
                 catch (Exception e)
@@ -1011,11 +1009,11 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                         }
                         if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
                         range = null;
-                        System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
                         GC.Collect();
                         GC.WaitForPendingFinalizers();
                         row++;
                     }
+                    System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
 
                 }
                 catch (Exception e)

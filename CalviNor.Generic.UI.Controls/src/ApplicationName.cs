@@ -20,6 +20,8 @@ namespace CalviNor.Generic.UI.Controls
                     return "Action Environment";
                 case CalviNorApplications.MohidStudio:
                     return "MOHID Studio"; 
+                case CalviNorApplications.ActionServer:
+                    return "Action Server";
                 case CalviNorApplications.MOHID: return "MOHID";
                 case CalviNorApplications.Action4MOHID: return "Action 4 MOHID";
                 case CalviNorApplications.Environmental: return "Environmental";

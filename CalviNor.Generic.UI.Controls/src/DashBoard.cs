@@ -360,9 +360,8 @@ namespace CalviNor.Generic.UI.Controls
         /// <param name="Percentage">The percentage.</param>
         public void RefreshDashBoard(double Percentage)
         {
-            // Only the stored value changes. The pointer is drawn from angle, which is left as it
-            // was, and ValueChanged is not raised.
-            value = Percentage;
+            // Through Value, so the pointer's angle follows and ValueChanged is raised.
+            Value = Percentage;
             panel1.Invalidate();
         }
 

@@ -83,7 +83,7 @@ namespace CalviNor.Generic.UI.Controls
 
         /// <summary>
         /// Returns an empty string on success, the setup's error text when it fails, or "Error:"
-        /// followed by the exception's full text when the database setup throws.
+        /// followed by the exception's full text when the database setup or the deployment throws.
         /// </summary>
         private string setupDataBase()
         {
@@ -124,9 +124,9 @@ namespace CalviNor.Generic.UI.Controls
                     }
                     catch (Exception ex)
                     {
-                        // A deploy failure is only logged; setupDataBase still returns an empty
-                        // string, so the dialog reports success.
+                        // A deploy failure is logged and returned as the setup's error.
                         logger.Error("Deploying database",ex);
+                        return "Error:\n \n" + ex;
                     }
                 }
             }

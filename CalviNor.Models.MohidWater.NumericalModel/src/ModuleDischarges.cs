@@ -6,8 +6,8 @@ using CalviNor.Utils;
 namespace CalviNor.Models.MohidWater.NumericalModel.Modules
 {
     /// <summary>
-    /// Holds the point discharges of one discharges input file; each read appends blocks to the
-    /// list, so a fresh instance starts with one default discharge already present.
+    /// Holds the point discharges of one discharges input file; a fresh instance starts with one
+    /// default discharge, which a read replaces with the file's discharges.
     /// </summary>
     public class ModuleDischarges
     {
@@ -18,7 +18,7 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
         public ModuleDischarges(bool IsMOHIDWater)
         {
             // The constructor argument is not used; the list always starts with one default
-            // Discharge, and ReadFromFile adds to it rather than replacing it.
+            // Discharge, and ReadFromFile replaces it.
             Discharges = new List<Discharge>();
             Discharge d = new Discharge();
             Discharges.Add(d);
@@ -32,6 +32,7 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
             {
                 using (EnterData inputData = new EnterData(fileName, FileAccess.Read, true))
                 {
+                    Discharges.Clear();
                     // Each <begindischarge> block becomes one Discharge, and fields missing from
                     // the block keep their Discharge defaults.
                     while (inputData.ExtractBlock("<begindischarge>", "<enddischarge>"))

@@ -397,9 +397,11 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                 using (EnterData enterDataWriter = new EnterData(fileName, FileAccess.Write, true))
                 {
                     //Properties
+                    // TIME_SERIE is written off too: a file without it would read a property
+                    // block's TIME_SERIE as the module's.
+                    enterDataWriter.SetData("TIME_SERIE", TimeSerie);
                     if (TimeSerie)
                     {
-                        enterDataWriter.SetData("TIME_SERIE", TimeSerie);
                         enterDataWriter.SetData("TIME_SERIE_LOCATION", TimeSeriesLocation);
                     }
                     enterDataWriter.SetData("OUTPUT_TIME", OutputTime);

@@ -142,18 +142,18 @@ namespace CalviNor.Plugins.Tools.FileConversion
             base.StartProgress(100);
             progressIndicator.ProgressChanged += progressIndicator_ProgressChanged;
 
-            //Create Lists
-            IDictionary<string, string> dic = new Dictionary<string, string>();
-            foreach (DataGridViewRow row in kryptonDataGridView1.Rows)
-            {
-                // The dictionary maps variable name to file name. Each variable name may appear
-                // only once: the same variable listed from two files makes Add throw
-                // ArgumentException before any conversion starts.
-                dic.Add(Convert.ToString(row.Cells[1].Value), Convert.ToString(row.Cells[0].Value));
-            }
-            
             try
             {
+                //Create Lists
+                IDictionary<string, string> dic = new Dictionary<string, string>();
+                foreach (DataGridViewRow row in kryptonDataGridView1.Rows)
+                {
+                    // The dictionary maps variable name to file name. Each variable name may appear
+                    // only once: the same variable listed from two files makes Add throw
+                    // ArgumentException before any conversion starts, shown by the catch below.
+                    dic.Add(Convert.ToString(row.Cells[1].Value), Convert.ToString(row.Cells[0].Value));
+                }
+
                 string errorCode = string.Empty;
                 // Runs the conversion off the UI thread. errorCode is a captured local passed by
                 // ref, so a value written during the task can be read here after the await.

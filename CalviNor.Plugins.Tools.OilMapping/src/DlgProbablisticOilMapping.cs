@@ -282,9 +282,7 @@ namespace CalviNor.Plugins.Tools.OilMapping
 
                     // With the wind time series option no atmospheric entry is added, and the
                     // model reads wind from the Atmosphere input file instead. Keys are domain
-                    // names, and Dictionary.Add throws ArgumentException on a duplicate key. ERA
-                    // domains appear in both the atmospheric and ocean lists, so both combos can
-                    // hold the same one.
+                    // names; ValidateData has refused the same domain in both combos.
                     if (!kryptonCheckBoxUseTS.Checked)
                         modelFileDictionary.Add(((ModelDomain)this.modelDomainBindingSourceATM.Current).Name, Path.Combine(project.GeneralDataDirectory, "Boundary Conditions", "wind.hdf5"));
 
@@ -762,6 +760,12 @@ namespace CalviNor.Plugins.Tools.OilMapping
                 if (modelMeteoDataset.Count == 0)
                 {
                     MessageBox.Show("No meteo data available" , "Data status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
+                // The run keys its forcing files by domain name, so one domain cannot give both.
+                if (!kryptonCheckBoxUseTS.Checked && ((ModelDomain)this.modelDomainBindingSourceATM.Current).Name == ((ModelDomain)this.modelDomainBindingSource1.Current).Name)
+                {
+                    MessageBox.Show("Choose different domains for the meteo and the ocean data", "Data status", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }
 

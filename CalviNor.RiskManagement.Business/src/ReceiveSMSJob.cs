@@ -58,21 +58,29 @@ namespace CalviNor.RiskManagement.Business
                                 text = text.Substring(0, text.Length - 1);
                                 String[] arrayM = text.Split(',');
                                 String messageType = text.Length >= 4 ? text.Substring(0, 3) : String.Empty;
-                                switch (messageType)
+                                // Only the outdoor named in the message may report on itself: the
+                                // sender must be the phone number stored for that outdoor.
+                                Outdoor sender = messageType.Length > 0 ? new CalviNor.RiskManagement.DAL.RiskManagementDAL(scope).Outdoor.GetByName(text.Substring(4).Split(',')[0]) : null;
+                                if (sender != null && (String.IsNullOrEmpty(sender.PhoneNumber) || !phoneNumber.EndsWith(sender.PhoneNumber)))
+                                    log.Warn("SMS from " + phoneNumber + " is not from the number of outdoor " + sender.Name + " - Message ignored.");
+                                else
                                 {
-                                    case "REP":
-                                    case "PNT":
-                                        OutdoorHandler.UpdateOutdoorStatus(scope, text.Substring(4));
-                                        break;
-                                    case "RPT":
-                                        OutdoorHandler.UpdateOutdoorConfigurations(scope, text.Substring(4));
-                                        break;
-                                    case "BAT":
-                                        OutdoorHandler.LowBattery(scope, text.Substring(4));
-                                        break;
-                                    default:
-                                        log.Warn("SMS Type: Unknown - Message ignored.");
-                                        break;
+                                    switch (messageType)
+                                    {
+                                        case "REP":
+                                        case "PNT":
+                                            OutdoorHandler.UpdateOutdoorStatus(scope, text.Substring(4));
+                                            break;
+                                        case "RPT":
+                                            OutdoorHandler.UpdateOutdoorConfigurations(scope, text.Substring(4));
+                                            break;
+                                        case "BAT":
+                                            OutdoorHandler.LowBattery(scope, text.Substring(4));
+                                            break;
+                                        default:
+                                            log.Warn("SMS Type: Unknown - Message ignored.");
+                                            break;
+                                    }
                                 }
                             }
                         }

@@ -227,7 +227,6 @@ namespace CalviNor.RiskManagement.Domain
         /// <summary>
         /// PasswordEncoded Servidor SMTP
         /// </summary>
-        [XmlIgnore]
         public virtual String SMTPPasswordEncoded
         { get; set; }
 
@@ -239,6 +238,9 @@ namespace CalviNor.RiskManagement.Domain
             get { return base64Decode(SMTPPasswordEncoded); }
             set { SMTPPasswordEncoded = base64Encode(value); }
         }
+
+        /// <summary>Tells XmlSerializer to leave the decoded password out of the file.</summary>
+        public virtual bool ShouldSerializeSMTPPassword() { return false; }
 
         /// <summary>
         /// Usar SSL Password Servidor SMTP

@@ -143,10 +143,15 @@ namespace CalviNor.RiskManagement.UI
 
         private void kryptonTextBoxFilter_TextChanged(object sender, EventArgs e)
         {
-            // Blank or whitespace-only filter text shows the full list again.
+            // Blank or whitespace-only filter text shows the full list again, back on the level's
+            // test: the new list first shows "<None>", which the handler below saves.
             if (string.IsNullOrWhiteSpace(kryptonTextBoxFilter.Text))
             {
+                var level = riskLevelAtAreaAtRiskBindingSource.Current as RiskLevelAtAreaAtRisk;
+                var cur = level == null ? null : level.LogicalTest;
                 logicalTestBindingSource.DataSource = logicalTests;
+                if (cur != null)
+                    logicalTestBindingSource.Position = logicalTests.IndexOf(cur);
             }
             else
             {

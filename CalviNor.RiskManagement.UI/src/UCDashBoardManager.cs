@@ -303,6 +303,15 @@ namespace CalviNor.RiskManagement.UI
                 return new List<UCDashBoard>(ucDashBoards);
         }
 
+        /// <summary>Runs a change of the gauge on the thread that made its window; the refresh timer calls from a pool thread.</summary>
+        private static void OnGaugeThread(UCDashBoard db, Action change)
+        {
+            if (db.DashBoard.InvokeRequired)
+                db.DashBoard.BeginInvoke(change);
+            else
+                change();
+        }
+
         public void UpdateDashBoard(DateTime date)
         {
             if (ShowHistoricalRiskResults)
@@ -322,7 +331,7 @@ namespace CalviNor.RiskManagement.UI
                     // instance.
                     db.AreaAtRisk = rmDAL.AreaAtRisk.GetByID(db.AreaAtRisk.ID);
                     CalviNor.RiskManagement.Domain.RiskStatus status = rmDAL.RiskStatus.GetRiskLevelByAreaAndDate(db.AreaAtRisk.GeoReferenceBase, date);
-                    db.DashBoard.RefreshDashBoard(status.RiskLevel.Level);
+                    OnGaugeThread(db, () => db.DashBoard.RefreshDashBoard(status.RiskLevel.Level));
                 }
             }
         }
@@ -347,15 +356,15 @@ namespace CalviNor.RiskManagement.UI
                     if (riskLevel == null)
                     {
                         level = 0;
-                        db.DashBoard.Enabled = false;
+                        OnGaugeThread(db, () => db.DashBoard.Enabled = false);
                     }
                     else
                     {
                         level = riskLevel.Level;
-                        db.DashBoard.Enabled = true;
+                        OnGaugeThread(db, () => db.DashBoard.Enabled = true);
                     }
 
-                    db.DashBoard.RefreshDashBoard(level);
+                    OnGaugeThread(db, () => db.DashBoard.RefreshDashBoard(level));
                 }
 
                 scope.Clear();

@@ -77,10 +77,9 @@ namespace CalviNor.Utils
         public string SMTPUsername { get { return smtpUsername; } set { smtpUsername = value; } }
 
         /// <summary>
-        /// Kept out of the XML. The stored value travels through SMTPPassword, whose setter encodes
-        /// it back into this property.
+        /// The password as the XML stores it. A file that still holds SMTPPassword is read through
+        /// that property, whose setter encodes it into this one.
         /// </summary>
-        [XmlIgnore]
         public string SMTPPasswordEncoded { get { return smtpPasswordEncoded; } set { smtpPasswordEncoded = value; } }
 
         [DataMember]
@@ -98,6 +97,9 @@ namespace CalviNor.Utils
                 SMTPPasswordEncoded = Configuration.Base64Encode(value);
             }
         }
+
+        /// <summary>Tells XmlSerializer to leave the decoded password out of the file.</summary>
+        public bool ShouldSerializeSMTPPassword() { return false; }
 
         [DataMember]
         public bool SMTPSSL { get { return smtpSSL; } set { smtpSSL = value; } }

@@ -58,13 +58,21 @@ namespace CalviNor.VTK.Business {
         private static vtkDataSet convertContantSpacedGrid(GridData gridData, bool invertZValues) {
             var struc = vtkImageData.New();
 
-            // Extent 0..IUB by 0..JUB with a single Z layer gives (IUB+1) by (JUB+1) points.
-            struc.SetExtent(0, gridData.Grid.IUB, 0, gridData.Grid.JUB, 0, 0);
+            // Extent 0..JUB along x by 0..IUB along y, a single Z layer: (JUB+1) by (IUB+1) points
+            // around JUB by IUB cells.
+            struc.SetExtent(0, gridData.Grid.JUB, 0, gridData.Grid.IUB, 0, 0);
             struc.SetOrigin(gridData.Grid.OriginX, gridData.Grid.OriginY, 0);
             // Spacing comes from the first two connection points along each axis, so the grid must
             // be evenly spaced with at least two points per axis.
             struc.SetSpacing(gridData.Grid.ConnectionX[0, 1] - gridData.Grid.ConnectionX[0, 0], gridData.Grid.ConnectionY[1, 0] - gridData.Grid.ConnectionY[0, 0], 0);
             var s = struc.GetPoint(0);
+            // One value per cell, row by row with j inner as VTK numbers the cells; masked cells
+            // get -99. invertZValues changes the sign of every value.
+            var values = vtkDoubleArray.New();
+            for (int i = 0; i < gridData.Grid.IUB; i++)
+                for (int j = 0; j < gridData.Grid.JUB; j++)
+                    values.InsertNextValue((gridData.Mapping[i, j] ? gridData.Values[i, j] : -99.0) * (invertZValues ? -1 : 1));
+            struc.GetCellData().SetScalars(values);
             return struc;
         }
 

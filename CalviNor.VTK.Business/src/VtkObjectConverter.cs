@@ -139,7 +139,7 @@ namespace CalviNor.VTK.Business
                 {
                     if (gridData.Mapping[i, j])
                     {
-                        cellData.InsertNextValue(gridData.Values[i, j]);
+                        cellData.InsertNextValue(gridData.Values[i, j] * factor);
                     }
                     else
                     {
@@ -217,7 +217,7 @@ namespace CalviNor.VTK.Business
                     }
                 }
             }
-            grid.GetCellData().SetScalars(pointsData);
+            grid.GetPointData().SetScalars(pointsData);
             return grid;
         }
 

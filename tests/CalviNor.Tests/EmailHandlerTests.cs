@@ -43,5 +43,19 @@ namespace CalviNor.Tests
                 Assert.Contains("support@localhost.test", message);
             }
         }
+
+        [Fact]
+        public void TheSMTPPasswordIsSavedEncodedAndAPlainOneFromAnOlderFileIsStillRead()
+        {
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(Configuration));
+            var writer = new System.IO.StringWriter();
+            serializer.Serialize(writer, new Configuration { SMTPPassword = "s3cret-pass" });
+            string xml = writer.ToString();
+            Assert.DoesNotContain("s3cret-pass", xml);
+            Assert.Equal("s3cret-pass", ((Configuration)serializer.Deserialize(new System.IO.StringReader(xml))).SMTPPassword);
+
+            string older = "<Configuration><SMTPPassword>old-pass</SMTPPassword></Configuration>";
+            Assert.Equal("old-pass", ((Configuration)serializer.Deserialize(new System.IO.StringReader(older))).SMTPPassword);
+        }
     }
 }

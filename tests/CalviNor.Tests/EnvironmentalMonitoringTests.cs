@@ -73,7 +73,7 @@ namespace CalviNor.Tests
             row(2, new object[] { 1.0, Sampled, null, null, null, "Mensal - A - 3" });
             row(3, new object[] { null, "Parâmetro", null, null, "Unidade", "Resultado" });
             row(4, new object[] { null, "ph", null, null, "-", 7.2 });
-            row(5, new object[] { null, "conductivity", null, null, "uS/cm", 412.5 });
+            row(5, new object[] { null, "conductivity", null, null, "uS/cm", "412.5" });
             row(6, new object[] { null, "nitrate", null, null, "mg/l", "<LQ" });
             row(7, new object[] { 2.0, Sampled.AddDays(1), null, null, null, "Trimestral - B" });
             row(8, new object[] { null, "Parâmetro", null, null, "Unidade", "Resultado" });
@@ -88,8 +88,20 @@ namespace CalviNor.Tests
         {
             var campaign = new FieldCampaign("Spring", Sampled.Date, Sampled.Date.AddDays(5));
 
-            // As DlgTorreniaImportXlsChemestry reads the file it is given.
-            var values = new ExcelHandlerTORRENIA().LoadChemistryFromXLS(ChemistryWorkbook(), campaign);
+            // As DlgTorreniaImportXlsChemestry reads the file it is given, on a machine whose numbers
+            // take a decimal comma: the file's "412.5", written as text, still reads with its point.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-PT");
+            IList<TimeSeriesValuesParseFromExcelView> values;
+            try
+            {
+                values = new ExcelHandlerTORRENIA().LoadChemistryFromXLS(ChemistryWorkbook(), campaign);
+                Assert.Equal("pt-PT", System.Threading.Thread.CurrentThread.CurrentCulture.Name);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             Assert.NotNull(values);
             // The row under each sampling row is its heading; a result that is no number ("<LQ") is left out.

@@ -394,7 +394,7 @@ namespace CalviNor.Tests
             return path;
         }
 
-        private static UiScript ConvertMyOcean(string file, string variable, string hdf)
+        private static UiScript ConvertMyOcean(string file, string hdf, params string[] variables)
         {
             var script = new UiScript();
             DlgConvertMyOceanToHDF5 dlg = null;
@@ -402,7 +402,8 @@ namespace CalviNor.Tests
                 .Step(() =>
                 {
                     // The rows the Open button lists for a chosen file: its name and each of its variables.
-                    UiScript.Find<KryptonDataGridView>(dlg, "kryptonDataGridView1").Rows.Add(file, variable);
+                    foreach (string variable in variables)
+                        UiScript.Find<KryptonDataGridView>(dlg, "kryptonDataGridView1").Rows.Add(file, variable);
                     UiScript.Find<KryptonTextBox>(dlg, "kryptonTextBox1").Text = hdf;
                     UiScript.Click(dlg, "kryptonButtonProcess");
                 })
@@ -411,11 +412,11 @@ namespace CalviNor.Tests
         }
 
         [Fact]
-        public void MyOceanVariablesAreConvertedToAnHDFFile_AndAVariableTheFileLacksIsRefused()
+        public void MyOceanVariablesAreConvertedToAnHDFFile_AndAVariableTheFileLacksOrListedTwiceIsRefused()
         {
             string nc = MyOcean();
             string hdf = Path.Combine(dir, "myocean.hdf5");
-            using (var script = ConvertMyOcean(nc, "thetao", hdf))
+            using (var script = ConvertMyOcean(nc, hdf, "thetao"))
             {
                 Run(new ConvertMyOceanToHDF5(), null, script);
                 Assert.Equal("Info: File generated.", script.Messages.Single());
@@ -427,12 +428,19 @@ namespace CalviNor.Tests
             Assert.Equal(22.5, second.Values[1, 2], 6);
 
             string refused = Path.Combine(dir, "refused.hdf5");
-            using (var script = ConvertMyOcean(nc, "so", refused))
+            using (var script = ConvertMyOcean(nc, refused, "so"))
             {
                 Run(new ConvertMyOceanToHDF5(), null, script);
                 Assert.StartsWith("Error: Invalid files", script.Messages.Single());
             }
             Assert.False(File.Exists(refused));
+
+            // The same variable listed twice is refused with a message too.
+            using (var script = ConvertMyOcean(nc, refused, "thetao", "thetao"))
+            {
+                Run(new ConvertMyOceanToHDF5(), null, script);
+                Assert.StartsWith("Error: Error ocurred!", script.Messages.Single());
+            }
         }
 
         // An NCEP reanalysis (NOAA ESRL) file: air packed as shorts (scale 0.01, offset 280), latitudes north to
@@ -468,7 +476,7 @@ namespace CalviNor.Tests
             Assert.Equal(0, nc_close(nc));
 
             string hdf = Path.Combine(dir, "air.hdf5");
-            using (var script = ConvertMyOcean(path, "air", hdf))
+            using (var script = ConvertMyOcean(path, hdf, "air"))
             {
                 Run(new ConvertNCEPToHDF5(), null, script);
                 Assert.Equal("Info: File generated.", script.Messages.Single());

@@ -105,6 +105,10 @@ namespace CalviNor.Tests
                     Assert.Equal(new[] { "P01", "P02" }, Field<DataGridView>(dialog, "kryptonDataGridViewCameraPositions").Rows.Cast<DataGridViewRow>()
                         .Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
                     Assert.Equal(new[] { "P01", "P02" }, Field<ComboBox>(dialog, "kryptonComboBoxCameraPositionTo").Items.Cast<KMLCameraPositionView>().Select(p => p.Name));
+                    // A camera added after the load (as Add does with the plugin's view) joins the tour's positions once.
+                    dialog.GetType().GetMethod("addPosition", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(dialog, new object[] { new KMLCameraPositionView("P04", 42.35, -8.50, 700, AltitudeMode.Absolute, 50, 0, 90) });
+                    Assert.Equal(new[] { "P01", "P02", "P04" }, Field<IList<KMLCameraPositionView>>(dialog, "pointsForTour").Select(p => p.Name));
 
                     // A 7 s flight from P01 to P02 over 10:00-10:30 on 1 May 2024.
                     Field<ComboBox>(dialog, "kryptonComboBoxCameraPositionFrom").SelectedIndex = 0;

@@ -205,6 +205,31 @@ namespace CalviNor.Tests
             Assert.Equal(1.5, (double)row["Value"]);
         }
 
+        private class Drawn : CalviNor.Generic.Interfaces.IDrawableBusinessObject
+        {
+            public IGeometry Geometry { get; set; }
+            public string LabelProperty { get; set; }
+            public bool IsSelected { get; set; }
+        }
+
+        [Fact]
+        public void BusinessObjectQuery_FindsTheObjectInTheBoxAfterOneWithNoPlace()
+        {
+            var objects = new System.ComponentModel.BindingList<Drawn>
+            {
+                new Drawn { LabelProperty = "nowhere", Geometry = NetTopologySuite.Geometries.Point.Empty },
+                new Drawn { LabelProperty = "west", Geometry = new NetTopologySuite.Geometries.Point(-9.2, 38.7) },
+                new Drawn { LabelProperty = "east", Geometry = new NetTopologySuite.Geometries.Point(-8.6, 38.7) }
+            };
+            var provider = new BusinessObjectProvider<Drawn>(objects);
+
+            var found = new SharpMap.Data.FeatureDataSet();
+            provider.ExecuteIntersectionQuery(new Envelope(-8.7, -8.5, 38.6, 38.8), found);
+
+            var row = Assert.Single(found.Tables[0].Rows.Cast<System.Data.DataRow>());
+            Assert.Equal("east", row["Label"]);
+        }
+
         [Fact]
         public void MonitoringStationsKml_HasEachStationAtItsCoordinates()
         {

@@ -203,4 +203,21 @@ namespace CalviNor.Tests
             Assert.Empty(Directory.GetDirectories(storage));
         }
     }
+
+    // 006's shared controls: a gauge set to a percentage moves its pointer; each application has its
+    // display name.
+    public class GenericControlsTests
+    {
+        [Fact]
+        public void ADashboardRefreshedWithAPercentageMovesItsPointer()
+        {
+            using (var dashBoard = new DashBoard())
+            {
+                dashBoard.RefreshDashBoard(40.0);
+                // 40 % of the half circle the pointer sweeps.
+                Assert.Equal(72f, (float)typeof(DashBoard).GetField("angle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dashBoard));
+            }
+            Assert.Equal("Action Server", ApplicationName.GetCalviNorApplicationName(CalviNorApplications.ActionServer));
+        }
+    }
 }

@@ -71,12 +71,17 @@ namespace CalviNor.Tests
         }
 
         [Fact]
-        public void TheTideAndFreeVerticalMovementDefaultFilesReadBackWithTheirOwnEntriesOnly()
+        public void TheTideDischargesAndFreeVerticalMovementDefaultFilesReadBackWithTheirOwnEntriesOnly()
         {
             string tideFile = Path.Combine(folder, "Tide_1.dat");
             Module("Tide").CreateDefaultFile("Tide", tideFile);
             var tide = Assert.IsType<ModuleTide>(Module("Tide").GetObjectFromFile(tideFile, null));
             Assert.Single(tide.TideGauges);
+
+            string dischargesFile = Path.Combine(folder, "Discharges_1.dat");
+            Module("Discharges").CreateDefaultFile("Discharges", dischargesFile);
+            var discharges = Assert.IsType<ModuleDischarges>(Module("Discharges").GetObjectFromFile(dischargesFile, null));
+            Assert.Single(discharges.Discharges);
 
             string fvmFile = Path.Combine(folder, "FreeVerticalMovement_1.dat");
             Module("FreeVerticalMovement").CreateDefaultFile("FreeVerticalMovement", fvmFile);
@@ -104,7 +109,10 @@ namespace CalviNor.Tests
             var bottom = new ModuleInterfaceSedimentWater();
             bottom.CreateErosionDepositon();
             bottom.AddNewPropertyConstant("cohesive sediment", "mg/l", 12.5);
+            // A property's time series output does not turn the module's own on.
+            bottom.InterfaceSedimentWaterProperties[0].TimeSerie = true;
             Module("InterfaceSedimentWater").WriteObjectToFile(bottom, bottomFile);
+            Assert.False(((ModuleInterfaceSedimentWater)Module("InterfaceSedimentWater").GetObjectFromFile(bottomFile, null)).TimeSerie);
             using (var data = new EnterData(bottomFile, FileAccess.Read, true))
             {
                 IList<double> value = null;

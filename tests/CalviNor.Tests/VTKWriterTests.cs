@@ -50,6 +50,46 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void AConstantSpacingGridConvertsWithItsCellValuesInvertedOnRequest()
+        {
+            var gridData = new GridData(Grid.BuildConstantGrid(100, 200, 0, 50, 25, 5, 4, 5));
+            for (int i = 0; i < 4; i++)
+                for (int j = 0; j < 5; j++)
+                    gridData.Values[i, j] = 10 * i + j;
+            gridData.Mapping[3, 4] = false;
+
+            var image = (Kitware.VTK.vtkImageData)VTKWriter.ConvertGridDataToStructured(gridData, true);
+
+            Assert.Equal(new[] { 6, 5, 1 }, image.GetDimensions());
+            var scalars = image.GetCellData().GetScalars();
+            Assert.Equal(20, scalars.GetNumberOfTuples());
+            Assert.Equal(Enumerable.Range(0, 20).Select(n => n == 19 ? 99.0 : -(10 * (n / 5) + n % 5)),
+                Enumerable.Range(0, 20).Select(scalars.GetTuple1));
+        }
+
+        [Fact]
+        public void The3DCellsOfAGridBecomePointsCarryingTheirValues()
+        {
+            var grid = Grid.BuildConstantGrid(0, 0, 0, 10, 10, 2, 2, 5);
+            var data = new GridData3D(grid, 2);
+            var z = new GridData3D(grid, 3);
+            for (int i = 0; i < 2; i++)
+                for (int j = 0; j < 2; j++)
+                {
+                    for (int k = 0; k < 3; k++)
+                        z.Values[i, j, k] = -2.0 * (2 - k);
+                    data.Mapping[i, j, 1] = true;
+                    data.Values[i, j, 1] = i + 0.5 * j;
+                }
+
+            var cloud = VtkObjectConverter.ConvertGridData3D(data, z, 1);
+
+            Assert.Equal(4, cloud.GetNumberOfPoints());
+            var scalars = cloud.GetPointData().GetScalars();
+            Assert.Equal(new[] { 0.0, 0.5, 1.0, 1.5 }, Enumerable.Range(0, 4).Select(scalars.GetTuple1));
+        }
+
+        [Fact]
         public void AGridOfAnotherTypeIsNotWritten()
         {
             var grid = Grid.BuildConstantGrid(0, 0, 0, 1, 1, 2, 2, 5);

@@ -16,9 +16,9 @@ namespace CalviNor.GoogleEarth.UI
 
         #region KML GROUND OVERLAYS METHODS
         /// <summary>
-        /// Blocks the calling thread in sleep loops until the overlays report as streamed. Any
-        /// exception is only written to debug output, including the one from indexing an empty
-        /// list.
+        /// Blocks the calling thread in sleep loops until the overlays report as streamed or the
+        /// bounded wait runs out. Any exception is only written to debug output, including the one
+        /// from indexing an empty list.
         /// </summary>
         private void loadKmlGroundOverlayImage(IList<DateTime> instants)
         {
@@ -45,8 +45,9 @@ namespace CalviNor.GoogleEarth.UI
                     //wait for the image to load completely
                     var streamingPercentage = 0.0;
                     // Polls every 100 ms until the plugin reports at least 59 percent streamed
-                    // before moving to the next instant.
-                    while (streamingPercentage < 59.0)
+                    // before moving to the next instant, for at most 30 seconds (300 polls), as
+                    // this runs on the window's thread.
+                    for (var polls = 0; streamingPercentage < 59.0 && polls < 300; polls++)
                     {
                         streamingPercentage = (double)ge.getStreamingPercent();
                         Console.WriteLine( startTime + " : " + streamingPercentage.ToString("N2") );
@@ -85,7 +86,9 @@ namespace CalviNor.GoogleEarth.UI
                     timePrimitiveEnd.getWhen().set(timeEnd);
 
                     var refreshMap = false;
-                    while (!refreshMap)
+                    // At most 100 passes, as this runs on the window's thread; instants still under
+                    // the threshold then stay as they are.
+                    for (var passes = 0; !refreshMap && passes < 100; passes++)
                     {
                         // Stays true only if every remaining instant reaches the threshold in this
                         // pass.

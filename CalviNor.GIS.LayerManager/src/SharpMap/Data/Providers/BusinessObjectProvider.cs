@@ -96,6 +96,7 @@ namespace SharpMap.Data.Providers
                     var envelope = dbo.Geometry.EnvelopeInternal;
                     if (envelope.IsNull)
                     {
+                        i++;
                         continue;
                     }
                     else

@@ -47,6 +47,9 @@ namespace CalviNor.GIS.UI.AddLayers
                 // Image indices follow imageList1: 0 for the file, 1 and 2 for closed and open
                 // groups, 3 for datasets.
                 TreeNode project = new KryptonTreeNode(System.IO.Path.GetFileNameWithoutExtension(file.Path), 0, 0);
+                // The file's groups and datasets are read again below, so the earlier ones go.
+                file.HDFDataSets.Clear();
+                file.HdfDataGroups.Clear();
                 using (HDFReader hdfFile = file.GetReader(file.Path))
                 {
                     foreach (string name in HDFFileHandler.GetAllRootGroups(hdfFile))

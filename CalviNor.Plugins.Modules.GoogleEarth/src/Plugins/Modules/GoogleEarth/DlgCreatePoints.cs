@@ -509,10 +509,10 @@ namespace CalviNor.Plugins.Modules.GoogleEarth
                 serializad = serializad.Load(loadFileDialogXml.FileName);
 
                 points = serializad.Positions;
-                // After a load, pointsForTour and points are the same list instance, unlike after
-                // adds. The grids are bound through the sortable wrapper, as after adds. The index
+                // pointsForTour gets its own copy, as addPosition adds each camera to both lists.
+                // The grids are bound through the sortable wrapper, as after adds. The index
                 // counter is not changed.
-                pointsForTour = points;
+                pointsForTour = new List<KMLCameraPositionView>(points);
                 tours = serializad.Tours;
 
                 cameraPositionBindingSource.DataSource = new SortableBindingList<KMLCameraPositionView>(points);

@@ -145,6 +145,7 @@ namespace MOHID.Operational.Business
 				progressStatus.HasPercentage = false;
 				//Creating a new runtime
 				ModelRun modelRun = new ModelRun();
+                modelRun.DataPreparationError = null;
 				// Example: with the previous full hour at 12:00, HindcastHours 24 and
 				// ForecastHours 72, a hot start is looked for around 12:00 of the day before and
 				// the run ends 72 hours after 12:00. A cold start with SpinUpHours 48 starts at
@@ -201,7 +202,6 @@ namespace MOHID.Operational.Business
 					modelRun.EndInstant		= fatherRun.EndInstant;
 					modelRun.SpinUpPeriod	= fatherRun.SpinUpPeriod;
 				}
-                modelRun.DataPreparationError = null;
 				Domain.AddModelRun(modelRun);
 				
                 
