@@ -160,6 +160,9 @@ namespace CalviNor.RiskManagement.UI
                 // Case-insensitive substring match on the test name. The "<None>" entry stays only
                 // when its name matches the filter text.
                 var filtered = new CalviNor.Utils.SortableBindingList<LogicalTest>(logicalTests.Where(x => x.Name.ToLower().Contains(kryptonTextBoxFilter.Text.ToLower())));
+                // Mono's grid keeps the old position for the new list and throws when the filtered
+                // list is shorter.
+                logicalTestBindingSource.Position = 0;
                 logicalTestBindingSource.DataSource = filtered;
                 // Keeps the row on the level's current test when that test survives the filter.
                 if (filtered.Contains(cur))

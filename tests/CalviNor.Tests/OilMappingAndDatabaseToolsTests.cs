@@ -295,6 +295,14 @@ Assert.Equal(new[] { new DateTime(2022, 6, 1, 0, 0, 0), new DateTime(2022, 6, 1,
                 times.SaveAs(Path.Combine(runs, "OilBeachingTimes_1.dat." + n));
             }
             var explorer = new Explorer { CurrentSimulation = simulation, CurrentProject = simulation.Project };
+            // A reanalysis domain, offered as the wind's and as the ocean's.
+            var reanalysis = AddIndexedDomain();
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var domain = scope.Session.Get<ModelDomain>(reanalysis.ID);
+                domain.ModelType = ModelDomain.ModelTypes.ERA;
+                scope.SaveOrUpdate(domain);
+            }
 
             using (var studio = new MainForm2 { WindowState = FormWindowState.Normal })
             using (var script = new UiScript())
@@ -312,6 +320,21 @@ Assert.Equal(new[] { new DateTime(2022, 6, 1, 0, 0, 0), new DateTime(2022, 6, 1,
                 script.Pump(() => script.Messages.Count > 1);
                 Assert.Equal(new[] { "Information: Found outputs from 2 simulation(s) in folder : \n" + runs, "Info: Tool finished." }, script.Messages);
                 Assert.NotNull(lm.GetLayerByName("Probability"));
+
+                // A run with one domain for both the wind and the ocean is refused before it starts.
+                UiScript.Find<KryptonTextBox>(window, "kryptonTextBoxWFF").Text = Path.Combine(dir, "periods.wff");
+                var periods = new WindFrequencyOutputView();
+                periods.WindCaracteristicPeriods.Add(new WindCaracteristicPeriod(new DateTime(2022, 6, 1, 0, 10, 0), new DateTime(2022, 6, 1, 0, 50, 0), 50) { UseForAnalysis = true });
+                typeof(DlgProbablisticOilMapping).GetField("windFrequencies", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(window, periods);
+                foreach (var name in new[] { "modelDomainBindingSourceATM", "modelDomainBindingSource1" })
+                {
+                    var domains = ToolWindowHelper.Field<BindingSource>(window, name);
+                    domains.Position = domains.List.Cast<ModelDomain>().ToList().FindIndex(d => d.ID == reanalysis.ID);
+                }
+                UiScript.Click(window, "kryptonButton4");
+                script.Pump(() => script.Messages.Count > 2);
+                Assert.Equal("Data status: Choose different domains for the meteo and the ocean data", script.Messages[2]);
+                Assert.True(UiScript.Find<KryptonHeaderGroup>(window, "kryptonHeaderGroup1").Enabled);
             }
 
             var probability = new GridData(Path.Combine(dir, "Probability.dat"));

@@ -193,6 +193,37 @@ namespace CalviNor.Tests
             }
         }
 
+        [Fact]
+        public void AChildThatWouldStartHotUnderAColdFatherKeepsItsPreparationError()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            string fatherDir = Path.Combine(root, "father"), childDir = Path.Combine(root, "child");
+            WriteSimulation(fatherDir, true, true);
+            WriteSimulation(childDir, true, true);
+            long fatherId = AddDomain("Father " + tag, fatherDir), childId = AddDomain("Child " + tag, childDir);
+            // The father has no restart file and starts cold, 2 hours (its spin-up) before the last full hour; the
+            // child has one at that instant.
+            string hydrodynamic = Path.Combine(childDir, "store", "Hydrodynamic_0.fin");
+            File.WriteAllLines(hydrodynamic, new[] { "water level : 0.5" });
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var father = scope.Session.Get<ModelDomain>(fatherId);
+                var child = scope.Session.Get<ModelDomain>(childId);
+                father.AddChildDomain(child);
+                child.AddRestartFile(new RestartFile(DateTimeManager.Instance.PreviousFullHour.AddHours(-2), hydrodynamic, "Hydrodynamic"));
+                scope.SaveOrUpdate(father);
+            }
+
+            RunJob(fatherId);
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                IOperationalDAL dal = new OperationalDAL(scope);
+                Assert.True(Assert.Single(dal.ModelDomain.GetByID(fatherId).ModelRuns).ColdStart);
+                Assert.Equal("Hotstart time miss match [Child Hot - Father Cold]", Assert.Single(dal.ModelDomain.GetByID(childId).ModelRuns).DataPreparationError);
+            }
+        }
+
         /// <summary>
         /// A MOHID Water domain of the simulation in dir; its result properties are parameters of the database,
         /// loaded by the parameter manager as a program does at its start.

@@ -327,6 +327,38 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void ClearingTheTestFilterOfTheRiskLevelsDialogKeepsTheTestOfTheLevel()
+        {
+            RiskManagementDeploy.SetUpFloodRisk();
+            long areaId;
+            string testName;
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                LogicalTimeSeriesTest test = Test(scope, NewSeries(scope, Tuple.Create(new DateTime(2000, 1, 1), 1.0)), 2.0);
+                testName = test.Name;
+                areaId = NewArea(scope, RiskType.RiskTypes.Flood, test).ID;
+            }
+
+            using (var dialog = new DlgRiskLevelAtAreaAtRisk(RiskType.RiskTypes.Flood))
+            {
+                dialog.Show();
+                Application.DoEvents();
+                var areas = ToolWindowHelper.Field<BindingSource>(dialog, "areaAtRiskBindingSource");
+                areas.Position = areas.List.Cast<AreaAtRisk>().ToList().FindIndex(a => a.ID == areaId);
+                var levels = ToolWindowHelper.Field<BindingSource>(dialog, "riskLevelAtAreaAtRiskBindingSource");
+                levels.Position = 1;
+                var level = (RiskLevelAtAreaAtRisk)levels.Current;
+                Assert.Equal(testName, level.LogicalTest.Name);
+
+                // The user narrows the test list, then clears the filter again.
+                var filter = ToolWindowHelper.Field<Control>(dialog, "kryptonTextBoxFilter");
+                filter.Text = "series at";
+                filter.Text = "";
+                Assert.Equal(testName, level.LogicalTest?.Name);
+            }
+        }
+
+        [Fact]
         public void EditingADayOfWeekTestShowsItsDayAndARenameKeepsIt()
         {
             var test = new DayOfWeekTest { Name = "day " + Guid.NewGuid(), DayOfWeek = DayOfWeekTypes.Saturday };
