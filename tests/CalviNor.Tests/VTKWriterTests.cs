@@ -24,14 +24,21 @@ namespace CalviNor.Tests
             Directory.Delete(folder, true);
         }
 
-        [Fact]
-        public void AConstantSpacingGridIsWrittenAsStructuredPoints()
+        /// <summary>A 5 x 4 cell constant-spacing grid whose cell (i, j) holds 10 * i + j, the last one on land.</summary>
+        private static GridData Depths()
         {
             var gridData = new GridData(Grid.BuildConstantGrid(100, 200, 0, 50, 25, 5, 4, 5));
             for (int i = 0; i < 4; i++)
                 for (int j = 0; j < 5; j++)
                     gridData.Values[i, j] = 10 * i + j;
             gridData.Mapping[3, 4] = false;
+            return gridData;
+        }
+
+        [Fact]
+        public void AConstantSpacingGridIsWrittenAsStructuredPoints()
+        {
+            var gridData = Depths();
             string file = Path.Combine(folder, "depth.vtk");
 
             VTKWriter.WriteGridDataToVTK(gridData, file, -1);
@@ -52,11 +59,7 @@ namespace CalviNor.Tests
         [Fact]
         public void AConstantSpacingGridConvertsWithItsCellValuesInvertedOnRequest()
         {
-            var gridData = new GridData(Grid.BuildConstantGrid(100, 200, 0, 50, 25, 5, 4, 5));
-            for (int i = 0; i < 4; i++)
-                for (int j = 0; j < 5; j++)
-                    gridData.Values[i, j] = 10 * i + j;
-            gridData.Mapping[3, 4] = false;
+            var gridData = Depths();
 
             var image = (Kitware.VTK.vtkImageData)VTKWriter.ConvertGridDataToStructured(gridData, true);
 
