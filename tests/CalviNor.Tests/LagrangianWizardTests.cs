@@ -64,19 +64,20 @@ namespace CalviNor.Tests
             }
         }
 
-        [Fact]
-        public void TheLastStepCreatesTheSimulationWithItsModuleFilesAndAsksTheExplorerToRunIt()
+        /// <summary>
+        /// Runs the last step on the project as the wizard would after its other steps: constant forcing, no
+        /// template, an instantaneous passive tracer of 20 m3 in 250 particles spilled where spillAt puts it; the
+        /// explorer the step asked to run the new simulation.
+        /// </summary>
+        private ExplorerFake RunLastStep(int projectId, string simulationName, DateTime start, Action<SpillSettings> spillAt)
         {
-            Assert.Equal(string.Empty, db.SetupError);
-            int projectId = SaveProject(false);
-            var start = new DateTime(2024, 5, 2, 6, 0, 0);
             var explorer = new ExplorerFake();
             using (ISessionScope scope = BDManagerBaseClass.Instance.NewISessionScope(false))
             {
                 var general = new GeneralSettings
                 {
                     Project = new StudioDAL(scope).Project.GetByID(projectId),
-                    SimulationName = "Tracer spill",
+                    SimulationName = simulationName,
                     StartDate = start,
                     EndDate = start.AddHours(12),
                     CoastLine = Path.Combine(root, "no coast line.xy")
@@ -95,13 +96,11 @@ namespace CalviNor.Tests
                 MOHIDLagrangianSimulation_Step7 substanceStep = null;
                 ClosingMessageBoxes(() => substanceStep = new MOHIDLagrangianSimulation_Step7(scope, spill, general, out ready));
                 spill.SpillSubstance = spill.SpillPassiveTracer;
-                spill.SpillByPoints = true;
-                spill.SpillCenter = new GeoAPI.Geometries.Coordinate(-9.4, 38.6);
                 spill.SpillInstantaneous = true;
                 spill.SpillAmountValue = 20;
                 spill.SpillAmountUnits = "m3";
                 spill.SpillParticles = 250;
-                spill.SpillOrigins.Add(new NamedPoint(-9.4, 38.6, 0, "Origin 1"));
+                spillAt(spill);
                 var step = new MOHIDLagrangianSimulation_Step10(scope, new AdvancedSettings { HorizontalDiffusion = 5, VerticalDiffusion = 0.0025 },
                     boundary, general, spill, explorer);
                 using (var wizard = new BaseWizard { FirstStepName = "MOHIDLagrangianSimulation_Step10" })
@@ -119,6 +118,22 @@ namespace CalviNor.Tests
                     Assert.True(done);
                 }
             }
+
+            return explorer;
+        }
+
+        [Fact]
+        public void TheLastStepCreatesTheSimulationWithItsModuleFilesAndAsksTheExplorerToRunIt()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            int projectId = SaveProject(false);
+            var start = new DateTime(2024, 5, 2, 6, 0, 0);
+            var explorer = RunLastStep(projectId, "Tracer spill", start, spill =>
+            {
+                spill.SpillByPoints = true;
+                spill.SpillCenter = new GeoAPI.Geometries.Coordinate(-9.4, 38.6);
+                spill.SpillOrigins.Add(new NamedPoint(-9.4, 38.6, 0, "Origin 1"));
+            });
 
             Assert.Equal(new[] { "SelectNodeByProject " + explorer.Executed.Project.Name, "AddSimulationToExplorer Tracer spill", "ExecuteSimulation Tracer spill True" }, explorer.Calls);
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
@@ -162,13 +177,119 @@ namespace CalviNor.Tests
 
                 // Without a model domain the bathymetry is 30 m everywhere on 250 x 250 cells of 0.003 degrees around the spill.
                 Assert.True(simulation.UseSpecificDtm);
-                Assert.Equal(Path.Combine(root, "General Data", "Digital Terrain", "MultiSolution.dat"), simulation.SpecificDtmFile);
+                Assert.Equal(Path.Combine(root, "General Data", "Digital Terrain", "MultiSolution_" + simulation.SimulationID + ".dat"), simulation.SpecificDtmFile);
                 var bathymetry = new GridData(simulation.SpecificDtmFile);
                 Assert.Equal(250, bathymetry.Grid.IUB);
                 Assert.Equal(250, bathymetry.Grid.JUB);
                 Assert.Equal(-9.4 - 125 * 0.003, bathymetry.Grid.ConnectionX[0, 0], 6);
                 Assert.True(bathymetry.Values.Cast<double>().All(v => v == 30));
             }
+        }
+
+        /// <summary>A spill by one area, the square from (west, south) to (east, north), centred on the square.</summary>
+        private static void SpillByArea(SpillSettings spill, double west, double south, double east, double north)
+        {
+            spill.SpillByPoints = false;
+            spill.SpillCenter = new GeoAPI.Geometries.Coordinate((west + east) / 2, (south + north) / 2);
+            spill.SpillAreas.Add(new NamedPolygon(NetTopologySuite.Geometries.GeometryFactory.Default.CreatePolygon(new[]
+            {
+                new GeoAPI.Geometries.Coordinate(west, south), new GeoAPI.Geometries.Coordinate(east, south), new GeoAPI.Geometries.Coordinate(east, north),
+                new GeoAPI.Geometries.Coordinate(west, north), new GeoAPI.Geometries.Coordinate(west, south)
+            }), "Area 1"));
+        }
+
+        /// <summary>The vertices of the first polygon in the box file the simulation's Lagrangian module names, read as the model reads numbers.</summary>
+        private static List<double> BoxVertices(Simulation simulation)
+        {
+            string lagrangian = File.ReadAllText(simulation.Modules.Single(m => m.ModuleName == "Lagrangian").DataFileName);
+            string box = System.Text.RegularExpressions.Regex.Match(lagrangian, @"PARTIC_BOX\s*:\s*(.+?)\s*$", System.Text.RegularExpressions.RegexOptions.Multiline).Groups[1].Value;
+            return File.ReadAllLines(box).Select(l => l.Trim()).SkipWhile(l => l != "<<beginvertix>>").Skip(1).TakeWhile(l => l != "<<endvertix>>")
+                .SelectMany(l => l.Split(' ')).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToList();
+        }
+
+        // Two spills by areas in one project: the second simulation leaves the first its bathymetry around the first
+        // spill and its box file of the first spill's area.
+        [Fact]
+        public void EachSimulationOfAProjectKeepsTheBathymetryAndBoxFileOfItsOwnSpill()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            int projectId = SaveProject(false);
+            var start = new DateTime(2024, 5, 2, 6, 0, 0);
+            RunLastStep(projectId, "North spill", start, spill => SpillByArea(spill, -9.5, 38.5, -9.3, 38.7));
+            RunLastStep(projectId, "South spill", start, spill => SpillByArea(spill, -9.5, 36.9, -9.3, 37.1));
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var north = new StudioDAL(scope).Project.GetByID(projectId).Simulations.Single(s => s.Name == "North spill");
+                var bathymetry = new GridData(north.SpecificDtmFile);
+                Assert.Equal(-9.4 - 125 * 0.003, bathymetry.Grid.ConnectionX[0, 0], 6);
+                Assert.Equal(38.6 - 125 * 0.003, bathymetry.Grid.ConnectionY[0, 0], 6);
+                Assert.Equal(new[] { -9.5, 38.5, -9.3, 38.5, -9.3, 38.7, -9.5, 38.7, -9.5, 38.5 }, BoxVertices(north));
+            }
+        }
+
+        // On a system whose numbers take a decimal comma (the Studio sets en-us on its own thread only, not on the
+        // worker that writes the simulation) the spill area still reaches the box file with decimal points.
+        [Fact]
+        public void TheSpillAreaReachesTheBoxFileWithDecimalPointsOnACommaLocale()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            int projectId = SaveProject(false);
+            var culture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("pt-PT");
+            try
+            {
+                RunLastStep(projectId, "Area spill", new DateTime(2024, 5, 2, 6, 0, 0), spill => SpillByArea(spill, -9.45, 38.55, -9.35, 38.65));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = culture;
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            {
+                var simulation = new StudioDAL(scope).Project.GetByID(projectId).Simulations.Single(s => s.Name == "Area spill");
+                Assert.Equal(new[] { -9.45, 38.55, -9.35, 38.55, -9.35, 38.65, -9.45, 38.65, -9.45, 38.55 }, BoxVertices(simulation));
+            }
+        }
+
+        /// <summary>A MOHID Water domain on the grid file whose hourly results from t0 to 5 h later hold the parameters.</summary>
+        private static void SaveDomain(ISessionScope scope, string name, string gridFile, DateTime t0, params Parameter[] parameters)
+        {
+            var domain = new ModelDomain(name, ModelDomain.ModelTypes.MohidWater) { GridFile = gridFile };
+            scope.Save(domain);
+            var run = new ModelRun { StartInstant = t0, EndInstant = t0.AddHours(5) };
+            domain.AddModelRun(run);
+            var file = new HDFFile { Path = Path.Combine(Path.GetDirectoryName(gridFile), name + ".hdf5") };
+            for (int h = 0; h <= 5; h++)
+                foreach (var parameter in parameters)
+                    file.AddHDFDataSet(new HDFDataSet(parameter, parameter.Name + "_" + (h + 1).ToString("00000"), "/Results/" + parameter.Name, h + 1, 2, t0.AddHours(h)));
+            run.AddHDFFileToModelRun(new HDFFileInModelRun(run, file));
+            scope.Save(run);
+        }
+
+        // The waves step offers a model domain only when its results over the spill period hold all four wave
+        // parameters the simulation reads from it; a domain with the wave height alone is left out.
+        [Fact]
+        public void TheWavesStepOffersOnlyDomainsWithAllFourWaveParameters()
+        {
+            Assert.Equal(string.Empty, db.SetupError);
+            string tag = Guid.NewGuid().ToString("N");
+            var t0 = new DateTime(2024, 5, 2, 0, 0, 0);
+            string gridFile = Path.Combine(root, "waves grid.dat");
+            new GridData(CalviNor.Shared.Domain.Grid.BuildConstantGrid(-10, 38, 0, 0.01, 0.01, 100, 100, 4), 30).SaveAs(gridFile);
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var waves = new[] { "significant wave height", "mean wave period", "mean wave direction", "mean wave length" }
+                    .Select(name => CalviNor.Shared.Business.ParameterManager.Instance.CheckParameterExistenceInDb(scope, name)).ToArray();
+                SaveDomain(scope, "All waves " + tag, gridFile, t0, waves);
+                SaveDomain(scope, "Wave height only " + tag, gridFile, t0, waves[0]);
+            }
+
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
+            using (var step = new MOHIDLagrangianSimulation_Step6(scope, new BoundaryConditions(), new GeneralSettings { StartDate = t0.AddHours(1), EndDate = t0.AddHours(4) },
+                new SpillSettings { SpillCenter = new GeoAPI.Geometries.Coordinate(-9.5, 38.5) }))
+                Assert.Equal(new[] { "All waves " + tag }, step.GetAvailableDomains().Select(d => d.Name).Where(n => n.EndsWith(tag)));
         }
 
         // The wizard as its ribbon item opens it (behind the item's licence check): the tool with a MOHID Water project

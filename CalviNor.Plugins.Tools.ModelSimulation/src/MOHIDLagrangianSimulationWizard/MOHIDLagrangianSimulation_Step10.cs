@@ -382,9 +382,9 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                     }
                 }
 
-                // The bathymetry is saved under a fixed name in the project's terrain folder, so
-                // each new simulation in the same project overwrites the file of the previous one.
-                string outputGridData = Path.Combine(sim.Project.DigitalTerrainDirectory, "MultiSolution.dat");
+                // The bathymetry is saved in the project's terrain folder under the simulation's
+                // number, so a new simulation in the same project keeps the file of the previous one.
+                string outputGridData = Path.Combine(sim.Project.DigitalTerrainDirectory, "MultiSolution_" + sim.SimulationID + ".dat");
 
                 if(wbathymetry != null)
                     wbathymetry.SaveAs(outputGridData);
@@ -901,9 +901,9 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 else
                 {
                     var geoCol = new NamedGeometryCollection();
-                    // All spill polygons are written together into one box file in the project
-                    // folder. Each origin is positioned at the centroid of its polygon.
-                    string outputBoxXml = Path.Combine(project.GeneralDataDirectory, "PartcileBox.xml");
+                    // All spill polygons are written together into one box file of the simulation
+                    // in the project folder. Each origin is positioned at the centroid of its polygon.
+                    string outputBoxXml = Path.Combine(project.GeneralDataDirectory, "PartcileBox_" + sim.SimulationID + ".xml");
 
                     foreach (NamedPolygon p in SimulationSpillSettings.SpillAreas)
                     {
@@ -1315,7 +1315,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
         /// <summary>
         /// Writes the spill polygons as a box file. Only the exterior ring of each polygon is
         /// written, so holes are not carried over. The output path for grid data is derived from
-        /// the box file name, for example PartcileBox_GridData.dat.
+        /// the box file name, for example PartcileBox_2_GridData.dat.
         /// </summary>
         private void saveBoxFile(NamedGeometryCollection ngc, string outputFile)
         {
@@ -1334,7 +1334,7 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
 
                     foreach (var coord in polyg.ExteriorRing.Coordinates)
                     {
-                        dataWrite.WriteLine(coord.X.ToString() + " " + coord.Y.ToString());
+                        dataWrite.WriteLine(coord.X.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + coord.Y.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     }
 
                     dataWrite.WriteLine("<<endvertix>>");

@@ -258,12 +258,12 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 // The query window is widened by 2 hours on each side. For example, a 06:00 to
                 // 18:00 run looks at datasets from 04:00 to 20:00.
                 var dataFilesParameters = dal.HDFDataset.GetByModelDomainAndTime(model, this.SimulationGeneralSettings.StartDate - new TimeSpan(2, 0, 0), this.SimulationGeneralSettings.EndDate + new TimeSpan(2, 0, 0)).Select(x => x.Parameter.Name).Distinct().ToList();
-                // A domain is dropped only when all four wave parameters are absent. A single one
-                // of them is enough to keep it.
+                // A domain is dropped when any of the four wave parameters is absent, since the
+                // simulation reads all four from it.
                 if (!dataFilesParameters.Contains(ParameterManager.Instance.GetByName("significant wave height").Name)
-                    && !dataFilesParameters.Contains(ParameterManager.Instance.GetByName("mean wave period").Name)
-                    && !dataFilesParameters.Contains(ParameterManager.Instance.GetByName("mean wave direction").Name)
-                    && !dataFilesParameters.Contains(ParameterManager.Instance.GetByName("mean wave length").Name))
+                    || !dataFilesParameters.Contains(ParameterManager.Instance.GetByName("mean wave period").Name)
+                    || !dataFilesParameters.Contains(ParameterManager.Instance.GetByName("mean wave direction").Name)
+                    || !dataFilesParameters.Contains(ParameterManager.Instance.GetByName("mean wave length").Name))
                 {
                     residuals.Add(model);
                     continue;
