@@ -382,7 +382,8 @@ namespace CalviNor.EnvironmentalMonitoring.Business
         }
         /// <summary>
         /// Releases the sheet, the workbook and then Excel in that order, and quits Excel before
-        /// its last reference is dropped. A failure is logged, not thrown.
+        /// its last reference is dropped. A failure is logged, not thrown, and the culture is put
+        /// back even then.
         /// </summary>
         private void closeExcel(string filename)
         {
@@ -398,15 +399,18 @@ namespace CalviNor.EnvironmentalMonitoring.Business
 
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-
-                // Puts back the culture a second time, because the import returns early on errors
-                // without doing so.
-                System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
             }
             catch (Exception e)
             {
                 ILog log = LogManager.GetLogger(typeof(ExcelHandler));
                 log.Error("Failing closing file: " + filename + "\n Exception: \n", e);
+            }
+            finally
+            {
+                // Puts back the culture a second time, because the import returns early on errors
+                // without doing so; also when a workbook that failed to open left nothing to
+                // release. oldCI is null only when Excel itself could not be started.
+                if (oldCI != null) System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
             }
         }
 

@@ -451,6 +451,11 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                             {
                                 value = Convert.ToDouble(stringValues[ParameterColumnMatrix[parameter]]);
 
+                                // For sar the cell is parsed again with any comma replaced by a dot,
+                                // before the qualifier step, so the qualifier scales this number.
+                                if (parameter.Name=="sar")
+                                    value = Convert.ToDouble(stringValues[ParameterColumnMatrix[parameter]].Replace(",","."));
+
                                 // The column just left of each value column holds the qualifier
                                 // text, so every index in the column maps must leave its previous
                                 // column free for it. A qualifier containing LQ, L.Q, lq or l.q
@@ -470,12 +475,6 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                                     value *= TimeSeriesValue.LimitOfDetection;
                                 else if (Convert.ToString(stringValues[ParameterColumnMatrix[parameter] - 1]).Contains(">"))
                                     value *= TimeSeriesValue.LimitAbove;
-
-                                // This runs after the qualifier step and parses the cell again
-                                // with any comma replaced by a dot, so for sar the stored value is
-                                // this re-parsed number.
-                                if (parameter.Name=="sar")
-                                    value = Convert.ToDouble(stringValues[ParameterColumnMatrix[parameter]].Replace(",","."));
 
                                 // A value equal to any of these seven exact numbers is left out of
                                 // the result rather than stored. The comparison is exact equality
@@ -1060,8 +1059,8 @@ namespace CalviNor.EnvironmentalMonitoring.Business
         {
             // The release order is sheet, workbook, then Quit on the application, then release of
             // the application. Collection runs afterwards so the runtime wrappers are finalised
-            // and Excel can exit. If any step throws, the remaining steps are skipped, the failure
-            // is only logged, and the culture is not restored.
+            // and Excel can exit. If any step throws, the remaining steps are skipped and the failure
+            // is only logged; the culture is restored in any case.
             try
             {
                 if (Marshal.IsComObject(WorkSheet)) Marshal.ReleaseComObject(WorkSheet);
@@ -1073,15 +1072,19 @@ namespace CalviNor.EnvironmentalMonitoring.Business
                 ExcelApp = null;
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-                // This puts back the culture saved when the file was opened. For the new profile
-                // layout this is the only place where it is restored.
-                System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
 
             }
             catch (Exception e)
             {
                 ILog log = LogManager.GetLogger(typeof(ExcelHandlerTORRENIA));
                 log.Error("Failing closing file: " + filename + "\n Exception: \n", e);
+            }
+            finally
+            {
+                // This puts back the culture saved when the file was opened. For the new profile
+                // layout this is the only place where it is restored. oldCI is null only when
+                // Excel itself could not be started.
+                if (oldCI != null) System.Threading.Thread.CurrentThread.CurrentCulture = oldCI;
             }
         }
 

@@ -99,13 +99,14 @@ namespace CalviNor.Plugins.Tools.FileConversion
 
 			updateTextBoxes(MapBox.Map.Envelope);
 
+			// Unchecking the button fires kryptonButtonQuery_CheckedChanged, which detaches this
+			// handler before the zoom back below raises MapZoomChanged again, so one drawn box
+			// gives exactly one update.
+			this.kryptonButtonQuery.Checked = false;
+
 			// The zoom done by the drawn box is only used to read its extent; the view goes back
 			// to the envelope saved when the query button was clicked.
 			MapBox.Map.ZoomToBox(prevEnveloppe);
-
-			// Unchecking the button fires kryptonButtonQuery_CheckedChanged, which detaches this
-			// handler, so one drawn box gives exactly one update.
-			this.kryptonButtonQuery.Checked = false;
 		}
 
 		private void kryptonButton3_Click(object sender, EventArgs e)

@@ -111,8 +111,10 @@ namespace CalviNor.Plugins.Tools.FileConversion
         {
             MapBox.ActiveTool = previousTool;
             this.updateTextBoxes(MapBox.Map.Envelope);
-            MapBox.Map.ZoomToBox(prevEnveloppe);
+            // Unchecking detaches this handler (kryptonButtonQuery_CheckedChanged) before the zoom
+            // back, which raises MapZoomChanged again and would overwrite the boxes.
             kryptonButtonQuery.Checked = false;
+            MapBox.Map.ZoomToBox(prevEnveloppe);
         }
 
         #endregion

@@ -121,6 +121,47 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void ASarValueOfTheOldMatrixLayoutKeepsItsQualifier()
+        {
+            // The old matrix layout (first sheet, from row 4): number, station, series type, -, date, day offset, and each
+            // value after its qualifier; sar's value is in column 61, its qualifier in 60.
+            string path = Path.Combine(folder, "matrix.xlsx");
+            var workbook = new XSSFWorkbook();
+            ISheet sheet = workbook.CreateSheet("Matriz");
+            string[][] rows = { new[] { "<LQ", "0,5" }, new[] { ">", "2" }, new[] { "", "1,5" } };
+            for (int r = 0; r < rows.Length; r++)
+            {
+                IRow row = sheet.CreateRow(3 + r);
+                row.CreateCell(0).SetCellValue(r + 1);
+                row.CreateCell(1).SetCellValue("Ponto Norte");
+                row.CreateCell(2).SetCellValue("S");
+                row.CreateCell(4).SetCellValue(Sampled.AddDays(r).ToString("yyyy-MM-dd HH:mm"));
+                row.CreateCell(5).SetCellValue("-");
+                row.CreateCell(60).SetCellValue(rows[r][0]);
+                row.CreateCell(61).SetCellValue(rows[r][1]);
+            }
+            using (var stream = File.Create(path))
+                workbook.Write(stream);
+
+            // The layout's columns, here sar's alone.
+            FieldInfo columns = typeof(ExcelHandlerTORRENIA).GetField("parameterColumnMatrix", BindingFlags.Static | BindingFlags.NonPublic);
+            object saved = columns.GetValue(null);
+            columns.SetValue(null, new Dictionary<Parameter, int> { { new Parameter("sar", "SAR", "-", true, "N2"), 61 } });
+            IList<TimeSeriesValuesParseFromExcelView> values;
+            try
+            {
+                values = new ExcelHandlerTORRENIA().LoadMatrixFromXLS(path, new FieldCampaign("Spring", Sampled.Date, Sampled.Date.AddDays(5)));
+            }
+            finally
+            {
+                columns.SetValue(null, saved);
+            }
+
+            // "<LQ" 0,5 is kept as below quantification, ">" 2 as above range, and 1,5 as it reads.
+            Assert.Equal(new[] { 0.5 * TimeSeriesValue.LimitOfQuantification, 2 * TimeSeriesValue.LimitAbove, 1.5 }, values.Select(v => v.Value));
+        }
+
+        [Fact]
         public void ParsedValuesAreSavedUnderTheirStationAndCampaignAndASecondImportReplacesTheValueOfTheSameInstant()
         {
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
