@@ -156,7 +156,7 @@ namespace CalviNor.RiskManagement.UI
             else
             {
                 var logicalTestString = riskLevelAtAreaAtRiskBindingSource.Current as RiskLevelAtAreaAtRisk;
-                var cur = logicalTestString.LogicalTest;
+                var cur = logicalTestString == null ? null : logicalTestString.LogicalTest;
                 // Case-insensitive substring match on the test name. The "<None>" entry stays only
                 // when its name matches the filter text.
                 var filtered = new CalviNor.Utils.SortableBindingList<LogicalTest>(logicalTests.Where(x => x.Name.ToLower().Contains(kryptonTextBoxFilter.Text.ToLower())));
@@ -169,7 +169,7 @@ namespace CalviNor.RiskManagement.UI
                 {
                     logicalTestBindingSource.Position = filtered.IndexOf(cur);
                 }
-                else
+                else if (logicalTestString != null)
                 {
                     logicalTestString.LogicalTest = cur;
                 }

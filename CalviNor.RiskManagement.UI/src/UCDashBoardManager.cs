@@ -328,10 +328,12 @@ namespace CalviNor.RiskManagement.UI
                 foreach (UCDashBoard db in Snapshot())
                 {
                     // Re-reads each area by ID in this scope, so each refresh works on a fresh
-                    // instance.
-                    db.AreaAtRisk = rmDAL.AreaAtRisk.GetByID(db.AreaAtRisk.ID);
+                    // instance; a deleted area keeps the one it had. No stored status shows the
+                    // gauge at 0 and disabled, as below.
+                    db.AreaAtRisk = rmDAL.AreaAtRisk.GetByID(db.AreaAtRisk.ID) ?? db.AreaAtRisk;
                     CalviNor.RiskManagement.Domain.RiskStatus status = rmDAL.RiskStatus.GetRiskLevelByAreaAndDate(db.AreaAtRisk.GeoReferenceBase, date);
-                    OnGaugeThread(db, () => db.DashBoard.RefreshDashBoard(status.RiskLevel.Level));
+                    OnGaugeThread(db, () => db.DashBoard.Enabled = status != null);
+                    OnGaugeThread(db, () => db.DashBoard.RefreshDashBoard(status == null ? 0 : status.RiskLevel.Level));
                 }
             }
         }
@@ -347,12 +349,13 @@ namespace CalviNor.RiskManagement.UI
                 CalviNor.RiskManagement.DAL.IRiskManagementDAL rmDAL = new CalviNor.RiskManagement.DAL.RiskManagementDAL(scope);
                 foreach (UCDashBoard db in Snapshot())
                 {
-                    db.AreaAtRisk = rmDAL.AreaAtRisk.GetByID(db.AreaAtRisk.ID);
-                    CalviNor.RiskManagement.Domain.RiskLevel riskLevel = CalviNor.RiskManagement.Business.RiskManagementManager.Instance.DetermineRiskLevel(db.AreaAtRisk, date);
+                    CalviNor.RiskManagement.Domain.AreaAtRisk aar = rmDAL.AreaAtRisk.GetByID(db.AreaAtRisk.ID);
+                    db.AreaAtRisk = aar ?? db.AreaAtRisk;
+                    CalviNor.RiskManagement.Domain.RiskLevel riskLevel = aar == null ? null : CalviNor.RiskManagement.Business.RiskManagementManager.Instance.DetermineRiskLevel(aar, date);
                     int level;
 
-                    // No determinable level shows the gauge at 0 and disabled. The next non-null
-                    // result enables it again.
+                    // No determinable level (or a deleted area) shows the gauge at 0 and disabled.
+                    // The next non-null result enables it again.
                     if (riskLevel == null)
                     {
                         level = 0;

@@ -145,6 +145,78 @@ namespace CalviNor.Tests
             }
         }
 
+        // A renamed position takes its new name in the tours made of it (loaded ones too) and in the lists of the tour
+        // grid's From and To columns, which after a load list the loaded positions.
+        [Fact]
+        public void ARenamedCameraPositionKeepsItsToursAndIsListedByItsNewName()
+        {
+            string positionsFile = Path.Combine(Path.GetTempPath(), "positions-" + Guid.NewGuid().ToString("N") + ".xml");
+            var saved = new List<KMLCameraPositionView>
+            {
+                new KMLCameraPositionView("P01", 42.20, -8.80, 1500, AltitudeMode.RelativeToGround, 45, 0, 10),
+                new KMLCameraPositionView("P02", 42.25, -8.70, 800, AltitudeMode.Absolute, 60, 5, 200)
+            };
+            var date = new DateTime(2024, 5, 1, 10, 0, 0);
+            new KMLCameraPositionXml(saved, new List<KMLCameraTour> { new KMLCameraTour(saved[0], saved[1], 5, date, date) }).Save(positionsFile);
+            try
+            {
+                using (var window = new MainForm2())
+                {
+                    window.WindowState = FormWindowState.Normal;
+                    window.Show();
+                    Application.DoEvents();
+                    var page = Assert.Single(window.qRibbonMain.Controls.OfType<QRibbonPage>(), p => p.Text == "Google Earth");
+                    page.Items.OfType<QRibbonPanel>().SelectMany(p => p.Items.OfType<QRibbonItem>()).Single(i => i.Title == "Camera Tours").PerformClick();
+                    Application.DoEvents();
+                    var dialog = Assert.Single(window.dockPanelMain.Contents.OfType<DlgCreatePoints>());
+                    Action<string, object> handle = (name, args) =>
+                        dialog.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new[] { null, args });
+                    var from = Field<DataGridViewComboBoxColumn>(dialog, "OriginString");
+                    var to = Field<DataGridViewComboBoxColumn>(dialog, "DestinationString");
+
+                    AnswerFileDialog(Field<OpenFileDialog>(dialog, "loadFileDialogXml"), positionsFile);
+                    handle("buttonSpecHeaderGroupLoadCameraPositions_Click", EventArgs.Empty);
+                    Assert.Equal(new[] { "P01", "P02" }, from.Items.Cast<string>());
+
+                    // P01 is renamed in the grid, which validates its row.
+                    var home = Field<IList<KMLCameraPositionView>>(dialog, "points")[0];
+                    home.Name = "Home";
+                    handle("kryptonDataGridViewCameraPositions_RowValidating", new DataGridViewCellCancelEventArgs(0, 0));
+                    Assert.Equal(new[] { "Home", "P02" }, from.Items.Cast<string>());
+                    Assert.Equal(new[] { "Home", "P02" }, to.Items.Cast<string>());
+
+                    // The tour's row is validated as the user leaves it, twice.
+                    var tour = (KMLCameraTour)Field<BindingSource>(dialog, "cameraTourBindingSource").Current;
+                    handle("kryptonDataGridViewToursPositions_RowValidating", new DataGridViewCellCancelEventArgs(0, 0));
+                    handle("kryptonDataGridViewToursPositions_RowValidating", new DataGridViewCellCancelEventArgs(0, 0));
+                    Assert.Same(home, tour.Origin);
+                    Assert.Equal("Home", tour.OriginString);
+                }
+                typeof(CalviNor.Utils.DateTimeManager).GetField("DisplayTimeChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .SetValue(CalviNor.Utils.DateTimeManager.Instance, null);
+            }
+            finally
+            {
+                File.Delete(positionsFile);
+            }
+        }
+
+        // An empty or non-numeric max offset is told to the user; the preview is not made.
+        [Fact]
+        public void ATourPreviewWithAMaxOffsetThatIsNoNumberIsRefusedWithAMessage()
+        {
+            using (var dialog = new DlgCreatePoints(null))
+            {
+                var preview = dialog.GetType().GetMethod("kryptonButtonTourPreview_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (string offset in new[] { "", "ten" })
+                {
+                    Field<Control>(dialog, "kryptonTextBoxMaxOffset").Text = offset;
+                    Assert.Equal(new[] { "The max offset must be a number of minutes" },
+                        ToolWindowHelper.ClosingMessageBoxes(() => preview.Invoke(dialog, new object[] { null, EventArgs.Empty })));
+                }
+            }
+        }
+
         [Fact]
         public void PlayAndRecordOfTheGoogleEarthWindowAsksForTheScreenShotSettingsAndRecords()
         {

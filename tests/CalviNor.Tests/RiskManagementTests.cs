@@ -318,12 +318,39 @@ namespace CalviNor.Tests
             }
             finally
             {
-                // The manager's refresh timer has no stop of its own.
-                var timer = (System.Threading.Timer)typeof(UCDashBoardManager).GetField("refreshTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
-                using (var stopped = new ManualResetEvent(false))
-                    if (timer.Dispose(stopped))
-                        stopped.WaitOne();
+                StopRefresh(manager);
             }
+        }
+
+        [Fact]
+        public void AGaugeWithoutAStoredLevelOrWhoseAreaWasDeletedIsShownDisabled()
+        {
+            RiskManagementDeploy.SetUpFloodRisk();
+            long areaId;
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                var geo = new GeoReferenceBase("Area " + Guid.NewGuid(), null, GeoReferenceBase.GeoReferenceBaseTypes.District, null);
+                scope.Save(geo);
+                var area = new AreaAtRisk(geo, new RiskManagementDAL(scope).RiskType.GetByType(RiskType.RiskTypes.Flood));
+                scope.Save(area);
+                areaId = area.ID;
+            }
+
+            // The stored (historical) levels, of which the area has none yet.
+            var manager = new UCDashBoardManager(true);
+            StopRefresh(manager);
+            manager.DashBoardAreaAtRisk = new[] { areaId };
+            manager.ForceRefresh();
+            Assert.False(manager.Dashboards.Single().Enabled);
+
+            // The area is deleted while its gauge is shown, in either mode.
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+                scope.Delete(scope.Session.Get<AreaAtRisk>(areaId));
+            manager.ForceRefresh();
+            manager.ShowHistoricalRiskResults = false;
+            manager.ForceRefresh();
+            Assert.False(manager.Dashboards.Single().Enabled);
+            Assert.Equal(new[] { areaId }, manager.DashBoardAreaAtRisk);
         }
 
         [Fact]
@@ -359,6 +386,37 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void TheTestFilterOfTheRiskLevelsDialogWorksForAnAreaWithoutLevels()
+        {
+            long areaId;
+            using (var scope = BDManagerBaseClass.Instance.NewISessionScope(true))
+            {
+                IRiskManagementDAL dal = new RiskManagementDAL(scope);
+                // A risk type whose levels are not defined yet.
+                RiskType drought = dal.RiskType.GetByType(RiskType.RiskTypes.Drought);
+                if (drought == null)
+                    scope.Save(drought = new RiskType { Description = "Drought", TypeOfRisk = RiskType.RiskTypes.Drought });
+                var geo = new GeoReferenceBase("Area " + Guid.NewGuid(), null, GeoReferenceBase.GeoReferenceBaseTypes.District, null);
+                scope.Save(geo);
+                var area = new AreaAtRisk(geo, drought);
+                scope.Save(area);
+                areaId = area.ID;
+            }
+
+            using (var dialog = new DlgRiskLevelAtAreaAtRisk(RiskType.RiskTypes.Drought))
+            {
+                dialog.Show();
+                Application.DoEvents();
+                var areas = ToolWindowHelper.Field<BindingSource>(dialog, "areaAtRiskBindingSource");
+                areas.Position = areas.List.Cast<AreaAtRisk>().ToList().FindIndex(a => a.ID == areaId);
+                Assert.Null(ToolWindowHelper.Field<BindingSource>(dialog, "riskLevelAtAreaAtRiskBindingSource").Current);
+
+                ToolWindowHelper.Field<Control>(dialog, "kryptonTextBoxFilter").Text = "series at";
+                Assert.All(ToolWindowHelper.Field<BindingSource>(dialog, "logicalTestBindingSource").List.Cast<LogicalTest>(), t => Assert.Contains("series at", t.Name));
+            }
+        }
+
+        [Fact]
         public void EditingADayOfWeekTestShowsItsDayAndARenameKeepsIt()
         {
             var test = new DayOfWeekTest { Name = "day " + Guid.NewGuid(), DayOfWeek = DayOfWeekTypes.Saturday };
@@ -385,6 +443,15 @@ namespace CalviNor.Tests
             Assert.Equal(DayOfWeekTypes.Saturday, shown);
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
                 Assert.Equal(DayOfWeekTypes.Saturday, scope.Session.Get<DayOfWeekTest>(test.ID).DayOfWeek);
+        }
+
+        /// <summary>Stops the manager's refresh timer, which has no stop of its own.</summary>
+        private static void StopRefresh(UCDashBoardManager manager)
+        {
+            var timer = (System.Threading.Timer)typeof(UCDashBoardManager).GetField("refreshTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+            using (var stopped = new ManualResetEvent(false))
+                if (timer.Dispose(stopped))
+                    stopped.WaitOne();
         }
 
         private static TimeSeries NewSeries(ISessionScope scope, params Tuple<DateTime, double>[] values)

@@ -233,20 +233,27 @@ namespace CalviNor.Plugins.Modules.GoogleEarth
             saveFileDialogKml.InitialDirectory = initPath;           
 
             //Mostramos el dialogo para guardar el KML
-            if (saveFileDialogKml.ShowDialog() == DialogResult.OK)
+            if (!double.TryParse(kryptonTextBoxMaxOffset.Text, out double maxOffset))
+                MessageBox.Show(Properties.Resources.DlgCreatePoints_kryptonTextBoxMaxOffset_Max_offset_must_be_a_number, Properties.Resources.DlgCreatePoints_kryptonTextBoxMaxOffset_Invalid_Max_Offset, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            else if (saveFileDialogKml.ShowDialog() == DialogResult.OK)
             {
-                KMLConverter.SaveKMLTour(saveFileDialogKml.FileName, tours, kryptonTextBoxTourName.Text, Convert.ToDouble(kryptonTextBoxMaxOffset.Text));
+                KMLConverter.SaveKMLTour(saveFileDialogKml.FileName, tours, kryptonTextBoxTourName.Text, maxOffset);
             }
         }
 
         //Evento para previsualizar la ruta
         private void kryptonButtonTourPreview_Click(object sender, EventArgs e)
         {
+            if (!double.TryParse(kryptonTextBoxMaxOffset.Text, out double maxOffset))
+            {
+                MessageBox.Show(Properties.Resources.DlgCreatePoints_kryptonTextBoxMaxOffset_Max_offset_must_be_a_number, Properties.Resources.DlgCreatePoints_kryptonTextBoxMaxOffset_Invalid_Max_Offset, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             // The preview writes a temporary file that PreviewTour reads right away. The file is
             // deleted as soon as PreviewTour returns. A failed delete is ignored and leaves the
             // temp file behind.
             string tourKmlFile = Path.GetTempFileName();
-            KMLConverter.SaveKMLTour(tourKmlFile, tours, "Tour preview @ " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Convert.ToDouble(kryptonTextBoxMaxOffset.Text));
+            KMLConverter.SaveKMLTour(tourKmlFile, tours, "Tour preview @ " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), maxOffset);
             googleEarthWindow.PreviewTour(tourKmlFile);
             try
             {
@@ -468,9 +475,21 @@ namespace CalviNor.Plugins.Modules.GoogleEarth
             // in edit.
             string name = ((KMLCameraPositionView)kryptonDataGridViewCameraPositions.Rows[e.RowIndex].DataBoundItem).Name;
             IList<KMLCameraPositionView> cameraPositions = points.Where(p => (p.Name == name)).ToList();
-            // A valid name refreshes the tour grid, which shows positions by name.
+            // A valid name refreshes the tour grid, which shows positions by name: the tours on
+            // this position and the lists of its From and To columns take the new name.
             if (cameraPositions.Count == 1)
+            {
+                foreach (KMLCameraTour tour in tours)
+                {
+                    if (tour.Origin == cameraPositions[0]) tour.ResetOriginPositions();
+                    if (tour.Destination == cameraPositions[0]) tour.ResetDestinationPositions();
+                }
+                OriginString.Items.Clear();
+                OriginString.Items.AddRange(points.Select(p => p.Name).ToArray());
+                DestinationString.Items.Clear();
+                DestinationString.Items.AddRange(points.Select(p => p.Name).ToArray());
                 kryptonDataGridViewToursPositions.Refresh();
+            }
             else
             {
                 MessageBox.Show(String.Format(Properties.Resources.DlgCreatePoints_kryptonDataGridViewCameraPositions_1, name), Properties.Resources.DlgCreatePoints_kryptonDataGridViewCameraPositions_RowValidating_Name_repeated, MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -514,6 +533,11 @@ namespace CalviNor.Plugins.Modules.GoogleEarth
                 // counter is not changed.
                 pointsForTour = new List<KMLCameraPositionView>(points);
                 tours = serializad.Tours;
+                // The From and To columns list the loaded positions, not the ones they replace.
+                OriginString.Items.Clear();
+                OriginString.Items.AddRange(points.Select(p => p.Name).ToArray());
+                DestinationString.Items.Clear();
+                DestinationString.Items.AddRange(points.Select(p => p.Name).ToArray());
 
                 cameraPositionBindingSource.DataSource = new SortableBindingList<KMLCameraPositionView>(points);
                 cameraPositionOriginBindingSource.DataSource = pointsForTour;

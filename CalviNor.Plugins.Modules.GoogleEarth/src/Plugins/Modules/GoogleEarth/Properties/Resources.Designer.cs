@@ -127,6 +127,24 @@ namespace CalviNor.Plugins.Modules.GoogleEarth.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Invalid Max Offset.
+        /// </summary>
+        internal static string DlgCreatePoints_kryptonTextBoxMaxOffset_Invalid_Max_Offset {
+            get {
+                return ResourceManager.GetString("DlgCreatePoints_kryptonTextBoxMaxOffset_Invalid_Max_Offset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The max offset must be a number of minutes.
+        /// </summary>
+        internal static string DlgCreatePoints_kryptonTextBoxMaxOffset_Max_offset_must_be_a_number {
+            get {
+                return ResourceManager.GetString("DlgCreatePoints_kryptonTextBoxMaxOffset_Max_offset_must_be_a_number", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Do you want to remove the selected item?.
         /// </summary>
         internal static string DlgDockableGoogleEarthWindow_v2_removeToolStripMenuItem_Click_Do_you_want_to_remove {
