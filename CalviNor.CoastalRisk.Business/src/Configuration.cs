@@ -765,16 +765,13 @@ namespace CalviNor.CoastalRisk.Business
         /// <summary> Method for cloning </summary>
         public object Clone()
         {
-            // Activator uses the runtime type, so a derived configuration type clones as that
-            // derived type. This needs a public parameterless constructor.
-            var config = Activator.CreateInstance(GetType()) as Configuration;
-
-            // The clone gets the default values from ConfigurationInitialize, not the current
-            // property values of this instance. Callers that expect edited values must copy them
-            // separately.
-            config.ConfigurationInitialize();
-
-            return config;
+            // An XML round trip of the runtime type copies every value Serialize writes, the tables
+            // included, so a derived configuration type clones as that derived type and editing the
+            // clone leaves this instance as it is.
+            var xmlSerializer = new XmlSerializer(GetType());
+            var writer = new StringWriter();
+            xmlSerializer.Serialize(writer, this);
+            return xmlSerializer.Deserialize(new StringReader(writer.ToString()));
         }
         #endregion
 

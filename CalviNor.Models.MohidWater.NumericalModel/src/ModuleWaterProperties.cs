@@ -182,8 +182,8 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
         }
 
         /// <summary>
-        /// Saves the general keys, then one block per property, and returns the exception message
-        /// or an empty string. The extinction settings are not written here.
+        /// Saves the general keys and the extinction settings, then one block per property, and
+        /// returns the exception message or an empty string.
         /// </summary>
         public string WriteToFile(string fileName)
         {
@@ -194,13 +194,22 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                 {
 
                     // The time-series location is written only together with the flag that
-                    // switches time series on.
+                    // switches time series on. The flag is written off too: a file without it
+                    // would read a property block's TIME_SERIE as the module's.
+                    ed.SetData("TIME_SERIE", TimeSerie);
                     if (TimeSerie)
                     {
-                        ed.SetData("TIME_SERIE", TimeSerie);
                         ed.SetData("TIME_SERIE_LOCATION", TimeSeriesLocation);
                     }
                     ed.SetData("OUTPUT_TIME", OutputTime);
+                    //SHORT WAVE
+                    ed.SetData("SW_EXTINCTION_TYPE", SWExtinctionType);
+                    ed.SetData("SW_PERCENTAGE", SWPercentage);
+                    ed.SetData("SW_EXTINCTION_COEF", SWExtinctionCoef);
+                    //LONG WAVE
+                    ed.SetData("LW_EXTINCTION_TYPE", LWExtinctionType);
+                    ed.SetData("LW_PERCENTAGE", LWPercentage);
+                    ed.SetData("LW_EXTINCTION_COEF", LWExtinctionCoef);
                     // The general keys are saved before the property blocks are appended.
                     ed.Save();
 

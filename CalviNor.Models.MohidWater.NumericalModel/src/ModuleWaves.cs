@@ -111,6 +111,7 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                 {
                     bool tempBool = false;
                     string tempString = "";
+                    int tempInt = 0;
                     IList<double> tempDoubleList = new List<double>();
                     // A read block replaces a property that was already present with the same name.
                     List<WavesProperty> previousProperties = WavesProperties.ToList();
@@ -138,7 +139,9 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                             WavesProperty property = new WavesProperty();
                             property.Name = waveProperties[ii, 0];
                             if (ed.GetData("INITIALIZATION_METHOD", ref tempString)) property.InitializationMethod = tempString;
+                            if (ed.GetData("FILE_IN_TIME", ref tempString)) property.FileInTime = tempString;
                             if (ed.GetData("FILENAME", ref tempString)) property.FileName = tempString;
+                            if (ed.GetData("DATA_COLUMN", ref tempInt)) property.DataColumn = tempInt;
                             if (ed.GetData("DEFAULTVALUE", ref tempDoubleList)) property.DefaultValue = tempDoubleList;
                             if (ed.GetData("REMAIN_CONSTANT", ref tempBool)) property.RemainConstant = tempBool;
                             WavesProperties.Remove(previousProperties.FirstOrDefault(p => p.Name == property.Name));
@@ -192,8 +195,11 @@ namespace CalviNor.Models.MohidWater.NumericalModel.Modules
                         string propName = wavesProperty.Name.Replace(" ", String.Empty);
                         ed.WriteLine("<begin_" + propName + ">");
                         ed.SetData("INITIALIZATION_METHOD", wavesProperty.InitializationMethod);
-                        // A null FileName passes this test and is passed on to SetData.
+                        ed.SetData("FILE_IN_TIME", wavesProperty.FileInTime);
+                        // A null FileName passes this test and is passed on to SetData. A column of
+                        // zero or less counts as unset.
                         if (wavesProperty.FileName != "") ed.SetData("FILENAME", wavesProperty.FileName);
+                        if (wavesProperty.DataColumn > 0) ed.SetData("DATA_COLUMN", wavesProperty.DataColumn);
                         ed.SetData("DEFAULTVALUE", wavesProperty.DefaultValue);
                         ed.SetData("REMAIN_CONSTANT", wavesProperty.RemainConstant);
                         ed.WriteLine("<end_" + propName + ">");

@@ -155,12 +155,15 @@ namespace CalviNor.Shared.Domain
                 if (!string.IsNullOrEmpty(ProjProjectionString))
                     puntos.WriteLine("PROJ4_STRING", ProjProjectionString);
 
+                // Numbers are written with a point separator whatever the machine culture is, as
+                // CreateFromFile reads them.
+                var culture = System.Globalization.CultureInfo.InvariantCulture;
                 puntos.WriteLine("<begin_xyz>");
                 foreach (IPoint punto in Geometries)
                     if (punto.UserData == null)
-                        puntos.WriteLine(punto.X.ToString() + " " + punto.Y.ToString() + " " + punto.Z.ToString());
+                        puntos.WriteLine(punto.X.ToString(culture) + " " + punto.Y.ToString(culture) + " " + punto.Z.ToString(culture));
                     else
-                        puntos.WriteLine(punto.X.ToString() + " " + punto.Y.ToString() + " " + punto.Z.ToString() + " " + punto.UserData);
+                        puntos.WriteLine(punto.X.ToString(culture) + " " + punto.Y.ToString(culture) + " " + punto.Z.ToString(culture) + " " + punto.UserData);
                 puntos.WriteLine("<end_xyz>");
                 puntos.Save();
             }

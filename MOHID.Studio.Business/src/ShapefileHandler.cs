@@ -59,9 +59,9 @@ namespace MOHID.Studio.Business
                 for (int i = 0; i < ZLevels.NumPoints; i++)
                 {
 
-                    // Numbers are written with the current culture, so the decimal separator
-                    // follows the machine settings.
-                    xyz.WriteLine(ZLevels.Coordinates[i].X.ToString() + " " + ZLevels.Coordinates[i].Y.ToString() + " " + ZLevel.ToString());
+                    // Numbers are written with a point separator whatever the machine culture is,
+                    // as XYZPoints.CreateFromFile reads them.
+                    xyz.WriteLine(ZLevels.Coordinates[i].X.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + ZLevels.Coordinates[i].Y.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + ZLevel.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
 
@@ -132,14 +132,14 @@ namespace MOHID.Studio.Business
                 // spaces, which would shift the columns.
                 string[] CurrentLine = Regex.Split(exyz.GetFullLine(i), @"\s+");
 
-                var Univ = CoordTransform.WGS84ToMilitaryPortuguese(new NetTopologySuite.Geometries.Point(Convert.ToDouble(CurrentLine[0]), Convert.ToDouble(CurrentLine[1])));
+                var Univ = CoordTransform.WGS84ToMilitaryPortuguese(new NetTopologySuite.Geometries.Point(Convert.ToDouble(CurrentLine[0], System.Globalization.CultureInfo.InvariantCulture), Convert.ToDouble(CurrentLine[1], System.Globalization.CultureInfo.InvariantCulture)));
                                             
                 // Fixed offsets applied after the transform, e.g. 250000, 400000 become 50000,
                 // 100000.
                 Univ.X = Univ.X - 200000;
                 Univ.Y = Univ.Y - 300000;
                 
-                NEWexyz.WriteLine(Univ.X.ToString() + " " + Univ.Y.ToString() + " " + CurrentLine[2]);
+                NEWexyz.WriteLine(Univ.X.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + Univ.Y.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + CurrentLine[2]);
             }
 
             NEWexyz.WriteLine("<end_xyz>");
@@ -157,7 +157,7 @@ namespace MOHID.Studio.Business
         /// Create Gridata with data transported from the ShapeFile given
         /// </summary>
         /// <param name="GridFile">Name of the .srf file </param>
-        public static void ShapeFileToGridData(string ShapeFile, string FeatureName, string GridFile)
+        public static GridData ShapeFileToGridData(string ShapeFile, string FeatureName, string GridFile)
         {
             ShapeFile shp = new ShapeFile(ShapeFile);
             shp.Open();
@@ -194,8 +194,8 @@ namespace MOHID.Studio.Business
                     int i_index, j_index;
                     // Every cell is tested against every polygon; a later polygon overwrites an
                     // earlier one on overlap.
-                    for (i_index = 0; i_index <= grd.IUB; i_index++)
-                        for (j_index = 0; j_index <= grd.JUB; j_index++)
+                    for (i_index = 0; i_index < grd.IUB; i_index++)
+                        for (j_index = 0; j_index < grd.JUB; j_index++)
                             if (CurrentPoly.Contains(grd.Polygons[i_index, j_index]))
                             { srfGridData.Values[i_index, j_index] = GridValue; }
 
@@ -203,7 +203,7 @@ namespace MOHID.Studio.Business
 
             }
 
-
+            return srfGridData;
 
         }
 

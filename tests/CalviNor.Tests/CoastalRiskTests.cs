@@ -345,6 +345,18 @@ namespace CalviNor.Tests
             }
         }
 
+        // A clone of the calculator's settings holds them as edited (this test's files and domains), with tables of its own.
+        [Fact]
+        public void AClonedConfigurationHoldsTheEditedValuesAndTablesOfItsOwn()
+        {
+            var clone = (CalviNor.CoastalRisk.Business.Configuration)config.Clone();
+            Assert.Equal(config.ModelDomainNameForWaves, clone.ModelDomainNameForWaves);
+            Assert.Equal(config.PathToFileKml, clone.PathToFileKml);
+            Assert.Equal(config.CorrectionFactorWindVelocityTableRelation.Select(r => r.ValueKey), clone.CorrectionFactorWindVelocityTableRelation.Select(r => r.ValueKey));
+            clone.CorrectionFactorWindVelocityTableRelation[0].ValueKey = 99;
+            Assert.NotEqual(99, config.CorrectionFactorWindVelocityTableRelation[0].ValueKey);
+        }
+
         // A particle (.tro) file of the drift model holds one block per output time, each a count line and its particles.
         [Fact]
         public void EveryParticleBlockOfADriftFileIsRead()

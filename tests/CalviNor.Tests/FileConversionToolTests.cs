@@ -711,6 +711,24 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void XYZPointsSavedWhereNumbersTakeADecimalCommaReadBack()
+        {
+            string xyz = Path.Combine(dir, "soundings.xyz");
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-PT");
+            try
+            {
+                new XYZPoints(new IPoint[] { new Point(-9.45, 38.45, 1.5), new Point(-9.35, 38.55, -2) }).SaveAs(xyz);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            var points = XYZPoints.CreateFromFile(xyz).Geometries.Cast<IPoint>().ToList();
+            Assert.Equal(new[] { Tuple.Create(-9.45, 38.45, 1.5), Tuple.Create(-9.35, 38.55, -2.0) }, points.Select(p => Tuple.Create(p.X, p.Y, p.Z)));
+        }
+
+        [Fact]
         public void PointShapefileColumnBecomesTheZOfAnXYZLayer()
         {
             string xyz = Path.Combine(dir, "grid.xyz");

@@ -220,6 +220,29 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void GridDataFromAShapefileByItsFourthAttributeIsReturnedFilled()
+        {
+            // Two areas a little wider than cells (0..1, 0..1) and cell (2, 3), their value in the fourth attribute.
+            Func<double, double, double, double, IGeometry> area = (x0, y0, x1, y1) => Factory.CreatePolygon(Factory.CreateLinearRing(new[]
+                { new Coordinate(x0, y0), new Coordinate(x1, y0), new Coordinate(x1, y1), new Coordinate(x0, y1), new Coordinate(x0, y0) }), null);
+            var shp = Path.Combine(dir, "areas.shp");
+            new NetTopologySuite.IO.ShapefileWriter().Write(shp, Factory.CreateGeometryCollection(new[] { area(-9.51, 38.39, -9.29, 38.61), area(-9.21, 38.59, -9.09, 38.71) }));
+            var header = new NetTopologySuite.IO.DbaseFileHeader();
+            foreach (var column in new[] { "ID", "A", "B", "DEPTH" })
+                header.AddColumn(column, 'N', 8, 2);
+            using (var writer = new NetTopologySuite.IO.DbaseFileWriter(Path.ChangeExtension(shp, ".dbf")))
+            {
+                writer.Write(header);
+                writer.Write(new List<object> { 1.0, 0.0, 0.0, 4.5 });
+                writer.Write(new List<object> { 2.0, 0.0, 0.0, 7.0 });
+            }
+
+            var result = MOHID.Studio.Business.ShapefileHandler.ShapeFileToGridData(shp, "DEPTH", GridFile());
+
+            Assert.Equal(new[] { 4.5, 4.5, 4.5, 4.5, 7.0, -999.0 }, new[] { result.Values[0, 0], result.Values[0, 1], result.Values[1, 0], result.Values[1, 1], result.Values[2, 3], result.Values[1, 2] });
+        }
+
+        [Fact]
         public void TheOperatorWorksCellByCellWhereBothLayersHaveValues()
         {
             var first = GridDataFile("depth", (i, j) => 10 * i + j);

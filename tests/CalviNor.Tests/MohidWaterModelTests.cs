@@ -127,6 +127,29 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void TheWavesSourcesAndTheWaterPropertiesExtinctionReadBackAsSaved()
+        {
+            string wavesFile = Path.Combine(folder, "Waves_1.dat");
+            var waves = new ModuleWaves();
+            waves.AddNewPropertyTimeSeries("wave height", "m", "buoy.srw", 3);
+            waves.AddNewPropertyHDF("wave period", "s", "ww3.hdf5");
+            Module("Waves").WriteObjectToFile(waves, wavesFile);
+            var read = ((ModuleWaves)Module("Waves").GetObjectFromFile(wavesFile, null)).WavesProperties;
+            Assert.Equal(new[] { "TIMESERIES", "HDF" }, read.Select(p => p.FileInTime));
+            Assert.Equal(new[] { 3, -1 }, read.Select(p => p.DataColumn));
+
+            string waterFile = Path.Combine(folder, "WaterProperties_1.dat");
+            var water = new ModuleWaterProperties { SWExtinctionType = 1, SWPercentage = 0.55, SWExtinctionCoef = 0.2, LWExtinctionType = 3, LWPercentage = 0.45, LWExtinctionCoef = 0.1 };
+            water.AddNewPropertyConstant("temperature", "C", 15);
+            // A property's time series output does not turn the module's own on.
+            water.WaterProperties[0].TimeSerie = true;
+            Module("WaterProperties").WriteObjectToFile(water, waterFile);
+            var back = (ModuleWaterProperties)Module("WaterProperties").GetObjectFromFile(waterFile, null);
+            Assert.Equal(new object[] { 1, 0.55, 0.2, 3, 0.45, 0.1, false },
+                new object[] { back.SWExtinctionType, back.SWPercentage, back.SWExtinctionCoef, back.LWExtinctionType, back.LWPercentage, back.LWExtinctionCoef, back.TimeSerie });
+        }
+
+        [Fact]
         public void AModuleWithoutAnObjectGetsAnEmptyFileThatOpensAsText()
         {
             string file = Path.Combine(folder, "Sediment_1.dat");

@@ -185,7 +185,17 @@ namespace CalviNor.Tests
             var output = Path.Combine(dir, "military.xyz");
             File.WriteAllText(input, "<begin_xyz>\n-8.1319061 39.6666667 12.5\n-9.1393 38.7223 3\n<end_xyz>\n");
 
-            MOHID.Studio.Business.ShapefileHandler.MOHID_XYZFileTransForm(input, output);
+            // On a machine whose numbers take a decimal comma the file is still read and written with points.
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-PT");
+            try
+            {
+                MOHID.Studio.Business.ShapefileHandler.MOHID_XYZFileTransForm(input, output);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             var lines = File.ReadAllLines(output).Where(l => !l.StartsWith("<")).Select(l => l.Split(' ')).ToList();
             Assert.Equal(2, lines.Count);
