@@ -94,10 +94,11 @@ namespace CalviNor.Tests
 
         // The fields as GRIB2 messages in simple packing: air temperature 8 bits a point, the others constant (0 bits):
         // wind 3 and 4 m/s, humidity 85 %, soil water 0.25, convective cloud 50 %, radiation 300 and 350 W/m2.
-        private static byte[] Grib2(DateTime cycle)
+        // The air temperature of point p is kelvin + p % 200.
+        internal static byte[] Grib2(DateTime cycle, float kelvin = 273.15f)
         {
             var file = new MemoryStream();
-            Message(file, cycle, 0, 0, 0, 103, 0, 2, 255, 0, 0, 273.15f, 8);
+            Message(file, cycle, 0, 0, 0, 103, 0, 2, 255, 0, 0, kelvin, 8);
             Message(file, cycle, 0, 2, 2, 103, 0, 10, 255, 0, 0, 3, 0);
             Message(file, cycle, 0, 2, 3, 103, 0, 10, 255, 0, 0, 4, 0);
             Message(file, cycle, 0, 1, 1, 103, 0, 2, 255, 0, 0, 85, 0);
@@ -201,6 +202,29 @@ namespace CalviNor.Tests
 
             Assert.Equal("Maximum of retry exceeded", result);
             Assert.Empty(Directory.GetDirectories(storage));
+        }
+
+        // The FTP GFS job's run folder holds the 3-hourly steps f03, f06, ...: each step is stamped with its valid
+        // time (run start + forecast hour), in forecast hour order.
+        [Fact]
+        public void TheFtpJobsStepsAreStampedWithTheirValidTimesInForecastHourOrder()
+        {
+            DateTime run = new DateTime(2021, 3, 1, 6, 0, 0);
+            string folder = Path.Combine(storage, "2021030106");
+            Directory.CreateDirectory(folder);
+            // Step h holds h degrees Celsius at the first point.
+            foreach (int h in new[] { 12, 3, 9, 6 })
+                File.WriteAllBytes(Path.Combine(folder, "gfs.t06z.pgrb2f" + h.ToString("00")), GfsServer.Grib2(run, 273.15f + h));
+            string hdf = Path.Combine(storage, "GFS2021030106.hdf5");
+
+            Assert.True(new MOHID.Operational.Business.GFSDownloader().convertGFSGridToHDF(folder, run, hdf));
+
+            using (var file = HDFFileHandler.LoadGridBasedHDFFile(hdf, "/Results", true))
+            {
+                Assert.Equal(new[] { 3, 6, 9, 12 }.Select(h => run.AddHours(h)), file.Instants);
+                Assert.Equal(new double[] { 3, 6, 9, 12 }, Enumerable.Range(1, 4).Select(n => Math.Round(file.GetGridData(
+                    "/Results/air temperature/air temperature_" + n.ToString("00000"), file.MappingElements[0]).Values[0, 360], 2)));
+            }
         }
     }
 

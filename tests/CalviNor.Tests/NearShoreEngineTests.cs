@@ -9,7 +9,7 @@ namespace CalviNor.Tests
 {
     // 066's near shore simulator splits the Model file's START..END into windows of SIM_INTERVAL seconds
     // (each window a SWAN run and a MOHID Water run); a Model file without SIM_INTERVAL, or whose span is no
-    // whole number of windows, runs no window and the log says why.
+    // whole number of windows, runs no window, the run fails and the log says why.
     public class NearShoreEngineTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "calvinor-nss-" + Guid.NewGuid().ToString("N"));
@@ -35,7 +35,7 @@ namespace CalviNor.Tests
 
             var model = new NearShoreModel();
             model.ModelEngine.ExecuteEngine(exe, 1);
-            Assert.Equal(ModelEngineExitStatus.NO_ERRORS, model.ModelEngine.ExitStatus);
+            Assert.Equal(ModelEngineExitStatus.EXECUTION_FAILED, model.ModelEngine.ExitStatus);
             Assert.DoesNotContain("Preparing New Simulation", model.ModelEngine.ModelLog);
             return model.ModelEngine.ModelLog;
         }
@@ -45,6 +45,10 @@ namespace CalviNor.Tests
         {
             Assert.Contains("Error running NearShore Simulator: \nNot Found SIM_INTERVAL keyword in Model_X.dat file", Run(null));
             Assert.Contains("SIM_INTERVAL keyword needs to be a multiple of simulation span.", Run(7000));
+
+            var model = new NearShoreModel();
+            model.ModelEngine.ExecuteEngine(Path.Combine(folder, "none"), 1);
+            Assert.NotEqual(ModelEngineExitStatus.NO_ERRORS, model.ModelEngine.ExitStatus);
         }
     }
 }

@@ -172,6 +172,28 @@ namespace CalviNor.Tests
             Assert.Equal("Property WLEV can not be used in SWAN model as SERIES or NONSTAT", SWANUtils.SetSWANCurrentsAndBathymetryStationary(swan, "BC", Start));
         }
 
+        // The outputs are renamed SWAN_<simulation id> in ..\res, keeping their extension; a second table gets its number.
+        [Fact]
+        public void EachOutputIsRenamedForTheSimulationToAFileOfItsOwn()
+        {
+            string swan = Path.Combine(folder, "SWAN_1.dat");
+            File.WriteAllLines(swan, new[]
+            {
+                "TABLE 'COMPGRID' NOHEAD 'waves.tab' HS OUTPUT 20210301.000000 1 HR",
+                "TABLE 'P1' HEAD 'point.tab' HS OUTPUT 20210301.000000 1 HR",
+                "SPEC 'P1' SPEC1D 'point.spc' OUTPUT 20210301.000000 1 HR"
+            });
+
+            Assert.Equal("", SWANUtils.SetResultNamesFromSimId(swan, 7));
+
+            Assert.Equal(new[]
+            {
+                @"TABLE 'COMPGRID' NOHEAD '..\res\SWAN_7.tab' HS OUTPUT 20210301.000000 1 HR",
+                @"TABLE 'P1' HEAD '..\res\SWAN_7_2.tab' HS OUTPUT 20210301.000000 1 HR",
+                @"SPEC 'P1' SPEC1D '..\res\SWAN_7.spc' OUTPUT 20210301.000000 1 HR"
+            }, File.ReadAllLines(swan));
+        }
+
         [Fact]
         public void ASwanRunIsConvertedToAMohidResultFile()
         {
@@ -207,6 +229,14 @@ namespace CalviNor.Tests
                 Assert.Equal(new[] { Start, Start.AddHours(1), Start.AddHours(2) }, results.Instants);
                 Assert.Equal(new[] { "mean wave direction", "mean wave period", "significant wave height" }, results.ParameterInFile.Select(p => p.Name).OrderBy(n => n));
             }
+
+            // A first table the conversion refuses (DSPR) fails the run, though the table after it converts.
+            var lines = File.ReadAllLines(data).ToList();
+            lines.Insert(7, "TABLE 'COMPGRID' NOHEAD 'spread.tab' DSPR OUTPUT 20210301.000000 1 HR");
+            File.WriteAllLines(data, lines);
+            model.ModelEngine.ExecuteEngine(exe, 1);
+            Assert.Equal(ModelEngineExitStatus.EXECUTION_FAILED, model.ModelEngine.ExitStatus);
+            Assert.Contains("not allowed prop DSPR", model.ModelEngine.ModelLog);
 
             File.Delete(Path.Combine(folder, "GD", "DT", "bottom.bot"));
             model.ModelEngine.ExecuteEngine(exe, 1);

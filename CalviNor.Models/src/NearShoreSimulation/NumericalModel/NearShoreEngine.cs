@@ -126,6 +126,7 @@ namespace CalviNor.Models.NearShoreSimulation.NumericalModel
         public void ExecuteEngine(string workingDir, int simulationID)
         {
             ProcessID = 0;
+            ExitStatus = ModelEngineExitStatus.UNKNOWN_ERROR;
 
             try
             {
@@ -429,9 +430,9 @@ namespace CalviNor.Models.NearShoreSimulation.NumericalModel
 
                 Status.PercentageCompleted = 100.0;
                 ProcessID = 0;
-                // Exit status stays NO_ERRORS even when err is set; the error is only written to
-                // the log.
-                ExitStatus = ModelEngineExitStatus.NO_ERRORS;
+                // A step that failed (err set) makes the run EXECUTION_FAILED; the error is also
+                // written to the log.
+                ExitStatus = string.IsNullOrEmpty(err) ? ModelEngineExitStatus.NO_ERRORS : ModelEngineExitStatus.EXECUTION_FAILED;
             }
             catch (System.Exception ex)
             {
@@ -442,7 +443,8 @@ namespace CalviNor.Models.NearShoreSimulation.NumericalModel
                         streamWriter.Write("\n\nUnkown error \n" + ex.Message);
                     }
                     
-                    // ExitStatus is only set when the log was opened.
+                    // ExitStatus is only set here when the log was opened; otherwise it keeps the
+                    // UNKNOWN_ERROR set at the start.
                     ExitStatus = ModelEngineExitStatus.UNKNOWN_ERROR;
                 }
 

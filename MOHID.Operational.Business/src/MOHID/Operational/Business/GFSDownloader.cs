@@ -254,8 +254,9 @@ namespace MOHID.Operational.Business
         }
 
         /// <summary>
-        /// Builds one HDF5 time step per downloaded file. The step index starts at 1 and the
-        /// instant starts at dt, advancing by 3 hours per file.
+        /// Builds one HDF5 time step per downloaded file. The step index starts at 1; dt is the run
+        /// start, so the instant starts at dt + 3 hours (the first file is the 3-hour step),
+        /// advancing by 3 hours per file.
         /// </summary>
         public bool convertGFSGridToHDF(string dir, DateTime dt, string targetFile)
         {
@@ -273,9 +274,10 @@ namespace MOHID.Operational.Business
                 string sDSWRF = c + "DSWRF" + c; //SolarRadiation
 
                 int time = 1;
-                // The files come in the order the directory listing returns them; the time index
-                // assumes that order is ascending by forecast hour.
-                string[] files = Directory.GetFiles(dir,"gfs.t*");
+                dt = dt.AddHours(3);
+                // The files are taken in name order, which is ascending by forecast hour (f03 to
+                // f72, two digits each), as the time index assumes.
+                string[] files = Directory.GetFiles(dir,"gfs.t*").OrderBy(x => x).ToArray();
                 foreach (string file in files)
                 {
                     // Air Temperature

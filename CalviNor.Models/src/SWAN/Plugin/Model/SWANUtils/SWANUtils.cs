@@ -754,9 +754,9 @@ namespace SWAN.Plugin.Model.SWANUtils
                         indexToClean.Add(i);
                     }
                 }
-                // Indexes were recorded before any removal, so after the first removal the later
-                // ones point one or more places too far.
-                foreach (var index in indexToClean)
+                // Taken from the last one back, so a removal does not move the indexes still to be
+                // visited.
+                foreach (var index in Enumerable.Reverse(indexToClean))
                 {
                     // "[ m]" becomes "[m]", so each unit stays a single token after splitting on
                     // spaces.
@@ -1398,6 +1398,7 @@ namespace SWAN.Plugin.Model.SWANUtils
             try
             {
                 string[] vecLines = File.ReadAllLines(SWANFile);
+                var extensions = new List<string>();
 
                 for (int i = 0; i <= vecLines.GetUpperBound(0); i++)
                 {
@@ -1407,7 +1408,10 @@ namespace SWAN.Plugin.Model.SWANUtils
                         var fileName = GetFileNameFromLine(vecLines[i], true);
                         if (string.IsNullOrEmpty(fileName)) return "Output file name format invalid";
                         var extension = Path.GetExtension(fileName);
-                        vecLines[i] = ReplaceFileNameInLine(vecLines[i], "..\\res\\SWAN_" + simId.ToString() + extension, true);
+                        // A later output of an extension already used gets its number, so the two do not share a file.
+                        int sameExtension = extensions.Count(x => string.Equals(x, extension, StringComparison.OrdinalIgnoreCase));
+                        extensions.Add(extension);
+                        vecLines[i] = ReplaceFileNameInLine(vecLines[i], "..\\res\\SWAN_" + simId.ToString() + (sameExtension > 0 ? "_" + (sameExtension + 1) : "") + extension, true);
                     }
                 }
 
@@ -1750,11 +1754,11 @@ namespace SWAN.Plugin.Model.SWANUtils
                         string outputFile = hdfFilesToProcess[i];
                         var times = outputTimes[i];
                         var properties = outputProperties[i];
-                        errorMessage = ConvertSWANResultsToMOHIDHDF(new SWANToMOHIDConfig(outputFile, simHDFFile, hdfOutputFolder, outputBathymetry, startDate, endDate, times, properties, appendToFileNames));
+                        string fileError = ConvertSWANResultsToMOHIDHDF(new SWANToMOHIDConfig(outputFile, simHDFFile, hdfOutputFolder, outputBathymetry, startDate, endDate, times, properties, appendToFileNames));
 
-                        // The loop goes on after an error, so a later file that converts without
-                        // error clears the earlier message.
-                        if (!String.IsNullOrEmpty(errorMessage)) errorMessage = "Error Converting SWAN to HDF results \n" + errorMessage;
+                        // The loop goes on after an error; each file's error is added to the
+                        // message, so a later file that converts does not clear it.
+                        if (!String.IsNullOrEmpty(fileError)) errorMessage += "Error Converting SWAN to HDF results \n" + fileError;
                     }
 
                 }
@@ -1764,9 +1768,9 @@ namespace SWAN.Plugin.Model.SWANUtils
                 {
                     foreach (var outputTS in tsFilesToProcess)
                     {
-                        errorMessage = ConvertSWANResultsToMOHIDTS(outputTS, tsOutputFolder, appendToFileNames);
+                        string fileError = ConvertSWANResultsToMOHIDTS(outputTS, tsOutputFolder, appendToFileNames);
 
-                        if (!String.IsNullOrEmpty(errorMessage)) errorMessage = "Error Converting SWAN TimeSeries results \n" + errorMessage;
+                        if (!String.IsNullOrEmpty(fileError)) errorMessage += "Error Converting SWAN TimeSeries results \n" + fileError;
                     }
                 }
             }
