@@ -268,10 +268,11 @@ namespace CalviNor.Tests
             scope.Save(run);
         }
 
-        // The waves step offers a model domain only when its results over the spill period hold all four wave
-        // parameters the simulation reads from it; a domain with the wave height alone is left out.
+        // The waves, currents and water properties steps offer a model domain only when its results over the spill
+        // period hold every parameter the simulation reads from it (four wave parameters, velocity U and V,
+        // temperature and salinity); a domain with one of them alone is left out.
         [Fact]
-        public void TheWavesStepOffersOnlyDomainsWithAllFourWaveParameters()
+        public void TheForcingStepsOfferOnlyDomainsWithEveryParameterTheSimulationReads()
         {
             Assert.Equal(string.Empty, db.SetupError);
             string tag = Guid.NewGuid().ToString("N");
@@ -284,12 +285,25 @@ namespace CalviNor.Tests
                     .Select(name => CalviNor.Shared.Business.ParameterManager.Instance.CheckParameterExistenceInDb(scope, name)).ToArray();
                 SaveDomain(scope, "All waves " + tag, gridFile, t0, waves);
                 SaveDomain(scope, "Wave height only " + tag, gridFile, t0, waves[0]);
+                var velocityU = CalviNor.Shared.Business.ParameterManager.Instance.CheckParameterExistenceInDb(scope, "velocity U");
+                SaveDomain(scope, "Currents " + tag, gridFile, t0, velocityU, CalviNor.Shared.Business.ParameterManager.Instance.CheckParameterExistenceInDb(scope, "velocity V"));
+                SaveDomain(scope, "Velocity U only " + tag, gridFile, t0, velocityU);
+                var temperature = CalviNor.Shared.Business.ParameterManager.Instance.CheckParameterExistenceInDb(scope, "temperature");
+                SaveDomain(scope, "Properties " + tag, gridFile, t0, temperature, CalviNor.Shared.Business.ParameterManager.Instance.CheckParameterExistenceInDb(scope, "salinity"));
+                SaveDomain(scope, "Temperature only " + tag, gridFile, t0, temperature);
             }
+            var general = new GeneralSettings { StartDate = t0.AddHours(1), EndDate = t0.AddHours(4) };
+            var spill = new SpillSettings { SpillCenter = new GeoAPI.Geometries.Coordinate(-9.5, 38.5) };
 
             using (var scope = BDManagerBaseClass.Instance.NewISessionScope())
-            using (var step = new MOHIDLagrangianSimulation_Step6(scope, new BoundaryConditions(), new GeneralSettings { StartDate = t0.AddHours(1), EndDate = t0.AddHours(4) },
-                new SpillSettings { SpillCenter = new GeoAPI.Geometries.Coordinate(-9.5, 38.5) }))
-                Assert.Equal(new[] { "All waves " + tag }, step.GetAvailableDomains().Select(d => d.Name).Where(n => n.EndsWith(tag)));
+            {
+                using (var step = new MOHIDLagrangianSimulation_Step6(scope, new BoundaryConditions(), general, spill))
+                    Assert.Equal(new[] { "All waves " + tag }, step.GetAvailableDomains().Select(d => d.Name).Where(n => n.EndsWith(tag)));
+                using (var step = new MOHIDLagrangianSimulation_Step3(scope, new BoundaryConditions(), general, spill))
+                    Assert.Equal(new[] { "Currents " + tag }, step.GetAvailableDomains().Select(d => d.Name).Where(n => n.EndsWith(tag)));
+                using (var step = new MOHIDLagrangianSimulation_Step4(scope, new BoundaryConditions(), general, spill))
+                    Assert.Equal(new[] { "Properties " + tag }, step.GetAvailableDomains().Select(d => d.Name).Where(n => n.EndsWith(tag)));
+            }
         }
 
         // The wizard as its ribbon item opens it (behind the item's licence check): the tool with a MOHID Water project

@@ -293,10 +293,10 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                                                 SimulationGeneralSettings.EndDate + new TimeSpan(2, 0, 0))
                             .Select(x => x.Parameter.Name).Distinct().ToList();
 
-                    // A domain is dropped only when both velocity U and velocity V are absent.
-                    // Either one alone keeps it.
+                    // A domain is dropped when velocity U or velocity V is absent, since the
+                    // simulation reads both from it.
                     if  (!parameters.Contains(ParameterManager.Instance.GetByName("velocity U").Name)
-                         && !parameters.Contains(ParameterManager.Instance.GetByName("velocity V").Name) )
+                         || !parameters.Contains(ParameterManager.Instance.GetByName("velocity V").Name) )
                         domainsToRemove.Add(md);
                 }
             }

@@ -276,10 +276,10 @@ namespace CalviNor.Plugins.Tools.ModelSimulation.MOHIDLagrangianSimulationWizard
                 // to 18:00 queries datasets from 08:00 to 20:00.
                 var listOfParamentersInModelDomains = dao.HDFDataset.GetByModelDomainAndTime(domain, SimulationGeneralSettings.StartDate-new TimeSpan(2,0,0), SimulationGeneralSettings.EndDate + new TimeSpan(2, 0, 0)).Select(x=>x.Parameter.Name).Distinct().ToList();
                 
-                // A domain is removed only when both temperature and salinity are missing. Having
-                // either one is enough to keep it.
+                // A domain is removed when temperature or salinity is missing, since the
+                // simulation reads both from it.
                 if(!listOfParamentersInModelDomains.Contains(ParameterManager.Instance.GetByName("temperature").Name) 
-                    && !listOfParamentersInModelDomains.Contains(ParameterManager.Instance.GetByName("salinity").Name))
+                    || !listOfParamentersInModelDomains.Contains(ParameterManager.Instance.GetByName("salinity").Name))
                 {
                     domainsToRemove.Add(domain);
                 }
