@@ -178,10 +178,14 @@ namespace CalviNor.Tests
                     handle("buttonSpecHeaderGroupLoadCameraPositions_Click", EventArgs.Empty);
                     Assert.Equal(new[] { "P01", "P02" }, from.Items.Cast<string>());
 
-                    // P01 is renamed in the grid, which validates its row.
+                    // P01 is renamed in the grid (where Mono raises no RowValidating).
                     var home = Field<IList<KMLCameraPositionView>>(dialog, "points")[0];
-                    home.Name = "Home";
-                    handle("kryptonDataGridViewCameraPositions_RowValidating", new DataGridViewCellCancelEventArgs(0, 0));
+                    var grid = Field<DataGridView>(dialog, "kryptonDataGridViewCameraPositions");
+                    grid.CurrentCell = grid.Rows[0].Cells[0];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "Home";
+                    grid.EndEdit();
+                    Assert.Equal("Home", home.Name);
                     Assert.Equal(new[] { "Home", "P02" }, from.Items.Cast<string>());
                     Assert.Equal(new[] { "Home", "P02" }, to.Items.Cast<string>());
 

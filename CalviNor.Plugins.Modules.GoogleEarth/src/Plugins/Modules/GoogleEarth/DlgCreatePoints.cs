@@ -53,6 +53,14 @@ namespace CalviNor.Plugins.Modules.GoogleEarth
 
             cameraTourBindingSource.CurrentChanged += new EventHandler(cameraTourBindingSource_CurrentChanged);
 
+            // Mono's DataGridView never raises RowValidating, so there a row's checks run when an
+            // edit of it ends.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                kryptonDataGridViewCameraPositions.CellEndEdit += (s, a) => kryptonDataGridViewCameraPositions_RowValidating(s, new DataGridViewCellCancelEventArgs(a.ColumnIndex, a.RowIndex));
+                kryptonDataGridViewToursPositions.CellEndEdit += (s, a) => kryptonDataGridViewToursPositions_RowValidating(s, new DataGridViewCellCancelEventArgs(a.ColumnIndex, a.RowIndex));
+            }
+
             kryptonTextBoxTourName.Text = "Tour @ " + DateTime.Now.ToString("dd-MM-yyyy HH_mm_ss");
         }
 
