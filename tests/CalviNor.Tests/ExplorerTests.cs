@@ -242,7 +242,8 @@ namespace CalviNor.Tests
                     var projectNode = UiScript.Find<TreeView>(explorer, "treeView1").Nodes[0].Nodes.OfType<ProjectTreeNode>().Single();
                     Assert.Equal(Path.Combine(root, "MohidSampleWater"), projectNode.Project.RootDirectory);
                     var simulationNode = projectNode.Nodes.OfType<SimulationTreeNode>().Single();
-                    Assert.Equal(new[] { "Model", "Geometry", "Hydrodynamic" }, simulationNode.Nodes.OfType<ModuleTreeNode>().Select(n => n.Module.Name));
+                    // The modules come in the database's row order, which the mapping leaves open.
+                    Assert.Equal(new[] { "Geometry", "Hydrodynamic", "Model" }, simulationNode.Nodes.OfType<ModuleTreeNode>().Select(n => n.Module.Name).OrderBy(n => n));
                     WorkSpaceManager.Instance.CloseCurrentSolution();
                 }
             }
