@@ -87,15 +87,8 @@ namespace CalviNor.Tests
             {
                 using (var window = new MainForm2())
                 {
-                    window.WindowState = FormWindowState.Normal;
-                    window.Show();
-                    Application.DoEvents();
-
-                    var page = Assert.Single(window.qRibbonMain.Controls.OfType<QRibbonPage>(), p => p.Text == "Google Earth");
-                    page.Items.OfType<QRibbonPanel>().SelectMany(p => p.Items.OfType<QRibbonItem>()).Single(i => i.Title == "Camera Tours").PerformClick();
-                    Application.DoEvents();
+                    var dialog = OpenCameraTours(window);
                     Assert.Single(window.dockPanelMain.Contents.OfType<DlgDockableGoogleEarthWindow_v2>());
-                    var dialog = Assert.Single(window.dockPanelMain.Contents.OfType<DlgCreatePoints>());
 
                     AnswerFileDialog(Field<OpenFileDialog>(dialog, "loadFileDialogXml"), positionsFile);
                     dialog.GetType().GetMethod("buttonSpecHeaderGroupLoadCameraPositions_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
@@ -162,13 +155,7 @@ namespace CalviNor.Tests
             {
                 using (var window = new MainForm2())
                 {
-                    window.WindowState = FormWindowState.Normal;
-                    window.Show();
-                    Application.DoEvents();
-                    var page = Assert.Single(window.qRibbonMain.Controls.OfType<QRibbonPage>(), p => p.Text == "Google Earth");
-                    page.Items.OfType<QRibbonPanel>().SelectMany(p => p.Items.OfType<QRibbonItem>()).Single(i => i.Title == "Camera Tours").PerformClick();
-                    Application.DoEvents();
-                    var dialog = Assert.Single(window.dockPanelMain.Contents.OfType<DlgCreatePoints>());
+                    var dialog = OpenCameraTours(window);
                     Action<string, object> handle = (name, args) =>
                         dialog.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new[] { null, args });
                     var from = Field<DataGridViewComboBoxColumn>(dialog, "OriginString");
@@ -203,6 +190,18 @@ namespace CalviNor.Tests
             {
                 File.Delete(positionsFile);
             }
+        }
+
+        // The Studio's window shown, its Google Earth page's Camera Tours item clicked: the dialog it docks.
+        private static DlgCreatePoints OpenCameraTours(MainForm2 window)
+        {
+            window.WindowState = FormWindowState.Normal;
+            window.Show();
+            Application.DoEvents();
+            var page = Assert.Single(window.qRibbonMain.Controls.OfType<QRibbonPage>(), p => p.Text == "Google Earth");
+            page.Items.OfType<QRibbonPanel>().SelectMany(p => p.Items.OfType<QRibbonItem>()).Single(i => i.Title == "Camera Tours").PerformClick();
+            Application.DoEvents();
+            return Assert.Single(window.dockPanelMain.Contents.OfType<DlgCreatePoints>());
         }
 
         // An empty or non-numeric max offset is told to the user; the preview is not made.
