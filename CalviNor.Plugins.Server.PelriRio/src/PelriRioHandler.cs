@@ -451,10 +451,8 @@ namespace CalviNor.Plugins.Server.PelriRio
                     requestSiteTime.Timeout = config.FTPTimeOut;
                     if (config.FTPEnableProxy)
                     {
-                        // The proxy is built from FTPHost, so the same host acts as proxy and FTP
-                        // server; proxy credentials are set only when both login and password are
-                        // given.
-                        requestSiteTime.Proxy = new WebProxy(config.FTPHost);
+                        // Proxy credentials are set only when both login and password are given.
+                        requestSiteTime.Proxy = new WebProxy(config.FTPProxyHost);
                         if (!string.IsNullOrEmpty(config.FTPProxyLogin) && !string.IsNullOrEmpty(config.FTPProxyPassword)) requestSiteTime.Proxy.Credentials = new NetworkCredential(config.FTPProxyLogin, config.FTPProxyPassword);
                     }
                     using (FtpWebResponse resSiteTime = (FtpWebResponse)requestSiteTime.GetResponse())
@@ -491,7 +489,7 @@ namespace CalviNor.Plugins.Server.PelriRio
                 request.Timeout = config.FTPTimeOut;
                 if (config.FTPEnableProxy)
                 {
-                    request.Proxy = new WebProxy(config.FTPHost);
+                    request.Proxy = new WebProxy(config.FTPProxyHost);
                     if (!string.IsNullOrEmpty(config.FTPProxyLogin) && !string.IsNullOrEmpty(config.FTPProxyPassword)) request.Proxy.Credentials = new NetworkCredential(config.FTPProxyLogin, config.FTPProxyPassword);
                 }
 

@@ -42,6 +42,7 @@ namespace CalviNor.RiskManagement.Example
                 ShowAreas();
             };
             FormClosing += (s, e) => dashboards.UCDashboardListChanged -= ShowDashboards;
+            FormClosed += (s, e) => dashboards.Dispose();
         }
 
         private DialogResult ShowDialog(Form dialog)

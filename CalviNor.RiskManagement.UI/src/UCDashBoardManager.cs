@@ -10,7 +10,7 @@ namespace CalviNor.RiskManagement.UI
     /// controls themselves are marked XmlIgnore.
     /// </summary>
     [Serializable]
-    public class UCDashBoardManager
+    public class UCDashBoardManager : IDisposable
     {
 
         private EventHandler<EventArgs> UCDashboardListChangedEvent;
@@ -156,13 +156,19 @@ namespace CalviNor.RiskManagement.UI
         {
             ucDashBoards = new List<UCDashBoard>();
 
-            // First tick after 1 s, then every 5 s, for the lifetime of the manager.
+            // First tick after 1 s, then every 5 s, until the manager is disposed.
             refreshTimer = new System.Threading.Timer(new TimerCallback(RefreshTimerCallBack), null, 1000, 5000);
         }
 
         void RefreshTimerCallBack(object state)
         {
             this.ForceRefresh();
+        }
+
+        /// <summary>Stops the refresh timer, so a manager that is replaced or discarded no longer refreshes.</summary>
+        public void Dispose()
+        {
+            refreshTimer.Dispose();
         }
 
         public UCDashBoardManager(bool showHistoricalRiskResults)
@@ -375,8 +381,7 @@ namespace CalviNor.RiskManagement.UI
         }
 
         /// <summary>
-        /// File.Create overwrites an existing file. Any failure is swallowed, so the caller gets no
-        /// signal that nothing was saved.
+        /// File.Create overwrites an existing file. A failure is passed on to the caller.
         /// </summary>
         public void Save(string FileName)
         {
@@ -389,6 +394,7 @@ namespace CalviNor.RiskManagement.UI
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {

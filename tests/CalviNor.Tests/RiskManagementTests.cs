@@ -354,6 +354,21 @@ namespace CalviNor.Tests
         }
 
         [Fact]
+        public void ADashboardManagerReportsAFailedSaveAndStopsRefreshingOnceDisposed()
+        {
+            int refreshes = 0;
+            using (var manager = new UCDashBoardManager(false))
+            {
+                manager.UCDashboardListChanged += (s, e) => Interlocked.Increment(ref refreshes);
+                // A layout saved into a folder that is not there is not saved.
+                Assert.Throws<DirectoryNotFoundException>(() => manager.Save(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "layout.xml")));
+            }
+            // The timer's first tick would come after 1 s.
+            Thread.Sleep(1500);
+            Assert.Equal(0, refreshes);
+        }
+
+        [Fact]
         public void ClearingTheTestFilterOfTheRiskLevelsDialogKeepsTheTestOfTheLevel()
         {
             RiskManagementDeploy.SetUpFloodRisk();

@@ -77,7 +77,11 @@ namespace SharpMap.Layers
                     _hdfDataSetsY = ModelledHDFFileHandler.GetDataSetsByModelDomainAndParameter(ModelDomain, ParameterNameY);
                     lastUpDateTime = DateTime.Now;
                     // Cached layers are keyed on data set IDs from the old lists, so they are
-                    // dropped and rebuilt on demand from the new lists.
+                    // disposed, dropped and rebuilt on demand from the new lists.
+                    foreach (FastGridVectorFieldLayer layer in this.Layers)
+                    {
+                        layer.Dispose();
+                    }
                     this.Layers.Clear();
                 }
             }
